@@ -1,0 +1,67 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Text;
+namespace App.Compression {
+	/// <summary>
+	/// Each text is decoded once and then cached under its derived key. The lock makes the lookup
+	/// and the Add one step, so Add never meets a duplicate key.
+	/// </summary>
+	internal static class ResourceTextLoader {
+		private static readonly object syncRoot;
+		private static Dictionary<int, string> cache;
+		static ResourceTextLoader() {
+			ResourceTextLoader.syncRoot = new object();
+		}
+		internal static string LoadText(int id, int offset, int length) {
+			string result;
+			lock (ResourceTextLoader.syncRoot) {
+				int key = id ^ 1145271336;
+				if (ResourceTextLoader.cache != null && ResourceTextLoader.cache.ContainsKey(key)) {
+					result = ResourceTextLoader.cache[key];
+				} else {
+					Assembly executingAssembly = Assembly.GetExecutingAssembly();
+					byte[] data;
+					using (Stream manifestResourceStream = executingAssembly.GetManifestResourceStream("ee946946d8954bd7ae822257666a3b74")) {
+						data = new byte[manifestResourceStream.Length];
+						manifestResourceStream.Read(data, 0, Convert.ToInt32(manifestResourceStream.Length));
+					}
+					int start = offset;
+					// The start position depends on the assembly's public key token, so signing
+					// with a different key reads different bytes.
+					byte[] publicKeyToken = executingAssembly.GetName().GetPublicKeyToken();
+					if (publicKeyToken != null && publicKeyToken.Length == 8) {
+						int low = BitConverter.ToInt32(publicKeyToken, 0);
+						int high = BitConverter.ToInt32(publicKeyToken, 4);
+						start ^= (low ^ high);
+					} else {
+						start ^= 979019322;
+					}
+					int count = length ^ 723865436;
+					byte[] bytes = new byte[count];
+					int index = 0;
+					for (int i = start; i < start + count; i++) {
+						bytes[index++] = data[i];
+					}
+					byte[] mask = new byte[count];
+					// The mask comes from Random seeded with the key; the output depends on Random
+					// giving the same sequence for that seed.
+					Random random = new Random(key);
+					random.NextBytes(mask);
+					for (int i = 0; i < count; i++) {
+						bytes[i] ^= mask[i];
+					}
+					// The bytes are decoded as UTF-16LE, so count should be even.
+					string text = Encoding.Unicode.GetString(bytes);
+					if (ResourceTextLoader.cache == null) {
+						ResourceTextLoader.cache = new Dictionary<int, string>();
+					}
+					ResourceTextLoader.cache.Add(key, text);
+					result = text;
+				}
+			}
+			return result;
+		}
+	}
+}

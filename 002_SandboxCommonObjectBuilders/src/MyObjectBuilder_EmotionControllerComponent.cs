@@ -1,0 +1,17 @@
+using System.Xml.Serialization;
+using ProtoBuf;
+using VRage.Game.ObjectBuilders.ComponentSystem;
+using VRage.ObjectBuilders;
+namespace Sandbox.Common.ObjectBuilders
+{
+    /// <summary>
+    /// An empty component record; with UseProtoMembersOnly false, binary serialization may still
+    /// pick up public members inherited from the component base.
+    /// </summary>
+    [MyObjectBuilderDefinitionAttribute(null, null)]
+    [ProtoContract(UseProtoMembersOnly = false)]
+    [XmlSerializerAssembly("SpaceEngineers.ObjectBuilders.XmlSerializers")]
+    public class MyObjectBuilder_EmotionControllerComponent : MyObjectBuilder_ComponentBase
+    {
+    }
+}

@@ -1,0 +1,14 @@
+using System.Xml.Serialization;
+using ProtoBuf;
+using VRage.Game.ObjectBuilders.ComponentSystem;
+using VRage.ObjectBuilders;
+
+namespace Sandbox.Common.ObjectBuilders
+{
+    [ProtoContract]
+    [MyObjectBuilderDefinition(null, null)]
+    [XmlSerializerAssembly("SpaceEngineers.ObjectBuilders.XmlSerializers")]
+    public class MyObjectBuilder_EventLandingGearLocked : MyObjectBuilder_ComponentBase
+    {
+    }
+}

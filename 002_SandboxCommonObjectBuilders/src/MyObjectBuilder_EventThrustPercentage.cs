@@ -1,0 +1,26 @@
+#region Using
+
+using System.Diagnostics.CodeAnalysis;
+using System.Xml.Serialization;
+using ProtoBuf;
+using VRage.Game;
+using VRage.Game.ObjectBuilders.ComponentSystem;
+using VRage.ObjectBuilders;
+using VRage.Utils;
+
+#endregion
+
+// ReSharper disable once CheckNamespace
+namespace Sandbox.Common.ObjectBuilders
+{
+	/// <summary>
+	/// Invoked on thruster when thrust percentage is changed
+	/// </summary>
+	[ProtoContract]
+	[MyObjectBuilderDefinition(null, null)]
+	[SuppressMessage("Microsoft.Design", "CA0000:TypesMustBeOutsideNamespaces")]
+	[XmlSerializerAssembly("SpaceEngineers.ObjectBuilders.XmlSerializers")]
+	public class MyObjectBuilder_EventThrustPercentage : MyObjectBuilder_ComponentBase
+	{
+	}
+}

@@ -1,0 +1,22 @@
+namespace Sandbox.Common.ObjectBuilders
+{
+  using System.Xml.Serialization;
+  using ProtoBuf;
+  using VRage;
+  using VRage.ObjectBuilders;
+  using Sandbox.Definitions;
+  using VRage.Game;
+  using VRage.Game.ObjectBuilders.ComponentSystem;
+
+  /// <summary>
+  /// Declares no members, so everything saved for this component comes from
+  /// MyObjectBuilder_ComponentBase. The ProtoContract marks it for protobuf-net serialization
+  /// alongside XML.
+  /// </summary>
+  [ProtoContract]
+  [MyObjectBuilderDefinition(null, null)]
+  [XmlSerializerAssembly("SpaceEngineers.ObjectBuilders.XmlSerializers")]
+  public class MyObjectBuilder_GlobalEncounterComponent : MyObjectBuilder_ComponentBase
+  {
+  }
+}

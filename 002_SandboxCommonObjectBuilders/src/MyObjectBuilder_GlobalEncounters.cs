@@ -1,0 +1,19 @@
+namespace Sandbox.Common.ObjectBuilders
+{
+  using ProtoBuf;
+  using Sandbox.Definitions;
+  using System.Xml.Serialization;
+  using VRage.Game;
+  using VRage.ObjectBuilders;
+
+  /// <summary>
+  /// Adds no fields; its saved state is only what MyObjectBuilder_SessionComponent defines, written
+  /// through protobuf-net and XML.
+  /// </summary>
+  [ProtoContract]
+  [MyObjectBuilderDefinition(null, null)]
+  [XmlSerializerAssembly("SpaceEngineers.ObjectBuilders.XmlSerializers")]
+  public class MyObjectBuilder_GlobalEncounters : MyObjectBuilder_SessionComponent
+  {
+  }
+}

@@ -1,0 +1,23 @@
+using System.Xml.Serialization;
+using ProtoBuf;
+using Sandbox.ModAPI.Interfaces;
+using VRage.Collections;
+using VRage.Game;
+using VRage.Game.Entity;
+using VRage.Game.ObjectBuilders.ComponentSystem;
+using VRage.Network;
+using VRage.ObjectBuilders;
+
+namespace Sandbox.Common.ObjectBuilders
+{
+    /// <summary>
+    /// Declares no members, so only the base component data is written; the distinct type name lets
+    /// the loader recreate an item producer component rather than a generic one.
+    /// </summary>
+    [ProtoContract]
+    [MyObjectBuilderDefinition]
+    [XmlSerializerAssembly("SpaceEngineers.ObjectBuilders.XmlSerializers")]
+    public class MyObjectBuilder_ItemProducerComponent : MyObjectBuilder_ComponentBase
+    {
+    }
+}

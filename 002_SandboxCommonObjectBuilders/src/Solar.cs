@@ -1,0 +1,34 @@
+using ProtoBuf;
+using System.Xml.Serialization;
+using VRage.Game;
+using VRage.Game.ObjectBuilders.ComponentSystem;
+using VRage.ObjectBuilders;
+
+namespace Sandbox.Common.ObjectBuilders
+{
+    /// <summary>
+    /// None of these three builders adds fields; all saved state comes from
+    /// MyObjectBuilder_ComponentBase, and the concrete type alone tells which solar component it
+    /// describes.
+    /// </summary>
+    [ProtoContract]
+    [MyObjectBuilderDefinition]
+    [XmlSerializerAssembly("SpaceEngineers.ObjectBuilders.XmlSerializers")]
+    public class MyObjectBuilder_SolarFoodGenerator : MyObjectBuilder_ComponentBase
+    {
+    }
+
+    [ProtoContract]
+    [MyObjectBuilderDefinition]
+    [XmlSerializerAssembly("SpaceEngineers.ObjectBuilders.XmlSerializers")]
+    public class MyObjectBuilder_SolarGameLogicComponent : MyObjectBuilder_ComponentBase
+    {
+    }
+
+    [ProtoContract]
+    [MyObjectBuilderDefinition]
+    [XmlSerializerAssembly("SpaceEngineers.ObjectBuilders.XmlSerializers")]
+    public class MyObjectBuilder_SolarOccludableComponent : MyObjectBuilder_ComponentBase
+    {
+    }
+}

@@ -1,0 +1,64 @@
+using EmptyKeys.UserInterface.Data;
+using EmptyKeys.UserInterface.Media.Imaging;
+using Sandbox.Game.Screens.Models;
+
+namespace EmptyKeys.UserInterface.Generated.DataTemplatesStoreBlock_Bindings
+{
+    /// <summary>
+    /// Generated property info helper class usable by WPF DataBinding calls. =&gt; MyGasTankModel.Icon
+    /// </summary>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("Empty Keys UI Generator", "3.2.0.0")]
+    public class MyGasTankModel_Icon_PropertyInfo : IPropertyInfo
+    {
+        /// <summary>
+        /// Gets the type of this property.
+        /// </summary>
+        public System.Type PropertyType { get { return typeof(BitmapImage); } }
+        /// <summary>
+        /// Gets a value indicating whether the source for this property is resolved.
+        /// </summary>
+        public bool IsResolved { get { return true; } }
+
+        /// <summary>
+        /// Get property value.
+        /// </summary>
+        /// <param name="obj">The obj.</param>
+        /// <returns></returns>
+        public object GetValue(object obj)
+        {
+            return ((MyGasTankModel)obj).Icon;
+        }
+
+        /// <summary>
+        /// Gets the value at the specified index.
+        /// </summary>
+        /// <param name="obj">The object to set value on.</param>
+        /// <param name="index">The index.</param>
+        /// <returns></returns>
+        public object GetValue(object obj, object[] index)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Sets the property value.
+        /// </summary>
+        /// <param name="obj">The object to set value on.</param>
+        /// <param name="value">The value.</param>
+        public void SetValue(object obj, object value)
+        {
+            ((MyGasTankModel)obj).Icon = (BitmapImage)value;
+        }
+
+        /// <summary>
+        /// Sets the property value.
+        /// </summary>
+        /// <param name="obj">The object to set value on.</param>
+        /// <param name="index">The index.</param>
+        /// <param name="value">The value.</param>
+        public void SetValue(object obj, object value, object[] index)
+        {
+            // NO CODE HERE
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using VRage.Game.Definitions;
+using VRage.Game;
+using Sandbox.Common.ObjectBuilders.Definitions;
+
+namespace SpaceEngineers.Game.EntityComponents.Blocks.Events
+{
+  [MyDefinitionType(typeof (MyObjectBuilder_EventBlockOnOffDefinition), (System.Type) null)]
+  public class MyEventBlockOnOffDefinition : MyComponentDefinitionBase
+  {
+    public long UniqueSelectionId;
+
+    /// <summary>
+    /// Loads UniqueSelectionId from the object builder. The cast throws if the builder is of any
+    /// other type.
+    /// </summary>
+    protected override void Init(MyObjectBuilder_DefinitionBase builder)
+    {
+      base.Init(builder);
+      MyObjectBuilder_EventBlockOnOffDefinition onOffDefinition = (MyObjectBuilder_EventBlockOnOffDefinition) builder;
+      this.UniqueSelectionId = onOffDefinition.UniqueSelectionId;
+    }
+  }
+}
