@@ -10,6 +10,9 @@ namespace App.Compression {
 		private int end;
 		private uint bits;
 		private int bitCount;
+		public BitWriter(int size) {
+			this.Buffer = new byte[size];
+		}
 		public void Reset() {
 			this.start = 0;
 			this.end = 0;

@@ -15,7 +15,7 @@ namespace App.Compression {
 		private static int repeat11To138;
 		private static int endOfBlock;
 		private static int[] bitLengthOrder;
-		public @_ Output;
+		public BitWriter Output;
 		private HuffmanTree literalTree;
 		private HuffmanTree distanceTree;
 		private HuffmanTree bitLengthTree;
@@ -450,7 +450,7 @@ namespace App.Compression {
 				} while (heapLength > 1);
 				// The root must be the last node created.
 				if (heap[0] != children.Length / 2 - 1) {
-					throw new Exception(Resources.StatusStrings.us(908051377, 1947646419, 680253153));
+					throw new Exception(ResourceTextLoader.LoadText(908051377, 1947646419, 680253153));
 				}
 				BuildLengths(children);
 			}

@@ -13,6 +13,11 @@ namespace App.Compression {
 		static DeflateOutputStream() {
 			DeflateOutputStream.defaultState = new f();
 		}
+		public DeflateOutputStream(Stream innerStream) {
+			InnerStream = innerStream;
+			Compressor = new o();
+			Buffer = new byte[4096];
+		}
 		public override bool CanRead {
 			get {
 				return this.InnerStream.CanRead;
@@ -66,7 +71,7 @@ namespace App.Compression {
 				InnerStream.Write(Buffer, 0, num);
 			}
 			if (!Compressor.fn()) {
-				throw new ApplicationException(MessageStrings.GetMessage(806179252, 1969145346, 1403690748));
+				throw new ApplicationException(ResourceMessageLoader.LoadMessage(806179252, 1969145346, 1403690748));
 			}
 		}
 		public override void Flush() {
@@ -87,7 +92,7 @@ namespace App.Compression {
 				InnerStream.Write(Buffer, 0, num);
 			}
 			if (!Compressor.fm()) {
-				throw new ApplicationException(MessageStrings.GetMessage(366789716, 1969145394, 1403690748));
+				throw new ApplicationException(ResourceMessageLoader.LoadMessage(366789716, 1969145394, 1403690748));
 			}
 			InnerStream.Flush();
 		}
