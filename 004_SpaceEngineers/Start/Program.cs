@@ -1,0 +1,10 @@
+namespace SpaceEngineers.Start
+{
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            return 0;
+        }
+    }
+}
