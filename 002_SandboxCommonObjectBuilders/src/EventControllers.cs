@@ -93,10 +93,7 @@ namespace Sandbox.Common.ObjectBuilders
     /// itself rather than one of its event components. It declares no members of its own, so
     /// everything it saves comes from the functional block base.
     /// </summary>
-    [ProtoContract]
-	[MyObjectBuilderDefinition]
-    [XmlSerializerAssembly("SpaceEngineers.ObjectBuilders.XmlSerializers")]
-    public class MyObjectBuilder_EventControllerBlock : MyObjectBuilder_FunctionalBlock
+    public partial class MyObjectBuilder_EventControllerBlock : MyObjectBuilder_FunctionalBlock
     {
 
     }
@@ -104,10 +101,7 @@ namespace Sandbox.Common.ObjectBuilders
     /// <summary>
     /// Notifies about changes in distance to grid in radar
     /// </summary>
-    [ProtoContract]
-	[MyObjectBuilderDefinition]
-    [XmlSerializerAssembly("SpaceEngineers.ObjectBuilders.XmlSerializers")]
-    public class MyObjectBuilder_EventDistanceToLockedTarget : MyObjectBuilder_ComponentBase
+    public partial class MyObjectBuilder_EventDistanceToLockedTarget : MyObjectBuilder_ComponentBase
 	{
 	}
 }

@@ -9,9 +9,7 @@ namespace Sandbox.Common.ObjectBuilders
   /// Marked for both runtime serialization and protobuf, yet it has no members, so an instance
   /// carries no data in either format.
   /// </summary>
-  [Serializable]
-  [ProtoContract]
-  public class MyInstallation
+  public partial class MyInstallation
   {
     /// <summary>
     /// Lets the network layer create an instance without reflection.

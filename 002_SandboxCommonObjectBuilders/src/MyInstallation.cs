@@ -15,7 +15,7 @@ namespace Sandbox.Common.ObjectBuilders
 {
     [Serializable]
     [ProtoContract]
-    public class MyInstallation
+    public partial class MyInstallation
     {
         [ProtoMember(3)]
         public long Id;

@@ -15,7 +15,7 @@ namespace Sandbox.Common.ObjectBuilders
     [ProtoContract]
     [MyObjectBuilderDefinition(null, null)]
     [XmlSerializerAssembly("SpaceEngineers.ObjectBuilders.XmlSerializers")]
-    public class MyObjectBuilder_EventControllerBlock : MyObjectBuilder_FunctionalBlock
+    public partial class MyObjectBuilder_EventControllerBlock : MyObjectBuilder_FunctionalBlock
     {
         [ProtoMember(1)]
         public MyObjectBuilder_Toolbar Toolbar;

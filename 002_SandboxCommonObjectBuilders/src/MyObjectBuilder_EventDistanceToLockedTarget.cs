@@ -12,7 +12,7 @@ namespace Sandbox.Common.ObjectBuilders
     [ProtoContract]
     [MyObjectBuilderDefinition(null, null)]
     [XmlSerializerAssembly("SpaceEngineers.ObjectBuilders.XmlSerializers")]
-    public class MyObjectBuilder_EventDistanceToLockedTarget : MyObjectBuilder_ComponentBase
+    public partial class MyObjectBuilder_EventDistanceToLockedTarget : MyObjectBuilder_ComponentBase
     {
         /// <summary>
         /// Defaults to 1 when no value is loaded; protobuf omits a field that equals its default,

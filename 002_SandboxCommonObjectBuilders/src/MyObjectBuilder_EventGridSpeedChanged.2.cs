@@ -14,7 +14,7 @@ namespace Sandbox.Common.ObjectBuilders;
 [ProtoContract]
 [MyObjectBuilderDefinition(null, null)]
 [XmlSerializerAssembly("SpaceEngineers.ObjectBuilders.XmlSerializers")]
-public class MyObjectBuilder_EventGridSpeedChanged : MyObjectBuilder_ComponentBase
+public partial class MyObjectBuilder_EventGridSpeedChanged : MyObjectBuilder_ComponentBase
 {
 	/// <summary>
 	/// No body is needed because the inherited accessor does all the work. The type argument

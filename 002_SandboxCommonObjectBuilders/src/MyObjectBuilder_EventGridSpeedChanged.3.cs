@@ -9,10 +9,7 @@ namespace Sandbox.Common.ObjectBuilders
     /// <summary>
     /// Stores the speed threshold for the grid speed event.
     /// </summary>
-    [ProtoContract]
-    [MyObjectBuilderDefinition(null, null)]
-    [XmlSerializerAssembly("SpaceEngineers.ObjectBuilders.XmlSerializers")]
-    public class MyObjectBuilder_EventGridSpeedChanged : MyObjectBuilder_ComponentBase
+    public partial class MyObjectBuilder_EventGridSpeedChanged : MyObjectBuilder_ComponentBase
     {
         /// <summary>
         /// Defaults to 100; a saved value that matches the default may be left out of the stream,

@@ -15,7 +15,7 @@ namespace Sandbox.Common.ObjectBuilders;
 [ProtoContract]
 [MyObjectBuilderDefinition(null, null)]
 [XmlSerializerAssembly("SpaceEngineers.ObjectBuilders.XmlSerializers")]
-public class MyObjectBuilder_EventNaturalGravityChanged : MyObjectBuilder_ComponentBase
+public partial class MyObjectBuilder_EventNaturalGravityChanged : MyObjectBuilder_ComponentBase
 {
 	/// <summary>
 	/// No code here. Access is inherited, and the type argument binds it to this class.

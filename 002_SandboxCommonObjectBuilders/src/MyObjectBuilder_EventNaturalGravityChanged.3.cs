@@ -9,10 +9,7 @@ namespace Sandbox.Common.ObjectBuilders
     /// <summary>
     /// Stores the gravity threshold for the natural gravity event.
     /// </summary>
-    [ProtoContract]
-    [MyObjectBuilderDefinition(null, null)]
-    [XmlSerializerAssembly("SpaceEngineers.ObjectBuilders.XmlSerializers")]
-    public class MyObjectBuilder_EventNaturalGravityChanged : MyObjectBuilder_ComponentBase
+    public partial class MyObjectBuilder_EventNaturalGravityChanged : MyObjectBuilder_ComponentBase
     {
         /// <summary>
         /// Defaults to 1 when absent from the save; changing it changes how any save that omitted

@@ -14,7 +14,7 @@ namespace Sandbox.Common.ObjectBuilders;
 [ProtoContract]
 [MyObjectBuilderDefinition(null, null)]
 [XmlSerializerAssembly("SpaceEngineers.ObjectBuilders.XmlSerializers")]
-public class MyObjectBuilder_EventSurfaceHeight : MyObjectBuilder_ComponentBase
+public partial class MyObjectBuilder_EventSurfaceHeight : MyObjectBuilder_ComponentBase
 {
 	/// <summary>
 	/// Empty by design: access comes from the base accessor, bound here through the type argument.

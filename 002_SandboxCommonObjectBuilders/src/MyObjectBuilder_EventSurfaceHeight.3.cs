@@ -9,10 +9,7 @@ namespace Sandbox.Common.ObjectBuilders
     /// <summary>
     /// Stores the height threshold for the surface height event.
     /// </summary>
-    [ProtoContract]
-    [MyObjectBuilderDefinition(null, null)]
-    [XmlSerializerAssembly("SpaceEngineers.ObjectBuilders.XmlSerializers")]
-    public class MyObjectBuilder_EventSurfaceHeight : MyObjectBuilder_ComponentBase
+    public partial class MyObjectBuilder_EventSurfaceHeight : MyObjectBuilder_ComponentBase
     {
         /// <summary>
         /// Has no initialiser, so a new or omitted value reads as 0.

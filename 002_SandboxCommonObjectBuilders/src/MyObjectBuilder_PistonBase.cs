@@ -175,6 +175,14 @@ namespace Sandbox.Common.ObjectBuilders
     {
     }
 
+    public class eyi : IMemberAccessor<MyObjectBuilder_PistonBase, float> { }
+    public class eyj : IMemberAccessor<MyObjectBuilder_PistonBase, float?> { }
+    public class eyk : IMemberAccessor<MyObjectBuilder_PistonBase, float?> { }
+    public class eyl : IMemberAccessor<MyObjectBuilder_PistonBase, bool> { }
+    public class eym : IMemberAccessor<MyObjectBuilder_PistonBase, float> { }
+    public class eyn : IMemberAccessor<MyObjectBuilder_PistonBase, float?> { }
+    public class eyo : IMemberAccessor<MyObjectBuilder_PistonBase, float?> { }
+
     /// <summary>
     /// Activator used to build an empty instance without reflection. Both interface methods must
     /// return a new object on each call, since callers fill it in afterwards.

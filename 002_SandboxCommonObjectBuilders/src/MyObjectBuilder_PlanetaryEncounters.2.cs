@@ -14,7 +14,7 @@ namespace Sandbox.Common.ObjectBuilders
   [ProtoContract]
   [MyObjectBuilderDefinition(null, null)]
   [XmlSerializerAssembly("SpaceEngineers.ObjectBuilders.XmlSerializers")]
-  public class MyObjectBuilder_PlanetaryEncounters : MyObjectBuilder_SessionComponent
+  public partial class MyObjectBuilder_PlanetaryEncounters : MyObjectBuilder_SessionComponent
   {
     protected class IdAccessor : MyObjectBuilder_Base.__ncddd9abc194279ae0d32676b, IMemberAccessor<MyObjectBuilder_PlanetaryEncounters, MyStringHash>
     {

@@ -7,9 +7,7 @@ using VRageMath;
 
 namespace Sandbox.Common.ObjectBuilders
 {
-    [ProtoContract]
-    [MyObjectBuilderDefinition, XmlSerializerAssembly("SpaceEngineers.ObjectBuilders.XmlSerializers")]
-    public class MyObjectBuilder_PlanetaryEncounters : MyObjectBuilder_SessionComponent
+    public partial class MyObjectBuilder_PlanetaryEncounters : MyObjectBuilder_SessionComponent
     {
         /// <summary>
         /// Each XML element is named Installations; renaming it changes the XML layout of saved

@@ -15,7 +15,7 @@ namespace Sandbox.Common.ObjectBuilders
     [MyObjectBuilderDefinition(null, null)]
     [ProtoContract]
     [XmlSerializerAssembly("SpaceEngineers.ObjectBuilders.XmlSerializers")]
-    public class MyObjectBuilder_SurvivalBuffBase : MyObjectBuilder_ComponentBase
+    public partial class MyObjectBuilder_SurvivalBuffBase : MyObjectBuilder_ComponentBase
     {
         /// <summary>
         /// This bool accessor base is also used by the sub-model and progression records.

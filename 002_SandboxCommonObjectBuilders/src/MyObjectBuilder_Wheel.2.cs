@@ -18,7 +18,7 @@ namespace Sandbox.Common.ObjectBuilders
     [MyObjectBuilderDefinition]
     [ProtoContract]
     [XmlSerializerAssembly("SpaceEngineers.ObjectBuilders.XmlSerializers")]
-    public class MyObjectBuilder_Wheel : MyObjectBuilder_CubeBlock
+    public partial class MyObjectBuilder_Wheel : MyObjectBuilder_CubeBlock
     {
         /// <summary>
         /// Each accessor is empty: it takes its get and set logic from the base class accessor it

@@ -10,10 +10,7 @@ using VRage.Network;
 
 namespace Sandbox.Common.ObjectBuilders
 {
-    [MyObjectBuilderDefinition]
-    [ProtoContract]
-	[XmlSerializerAssembly("SpaceEngineers.ObjectBuilders.XmlSerializers")]
-    public class MyObjectBuilder_Wheel : MyObjectBuilder_CubeBlock
+    public partial class MyObjectBuilder_Wheel : MyObjectBuilder_CubeBlock
     {
         /// <summary>
         /// When older data lacks this field, the initializer leaves it true.

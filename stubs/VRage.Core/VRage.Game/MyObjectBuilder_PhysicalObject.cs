@@ -1,0 +1,94 @@
+// Engine stand-in: the builders of items, inventories, toolbars and session components.
+using System;
+using VRage.Network;
+using VRage.ModAPI;
+using VRage.ObjectBuilders;
+using VRageMath;
+
+namespace VRage.Game
+{
+    [Flags]
+    public enum MyItemFlags : byte
+    {
+        None = 0,
+        Damaged = 1 << 1,
+    }
+
+    public enum MyOwnershipShareModeEnum
+    {
+        None = 0,
+        Faction = 1,
+        All = 2,
+    }
+
+    public enum MyCubeSize : byte
+    {
+        Large = 0,
+        Small = 1,
+    }
+
+    public enum MyItemPositioningEnum
+    {
+        TransformFromData,
+        TransformFromDummy,
+    }
+
+    public enum MyItemWeaponType
+    {
+    }
+
+    public class ToolSound
+    {
+    }
+
+    public struct SerializableBlockOrientation
+    {
+        public Base6Directions.Direction Forward;
+        public Base6Directions.Direction Up;
+    }
+
+    public class MyModelDummy
+    {
+    }
+
+    public class MyObjectBuilder_Inventory : MyObjectBuilder_Base
+    {
+        public void Clear()
+        {
+        }
+    }
+
+    public class MyObjectBuilder_ConstructionStockpile : MyObjectBuilder_Base
+    {
+    }
+
+    public class MyObjectBuilder_ToolbarItem : MyObjectBuilder_Base
+    {
+    }
+
+    public class MyObjectBuilder_Toolbar : MyObjectBuilder_Base
+    {
+    }
+
+    public class MyObjectBuilder_SessionComponent : MyObjectBuilder_Base
+    {
+        public class __nd4cac6e674751d2b8a34f293 : IMemberAccessor<MyObjectBuilder_SessionComponent, SerializableDefinitionId?> { }
+    }
+
+    public class MyObjectBuilder_SavedGridDetails : MyObjectBuilder_Base
+    {
+        public string DisplayName;
+
+        public int BlockCount;
+
+        public int PcuCount;
+
+        public MyCubeSize GridType;
+
+        public Vector3 AABB_min;
+
+        public Vector3 AABB_max;
+
+        public Serialization.SerializableDictionary<string, short> BlockLimits = new Serialization.SerializableDictionary<string, short>();
+    }
+}

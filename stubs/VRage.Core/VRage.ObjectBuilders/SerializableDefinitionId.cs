@@ -1,0 +1,22 @@
+// Engine stand-in: a definition id (type and subtype names) as it is saved.
+using System.Xml.Serialization;
+
+namespace VRage.ObjectBuilders
+{
+    public struct SerializableDefinitionId
+    {
+        [XmlElement("TypeId")]
+        public string TypeIdString;
+
+        [XmlElement("SubtypeId")]
+        public string SubtypeName;
+
+        public SerializableDefinitionId(string typeIdString, string subtypeName)
+        {
+            TypeIdString = typeIdString;
+            SubtypeName = subtypeName;
+        }
+
+        public override string ToString() => TypeIdString + "/" + SubtypeName;
+    }
+}

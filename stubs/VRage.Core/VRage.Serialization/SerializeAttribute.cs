@@ -1,0 +1,44 @@
+// Engine stand-in: the attributes and flags of the engine's binary serializer.
+using System;
+
+namespace VRage.Serialization
+{
+    [Flags]
+    public enum MyObjectFlags
+    {
+        None = 0,
+        Nullable = 1 << 0,
+        DefaultZero = 1 << 1,
+    }
+
+    [Flags]
+    public enum MyPrimitiveFlags
+    {
+        None = 0,
+        Normalized = 1 << 0,
+    }
+
+    [AttributeUsage(AttributeTargets.Field | AttributeTargets.Property, AllowMultiple = true)]
+    public class SerializeAttribute : Attribute
+    {
+        public readonly MyObjectFlags Flags;
+
+        public readonly MyPrimitiveFlags PrimitiveFlags;
+
+        public SerializeAttribute(MyObjectFlags flags)
+        {
+            Flags = flags;
+        }
+
+        public SerializeAttribute(MyPrimitiveFlags primitiveFlags)
+        {
+            PrimitiveFlags = primitiveFlags;
+        }
+    }
+
+    /// <summary>The member may hold null; the binary serializer then writes a null marker.</summary>
+    [AttributeUsage(AttributeTargets.Field | AttributeTargets.Property)]
+    public class NullableAttribute : Attribute
+    {
+    }
+}

@@ -1,0 +1,31 @@
+// Working replacement: the six base directions of a grid.
+using System;
+
+namespace VRageMath
+{
+    public static class Base6Directions
+    {
+        public enum Direction : byte
+        {
+            Forward,
+            Backward,
+            Left,
+            Right,
+            Up,
+            Down,
+        }
+
+        [Flags]
+        public enum DirectionFlags : byte
+        {
+            None = 0,
+            Forward = 1 << Direction.Forward,
+            Backward = 1 << Direction.Backward,
+            Left = 1 << Direction.Left,
+            Right = 1 << Direction.Right,
+            Up = 1 << Direction.Up,
+            Down = 1 << Direction.Down,
+            All = Forward | Backward | Left | Right | Up | Down,
+        }
+    }
+}
