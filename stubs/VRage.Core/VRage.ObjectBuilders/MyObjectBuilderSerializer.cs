@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Xml;
 using System.Xml.Serialization;
 using VRage.Network;
+using VRage.Serialization;
 
 namespace VRage.ObjectBuilders
 {
@@ -54,13 +55,34 @@ namespace VRage.ObjectBuilders
                 if (!m_serializers.TryGetValue((type, rootName), out XmlSerializer serializer))
                 {
                     Type[] extraTypes = m_typesByName.Values.Where(t => t != type).ToArray();
-                    serializer = rootName == null
-                        ? new XmlSerializer(type, extraTypes)
-                        : new XmlSerializer(type, null, extraTypes, new XmlRootAttribute(rootName), null);
+                    serializer = new XmlSerializer(type, DynamicItemOverrides(extraTypes.Append(type)), extraTypes,
+                        rootName == null ? null : new XmlRootAttribute(rootName), null);
                     m_serializers.Add((type, rootName), serializer);
                 }
                 return serializer;
             }
+        }
+
+        /// <summary>
+        /// A list whose XmlArrayItem names MyAbstractXmlSerializer&lt;T&gt; holds items of T or of a builder
+        /// derived from it: each item is saved under that element name, with its own type in xsi:type.
+        /// </summary>
+        private static XmlAttributeOverrides DynamicItemOverrides(IEnumerable<Type> types)
+        {
+            XmlAttributeOverrides overrides = new XmlAttributeOverrides();
+            foreach (Type type in types)
+            {
+                foreach (MemberInfo member in type.GetMembers(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
+                {
+                    Type itemType = member.GetCustomAttribute<XmlArrayItemAttribute>()?.Type;
+                    if (itemType == null || !itemType.IsGenericType || itemType.GetGenericTypeDefinition() != typeof(MyAbstractXmlSerializer<>))
+                        continue;
+                    XmlAttributes attributes = new XmlAttributes();
+                    attributes.XmlArrayItems.Add(new XmlArrayItemAttribute(member.GetCustomAttribute<XmlArrayItemAttribute>().ElementName, itemType.GetGenericArguments()[0]));
+                    overrides.Add(type, member.Name, attributes);
+                }
+            }
+            return overrides;
         }
 
         public static void SerializeXML(Stream writeTo, MyObjectBuilder_Base objectBuilder)
