@@ -59,7 +59,7 @@ namespace ObjectBuilders.Tests
             };
             var repair = new MyObjectBuilder_RepairServiceComponentDefinition
             {
-                NonRepairableBlocks = new MySerializableList<SerializableDefinitionId> { new SerializableDefinitionId("MyObjectBuilder_Reactor", "Large") },
+                NonRepairableBlocks = new MySerializableList<SerializableDefinitionId> { new SerializableDefinitionId { TypeIdString = "MyObjectBuilder_Reactor", SubtypeName = "Large" } },
             };
 
             var gravityBack = SaveAndLoad<MyObjectBuilder_ComponentBase>(gravity);
@@ -149,6 +149,20 @@ namespace ObjectBuilders.Tests
             Assert.True(storageBack.UserData.ContainsKey(7));
             Assert.Equal(MyStringHash.GetOrCompute("Weapons"), turretBack.TargetingGroup);
             Assert.Equal("Weapons", turretBack.TargetingGroup.String);
+        }
+
+        [Fact]
+        public void DatapadCutsLongTextAndSplitsIntoACopy()
+        {
+            var pad = new MyObjectBuilder_Datapad { Name = new string('n', 300), Data = "notes" };
+
+            var split = Assert.IsType<MyObjectBuilder_Datapad>(pad.GetInstanceOnStackSplit());
+
+            Assert.Equal(MyObjectBuilder_Datapad.NAME_CHAR_LIMIT, split.Name.Length);
+            Assert.NotSame(pad, split);
+            Assert.True(pad.CanStack(split));
+            split.Data = "other";
+            Assert.False(pad.CanStack(split));
         }
 
         [Fact]

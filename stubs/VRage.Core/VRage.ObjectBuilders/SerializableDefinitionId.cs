@@ -10,13 +10,5 @@ namespace VRage.ObjectBuilders
 
         [XmlElement("SubtypeId")]
         public string SubtypeName;
-
-        public SerializableDefinitionId(string typeIdString, string subtypeName)
-        {
-            TypeIdString = typeIdString;
-            SubtypeName = subtypeName;
-        }
-
-        public override string ToString() => TypeIdString + "/" + SubtypeName;
     }
 }

@@ -15,8 +15,6 @@ namespace VRageMath
             Y = y;
             Z = z;
         }
-
-        public override string ToString() => $"X:{X} Y:{Y} Z:{Z}";
     }
 
     public struct Vector3D
@@ -33,8 +31,6 @@ namespace VRageMath
             Y = y;
             Z = z;
         }
-
-        public override string ToString() => $"X:{X} Y:{Y} Z:{Z}";
     }
 
     public struct Vector3I
@@ -42,17 +38,6 @@ namespace VRageMath
         public int X;
         public int Y;
         public int Z;
-
-        public static readonly Vector3I Zero = new Vector3I(0, 0, 0);
-
-        public Vector3I(int x, int y, int z)
-        {
-            X = x;
-            Y = y;
-            Z = z;
-        }
-
-        public override string ToString() => $"[X:{X}, Y:{Y}, Z:{Z}]";
     }
 
     public struct Vector4
@@ -78,14 +63,6 @@ namespace VRageMath
         public float Z;
         public float W;
 
-        public static readonly Quaternion Identity = new Quaternion(0f, 0f, 0f, 1f);
-
-        public Quaternion(float x, float y, float z, float w)
-        {
-            X = x;
-            Y = y;
-            Z = z;
-            W = w;
-        }
+        public static readonly Quaternion Identity = new Quaternion { W = 1f };
     }
 }
