@@ -18,5 +18,13 @@ namespace Sandbox.Common.ObjectBuilders
   [XmlSerializerAssembly("SpaceEngineers.ObjectBuilders.XmlSerializers")]
   public class MyObjectBuilder_GlobalEncounterComponent : MyObjectBuilder_ComponentBase
   {
+    [ProtoMember(1)]
+    public long EncounterId;
+
+    [ProtoMember(3)]
+    public bool GpsCreated;
+
+    [ProtoMember(5)]
+    public string SpawnGroupName;
   }
 }

@@ -15,5 +15,7 @@ namespace Sandbox.Common.ObjectBuilders
   [XmlSerializerAssembly("SpaceEngineers.ObjectBuilders.XmlSerializers")]
   public class MyObjectBuilder_GlobalEncounters : MyObjectBuilder_SessionComponent
   {
+    [ProtoMember(1)]
+    public VRage.Serialization.SerializableDictionary<long, int> Timers;
   }
 }

@@ -21,6 +21,8 @@ namespace Sandbox.Common.ObjectBuilders.Definitions
     [XmlSerializerAssembly("SpaceEngineers.ObjectBuilders.XmlSerializers")]
     public class MyObjectbuilder_GlobalEncountersGeneratorDefinition : MyObjectBuilder_SessionComponentDefinition
     {
+        [ProtoMember(1)]
+        public ColorDefinitionRGBA GpsColor;
 
     }
 
