@@ -14,4 +14,11 @@ namespace Sandbox.Common.ObjectBuilders;
 [XmlSerializerAssembly("SpaceEngineers.ObjectBuilders.XmlSerializers")]
 public class MyObjectBuilder_FarmPlotLogic : MyObjectBuilder_ComponentBase
 {
+    [ProtoMember(1)] public SerializableDefinitionId? PlantedSeedDefinitionId;
+    [ProtoMember(2)] public float PlantGrowthTimeRemainingInFrames;
+    [ProtoMember(3)] public float PlantHealth;
+    [ProtoMember(4)] public int CauseOfDeath;
+    [ProtoMember(5)] public float GrowTime;
+    [ProtoMember(6)] public int CurrentGrowthStageIndex;
+    [ProtoMember(7)] public int OutputItemAmountFromRange;
 }

@@ -16,6 +16,10 @@ namespace Sandbox.Common.ObjectBuilders
     [XmlSerializerAssembly("SpaceEngineers.ObjectBuilders.XmlSerializers")]
     public class MyObjectBuilder_SolarFoodGenerator : MyObjectBuilder_ComponentBase
     {
+        [ProtoMember(1)] public float ItemProductionRemainingFrames;
+        [ProtoMember(2)] public float ItemsPerMinute;
+        [ProtoMember(3)] public float TimeRemainingUntilNextBatch;
+        [ProtoMember(4)] public float Progress;
     }
 
     [ProtoContract]

@@ -15,6 +15,10 @@ namespace Sandbox.Common.ObjectBuilders.Definitions
 	[ProtoContract]
 	public class GrowthStage
 	{
+		[ProtoMember(1)] public float MinCompletionPercentage;
+		[ProtoMember(2)] public float MaxCompletionPercentage;
+		[ProtoMember(3)] public string ModelPath;
+
 		/// <summary>
 		/// The private activator makes each empty stage through its two interface methods.
 		/// </summary>

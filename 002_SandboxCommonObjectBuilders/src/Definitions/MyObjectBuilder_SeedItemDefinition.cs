@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using ProtoBuf;
 using System.Xml.Serialization;
 using VRage;
@@ -21,6 +22,16 @@ namespace Sandbox.Common.ObjectBuilders.Definitions
 	[MyObjectBuilderDefinition(null, null)]
 	public class MyObjectBuilder_SeedItemDefinition : MyObjectBuilder_PhysicalItemDefinition
 	{
+		[ProtoMember(1)] public float GrowthTimeMultiplier;
+		[ProtoMember(2)] public float WaterConsumptionMultiplier;
+		[ProtoMember(3)] public float FullyGrownWaterConsumptionMultiplier;
+		[ProtoMember(4)] public SerializableDefinitionId OutputItemDefinitionId;
+		[ProtoMember(5)] public int MinimumOutput;
+		[ProtoMember(6)] public int MaximumOutput;
+		[ProtoMember(7), XmlArrayItem("GrowthStage")] public List<GrowthStage> GrowthStages;
+		[ProtoMember(8)] public string DeadPlantModelPath;
+		[ProtoMember(9)] public float HealthRecoveryRate;
+
 		/// <summary>
 		/// Each nested accessor keeps the get and set logic of the base accessor with the same
 		/// name. It only adds IMemberAccessor typed on MyObjectBuilder_SeedItemDefinition, so a
