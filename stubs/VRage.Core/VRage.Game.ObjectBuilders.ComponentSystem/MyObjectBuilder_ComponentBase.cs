@@ -12,5 +12,13 @@ namespace VRage.Game.ObjectBuilders.ComponentSystem
 
     public class MyObjectBuilder_ComponentContainer : MyObjectBuilder_Base
     {
+        public class ComponentData
+        {
+            public string TypeId;
+
+            public MyObjectBuilder_ComponentBase Component;
+        }
+
+        public List<ComponentData> Components = new List<ComponentData>();
     }
 }

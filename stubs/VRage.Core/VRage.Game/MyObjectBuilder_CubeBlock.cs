@@ -11,10 +11,27 @@ namespace VRage.Game
 {
     public class MyObjectBuilder_EntityBase : MyObjectBuilder_Base
     {
+        public long EntityId;
+
+        public string Name;
+
+        public MyPositionAndOrientation? PositionAndOrientation;
+
+        public MyObjectBuilder_ComponentContainer ComponentContainer;
     }
 
     public class MyObjectBuilder_CubeBlock : MyObjectBuilder_Base
     {
+        public long EntityId;
+
+        public string Name;
+
+        public SerializableVector3I Min;
+
+        public long Owner;
+
+        public MyObjectBuilder_ComponentContainer ComponentContainer;
+
         public struct MySubBlockId
         {
         }
@@ -53,6 +70,8 @@ namespace VRage.Game
 
     public class MyObjectBuilder_TerminalBlock : MyObjectBuilder_CubeBlock
     {
+        public string CustomName;
+
         public class __n05d7417537dff60055fa29ae : IMemberAccessor<MyObjectBuilder_TerminalBlock, int> { }
         public class __n1d7e8b4ca6b854a1e14f651c : IMemberAccessor<MyObjectBuilder_TerminalBlock, bool> { }
         public class __n259a17dce38aa56e5705127c : IMemberAccessor<MyObjectBuilder_TerminalBlock, bool> { }
@@ -64,6 +83,8 @@ namespace VRage.Game
 
     public class MyObjectBuilder_FunctionalBlock : MyObjectBuilder_TerminalBlock
     {
+        public bool Enabled = true;
+
         public List<MySerializedTextPanelData> TextPanelsNew;
 
         public virtual List<MySerializedTextPanelData> GetTextPanelsData() => TextPanelsNew;
@@ -121,5 +142,12 @@ namespace VRage.Game
 
     public class MyObjectBuilder_CubeGrid : MyObjectBuilder_EntityBase
     {
+        public string DisplayName;
+
+        public MyCubeSize GridSizeEnum;
+
+        public bool IsStatic;
+
+        public List<MyObjectBuilder_CubeBlock> CubeBlocks = new List<MyObjectBuilder_CubeBlock>();
     }
 }

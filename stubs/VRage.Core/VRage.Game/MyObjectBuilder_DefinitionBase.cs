@@ -9,6 +9,16 @@ namespace VRage.Game
 {
     public class MyObjectBuilder_DefinitionBase : MyObjectBuilder_Base
     {
+        public SerializableDefinitionId Id;
+
+        public string DisplayName;
+
+        public string Description;
+
+        public bool Enabled = true;
+
+        public bool Public = true;
+
         public class __n08e52cf34c81045017439db6 : IMemberAccessor<MyObjectBuilder_DefinitionBase, string> { }
         public class __n286d19a6f021031dd544f46c : IMemberAccessor<MyObjectBuilder_DefinitionBase, bool> { }
         public class __n343928fb4e86d32d233b0a9c : IMemberAccessor<MyObjectBuilder_DefinitionBase, string[]> { }

@@ -72,6 +72,8 @@ namespace VRage.Game
 
     public class MyObjectBuilder_SessionComponent : MyObjectBuilder_Base
     {
+        public SerializableDefinitionId? Definition;
+
         public class __nd4cac6e674751d2b8a34f293 : IMemberAccessor<MyObjectBuilder_SessionComponent, SerializableDefinitionId?> { }
     }
 

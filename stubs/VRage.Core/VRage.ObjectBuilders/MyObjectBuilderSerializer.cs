@@ -30,7 +30,7 @@ namespace VRage.ObjectBuilders
             }
         }
 
-        private static bool TryGetType(string name, out Type type)
+        public static bool TryGetType(string name, out Type type)
         {
             lock (m_serializers)
                 return m_typesByName.TryGetValue(name, out type);

@@ -10,5 +10,11 @@ namespace VRage.ObjectBuilders
 
         [XmlElement("SubtypeId")]
         public string SubtypeName;
+
+        public SerializableDefinitionId(string typeIdString, string subtypeName)
+        {
+            TypeIdString = typeIdString;
+            SubtypeName = subtypeName;
+        }
     }
 }

@@ -1,7 +1,7 @@
 // Working replacement: the engine's vector math (single, double and integer vectors).
 namespace VRageMath
 {
-    public struct Vector3
+    public partial struct Vector3
     {
         public float X;
         public float Y;
@@ -17,7 +17,7 @@ namespace VRageMath
         }
     }
 
-    public struct Vector3D
+    public partial struct Vector3D
     {
         public double X;
         public double Y;
@@ -33,14 +33,14 @@ namespace VRageMath
         }
     }
 
-    public struct Vector3I
+    public partial struct Vector3I
     {
         public int X;
         public int Y;
         public int Z;
     }
 
-    public struct Vector4
+    public partial struct Vector4
     {
         public float X;
         public float Y;
@@ -56,7 +56,7 @@ namespace VRageMath
         }
     }
 
-    public struct Quaternion
+    public partial struct Quaternion
     {
         public float X;
         public float Y;

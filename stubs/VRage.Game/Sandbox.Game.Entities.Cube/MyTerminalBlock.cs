@@ -1,0 +1,37 @@
+// Engine stand-in: a block shown in the terminal, with its name and detailed info.
+using System.Text;
+using VRage.Game;
+
+namespace Sandbox.Game.Entities.Cube
+{
+    [MyCubeBlockType(typeof(MyObjectBuilder_TerminalBlock))]
+    public partial class MyTerminalBlock : MyCubeBlock
+    {
+        public StringBuilder CustomName { get; } = new StringBuilder();
+
+        public StringBuilder DetailedInfo { get; } = new StringBuilder();
+
+        public override void Init(MyObjectBuilder_CubeBlock builder, MyCubeGrid cubeGrid)
+        {
+            base.Init(builder, cubeGrid);
+            CustomName.Clear().Append((builder as MyObjectBuilder_TerminalBlock)?.CustomName ?? BlockDefinition?.DisplayNameText);
+            DisplayName = CustomName.ToString();
+        }
+
+        public override MyObjectBuilder_CubeBlock GetObjectBuilderCubeBlock(bool copy = false)
+        {
+            MyObjectBuilder_CubeBlock builder = base.GetObjectBuilderCubeBlock(copy);
+            if (builder is MyObjectBuilder_TerminalBlock terminal)
+                terminal.CustomName = CustomName.ToString();
+            return builder;
+        }
+
+        protected virtual void UpdateDetailedInfo(StringBuilder detailedInfo) { }
+
+        public void RefreshCustomInfo()
+        {
+            DetailedInfo.Clear();
+            UpdateDetailedInfo(DetailedInfo);
+        }
+    }
+}

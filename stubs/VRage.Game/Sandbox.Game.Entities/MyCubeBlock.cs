@@ -1,0 +1,76 @@
+// Engine stand-in: a block of a grid that is an entity of its own (a "fat" block).
+using Sandbox.Definitions;
+using Sandbox.Game.Entities.Cube;
+using VRage.Game;
+using VRage.Game.Entity;
+using VRage.ObjectBuilders;
+using VRageMath;
+
+namespace Sandbox.Game.Entities
+{
+    [MyCubeBlockType(typeof(MyObjectBuilder_CubeBlock))]
+    public partial class MyCubeBlock : MyEntity
+    {
+        public MyCubeGrid CubeGrid { get; private set; }
+
+        public MySlimBlock SlimBlock { get; internal set; }
+
+        public MyCubeBlockDefinition BlockDefinition { get; private set; }
+
+        public Vector3I Position => SlimBlock?.Position ?? Vector3I.Zero;
+
+        public long OwnerId { get; set; }
+
+        public bool IsFunctional => true;
+
+        public bool IsWorking { get; private set; }
+
+        public virtual void Init(MyObjectBuilder_CubeBlock builder, MyCubeGrid cubeGrid)
+        {
+            SetBuilderType(builder);
+            CubeGrid = cubeGrid;
+            BlockDefinition = MyDefinitionManager.Static.GetCubeBlockDefinition(new MyDefinitionId(builder.TypeId, builder.SubtypeId))
+                ?? new MyCubeBlockDefinition { Id = new MyDefinitionId(builder.TypeId, builder.SubtypeId) };
+            EntityId = builder.EntityId != 0 ? builder.EntityId : MyEntityIdentifier.AllocateId();
+            Name = builder.Name;
+            OwnerId = builder.Owner;
+            Components.Deserialize(builder.ComponentContainer);
+            UpdateIsWorking();
+        }
+
+        public virtual MyObjectBuilder_CubeBlock GetObjectBuilderCubeBlock(bool copy = false)
+        {
+            var builder = (MyObjectBuilder_CubeBlock)MyObjectBuilderSerializer.CreateNewObject(BuilderType ?? typeof(MyObjectBuilder_CubeBlock));
+            builder.SubtypeName = BlockDefinition?.Id.SubtypeName;
+            builder.EntityId = EntityId;
+            builder.Name = Name;
+            builder.Owner = OwnerId;
+            builder.Min = SlimBlock?.Min ?? default;
+            builder.ComponentContainer = Components.Serialize(copy);
+            return builder;
+        }
+
+        protected virtual bool CheckIsWorking() => IsFunctional;
+
+        public void UpdateIsWorking()
+        {
+            bool working = CheckIsWorking();
+            if (working == IsWorking)
+                return;
+            IsWorking = working;
+            IsWorkingChanged?.Invoke(this);
+        }
+
+        public event System.Action<MyCubeBlock> IsWorkingChanged;
+
+        public virtual void OnCubeGridChanged(MyCubeGrid oldGrid) { }
+
+        internal void SetCubeGrid(MyCubeGrid grid)
+        {
+            MyCubeGrid old = CubeGrid;
+            CubeGrid = grid;
+            if (old != grid)
+                OnCubeGridChanged(old);
+        }
+    }
+}

@@ -1,0 +1,57 @@
+// Engine stand-in: the entities of the session, by id and by name.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using VRage.Game.Entity;
+
+namespace Sandbox.Game.Entities
+{
+    public static partial class MyEntities
+    {
+        private static readonly Dictionary<long, MyEntity> m_entities = new Dictionary<long, MyEntity>();
+
+        public static event Action<MyEntity> OnEntityAdd;
+
+        public static event Action<MyEntity> OnEntityRemove;
+
+        /// <summary>Registers an entity; in the scene, it and its components are added to the scene.</summary>
+        public static void Add(MyEntity entity, bool insertIntoScene = true)
+        {
+            m_entities[entity.EntityId] = entity;
+            if (insertIntoScene && !entity.InScene)
+                entity.OnAddedToScene(entity);
+            OnEntityAdd?.Invoke(entity);
+        }
+
+        public static void Remove(MyEntity entity)
+        {
+            if (m_entities.Remove(entity.EntityId))
+                OnEntityRemove?.Invoke(entity);
+        }
+
+        public static bool TryGetEntityById(long entityId, out MyEntity entity, bool allowClosed = false) =>
+            m_entities.TryGetValue(entityId, out entity) && (allowClosed || !entity.Closed);
+
+        public static bool TryGetEntityById<T>(long entityId, out T entity, bool allowClosed = false) where T : MyEntity
+        {
+            entity = TryGetEntityById(entityId, out MyEntity found, allowClosed) ? found as T : null;
+            return entity != null;
+        }
+
+        public static MyEntity GetEntityById(long entityId, bool allowClosed = false) =>
+            TryGetEntityById(entityId, out MyEntity entity, allowClosed) ? entity : null;
+
+        public static bool EntityExists(long entityId) => m_entities.ContainsKey(entityId);
+
+        public static bool TryGetEntityByName(string name, out MyEntity entity)
+        {
+            entity = m_entities.Values.FirstOrDefault(e => e.Name == name);
+            return entity != null;
+        }
+
+        public static List<MyEntity> GetEntities() => m_entities.Values.ToList();
+
+        /// <summary>Forgets every entity (the host's reset).</summary>
+        public static void Clear() => m_entities.Clear();
+    }
+}

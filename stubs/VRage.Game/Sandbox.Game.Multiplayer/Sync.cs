@@ -1,0 +1,14 @@
+// Engine stand-in: the session's network role: an offline single player that is also the server.
+namespace Sandbox.Game.Multiplayer
+{
+    public static partial class Sync
+    {
+        public static bool IsServer => true;
+
+        public static bool IsDedicated => false;
+
+        public static bool MultiplayerActive => false;
+
+        public static ulong MyId => 1;
+    }
+}

@@ -1,0 +1,7 @@
+// Engine stand-in: the definition of a session component.
+namespace VRage.Game.Components.Session
+{
+    public partial class MySessionComponentDefinition : MyDefinitionBase
+    {
+    }
+}
