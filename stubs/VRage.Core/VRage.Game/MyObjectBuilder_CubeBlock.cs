@@ -9,6 +9,7 @@ using VRageMath;
 
 namespace VRage.Game
 {
+    [MyObjectBuilderDefinition]
     public class MyObjectBuilder_EntityBase : MyObjectBuilder_Base
     {
         public long EntityId;
@@ -20,6 +21,7 @@ namespace VRage.Game
         public MyObjectBuilder_ComponentContainer ComponentContainer;
     }
 
+    [MyObjectBuilderDefinition]
     public class MyObjectBuilder_CubeBlock : MyObjectBuilder_Base
     {
         public long EntityId;
@@ -68,6 +70,7 @@ namespace VRage.Game
         public class __ne81bf49538bfdd79495c85e5 : IMemberAccessor<MyObjectBuilder_CubeBlock, SerializableQuaternion> { }
     }
 
+    [MyObjectBuilderDefinition]
     public class MyObjectBuilder_TerminalBlock : MyObjectBuilder_CubeBlock
     {
         public string CustomName;
@@ -81,6 +84,7 @@ namespace VRage.Game
         public class __nff7c93b3d27992c7f4a23a9f : IMemberAccessor<MyObjectBuilder_TerminalBlock, bool> { }
     }
 
+    [MyObjectBuilderDefinition]
     public class MyObjectBuilder_FunctionalBlock : MyObjectBuilder_TerminalBlock
     {
         public bool Enabled = true;
@@ -93,22 +97,27 @@ namespace VRage.Game
         public class __ne9af47dcae5420606c4d7918 : IMemberAccessor<MyObjectBuilder_FunctionalBlock, bool> { }
     }
 
+    [MyObjectBuilderDefinition]
     public class MyObjectBuilder_UserControllableGun : MyObjectBuilder_FunctionalBlock
     {
     }
 
+    [MyObjectBuilderDefinition]
     public class MyObjectBuilder_TurretBase : MyObjectBuilder_UserControllableGun
     {
     }
 
+    [MyObjectBuilderDefinition]
     public class MyObjectBuilder_SoundBlock : MyObjectBuilder_FunctionalBlock
     {
     }
 
+    [MyObjectBuilderDefinition]
     public class MyObjectBuilder_LightingBlock : MyObjectBuilder_FunctionalBlock
     {
     }
 
+    [MyObjectBuilderDefinition]
     public class MyObjectBuilder_ProjectorBase : MyObjectBuilder_FunctionalBlock
     {
         public class __n0efc28b408765ded12253536 : IMemberAccessor<MyObjectBuilder_ProjectorBase, bool> { }
@@ -128,18 +137,22 @@ namespace VRage.Game
         public class __nede03822124507ba4ae0defb : IMemberAccessor<MyObjectBuilder_ProjectorBase, Vector3I> { }
     }
 
+    [MyObjectBuilderDefinition]
     public class MyObjectBuilder_FueledPowerProducer : MyObjectBuilder_FunctionalBlock
     {
     }
 
+    [MyObjectBuilderDefinition]
     public class MyObjectBuilder_AttachableTopBlockBase : MyObjectBuilder_CubeBlock
     {
     }
 
+    [MyObjectBuilderDefinition]
     public class MyObjectBuilder_EngineerToolBase : MyObjectBuilder_EntityBase
     {
     }
 
+    [MyObjectBuilderDefinition]
     public class MyObjectBuilder_CubeGrid : MyObjectBuilder_EntityBase
     {
         public string DisplayName;

@@ -7,6 +7,7 @@ using VRageMath;
 
 namespace VRage.Game
 {
+    [MyObjectBuilderDefinition]
     public class MyObjectBuilder_DefinitionBase : MyObjectBuilder_Base
     {
         public SerializableDefinitionId Id;
@@ -48,12 +49,14 @@ namespace VRage.Game
         public class VRage_Game_MyObjectBuilder_DefinitionBase_003C_003EComponents_003C_003EAccessor : IMemberAccessor<MyObjectBuilder_DefinitionBase, string[]> { }
     }
 
+    [MyObjectBuilderDefinition]
     public class MyObjectBuilder_ComponentDefinitionBase : MyObjectBuilder_DefinitionBase
     {
         public class __n370fb432b46683ccfa60d93f : IMemberAccessor<MyObjectBuilder_ComponentDefinitionBase, string> { }
         public class VRage_ObjectBuilders_MyObjectBuilder_ComponentDefinitionBase_ModelPath_File_Query_Out_File_Query : IMemberAccessor<MyObjectBuilder_ComponentDefinitionBase, string> { }
     }
 
+    [MyObjectBuilderDefinition]
     public class MyObjectBuilder_PhysicalItemDefinition : MyObjectBuilder_DefinitionBase
     {
         public class __n08c45e3392517c4807e30fe3 : IMemberAccessor<MyObjectBuilder_PhysicalItemDefinition, string> { }
@@ -114,6 +117,7 @@ namespace VRage.Game
         public class VRage_Game_MyObjectBuilder_PhysicalItemDefinition_003C_003EIconSymbolText_003C_003EAccessor : IMemberAccessor<MyObjectBuilder_PhysicalItemDefinition, string> { }
     }
 
+    [MyObjectBuilderDefinition]
     public class MyObjectBuilder_HandItemDefinition : MyObjectBuilder_PhysicalItemDefinition
     {
         public class __n011f8e7f7eb0a64e074b2c38 : IMemberAccessor<MyObjectBuilder_HandItemDefinition, Vector3> { }
@@ -186,10 +190,12 @@ namespace VRage.Game
         public class __nfb4eb6c07dd34848ac21d341 : IMemberAccessor<MyObjectBuilder_HandItemDefinition, MyItemPositioningEnum> { }
     }
 
+    [MyObjectBuilderDefinition]
     public class MyObjectBuilder_FunctionalBlockDefinition : MyObjectBuilder_DefinitionBase
     {
     }
 
+    [MyObjectBuilderDefinition]
     public class MyObjectBuilder_EngineerToolBaseDefinition : MyObjectBuilder_HandItemDefinition
     {
         public class __n2269662fb6f693bc9d536ad6 : IMemberAccessor<MyObjectBuilder_EngineerToolBaseDefinition, string> { }
@@ -197,6 +203,7 @@ namespace VRage.Game
         public class __n59c800fb9f373895ce616e18 : IMemberAccessor<MyObjectBuilder_EngineerToolBaseDefinition, float> { }
     }
 
+    [MyObjectBuilderDefinition]
     public class MyObjectBuilder_MechanicalConnectionBlockBaseDefinition : MyObjectBuilder_FunctionalBlockDefinition
     {
     }
@@ -204,6 +211,7 @@ namespace VRage.Game
 
 namespace VRage.Game.ObjectBuilders.Definitions
 {
+    [MyObjectBuilderDefinition]
     public class MyObjectBuilder_SessionComponentDefinition : MyObjectBuilder_DefinitionBase
     {
     }

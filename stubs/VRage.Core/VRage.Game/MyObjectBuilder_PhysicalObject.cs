@@ -51,6 +51,7 @@ namespace VRage.Game
     {
     }
 
+    [MyObjectBuilderDefinition]
     public class MyObjectBuilder_Inventory : MyObjectBuilder_Base
     {
         public void Clear()
@@ -58,18 +59,22 @@ namespace VRage.Game
         }
     }
 
+    [MyObjectBuilderDefinition]
     public class MyObjectBuilder_ConstructionStockpile : MyObjectBuilder_Base
     {
     }
 
+    [MyObjectBuilderDefinition]
     public class MyObjectBuilder_ToolbarItem : MyObjectBuilder_Base
     {
     }
 
+    [MyObjectBuilderDefinition]
     public class MyObjectBuilder_Toolbar : MyObjectBuilder_Base
     {
     }
 
+    [MyObjectBuilderDefinition]
     public class MyObjectBuilder_SessionComponent : MyObjectBuilder_Base
     {
         public SerializableDefinitionId? Definition;
@@ -77,6 +82,7 @@ namespace VRage.Game
         public class __nd4cac6e674751d2b8a34f293 : IMemberAccessor<MyObjectBuilder_SessionComponent, SerializableDefinitionId?> { }
     }
 
+    [MyObjectBuilderDefinition]
     public class MyObjectBuilder_SavedGridDetails : MyObjectBuilder_Base
     {
         public string DisplayName;

@@ -65,6 +65,16 @@ namespace Sandbox.Game.Entities
             return builder;
         }
 
+        public override void OnAddedToScene(object source)
+        {
+            base.OnAddedToScene(source);
+            foreach (MyCubeBlock block in GetFatBlocks())
+            {
+                if (!block.InScene)
+                    block.OnAddedToScene(source);
+            }
+        }
+
         protected override void Closing()
         {
             foreach (MySlimBlock block in m_cubeBlocks.ToList())

@@ -1,0 +1,40 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using Sandbox;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class StartTests
+    {
+        private static readonly XNamespace Xsi = "http://www.w3.org/2001/XMLSchema-instance";
+
+        /// <summary>J06: the start runs a copy of the shipped world for some frames and writes it back with each session component and grid.</summary>
+        [Fact]
+        public void StartRunsTheShippedWorldAndSavesIt()
+        {
+            MyGameHost.Reset();
+            string dir = Directory.CreateTempSubdirectory().FullName;
+            string world = Path.Combine(dir, "World.xml");
+            string saved = Path.Combine(dir, "Saved.xml");
+            File.Copy(Path.Combine(AppContext.BaseDirectory, "Data", "World.xml"), world);
+
+            Assert.Equal(0, SpaceEngineers.Start.Program.Main(new[] { world, "120", saved }));
+
+            XDocument input = XDocument.Load(world), output = XDocument.Load(saved);
+            string[] TypesOf(XDocument doc, string list) =>
+                doc.Root.Element(list).Elements().Select(e => (string)e.Attribute(Xsi + "type")).OrderBy(t => t).ToArray();
+            Assert.Equal(TypesOf(input, "SessionComponents"), TypesOf(output, "SessionComponents"));
+            Assert.Equal(input.Descendants("CubeBlocks").Elements().Count(), output.Descendants("CubeBlocks").Elements().Count());
+            Assert.Equal(120, Sandbox.Game.World.MySession.Static.GameplayFrameCounter);
+        }
+
+        [Fact]
+        public void StartRefusesAMissingFrameCount()
+        {
+            Assert.Equal(1, SpaceEngineers.Start.Program.Main(new[] { "World.xml" }));
+        }
+    }
+}
