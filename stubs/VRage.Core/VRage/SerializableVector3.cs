@@ -48,7 +48,7 @@ namespace VRage
     }
 
     /// <summary>A fixed point amount with six decimal places.</summary>
-    public struct MyFixedPoint
+    public partial struct MyFixedPoint
     {
         public long RawValue;
     }

@@ -21,6 +21,7 @@ namespace Sandbox.Game.Entities.Cube
                 m_enabled = value;
                 OnEnabledChanged();
                 EnabledChanged?.Invoke(this);
+                m_enabledChangedModApi?.Invoke(this);
             }
         }
 
@@ -40,6 +41,6 @@ namespace Sandbox.Game.Entities.Cube
 
         protected virtual void OnEnabledChanged() => UpdateIsWorking();
 
-        protected override bool CheckIsWorking() => Enabled && base.CheckIsWorking();
+        protected override bool CheckIsWorking() => Enabled && base.CheckIsWorking() && ComponentsAllowWorking();
     }
 }

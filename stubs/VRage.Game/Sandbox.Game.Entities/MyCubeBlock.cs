@@ -21,7 +21,7 @@ namespace Sandbox.Game.Entities
 
         public long OwnerId { get; set; }
 
-        public bool IsFunctional => true;
+        public bool IsFunctional => SlimBlock?.ComponentStack.IsFunctional ?? true;
 
         public bool IsWorking { get; private set; }
 
@@ -70,7 +70,10 @@ namespace Sandbox.Game.Entities
             MyCubeGrid old = CubeGrid;
             CubeGrid = grid;
             if (old != grid)
+            {
                 OnCubeGridChanged(old);
+                CubeGridChanged?.Invoke(old);
+            }
         }
     }
 }

@@ -1,0 +1,49 @@
+// Engine stand-in: what a block takes from its grid's power; offline there is no power grid, and each sink is given what it requires.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using VRage.Game;
+using VRage.Game.Components;
+using VRage.Game.Entity;
+using VRage.Utils;
+
+namespace Sandbox.Game.EntityComponents
+{
+    public partial class MyResourceSinkComponent : MyEntityComponentBase
+    {
+        private readonly List<MyResourceSinkInfo> m_sinks = new List<MyResourceSinkInfo>();
+
+        public MyStringHash Group { get; private set; }
+
+        public List<MyDefinitionId> AcceptedResources => m_sinks.Select(sink => sink.ResourceTypeId).ToList();
+
+        public event Action IsPoweredChanged;
+
+        public void Init(MyStringHash group, MyResourceSinkInfo sinkData, MyEntity entity = null)
+        {
+            Group = group;
+            m_sinks.Clear();
+            m_sinks.Add(sinkData);
+        }
+
+        public void Init(MyStringHash group, float maxRequiredInput, Func<float> requiredInputFunc, MyEntity entity = null) =>
+            Init(group, new MyResourceSinkInfo { ResourceTypeId = MyResourceDistributorComponent.ElectricityId, MaxRequiredInput = maxRequiredInput, RequiredInputFunc = requiredInputFunc }, entity);
+
+        public void AddType(ref MyResourceSinkInfo sinkData) => m_sinks.Add(sinkData);
+
+        public void Update() => UpdateInputs();
+
+        public bool IsPoweredByType(MyDefinitionId resourceTypeId) => m_sinks.Any(sink => sink.ResourceTypeId == resourceTypeId);
+
+        public float MaxRequiredInputByType(MyDefinitionId resourceTypeId) => m_sinks.FirstOrDefault(sink => sink.ResourceTypeId == resourceTypeId).MaxRequiredInput;
+    }
+
+    public partial struct MyResourceSinkInfo
+    {
+        public MyDefinitionId ResourceTypeId;
+
+        public float MaxRequiredInput;
+
+        public Func<float> RequiredInputFunc;
+    }
+}

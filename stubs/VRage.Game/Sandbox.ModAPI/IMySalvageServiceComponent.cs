@@ -1,0 +1,7 @@
+// Engine stand-in: the interface of a station's salvage service.
+namespace Sandbox.ModAPI
+{
+    public partial interface IMySalvageServiceComponent
+    {
+    }
+}

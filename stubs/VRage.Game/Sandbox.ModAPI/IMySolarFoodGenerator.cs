@@ -1,0 +1,7 @@
+// Engine stand-in: the mod interface of a solar food generator.
+namespace Sandbox.ModAPI
+{
+    public partial interface IMySolarFoodGenerator : Ingame.IMySolarFoodGenerator
+    {
+    }
+}
