@@ -17,6 +17,15 @@ namespace Sandbox.Common.ObjectBuilders.Definitions
 	[XmlSerializerAssembly("SpaceEngineers.ObjectBuilders.XmlSerializers")]
 	public class MyObjectBuilder_Package : MyObjectBuilder_PhysicalObject
 	{
+		[ProtoMember(1)]
+		public long ContractId;
+
+		[ProtoMember(2)]
+		public long ContractConditionId;
+
+		[ProtoMember(3)]
+		public System.Guid UniqueId;
+
 		/// <summary>
 		/// These accessors have empty bodies. All behaviour is inherited from the base nested
 		/// types, and each class only binds the owner type to MyObjectBuilder_Package.

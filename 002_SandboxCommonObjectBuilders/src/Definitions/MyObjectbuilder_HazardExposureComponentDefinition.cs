@@ -10,6 +10,12 @@ namespace Sandbox.Common.ObjectBuilders.Definitions
 	[System.Xml.Serialization.XmlSerializerAssembly("SpaceEngineers.ObjectBuilders.XmlSerializers")]
 	public class MyObjectbuilder_HazardExposureComponentDefinition : VRage.Game.ObjectBuilders.Definitions.MyObjectBuilder_SessionComponentDefinition
 	{
+		[ProtoBuf.ProtoMember(1)]
+		public float SolarRadiationPerSecond;
+
+		[ProtoBuf.ProtoMember(2)]
+		public float SourcesIgnoredExposureLowerThreshold;
+
 		/// <summary>
 		/// Each accessor derives from the same base nested type as the matching accessor on the
 		/// hand drill definition, but is closed over this class. The two sets cannot be shared,

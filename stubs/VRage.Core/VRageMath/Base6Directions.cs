@@ -27,5 +27,9 @@ namespace VRageMath
             Down = 1 << Direction.Down,
             All = Forward | Backward | Left | Right | Up | Down,
         }
+
+        /// <summary>Whether the vector is one of the six unit axis vectors.</summary>
+        public static bool IsBaseDirection(ref Vector3 vec) =>
+            Math.Abs(vec.X) + Math.Abs(vec.Y) + Math.Abs(vec.Z) == 1f && (vec.X * vec.Y == 0f && vec.Y * vec.Z == 0f && vec.X * vec.Z == 0f);
     }
 }

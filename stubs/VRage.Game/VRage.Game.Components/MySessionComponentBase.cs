@@ -33,7 +33,7 @@ namespace VRage.Game.Components
 
         public MySessionComponentDefinition Definition { get; set; }
 
-        public object Session => Sandbox.Game.World.MySession.Static;
+        public object Session { get; set; } = Sandbox.Game.World.MySession.Static;
 
         public virtual bool IsRequiredByGame => GetType().GetCustomAttribute<MySessionComponentDescriptor>(false)?.IsRequiredByGame ?? false;
 

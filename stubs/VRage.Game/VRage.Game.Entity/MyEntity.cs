@@ -115,7 +115,10 @@ namespace VRage.Game.Entity
             if (MarkedForClose)
                 return;
             MarkedForClose = true;
+            BeforeDelete();
             Closing();
+            OnClosing?.Invoke(this);
+            OnClose?.Invoke(this);
             OnRemovedFromScene(this);
             Components.Clear();
             Sandbox.Game.Entities.MyEntities.Remove(this);
@@ -124,7 +127,7 @@ namespace VRage.Game.Entity
     }
 
     /// <summary>Gives new entities unique ids.</summary>
-    public static class MyEntityIdentifier
+    public static partial class MyEntityIdentifier
     {
         private static long m_lastId = 0x100000;
 

@@ -70,7 +70,7 @@ namespace SpaceEngineers.Game
 								DebugDraw += () => { MyRenderProxy.DebugDrawSphere(sphere, Color.Red, 1, false, false, cull: false); };
 							return 0.0f;
 						}
-						if (Math.Abs(ray.Intersects(sphere)) < double.Epsilon)
+						if (Math.Abs(ray.Intersects(sphere) ?? double.NaN) < double.Epsilon)
 						{
 							if (MyFakes.HAZARDS_SHOW_SOURCES_FOR_LOCAL_CHARACTER)
 								DebugDraw += () => { MyRenderProxy.DebugDrawSphere(sphere, Color.Yellow, 1, false, false, cull: false);};

@@ -240,7 +240,7 @@ namespace SpaceEngineers.Game.SessionComponents
                     source = sources[MySession.Static.GameplayFrameCounter % sources.Count];
                     return true;
                 }
-                receiver = source = null;
+                receiver = null; source = null;
                 return false;
             }
         }
@@ -283,7 +283,7 @@ namespace SpaceEngineers.Game.SessionComponents
                     source = sources[tickInInterval / sourceGroupLength];
                     return true;
                 }
-                receiver = source = null;
+                receiver = null; source = null;
                 return false;
             }
         }

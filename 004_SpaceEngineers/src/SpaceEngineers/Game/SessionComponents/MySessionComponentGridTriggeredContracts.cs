@@ -24,10 +24,11 @@ using VRage.Network;
 using VRage.ObjectBuilder;
 using VRage.Utils;
 using VRageMath;
-using ObjectBuilders = VRage.Game.ObjectBuilders;
 
 namespace SpaceEngineers.Game.SessionComponents
 {
+    using ObjectBuilders = VRage.Game.ObjectBuilders;
+
     [StaticEventOwner]
     [MySessionComponentDescriptor(MyUpdateOrder.NoUpdate, 502, typeof(ObjectBuilders.Components.MyObjectBuilder_GridTriggeredContracts), null, true)]
     public class MySessionComponentGridTriggeredContracts : MySessionComponentBase

@@ -1,0 +1,38 @@
+// Engine stand-in: a stat of an entity (health, radiation, food...): a value kept between its minimum and maximum.
+using Sandbox.Definitions;
+
+namespace Sandbox.Game.Entities
+{
+    public partial class MyEntityStat
+    {
+        private float m_value;
+
+        public MyEntityStat(MyEntityStatDefinition definition)
+        {
+            StatDefinition = definition;
+            MinValue = definition.MinValue;
+            MaxValue = definition.MaxValue;
+            m_value = definition.DefaultValue;
+        }
+
+        public MyEntityStatDefinition StatDefinition { get; }
+
+        public float MinValue { get; }
+
+        public float MaxValue { get; private set; }
+
+        public void SetMaxValue(float value) => MaxValue = value;
+
+        public float Value
+        {
+            get => m_value;
+            set => m_value = System.Math.Clamp(value, MinValue, MaxValue);
+        }
+
+        public float CurrentRatio => (Value - MinValue) / (MaxValue - MinValue);
+
+        public void Increase(float amount, object statChangeData = null) => Value += amount;
+
+        public void Decrease(float amount, object statChangeData = null) => Value -= amount;
+    }
+}

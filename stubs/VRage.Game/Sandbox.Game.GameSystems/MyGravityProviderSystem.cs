@@ -1,0 +1,10 @@
+// Engine stand-in: the gravity of the world; no planet pulls, so nothing is in natural gravity.
+using VRageMath;
+
+namespace Sandbox.Game.GameSystems
+{
+    public partial class MyGravityProviderSystem
+    {
+        public static bool IsPositionInNaturalGravity(Vector3D position, double sphereSize = 0) => false;
+    }
+}

@@ -1,0 +1,11 @@
+// Engine stand-in: a grid's oxygen system; no block is airtight.
+using Sandbox.Game.Entities.Cube;
+using VRageMath;
+
+namespace Sandbox.Game.GameSystems
+{
+    public partial class MyGridGasSystem
+    {
+        public static bool IsAirtightBlock(MySlimBlock block, Vector3I pos, Vector3 normal) => false;
+    }
+}

@@ -1,0 +1,32 @@
+// Engine stand-in: a HUD notification: its text id, font, time and format arguments.
+using VRage.Utils;
+
+namespace Sandbox.Game.Gui
+{
+    public partial class MyHudNotification
+    {
+        public MyHudNotification(MyStringId text = default, int disappearTimeMs = 2500, string font = "White", MyGuiDrawAlignEnum textAlign = MyGuiDrawAlignEnum.HORISONTAL_CENTER_AND_VERTICAL_CENTER, int priority = 0, MyNotificationLevel level = MyNotificationLevel.Normal)
+        {
+            Text = text;
+            DisappearTimeMs = disappearTimeMs;
+            Font = font;
+        }
+
+        public MyStringId Text { get; }
+
+        public int DisappearTimeMs { get; }
+
+        public string Font { get; }
+
+        public object[] TextFormatArguments { get; private set; }
+
+        public void SetTextFormatArguments(params object[] arguments) => TextFormatArguments = arguments;
+    }
+
+    public enum MyNotificationLevel
+    {
+        Normal,
+        Important,
+        Control
+    }
+}

@@ -1,0 +1,7 @@
+// Engine stand-in: the mod interface of the hazard exposure session component.
+namespace Sandbox.ModAPI
+{
+    public partial interface IMyHazardExposureComponent
+    {
+    }
+}

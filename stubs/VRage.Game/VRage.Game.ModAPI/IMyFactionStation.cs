@@ -1,0 +1,14 @@
+// Engine stand-in: the mod interface of a faction's station.
+using VRageMath;
+
+namespace VRage.Game.ModAPI
+{
+    public partial interface IMyFactionStation
+    {
+        long Id { get; }
+
+        Vector3D Position { get; }
+
+        MyStationTypeEnum Type { get; }
+    }
+}

@@ -1,0 +1,18 @@
+// Engine stand-in: the kinds of stations, and the relations between factions.
+namespace VRage.Game
+{
+    public enum MyStationTypeEnum
+    {
+        MiningStation,
+        OrbitalStation,
+        Outpost,
+        SpaceStation
+    }
+
+    public enum MyRelationsBetweenFactions
+    {
+        Neutral,
+        Enemies,
+        Friends
+    }
+}

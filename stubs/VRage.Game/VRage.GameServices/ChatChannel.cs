@@ -1,0 +1,14 @@
+// Engine stand-in: the channels of the chat.
+namespace VRage.GameServices
+{
+    public enum ChatChannel
+    {
+        Global,
+        Faction,
+        Private,
+        ChatBot,
+        GlobalScripted,
+        Performance,
+        Advert
+    }
+}

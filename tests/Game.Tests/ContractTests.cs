@@ -1,0 +1,193 @@
+using System.Collections.Generic;
+using System.Linq;
+using Sandbox;
+using Sandbox.Common.ObjectBuilders;
+using Sandbox.Common.ObjectBuilders.Definitions;
+using Sandbox.Definitions;
+using Sandbox.Game;
+using Sandbox.Game.Contracts;
+using Sandbox.Game.Entities;
+using Sandbox.Game.Entities.Character;
+using Sandbox.Game.EntityComponents;
+using Sandbox.Game.Gui;
+using Sandbox.Game.Multiplayer;
+using Sandbox.Game.SessionComponents;
+using Sandbox.Game.World;
+using SpaceEngineers.Game.SessionComponents;
+using VRage.Game;
+using VRage.Game.ObjectBuilders.Components;
+using VRage.Game.ObjectBuilders.Components.Contracts;
+using VRageMath;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>J08: the contract risk, grid triggered and item triggered contract components, as the start loads them, with the engine's contract system.</summary>
+    public class ContractTests
+    {
+        private const string Definitions = @"<MyObjectBuilder_Definitions xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance""><Definitions>
+  <Definition xsi:type=""MyObjectBuilder_ContractRiskDefinition""><Id><TypeId>ContractRisk</TypeId><SubtypeId>Default</SubtypeId></Id><CheckIntervalFrames>1</CheckIntervalFrames><SpawnDistanceFromPlayer>5000</SpawnDistanceFromPlayer><DespawnDistance>16500</DespawnDistance></Definition>
+  <Definition xsi:type=""MyObjectBuilder_SessionComponentItemTriggeredContractsDefinition""><Id><TypeId>ItemTriggeredContracts</TypeId><SubtypeId>Default</SubtypeId></Id><SpawnChance>1</SpawnChance>
+    <ContractEntries><Entry><ItemSubtypeId>Intel</ItemSubtypeId><ContractSubtypeId>Deliver</ContractSubtypeId><Weight>1</Weight></Entry></ContractEntries></Definition>
+  <Definition xsi:type=""MyObjectBuilder_SpawnGroupDefinition""><Id><TypeId>SpawnGroupDefinition</TypeId><SubtypeId>Drones</SubtypeId></Id><Prefabs><SpawnGroupPrefab><SubtypeId>Drone</SubtypeId></SpawnGroupPrefab></Prefabs></Definition>
+</Definitions></MyObjectBuilder_Definitions>";
+
+        private const string World = @"<MyObjectBuilder_World xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance""><Settings />
+  <SessionComponents>
+    <Component xsi:type=""MyObjectBuilder_ContractRisk""><Definition><TypeId>ContractRisk</TypeId><SubtypeId>Default</SubtypeId></Definition></Component>
+    <Component xsi:type=""MyObjectBuilder_GridTriggeredContracts"" />
+    <Component xsi:type=""MyObjectBuilder_ItemTriggeredContracts""><Definition><TypeId>ItemTriggeredContracts</TypeId><SubtypeId>Default</SubtypeId></Definition></Component>
+  </SessionComponents>
+  <SectorObjects><Entity xsi:type=""MyObjectBuilder_CubeGrid""><EntityId>4001</EntityId><GridSizeEnum>Large</GridSizeEnum><CubeBlocks>
+    <MyObjectBuilder_CubeBlock xsi:type=""MyObjectBuilder_CargoContainer""><SubtypeName>Cargo</SubtypeName><EntityId>4002</EntityId><Min><X>0</X><Y>0</Y><Z>0</Z></Min></MyObjectBuilder_CubeBlock>
+  </CubeBlocks></Entity></SectorObjects>
+</MyObjectBuilder_World>";
+
+        private MySessionComponentContractSystem m_contracts;
+        private MyIdentity m_identity;
+        private MyCharacter m_character;
+
+        /// <summary>Loads the world as the start does; the engine's contract system, a faction with a station 50 km away, and a player at the origin join it.</summary>
+        private void Load(MyStationTypeEnum stationType = MyStationTypeEnum.SpaceStation, double stationDistance = 50000)
+        {
+            MyGameHost.Reset();
+            MyGameHost.RegisterAssembly(typeof(MyContractRiskSessionComponent).Assembly);
+            MyGameHost.LoadDefinitionsXml(Definitions);
+            MyDefinitionManager.Static.AddDefinition(new MyContractTypeDeliverDefinition { Id = new MyDefinitionId(typeof(MyObjectBuilder_DefinitionBase), "Deliver"), MinimumMoney = 50000 });
+            MyDefinitionManager.Static.AddDefinition(new MyContractTypeGridHaulingDefinition { Id = new MyDefinitionId(typeof(MyObjectBuilder_DefinitionBase), "Haul"), MinimumMoney = 70000, UseExternalGrid = true });
+            MyGameHost.LoadWorldXml(World);
+            m_contracts = new MySessionComponentContractSystem();
+            MySession.Static.RegisterComponent(m_contracts);
+            var faction = new MyFaction { FactionId = 10 };
+            faction.Stations.Add(new MyStation { Id = 20, Position = new Vector3D(stationDistance, 0, 0), Type = stationType });
+            MySession.Static.Factions.Factions[faction.FactionId] = faction;
+            m_character = new MyCharacter { EntityId = 3001 };
+            MyEntities.Add(m_character);
+            m_identity = MySession.Static.Players.CreateNewIdentity("Engineer");
+            m_identity.ChangeCharacter(m_character);
+            MySession.Static.Players.CreateNewPlayer(m_identity, new MyPlayer.PlayerId(Sync.MyId));
+        }
+
+        private static T Component<T>() where T : class => MySession.Static.Components.OfType<T>().Single();
+
+        /// <summary>A risky delivery between stations 100 km apart that the player is in the middle of.</summary>
+        private MyContractDeliver AddRiskyContract(float hostileSpawnChance = 1f)
+        {
+            var contract = new MyContractDeliver { Id = 7, StartStationPosition = new Vector3D(-50000, 0, 0), EndStationPosition = new Vector3D(50000, 0, 0), SpawnEventsRemaining = 1 };
+            contract.RiskSettings = new MyContractRiskSettings { HasRisk = true, MinDistanceFromStation = 1000, HostileSpawnChance = hostileSpawnChance, SpawnGroups = { "Drones" } };
+            m_contracts.AddAndActivateTriggeredContract(contract, m_identity.IdentityId);
+            return contract;
+        }
+
+        private static Dictionary<long, int> SpawnedDrones() =>
+            ((MyObjectBuilder_ContractRisk)Component<MyContractRiskSessionComponent>().GetObjectBuilder()).SpawnedDrones.Dictionary.ToDictionary(p => p.Key, p => p.Value.Count);
+
+        [Fact]
+        public void RiskyContractSpawnsHostilesNearThePlayer()
+        {
+            Load();
+            MyContractDeliver contract = AddRiskyContract();
+
+            MyGameHost.RunFrames(120);
+
+            Assert.Equal(0, contract.SpawnEventsRemaining);
+            Assert.Equal(new Dictionary<long, int> { [7] = 1 }, SpawnedDrones());
+            MyCubeGrid drone = MyEntities.GetEntities().OfType<MyCubeGrid>().Single(g => g.EntityId != 4001);
+            Assert.Equal(5000, Vector3D.Distance(drone.PositionComp.GetPosition(), m_character.PositionComp.GetPosition()), 1);
+        }
+
+        [Theory]
+        [InlineData(1f, 49500, 1)]
+        [InlineData(0f, 0, 0)]
+        public void NoHostilesNearAStationOrOnAFailedRoll(float hostileSpawnChance, double playerX, int spawnEventsLeft)
+        {
+            Load();
+            m_character.PositionComp.SetPosition(new Vector3D(playerX, 0, 0));
+            MyContractDeliver contract = AddRiskyContract(hostileSpawnChance);
+
+            MyGameHost.RunFrames(120);
+
+            Assert.Equal(spawnEventsLeft, contract.SpawnEventsRemaining);
+            Assert.Empty(SpawnedDrones());
+        }
+
+        [Fact]
+        public void HostilesFarFromThePlayerAreClosed()
+        {
+            Load();
+            AddRiskyContract();
+            MyGameHost.RunFrames(120);
+            MyCubeGrid drone = MyEntities.GetEntities().OfType<MyCubeGrid>().Single(g => g.EntityId != 4001);
+
+            m_character.PositionComp.SetPosition(drone.PositionComp.GetPosition() + new Vector3D(20000, 0, 0));
+            MyGameHost.RunFrames(1);
+
+            Assert.True(drone.Closed);
+            Assert.Empty(SpawnedDrones());
+        }
+
+        private static MyCubeGrid Encounter() => (MyCubeGrid)MyEntities.GetEntityById(4001);
+
+        private static MySpawnGroupDefinition TriggeringGroup() =>
+            new MySpawnGroupDefinition { ContractTriggerSettings = new MySpawnGroupDefinition.ContractTriggerData { SpawnWeight = 1, ContractSubtypeId = "Haul", TriggerRadius = 500 } };
+
+        [Fact]
+        public void PlayerComingToAnEncounterGetsAHaulingContract()
+        {
+            Load();
+            MySpawnGroupDefinition.OnSpawnGroupGridsCreated(new List<MyCubeGrid> { Encounter() }, TriggeringGroup(), 0);
+            MyAreaTriggerComponent trigger = Encounter().Components.Get<MyTriggerAggregate>().ChildComponents.Single();
+
+            trigger.PlayerEntered(m_identity.IdentityId);
+            trigger.PlayerEntered?.Invoke(m_identity.IdentityId);
+
+            var contract = (MyContractGridHauling)Assert.Single(m_contracts.ActiveContracts);
+            Assert.Equal(4001, contract.TargetGridId);
+            Assert.Equal(MyContractStateEnum.Active, contract.State);
+            Assert.Equal(MyCommonTexts.Contract_Triggered_Accepted, MyHud.Notifications.Shown.Last().Text);
+        }
+
+        [Theory]
+        [InlineData(MyStationTypeEnum.SpaceStation, 5000)]
+        [InlineData(MyStationTypeEnum.OrbitalStation, 50000)]
+        public void NoHaulingContractWithoutAStationFarEnough(MyStationTypeEnum stationType, double stationDistance)
+        {
+            Load(stationType, stationDistance);
+            MySpawnGroupDefinition.OnSpawnGroupGridsCreated(new List<MyCubeGrid> { Encounter() }, TriggeringGroup(), 0);
+
+            Encounter().Components.Get<MyTriggerAggregate>().ChildComponents.Single().PlayerEntered(m_identity.IdentityId);
+
+            Assert.Empty(m_contracts.ActiveContracts);
+        }
+
+        [Fact]
+        public void PlayerPickingUpAnEncounterPackageGetsADeliveryContract()
+        {
+            Load();
+            MySpawnGroupDefinition.OnSpawnGroupGridsCreated(new List<MyCubeGrid> { Encounter() }, new MySpawnGroupDefinition(), 0);
+            MyInventory cargo = MyEntities.GetEntityById(4002).GetInventory();
+            MyObjectBuilder_Package package = (MyObjectBuilder_Package)Assert.Single(cargo.GetItems()).Content;
+            var saved = (MyObjectBuilder_ItemTriggeredContracts)Component<MySessionComponentItemTriggeredContracts>().GetObjectBuilder();
+            Assert.Equal(4001, Assert.Single(saved.SpawnedItems).GridEntityId);
+
+            m_character.GetInventory().AddItems(1, package);
+
+            Assert.IsType<MyContractDeliver>(Assert.Single(m_contracts.ActiveContracts));
+            Assert.Equal(new[] { ((MyContract)m_contracts.ActiveContracts[0]).Id }, m_identity.ActiveContracts);
+            Assert.Empty(((MyObjectBuilder_ItemTriggeredContracts)Component<MySessionComponentItemTriggeredContracts>().GetObjectBuilder()).SpawnedItems);
+        }
+
+        [Fact]
+        public void PlayerAtTheContractLimitIsOnlyTold()
+        {
+            Load();
+            m_contracts.ContractLimitPerPlayer = 0;
+            MySpawnGroupDefinition.OnSpawnGroupGridsCreated(new List<MyCubeGrid> { Encounter() }, new MySpawnGroupDefinition(), 0);
+
+            m_character.GetInventory().AddItems(1, MyEntities.GetEntityById(4002).GetInventory().GetItems()[0].Content);
+
+            Assert.Empty(m_contracts.ActiveContracts);
+            Assert.Equal(MyCommonTexts.Contract_Triggered_MaxContractsReached, MyHud.Notifications.Shown.Last().Text);
+        }
+    }
+}

@@ -1,0 +1,143 @@
+using Sandbox;
+using Sandbox.Game.Components;
+using Sandbox.Game.Entities;
+using Sandbox.Game.Entities.Character;
+using Sandbox.Game.Multiplayer;
+using Sandbox.Game.World;
+using SpaceEngineers.Game.EntityComponents.Blocks;
+using SpaceEngineers.Game.SessionComponents;
+using VRage.Game;
+using VRage.Game.ObjectBuilders.Components;
+using VRage.Game.ObjectBuilders.ComponentSystem;
+using VRage.Utils;
+using VRageMath;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>J07: the hazard exposure component, a block radiation source and the radiation and food stat logic, as the start loads them.</summary>
+    public class HazardTests
+    {
+        private static string Id(string type, string subtype) => $"<Id><TypeId>{type}</TypeId><SubtypeId>{subtype}</SubtypeId></Id>";
+
+        private static string Definitions(float threshold, bool squaredFalloff) => $@"<MyObjectBuilder_Definitions xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance""><Definitions>
+  <Definition xsi:type=""MyObjectbuilder_HazardExposureComponentDefinition"">{Id("HazardExposureComponent", "Default")}<SolarRadiationPerSecond>1</SolarRadiationPerSecond><SourcesIgnoredExposureLowerThreshold>{threshold}</SourcesIgnoredExposureLowerThreshold></Definition>
+  <Definition xsi:type=""MyObjectBuilder_RadiationSourceEntityComponentDefinition"">{Id("RadiationSourceEntityComponent", "Reactor")}<Range>100</Range><RadiationGain>6</RadiationGain><SquaredFalloff>{(squaredFalloff ? "true" : "false")}</SquaredFalloff></Definition>
+  <Definition xsi:type=""MyObjectBuilder_RadiationStatDefinition"">{Id("EntityStatDefinition", "Radiation")}<DefaultValue>0</DefaultValue><DecayWhenNotAffected>1</DecayWhenNotAffected><CriticalLevel>0.5</CriticalLevel><CriticalLevelDamageChance>0</CriticalLevelDamageChance><DamageLevel>0.8</DamageLevel><DamageLevelDamageAmount>5</DamageLevelDamageAmount></Definition>
+  <Definition xsi:type=""MyObjectBuilder_RadiationImmunityStatDefinition"">{Id("EntityStatDefinition", "RadiationImmunity")}<DefaultValue>0</DefaultValue><Decay>1</Decay></Definition>
+  <Definition xsi:type=""MyObjectBuilder_FoodStatDefinition"">{Id("EntityStatDefinition", "Food")}<DecayRate>1</DecayRate><DamageLevel>0.2</DamageLevel><Damage>3</Damage><CriticalLevel>0.3</CriticalLevel><MovementSpeedDebuff>0.5</MovementSpeedDebuff></Definition>
+  <Definition xsi:type=""MyObjectBuilder_EntityStatDefinition"">{Id("EntityStatDefinition", "Health")}</Definition>
+  <Definition xsi:type=""MyObjectBuilder_EntityStatComponentDefinition"">{Id("CharacterStatComponent", "Default")}<Stats>
+    <Stat><TypeId>EntityStatDefinition</TypeId><SubtypeId>Radiation</SubtypeId></Stat><Stat><TypeId>EntityStatDefinition</TypeId><SubtypeId>RadiationImmunity</SubtypeId></Stat>
+    <Stat><TypeId>EntityStatDefinition</TypeId><SubtypeId>Food</SubtypeId></Stat><Stat><TypeId>EntityStatDefinition</TypeId><SubtypeId>Health</SubtypeId></Stat>
+  </Stats><Scripts><Script>RadiationStat</Script><Script>FoodStat</Script></Scripts></Definition>
+</Definitions></MyObjectBuilder_Definitions>";
+
+        /// <summary>A world with the hazard component and a grid at the origin whose block carries a radiation source.</summary>
+        private static string World(bool enableRadiation) => $@"<MyObjectBuilder_World xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance"">
+  <Settings><EnableRadiation>{(enableRadiation ? "true" : "false")}</EnableRadiation></Settings>
+  <SessionComponents><Component xsi:type=""MyObjectBuilder_HazardExposureComponent""><Definition><TypeId>HazardExposureComponent</TypeId><SubtypeId>Default</SubtypeId></Definition></Component></SessionComponents>
+  <SectorObjects><Entity xsi:type=""MyObjectBuilder_CubeGrid""><EntityId>2001</EntityId><GridSizeEnum>Large</GridSizeEnum><CubeBlocks>
+    <MyObjectBuilder_CubeBlock xsi:type=""MyObjectBuilder_TerminalBlock""><SubtypeName>Reactor</SubtypeName><EntityId>2002</EntityId><Min><X>0</X><Y>0</Y><Z>0</Z></Min>
+      <ComponentContainer><Components><ComponentData><TypeId>MyRadiationSourceEntityComponent</TypeId><Component xsi:type=""MyObjectBuilder_RadiationSourceEntityComponent""><SubtypeName>Reactor</SubtypeName></Component></ComponentData></Components></ComponentContainer>
+    </MyObjectBuilder_CubeBlock>
+  </CubeBlocks></Entity></SectorObjects>
+</MyObjectBuilder_World>";
+
+        /// <summary>Loads the definitions and world as the start does, then brings in a player whose character stands at the position.</summary>
+        private static MyCharacter Load(Vector3D position, float threshold = 0f, bool squaredFalloff = false, bool enableRadiation = true)
+        {
+            MyGameHost.Reset();
+            MyGameHost.RegisterAssembly(typeof(MyHazardExposureComponent).Assembly);
+            MyGameHost.LoadDefinitionsXml(Definitions(threshold, squaredFalloff));
+            MyGameHost.LoadWorldXml(World(enableRadiation));
+            var character = new MyCharacter();
+            var stats = new MyObjectBuilder_ComponentContainer.ComponentData { TypeId = nameof(MyCharacterStatComponent), Component = new MyObjectBuilder_CharacterStatComponent { SubtypeName = "Default" } };
+            character.Init(new MyObjectBuilder_EntityBase { EntityId = 3001, ComponentContainer = new MyObjectBuilder_ComponentContainer { Components = { stats } } });
+            character.PositionComp.SetPosition(position);
+            MyEntities.Add(character);
+            MyIdentity identity = MySession.Static.Players.CreateNewIdentity("Engineer");
+            identity.ChangeCharacter(character);
+            MySession.Static.Players.CreateNewPlayer(identity, new MyPlayer.PlayerId(Sync.MyId));
+            return character;
+        }
+
+        private static MyEntityStat Stat(MyCharacter character, string name)
+        {
+            Assert.True(character.StatComp.TryGetStat(MyStringHash.GetOrCompute(name), out MyEntityStat stat));
+            return stat;
+        }
+
+        /// <summary>Five sources share the 100-tick interval, the block source's slot starts at tick 40: a first pick counts one tick, the next one the 100 ticks since.</summary>
+        [Fact]
+        public void CharacterNearARadiationBlockTakesADose()
+        {
+            MyCharacter character = Load(new Vector3D(0, 0, 25));
+
+            MyGameHost.RunFrames(141);
+
+            // 6 per second at a quarter of the range away: 4.5 per second, for 1/60 s and then 100/60 s.
+            Assert.Equal(4.5f / 60 + 4.5f * 100 / 60, Stat(character, "Radiation").Value, 3);
+        }
+
+        [Theory]
+        [InlineData(1f, true, 7.5f)]
+        [InlineData(0f, false, 0f)]
+        public void SmallDosesAreIgnoredAndNothingIsTakenWithRadiationOff(float threshold, bool enableRadiation, float expected)
+        {
+            MyCharacter character = Load(new Vector3D(0, 0, 25), threshold, enableRadiation: enableRadiation);
+
+            MyGameHost.RunFrames(141);
+
+            Assert.Equal(expected, Stat(character, "Radiation").Value, 3);
+        }
+
+        [Theory]
+        [InlineData(false, 25, true, 4.5f)]
+        [InlineData(true, 25, true, 3.375f)]
+        [InlineData(false, 150, true, 0f)]
+        [InlineData(false, 25, false, 0f)]
+        public void BlockSourceFadesWithDistanceAndNeedsABuiltBlock(bool squaredFalloff, double distance, bool built, float expected)
+        {
+            MyCharacter character = Load(new Vector3D(0, 0, distance), squaredFalloff: squaredFalloff);
+            var block = (MyCubeBlock)MyEntities.GetEntityById(2002);
+            block.SlimBlock.ComponentStack.IsBuilt = built;
+
+            float exposure = block.Components.Get<MyRadiationSourceEntityComponent>().GetCurrentExposure(character.StatComp);
+
+            Assert.Equal(expected, exposure, 3);
+        }
+
+        /// <summary>Far from the source, each Update100 damages by the radiation level first and then lets radiation and immunity decay.</summary>
+        [Theory]
+        [InlineData(90f, 95f, 89f)]
+        [InlineData(60f, 100f, 59f)]
+        [InlineData(10f, 100f, 9f)]
+        public void RadiationDamagesAboveItsDamageLevelAndDecays(float radiation, float expectedHealth, float expectedRadiation)
+        {
+            MyCharacter character = Load(new Vector3D(0, 0, 100000));
+            Stat(character, "Radiation").Value = radiation;
+
+            MyGameHost.RunFrames(100);
+
+            Assert.Equal(expectedHealth, Stat(character, "Health").Value, 3);
+            Assert.Equal(expectedRadiation, Stat(character, "Radiation").Value, 3);
+        }
+
+        [Theory]
+        [InlineData(10f, 97f, 10.5f, false)]
+        [InlineData(50f, 100f, 0f, true)]
+        public void HungerDamagesAndSlowsBelowItsLevels(float food, float expectedHealth, float expectedDebuff, bool canSprint)
+        {
+            MyCharacter character = Load(new Vector3D(0, 0, 100000));
+            Stat(character, "Food").Value = food;
+
+            MyGameHost.RunFrames(100);
+
+            Assert.Equal(food - 1, Stat(character, "Food").Value, 3);
+            Assert.Equal(expectedHealth, Stat(character, "Health").Value, 3);
+            Assert.Equal(expectedDebuff, character.SpeedDebuff, 3);
+            Assert.Equal(canSprint, character.CanSprint);
+        }
+    }
+}
