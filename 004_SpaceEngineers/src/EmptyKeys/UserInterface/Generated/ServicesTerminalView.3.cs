@@ -5,8 +5,6 @@ namespace EmptyKeys.UserInterface.Generated
     using EmptyKeys.UserInterface.Controls;
     using EmptyKeys.UserInterface.Controls.Primitives;
     using EmptyKeys.UserInterface.Data;
-    using EmptyKeys.UserInterface.Generated.VRage.Gui.View;
-    using EmptyKeys.UserInterface.Generated.Sandbox.Graphics.GUI;
     using EmptyKeys.UserInterface.Input;
     using EmptyKeys.UserInterface.Interactivity;
     using EmptyKeys.UserInterface.Media;

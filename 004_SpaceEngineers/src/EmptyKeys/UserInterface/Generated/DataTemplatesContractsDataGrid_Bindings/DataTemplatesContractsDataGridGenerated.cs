@@ -131,6 +131,16 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContractsDataGrid_Bindi
     /// </summary>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Empty Keys UI Generator", "3.2.0.0")]
     public partial class MyContractModelRepair_Icon_PropertyInfo : EmptyKeys.UserInterface.Data.IPropertyInfo {
+        public object GetValue(object obj)
+        {
+            return ((global::Sandbox.Game.Screens.Models.MyContractModelRepair)obj).Icon;
+        }
+
+        public void SetValue(object obj, object value)
+        {
+            ((global::Sandbox.Game.Screens.Models.MyContractModelRepair)obj).Icon = (EmptyKeys.UserInterface.Media.Imaging.BitmapImage)value;
+        }
+
         /// <summary>
         /// Gets the type of the property.
         /// </summary>
@@ -176,6 +186,16 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContractsDataGrid_Bindi
     /// </summary>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Empty Keys UI Generator", "3.2.0.0")]
     public partial class MyContractModelRepair_FactionIconBackgroundColor_PropertyInfo : EmptyKeys.UserInterface.Data.IPropertyInfo {
+        public object GetValue(object obj)
+        {
+            return ((global::Sandbox.Game.Screens.Models.MyContractModelRepair)obj).FactionIconBackgroundColor;
+        }
+
+        public void SetValue(object obj, object value)
+        {
+            ((global::Sandbox.Game.Screens.Models.MyContractModelRepair)obj).FactionIconBackgroundColor = (EmptyKeys.UserInterface.Media.ColorW)value;
+        }
+
         /// <summary>
         /// Gets the type of the property.
         /// </summary>
@@ -221,6 +241,16 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContractsDataGrid_Bindi
     /// </summary>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Empty Keys UI Generator", "3.2.0.0")]
     public partial class MyContractModelRepair_FactionIcon_PropertyInfo : EmptyKeys.UserInterface.Data.IPropertyInfo {
+        public object GetValue(object obj)
+        {
+            return ((global::Sandbox.Game.Screens.Models.MyContractModelRepair)obj).FactionIcon;
+        }
+
+        public void SetValue(object obj, object value)
+        {
+            ((global::Sandbox.Game.Screens.Models.MyContractModelRepair)obj).FactionIcon = (EmptyKeys.UserInterface.Media.Imaging.BitmapImage)value;
+        }
+
         /// <summary>
         /// Gets the type of the property.
         /// </summary>
@@ -266,6 +296,16 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContractsDataGrid_Bindi
     /// </summary>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Empty Keys UI Generator", "3.2.0.0")]
     public partial class MyContractModelRepair_FactionIconColor_PropertyInfo : EmptyKeys.UserInterface.Data.IPropertyInfo {
+        public object GetValue(object obj)
+        {
+            return ((global::Sandbox.Game.Screens.Models.MyContractModelRepair)obj).FactionIconColor;
+        }
+
+        public void SetValue(object obj, object value)
+        {
+            ((global::Sandbox.Game.Screens.Models.MyContractModelRepair)obj).FactionIconColor = (EmptyKeys.UserInterface.Media.ColorW)value;
+        }
+
         /// <summary>
         /// Gets the type of the property.
         /// </summary>

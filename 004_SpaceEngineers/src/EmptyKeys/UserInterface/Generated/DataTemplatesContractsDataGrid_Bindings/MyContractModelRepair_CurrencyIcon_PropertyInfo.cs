@@ -6,6 +6,16 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContractsDataGrid_Bindi
 	[System.CodeDom.Compiler.GeneratedCodeAttribute("Empty Keys UI Generator", "3.2.0.0")]
 	public partial class MyContractModelRepair_CurrencyIcon_PropertyInfo : EmptyKeys.UserInterface.Data.IPropertyInfo
 	{
+		public object GetValue(object obj)
+		{
+			return ((global::Sandbox.Game.Screens.Models.MyContractModelRepair)obj).CurrencyIcon;
+		}
+
+		public void SetValue(object obj, object value)
+		{
+			((global::Sandbox.Game.Screens.Models.MyContractModelRepair)obj).CurrencyIcon = (EmptyKeys.UserInterface.Media.Imaging.BitmapImage)value;
+		}
+
 		/// <summary>
 		/// Gets the type of the Value.
 		/// </summary>

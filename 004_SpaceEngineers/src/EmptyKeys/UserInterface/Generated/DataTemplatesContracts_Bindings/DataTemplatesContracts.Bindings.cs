@@ -23,6 +23,16 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContracts_Bindings
     [GeneratedCode("Empty Keys UI Generator", "3.2.0.0")]
     public class MyContractModelObtainAndDeliver_Header_PropertyInfo : IPropertyInfo
     {
+        public object GetValue(object obj)
+        {
+            return ((global::Sandbox.Game.Screens.Models.MyContractModelObtainAndDeliver)obj).Header;
+        }
+
+        public void SetValue(object obj, object value)
+        {
+            ((global::Sandbox.Game.Screens.Models.MyContractModelObtainAndDeliver)obj).Header = (EmptyKeys.UserInterface.Media.Imaging.BitmapImage)value;
+        }
+
         #region Instance fields
 
         #endregion
@@ -64,6 +74,16 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContracts_Bindings
     [GeneratedCode("Empty Keys UI Generator", "3.2.0.0")]
     public class MyContractModelObtainAndDeliver_Icon_PropertyInfo : IPropertyInfo
     {
+        public object GetValue(object obj)
+        {
+            return ((global::Sandbox.Game.Screens.Models.MyContractModelObtainAndDeliver)obj).Icon;
+        }
+
+        public void SetValue(object obj, object value)
+        {
+            ((global::Sandbox.Game.Screens.Models.MyContractModelObtainAndDeliver)obj).Icon = (EmptyKeys.UserInterface.Media.Imaging.BitmapImage)value;
+        }
+
         #region Instance fields
 
         #endregion
@@ -105,6 +125,16 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContracts_Bindings
     [GeneratedCode("Empty Keys UI Generator", "3.2.0.0")]
     public class MyContractModelObtainAndDeliver_RewardReputation_PropertyInfo : IPropertyInfo
     {
+        public object GetValue(object obj)
+        {
+            return ((global::Sandbox.Game.Screens.Models.MyContractModelObtainAndDeliver)obj).RewardReputation;
+        }
+
+        public void SetValue(object obj, object value)
+        {
+            ((global::Sandbox.Game.Screens.Models.MyContractModelObtainAndDeliver)obj).RewardReputation = (System.Int32)value;
+        }
+
         #region Instance fields
 
         #endregion
@@ -146,6 +176,25 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContracts_Bindings
     [GeneratedCode("Empty Keys UI Generator", "3.2.0.0")]
     public class MyContractModelObtainAndDeliver_Conditions_PropertyInfo : IPropertyInfo
     {
+        public object GetValue(object obj)
+        {
+            return ((global::Sandbox.Game.Screens.Models.MyContractModelObtainAndDeliver)obj).Conditions;
+        }
+
+        public object GetValue(object obj, object[] index)
+        {
+            return null;
+        }
+
+        public void SetValue(object obj, object value)
+        {
+            ((global::Sandbox.Game.Screens.Models.MyContractModelObtainAndDeliver)obj).Conditions = (System.Collections.ObjectModel.ObservableCollection<Sandbox.Game.Screens.Models.MyContractConditionModel>)value;
+        }
+
+        public void SetValue(object obj, object value, object[] index)
+        {
+        }
+
         #region Instance fields
 
         #endregion
@@ -437,6 +486,16 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContracts_Bindings
     [GeneratedCode("Empty Keys UI Generator", "3.2.0.0")]
     public class MyContractModelRepair_Header_PropertyInfo : IPropertyInfo
     {
+        public object GetValue(object obj)
+        {
+            return ((global::Sandbox.Game.Screens.Models.MyContractModelRepair)obj).Header;
+        }
+
+        public void SetValue(object obj, object value)
+        {
+            ((global::Sandbox.Game.Screens.Models.MyContractModelRepair)obj).Header = (EmptyKeys.UserInterface.Media.Imaging.BitmapImage)value;
+        }
+
         #region Instance fields
 
         #endregion
@@ -478,6 +537,16 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContracts_Bindings
     [GeneratedCode("Empty Keys UI Generator", "3.2.0.0")]
     public class MyContractModelRepair_Icon_PropertyInfo : IPropertyInfo
     {
+        public object GetValue(object obj)
+        {
+            return ((global::Sandbox.Game.Screens.Models.MyContractModelRepair)obj).Icon;
+        }
+
+        public void SetValue(object obj, object value)
+        {
+            ((global::Sandbox.Game.Screens.Models.MyContractModelRepair)obj).Icon = (EmptyKeys.UserInterface.Media.Imaging.BitmapImage)value;
+        }
+
         #region Instance fields
 
         #endregion
@@ -519,6 +588,16 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContracts_Bindings
     [GeneratedCode("Empty Keys UI Generator", "3.2.0.0")]
     public class MyContractModelRepair_RewardReputation_PropertyInfo : IPropertyInfo
     {
+        public object GetValue(object obj)
+        {
+            return ((global::Sandbox.Game.Screens.Models.MyContractModelRepair)obj).RewardReputation;
+        }
+
+        public void SetValue(object obj, object value)
+        {
+            ((global::Sandbox.Game.Screens.Models.MyContractModelRepair)obj).RewardReputation = (System.Int32)value;
+        }
+
         #region Instance fields
 
         #endregion
@@ -560,6 +639,25 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContracts_Bindings
     [GeneratedCode("Empty Keys UI Generator", "3.2.0.0")]
     public class MyContractModelRepair_Conditions_PropertyInfo : IPropertyInfo
     {
+        public object GetValue(object obj)
+        {
+            return ((global::Sandbox.Game.Screens.Models.MyContractModelRepair)obj).Conditions;
+        }
+
+        public object GetValue(object obj, object[] index)
+        {
+            return null;
+        }
+
+        public void SetValue(object obj, object value)
+        {
+            ((global::Sandbox.Game.Screens.Models.MyContractModelRepair)obj).Conditions = (System.Collections.ObjectModel.ObservableCollection<Sandbox.Game.Screens.Models.MyContractConditionModel>)value;
+        }
+
+        public void SetValue(object obj, object value, object[] index)
+        {
+        }
+
         #region Instance fields
 
         #endregion

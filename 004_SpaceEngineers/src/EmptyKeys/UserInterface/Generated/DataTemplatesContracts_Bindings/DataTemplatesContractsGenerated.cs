@@ -132,6 +132,16 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContracts_Bindings {
     /// </summary>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Empty Keys UI Generator", "3.2.0.0")]
     public partial class MyContractModelCustom_Header_PropertyInfo : EmptyKeys.UserInterface.Data.IPropertyInfo {
+        public object GetValue(object obj)
+        {
+            return ((global::Sandbox.Game.Screens.Models.MyContractModelCustom)obj).Header;
+        }
+
+        public void SetValue(object obj, object value)
+        {
+            ((global::Sandbox.Game.Screens.Models.MyContractModelCustom)obj).Header = (EmptyKeys.UserInterface.Media.Imaging.BitmapImage)value;
+        }
+
         /// <summary>
         /// Gets the type of the property.
         /// </summary>
@@ -177,6 +187,16 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContracts_Bindings {
     /// </summary>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Empty Keys UI Generator", "3.2.0.0")]
     public partial class MyContractModelCustom_Icon_PropertyInfo : EmptyKeys.UserInterface.Data.IPropertyInfo {
+        public object GetValue(object obj)
+        {
+            return ((global::Sandbox.Game.Screens.Models.MyContractModelCustom)obj).Icon;
+        }
+
+        public void SetValue(object obj, object value)
+        {
+            ((global::Sandbox.Game.Screens.Models.MyContractModelCustom)obj).Icon = (EmptyKeys.UserInterface.Media.Imaging.BitmapImage)value;
+        }
+
         /// <summary>
         /// Gets the type of the property.
         /// </summary>
@@ -222,6 +242,16 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContracts_Bindings {
     /// </summary>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Empty Keys UI Generator", "3.2.0.0")]
     public partial class MyContractModelCustom_RewardReputation_PropertyInfo : EmptyKeys.UserInterface.Data.IPropertyInfo {
+        public object GetValue(object obj)
+        {
+            return ((global::Sandbox.Game.Screens.Models.MyContractModelCustom)obj).RewardReputation;
+        }
+
+        public void SetValue(object obj, object value)
+        {
+            ((global::Sandbox.Game.Screens.Models.MyContractModelCustom)obj).RewardReputation = (int)value;
+        }
+
         /// <summary>
         /// Gets the type of the property.
         /// </summary>

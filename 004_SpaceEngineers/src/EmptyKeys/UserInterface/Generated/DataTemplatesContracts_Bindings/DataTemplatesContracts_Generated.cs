@@ -15,7 +15,26 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContracts_Bindings
     [GeneratedCode("Empty Keys UI Generator", "3.2.0.0")]
     public class MyContractModelCustom_Conditions_PropertyInfo : IPropertyInfo
     {
-        public override Type PropertyType
+        public object GetValue(object obj)
+        {
+            return ((global::Sandbox.Game.Screens.Models.MyContractModelCustom)obj).Conditions;
+        }
+
+        public object GetValue(object obj, object[] index)
+        {
+            return null;
+        }
+
+        public void SetValue(object obj, object value)
+        {
+            ((global::Sandbox.Game.Screens.Models.MyContractModelCustom)obj).Conditions = (ObservableCollection<MyContractConditionModel>)value;
+        }
+
+        public void SetValue(object obj, object value, object[] index)
+        {
+        }
+
+        public Type PropertyType
         {
             get
             {
@@ -23,7 +42,7 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContracts_Bindings
             }
         }
 
-        public override bool IsResolved
+        public bool IsResolved
         {
             get
             {
@@ -35,7 +54,7 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContracts_Bindings
     [GeneratedCode("Empty Keys UI Generator", "3.2.0.0")]
     public class MyContractModelDeliver_Header_PropertyInfo : IPropertyInfo
     {
-        public override Type PropertyType
+        public Type PropertyType
         {
             get
             {
@@ -43,7 +62,7 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContracts_Bindings
             }
         }
 
-        public override bool IsResolved
+        public bool IsResolved
         {
             get
             {
@@ -51,22 +70,22 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContracts_Bindings
             }
         }
 
-        public override object GetValue(object obj)
+        public object GetValue(object obj)
         {
             return ((MyContractModelDeliver)obj).Header;
         }
 
-        public override object GetValue(object obj, object[] index)
+        public object GetValue(object obj, object[] index)
         {
             return null;
         }
 
-        public override void SetValue(object obj, object value)
+        public void SetValue(object obj, object value)
         {
             ((MyContractModelDeliver)obj).Header = (BitmapImage)value;
         }
 
-        public override void SetValue(object obj, object value, object[] index)
+        public void SetValue(object obj, object value, object[] index)
         {
         }
     }
@@ -74,7 +93,7 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContracts_Bindings
     [GeneratedCode("Empty Keys UI Generator", "3.2.0.0")]
     public class MyContractModelDeliver_Icon_PropertyInfo : IPropertyInfo
     {
-        public override Type PropertyType
+        public Type PropertyType
         {
             get
             {
@@ -82,7 +101,7 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContracts_Bindings
             }
         }
 
-        public override bool IsResolved
+        public bool IsResolved
         {
             get
             {
@@ -90,22 +109,22 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContracts_Bindings
             }
         }
 
-        public override object GetValue(object obj)
+        public object GetValue(object obj)
         {
             return ((MyContractModelDeliver)obj).Icon;
         }
 
-        public override object GetValue(object obj, object[] index)
+        public object GetValue(object obj, object[] index)
         {
             return null;
         }
 
-        public override void SetValue(object obj, object value)
+        public void SetValue(object obj, object value)
         {
             ((MyContractModelDeliver)obj).Icon = (BitmapImage)value;
         }
 
-        public override void SetValue(object obj, object value, object[] index)
+        public void SetValue(object obj, object value, object[] index)
         {
         }
     }
@@ -113,7 +132,7 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContracts_Bindings
     [GeneratedCode("Empty Keys UI Generator", "3.2.0.0")]
     public class MyContractModelDeliver_ShowCollateral_PropertyInfo : IPropertyInfo
     {
-        public override Type PropertyType
+        public Type PropertyType
         {
             get
             {
@@ -121,7 +140,7 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContracts_Bindings
             }
         }
 
-        public override bool IsResolved
+        public bool IsResolved
         {
             get
             {
@@ -129,21 +148,21 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContracts_Bindings
             }
         }
 
-        public override object GetValue(object obj)
+        public object GetValue(object obj)
         {
             return ((MyContractModelDeliver)obj).ShowCollateral;
         }
 
-        public override object GetValue(object obj, object[] index)
+        public object GetValue(object obj, object[] index)
         {
             return null;
         }
 
-        public override void SetValue(object obj, object value)
+        public void SetValue(object obj, object value)
         {
         }
 
-        public override void SetValue(object obj, object value, object[] index)
+        public void SetValue(object obj, object value, object[] index)
         {
         }
     }
@@ -151,7 +170,7 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContracts_Bindings
     [GeneratedCode("Empty Keys UI Generator", "3.2.0.0")]
     public class MyContractModelDeliver_Conditions_PropertyInfo : IPropertyInfo
     {
-        public override Type PropertyType
+        public Type PropertyType
         {
             get
             {
@@ -159,7 +178,7 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContracts_Bindings
             }
         }
 
-        public override bool IsResolved
+        public bool IsResolved
         {
             get
             {
@@ -167,22 +186,22 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContracts_Bindings
             }
         }
 
-        public override object GetValue(object obj)
+        public object GetValue(object obj)
         {
             return ((MyContractModelDeliver)obj).Conditions;
         }
 
-        public override object GetValue(object obj, object[] index)
+        public object GetValue(object obj, object[] index)
         {
             return ((MyContractModelDeliver)obj).Conditions[((int)(index[0]))];
         }
 
-        public override void SetValue(object obj, object value)
+        public void SetValue(object obj, object value)
         {
             ((MyContractModelDeliver)obj).Conditions = (ObservableCollection<MyContractConditionModel>)value;
         }
 
-        public override void SetValue(object obj, object value, object[] index)
+        public void SetValue(object obj, object value, object[] index)
         {
             ((MyContractModelDeliver)obj).Conditions[((int)(index[0]))] = (MyContractConditionModel)value;
         }
@@ -191,7 +210,7 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContracts_Bindings
     [GeneratedCode("Empty Keys UI Generator", "3.2.0.0")]
     public class MyContractModelEscort_Header_PropertyInfo : IPropertyInfo
     {
-        public override Type PropertyType
+        public Type PropertyType
         {
             get
             {
@@ -199,7 +218,7 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContracts_Bindings
             }
         }
 
-        public override bool IsResolved
+        public bool IsResolved
         {
             get
             {
@@ -207,22 +226,22 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContracts_Bindings
             }
         }
 
-        public override object GetValue(object obj)
+        public object GetValue(object obj)
         {
             return ((MyContractModelEscort)obj).Header;
         }
 
-        public override object GetValue(object obj, object[] index)
+        public object GetValue(object obj, object[] index)
         {
             return null;
         }
 
-        public override void SetValue(object obj, object value)
+        public void SetValue(object obj, object value)
         {
             ((MyContractModelEscort)obj).Header = (BitmapImage)value;
         }
 
-        public override void SetValue(object obj, object value, object[] index)
+        public void SetValue(object obj, object value, object[] index)
         {
         }
     }
@@ -230,7 +249,7 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContracts_Bindings
     [GeneratedCode("Empty Keys UI Generator", "3.2.0.0")]
     public class MyContractModelEscort_Icon_PropertyInfo : IPropertyInfo
     {
-        public override Type PropertyType
+        public Type PropertyType
         {
             get
             {
@@ -238,7 +257,7 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContracts_Bindings
             }
         }
 
-        public override bool IsResolved
+        public bool IsResolved
         {
             get
             {
@@ -246,22 +265,22 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContracts_Bindings
             }
         }
 
-        public override object GetValue(object obj)
+        public object GetValue(object obj)
         {
             return ((MyContractModelEscort)obj).Icon;
         }
 
-        public override object GetValue(object obj, object[] index)
+        public object GetValue(object obj, object[] index)
         {
             return null;
         }
 
-        public override void SetValue(object obj, object value)
+        public void SetValue(object obj, object value)
         {
             ((MyContractModelEscort)obj).Icon = (BitmapImage)value;
         }
 
-        public override void SetValue(object obj, object value, object[] index)
+        public void SetValue(object obj, object value, object[] index)
         {
         }
     }
@@ -269,7 +288,7 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContracts_Bindings
     [GeneratedCode("Empty Keys UI Generator", "3.2.0.0")]
     public class MyContractModelEscort_RewardReputation_PropertyInfo : IPropertyInfo
     {
-        public override Type PropertyType
+        public Type PropertyType
         {
             get
             {
@@ -277,7 +296,7 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContracts_Bindings
             }
         }
 
-        public override bool IsResolved
+        public bool IsResolved
         {
             get
             {
@@ -285,22 +304,22 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContracts_Bindings
             }
         }
 
-        public override object GetValue(object obj)
+        public object GetValue(object obj)
         {
             return ((MyContractModelEscort)obj).RewardReputation;
         }
 
-        public override object GetValue(object obj, object[] index)
+        public object GetValue(object obj, object[] index)
         {
             return null;
         }
 
-        public override void SetValue(object obj, object value)
+        public void SetValue(object obj, object value)
         {
             ((MyContractModelEscort)obj).RewardReputation = (int)value;
         }
 
-        public override void SetValue(object obj, object value, object[] index)
+        public void SetValue(object obj, object value, object[] index)
         {
         }
     }
@@ -308,7 +327,7 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContracts_Bindings
     [GeneratedCode("Empty Keys UI Generator", "3.2.0.0")]
     public class MyContractModelEscort_ShowCollateral_PropertyInfo : IPropertyInfo
     {
-        public override Type PropertyType
+        public Type PropertyType
         {
             get
             {
@@ -316,7 +335,7 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContracts_Bindings
             }
         }
 
-        public override bool IsResolved
+        public bool IsResolved
         {
             get
             {
@@ -324,21 +343,21 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContracts_Bindings
             }
         }
 
-        public override object GetValue(object obj)
+        public object GetValue(object obj)
         {
             return ((MyContractModelEscort)obj).ShowCollateral;
         }
 
-        public override object GetValue(object obj, object[] index)
+        public object GetValue(object obj, object[] index)
         {
             return null;
         }
 
-        public override void SetValue(object obj, object value)
+        public void SetValue(object obj, object value)
         {
         }
 
-        public override void SetValue(object obj, object value, object[] index)
+        public void SetValue(object obj, object value, object[] index)
         {
         }
     }
@@ -346,7 +365,7 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContracts_Bindings
     [GeneratedCode("Empty Keys UI Generator", "3.2.0.0")]
     public class MyContractModelEscort_Conditions_PropertyInfo : IPropertyInfo
     {
-        public override Type PropertyType
+        public Type PropertyType
         {
             get
             {
@@ -354,7 +373,7 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContracts_Bindings
             }
         }
 
-        public override bool IsResolved
+        public bool IsResolved
         {
             get
             {
@@ -362,22 +381,22 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContracts_Bindings
             }
         }
 
-        public override object GetValue(object obj)
+        public object GetValue(object obj)
         {
             return ((MyContractModelEscort)obj).Conditions;
         }
 
-        public override object GetValue(object obj, object[] index)
+        public object GetValue(object obj, object[] index)
         {
             return ((MyContractModelEscort)obj).Conditions[((int)(index[0]))];
         }
 
-        public override void SetValue(object obj, object value)
+        public void SetValue(object obj, object value)
         {
             ((MyContractModelEscort)obj).Conditions = (ObservableCollection<MyContractConditionModel>)value;
         }
 
-        public override void SetValue(object obj, object value, object[] index)
+        public void SetValue(object obj, object value, object[] index)
         {
             ((MyContractModelEscort)obj).Conditions[((int)(index[0]))] = (MyContractConditionModel)value;
         }
@@ -386,7 +405,7 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContracts_Bindings
     [GeneratedCode("Empty Keys UI Generator", "3.2.0.0")]
     public class MyContractModelFind_Header_PropertyInfo : IPropertyInfo
     {
-        public override Type PropertyType
+        public Type PropertyType
         {
             get
             {
@@ -394,7 +413,7 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContracts_Bindings
             }
         }
 
-        public override bool IsResolved
+        public bool IsResolved
         {
             get
             {
@@ -402,22 +421,22 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContracts_Bindings
             }
         }
 
-        public override object GetValue(object obj)
+        public object GetValue(object obj)
         {
             return ((MyContractModelFind)obj).Header;
         }
 
-        public override object GetValue(object obj, object[] index)
+        public object GetValue(object obj, object[] index)
         {
             return null;
         }
 
-        public override void SetValue(object obj, object value)
+        public void SetValue(object obj, object value)
         {
             ((MyContractModelFind)obj).Header = (BitmapImage)value;
         }
 
-        public override void SetValue(object obj, object value, object[] index)
+        public void SetValue(object obj, object value, object[] index)
         {
         }
     }
@@ -425,7 +444,7 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContracts_Bindings
     [GeneratedCode("Empty Keys UI Generator", "3.2.0.0")]
     public class MyContractModelFind_Icon_PropertyInfo : IPropertyInfo
     {
-        public override Type PropertyType
+        public Type PropertyType
         {
             get
             {
@@ -433,7 +452,7 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContracts_Bindings
             }
         }
 
-        public override bool IsResolved
+        public bool IsResolved
         {
             get
             {
@@ -441,22 +460,22 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContracts_Bindings
             }
         }
 
-        public override object GetValue(object obj)
+        public object GetValue(object obj)
         {
             return ((MyContractModelFind)obj).Icon;
         }
 
-        public override object GetValue(object obj, object[] index)
+        public object GetValue(object obj, object[] index)
         {
             return null;
         }
 
-        public override void SetValue(object obj, object value)
+        public void SetValue(object obj, object value)
         {
             ((MyContractModelFind)obj).Icon = (BitmapImage)value;
         }
 
-        public override void SetValue(object obj, object value, object[] index)
+        public void SetValue(object obj, object value, object[] index)
         {
         }
     }

@@ -385,6 +385,16 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContractsDataGrid_Bindi
 	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Empty Keys UI Generator", "3.2.0.0")]
 	public class MyContractModelCustom_Icon_PropertyInfo : global::EmptyKeys.UserInterface.Data.IPropertyInfo
 	{
+		public object GetValue(object obj)
+		{
+			return ((global::Sandbox.Game.Screens.Models.MyContractModelCustom)obj).Icon;
+		}
+
+		public void SetValue(object obj, object value)
+		{
+			((global::Sandbox.Game.Screens.Models.MyContractModelCustom)obj).Icon = (global::EmptyKeys.UserInterface.Media.Imaging.BitmapImage)value;
+		}
+
 		/// <summary>
 		/// Gets the type of the property
 		/// </summary>
@@ -439,6 +449,16 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContractsDataGrid_Bindi
 	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Empty Keys UI Generator", "3.2.0.0")]
 	public class MyContractModelCustom_FactionIconBackgroundColor_PropertyInfo : global::EmptyKeys.UserInterface.Data.IPropertyInfo
 	{
+		public object GetValue(object obj)
+		{
+			return ((global::Sandbox.Game.Screens.Models.MyContractModelCustom)obj).FactionIconBackgroundColor;
+		}
+
+		public void SetValue(object obj, object value)
+		{
+			((global::Sandbox.Game.Screens.Models.MyContractModelCustom)obj).FactionIconBackgroundColor = (global::EmptyKeys.UserInterface.Media.ColorW)value;
+		}
+
 		/// <summary>
 		/// Gets the type of the property
 		/// </summary>
@@ -492,6 +512,16 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContractsDataGrid_Bindi
 	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Empty Keys UI Generator", "3.2.0.0")]
 	public class MyContractModelCustom_FactionIcon_PropertyInfo : global::EmptyKeys.UserInterface.Data.IPropertyInfo
 	{
+		public object GetValue(object obj)
+		{
+			return ((global::Sandbox.Game.Screens.Models.MyContractModelCustom)obj).FactionIcon;
+		}
+
+		public void SetValue(object obj, object value)
+		{
+			((global::Sandbox.Game.Screens.Models.MyContractModelCustom)obj).FactionIcon = (global::EmptyKeys.UserInterface.Media.Imaging.BitmapImage)value;
+		}
+
 		/// <summary>
 		/// Gets the type of the property
 		/// </summary>
@@ -544,6 +574,16 @@ namespace EmptyKeys.UserInterface.Generated.DataTemplatesContractsDataGrid_Bindi
 	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Empty Keys UI Generator", "3.2.0.0")]
 	public class MyContractModelCustom_FactionIconColor_PropertyInfo : global::EmptyKeys.UserInterface.Data.IPropertyInfo
 	{
+		public object GetValue(object obj)
+		{
+			return ((global::Sandbox.Game.Screens.Models.MyContractModelCustom)obj).FactionIconColor;
+		}
+
+		public void SetValue(object obj, object value)
+		{
+			((global::Sandbox.Game.Screens.Models.MyContractModelCustom)obj).FactionIconColor = (global::EmptyKeys.UserInterface.Media.ColorW)value;
+		}
+
 		/// <summary>
 		/// Gets the type of the property
 		/// </summary>

@@ -1,0 +1,8 @@
+// Engine stand-in: a model the generated views bind to; plain properties.
+namespace Sandbox.Game.Screens.Models
+{
+    public partial class MyContractConditionDeliverItemModel : MyContractConditionModel
+    {
+        public int ItemAmount { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+// Engine stand-in: a model the generated views bind to; plain properties.
+namespace Sandbox.Game.Screens.Models
+{
+    public partial class MyContractModelObtainAndDeliver : MyContractModel
+    {
+    }
+}

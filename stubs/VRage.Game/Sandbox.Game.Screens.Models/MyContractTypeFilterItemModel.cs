@@ -1,0 +1,10 @@
+// Engine stand-in: a model the generated views bind to; plain properties.
+using EmptyKeys.UserInterface.Media.Imaging;
+
+namespace Sandbox.Game.Screens.Models
+{
+    public partial class MyContractTypeFilterItemModel
+    {
+        public BitmapImage Icon { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+// Engine stand-in: a model the generated views bind to; plain properties.
+using EmptyKeys.UserInterface.Media;
+using EmptyKeys.UserInterface.Media.Imaging;
+
+namespace Sandbox.Game.Screens.Models
+{
+    public partial class MyFactionIconModel
+    {
+        public BitmapImage Icon { get; set; }
+        public ColorW IconColor { get; set; }
+    }
+}
