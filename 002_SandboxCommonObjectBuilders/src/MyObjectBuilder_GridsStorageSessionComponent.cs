@@ -86,6 +86,9 @@ namespace Sandbox.Common.ObjectBuilders
         Player = 1,
         FactionShare = 2,
         Item = 3,
+        Storage = 4,
+        Public = 5,
+        Faction = 6,
     }
 
     /// <summary>

@@ -9,6 +9,15 @@ namespace VRage.Serialization
 {
     public class SerializableDictionary<K, V> : Dictionary<K, V>, IXmlSerializable
     {
+        public SerializableDictionary()
+        {
+        }
+
+        public SerializableDictionary(Dictionary<K, V> dictionary)
+            : base(dictionary)
+        {
+        }
+
         public Dictionary<K, V> Dictionary => this;
 
         XmlSchema IXmlSerializable.GetSchema() => null;

@@ -22,7 +22,7 @@ namespace VRageMath
         public static float Dot(Vector3 a, Vector3 b) => a.X * b.X + a.Y * b.Y + a.Z * b.Z;
         public static Vector3 Cross(Vector3 a, Vector3 b) => new Vector3(a.Y * b.Z - a.Z * b.Y, a.Z * b.X - a.X * b.Z, a.X * b.Y - a.Y * b.X);
         public static Vector3 Normalize(Vector3 v) => v.Length() == 0f ? v : v / v.Length();
-        public static explicit operator Vector3(Vector3D v) => new Vector3((float)v.X, (float)v.Y, (float)v.Z);
+        public static implicit operator Vector3(Vector3D v) => new Vector3((float)v.X, (float)v.Y, (float)v.Z);
     }
 
     public partial struct Vector3D
@@ -40,6 +40,10 @@ namespace VRageMath
         public override bool Equals(object obj) => obj is Vector3D v && v == this;
         public override int GetHashCode() => HashCode.Combine(X, Y, Z);
         public static implicit operator Vector3D(Vector3 v) => new Vector3D(v.X, v.Y, v.Z);
+        public static Vector3D operator +(Vector3D a, Vector3 b) => new Vector3D(a.X + b.X, a.Y + b.Y, a.Z + b.Z);
+        public static Vector3D operator -(Vector3D a, Vector3 b) => new Vector3D(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
+        public static Vector3D operator +(Vector3 a, Vector3D b) => new Vector3D(a.X + b.X, a.Y + b.Y, a.Z + b.Z);
+        public static Vector3D operator -(Vector3 a, Vector3D b) => new Vector3D(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
         public double Length() => Math.Sqrt(LengthSquared());
         public double LengthSquared() => X * X + Y * Y + Z * Z;
         public static double Dot(Vector3D a, Vector3D b) => a.X * b.X + a.Y * b.Y + a.Z * b.Z;

@@ -23,6 +23,15 @@ namespace Sandbox.Game.Entities
             OnEntityAdd?.Invoke(entity);
         }
 
+        /// <summary>Makes an entity from its builder (a grid for a grid's builder), inits it and adds it to the scene.</summary>
+        public static MyEntity CreateFromObjectBuilderAndAdd(VRage.Game.MyObjectBuilder_EntityBase builder, bool fadeIn)
+        {
+            MyEntity entity = builder is VRage.Game.MyObjectBuilder_CubeGrid ? new MyCubeGrid() : new MyEntity();
+            entity.Init(builder);
+            Add(entity);
+            return entity;
+        }
+
         public static void Remove(MyEntity entity)
         {
             if (m_entities.Remove(entity.EntityId))

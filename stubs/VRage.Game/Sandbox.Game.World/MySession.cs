@@ -25,6 +25,9 @@ namespace Sandbox.Game.World
 
         public string Description { get; set; }
 
+        /// <summary>The folder of the world's save (the host sets it to the world file's folder).</summary>
+        public string CurrentPath { get; set; }
+
         public bool IsUnloading { get; set; }
 
         public IReadOnlyList<MySessionComponentBase> Components => m_components;

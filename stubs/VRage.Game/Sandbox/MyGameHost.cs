@@ -79,7 +79,11 @@ namespace Sandbox
             }
         }
 
-        public static void LoadWorld(string path) => LoadWorldXml(File.ReadAllText(path));
+        public static void LoadWorld(string path)
+        {
+            MySession.Static.CurrentPath = Path.GetDirectoryName(Path.GetFullPath(path));
+            LoadWorldXml(File.ReadAllText(path));
+        }
 
         /// <summary>Creates the world's session components and entities, loads and inits them, then lets the components start.</summary>
         public static void LoadWorldXml(string xml)
@@ -117,10 +121,7 @@ namespace Sandbox
         /// <summary>Makes an entity from its builder (a grid for a grid's builder), inits it and adds it to the scene.</summary>
         public static MyEntity CreateEntity(MyObjectBuilder_EntityBase builder)
         {
-            MyEntity entity = builder is MyObjectBuilder_CubeGrid ? new MyCubeGrid() : new MyEntity();
-            entity.Init(builder);
-            MyEntities.Add(entity);
-            return entity;
+            return MyEntities.CreateFromObjectBuilderAndAdd(builder, false);
         }
 
         /// <summary>Runs frames: each session component, entity and entity component gets the update calls it asks for.</summary>
@@ -221,6 +222,7 @@ namespace Sandbox
             MyEntities.Clear();
             MySession.Static = new MySession();
             MyDefinitionManager.Static.Clear();
+            Sandbox.Game.AI.Pathfinding.MyAutopilotPathfinding.Graph.Clear();
             MyLog.Default.Lines.Clear();
         }
 

@@ -18,6 +18,11 @@ namespace Sandbox.ObjectBuilders.Definitions
     [XmlSerializerAssembly("SpaceEngineers.ObjectBuilders.XmlSerializers")]
     public class MyObjectBuilder_DemoComponentDefinition : MyObjectBuilder_SessionComponentDefinition
     {
+        public float Float;
+
+        public int Int;
+
+        public string String;
 
         /// <summary>
         /// The accessors re-expose every inherited definition field (icons, description, DLCs,

@@ -1,0 +1,12 @@
+// Engine stand-in: how soon a scheduled task should run.
+namespace ParallelTasks
+{
+    public enum WorkPriority
+    {
+        VeryHigh,
+        High,
+        Normal,
+        Low,
+        VeryLow,
+    }
+}
