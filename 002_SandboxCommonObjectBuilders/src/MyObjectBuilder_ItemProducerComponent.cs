@@ -19,5 +19,8 @@ namespace Sandbox.Common.ObjectBuilders
     [XmlSerializerAssembly("SpaceEngineers.ObjectBuilders.XmlSerializers")]
     public class MyObjectBuilder_ItemProducerComponent : MyObjectBuilder_ComponentBase
     {
+        [ProtoMember(1)]
+        public bool? UseConveyorSystem;
+
     }
 }

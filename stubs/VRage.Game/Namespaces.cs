@@ -33,3 +33,5 @@ namespace VRage.Audio { internal static class NamespacePlaceholder { } }
 namespace SpaceEngineers.Game.GUI { internal static class NamespacePlaceholder { } }
 namespace Sandbox.Game.Screens.UI.Views { internal static class NamespacePlaceholder { } }
 namespace Sandbox.Graphics.GUI { internal static class NamespacePlaceholder { } }
+namespace Sandbox.Game.GuiDriver.Elements { internal static class NamespacePlaceholder { } }
+namespace Sandbox.Graphics.TransparentGeometry.Particles { internal static class NamespacePlaceholder { } }

@@ -16,5 +16,10 @@ namespace VRage.ObjectBuilders
             TypeIdString = typeIdString;
             SubtypeName = subtypeName;
         }
+
+        [XmlIgnore]
+        public MyObjectBuilderType TypeId => MyObjectBuilderSerializer.TryGetType(TypeIdString, out System.Type type) || MyObjectBuilderSerializer.TryGetType("MyObjectBuilder_" + TypeIdString, out type) ? type : null;
+
+        public bool IsNull() => string.IsNullOrEmpty(TypeIdString);
     }
 }

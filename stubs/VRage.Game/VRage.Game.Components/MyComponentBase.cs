@@ -1,5 +1,7 @@
 // Engine stand-in: the base of every component (entity and session components): its container and its saved state.
+using System.Reflection;
 using VRage.Game.ObjectBuilders.ComponentSystem;
+using VRage.ObjectBuilders;
 
 namespace VRage.Game.Components
 {
@@ -11,11 +13,11 @@ namespace VRage.Game.Components
 
         public virtual string ComponentTypeDebugString => GetType().Name;
 
-        public virtual void SetContainer(MyComponentContainer container)
+        public virtual void SetContainer(IMyComponentContainer container)
         {
             if (container == null && ContainerBase != null)
                 OnBeforeRemovedFromContainer();
-            ContainerBase = container;
+            ContainerBase = container as MyComponentContainer;
             if (container != null)
                 OnAddedToContainer();
         }
@@ -28,11 +30,25 @@ namespace VRage.Game.Components
 
         public virtual void OnRemovedFromScene() { }
 
-        public virtual void Init(MyComponentDefinitionBase definition) { }
+        private string m_definitionSubtype;
+
+        public virtual void Init(MyComponentDefinitionBase definition) => m_definitionSubtype = definition?.Id.SubtypeName;
 
         public virtual bool IsSerialized() => false;
 
-        public virtual MyObjectBuilder_ComponentBase Serialize(bool copy = false) => null;
+        /// <summary>A new builder of the component's main MyComponentBuilder type, with the subtype of the definition it was made from.</summary>
+        public virtual MyObjectBuilder_ComponentBase Serialize(bool copy = false)
+        {
+            foreach (MyComponentBuilderAttribute attribute in GetType().GetCustomAttributes<MyComponentBuilderAttribute>(true))
+            {
+                if (attribute.IsMain && MyObjectBuilderSerializer.CreateNewObject(attribute.ObjectBuilderType) is MyObjectBuilder_ComponentBase builder)
+                {
+                    builder.SubtypeName = m_definitionSubtype;
+                    return builder;
+                }
+            }
+            return null;
+        }
 
         public virtual void Deserialize(MyObjectBuilder_ComponentBase builder) { }
     }

@@ -1,0 +1,8 @@
+// Working replacement: the engine's comparison of floats within a tolerance.
+namespace VRage
+{
+    public static partial class MyFloatExtensions
+    {
+        public static bool IsEqual(this float value, float other, float epsilon = 0.0001f) => System.Math.Abs(value - other) <= epsilon;
+    }
+}

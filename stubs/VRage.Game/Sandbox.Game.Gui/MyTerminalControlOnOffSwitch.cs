@@ -1,0 +1,16 @@
+// Engine stand-in: a terminal on/off switch.
+using System;
+using Sandbox.Game.Entities.Cube;
+using VRage.Utils;
+
+namespace Sandbox.Game.Gui
+{
+    public partial class MyTerminalControlOnOffSwitch<T> : MyTerminalControl<T> where T : MyTerminalBlock
+    {
+        public MyTerminalControlOnOffSwitch(string id, MyStringId title, MyStringId tooltip = default) : base(id) { }
+
+        public Func<T, bool> Getter { get; set; }
+
+        public Action<T, bool> Setter { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+// Engine stand-in: a component of a container found by its type.
+namespace VRage.Game.Components
+{
+    public partial interface IMyComponentContainer
+    {
+        bool TryGet<T>(out T component) where T : class;
+    }
+}

@@ -1,0 +1,15 @@
+// Engine stand-in: the localized texts; without the game's text files, each text is the name of its id.
+using System.Text;
+using VRage.Utils;
+
+namespace VRage
+{
+    public static partial class MyTexts
+    {
+        public static StringBuilder Get(MyStringId id) => new StringBuilder(id.String);
+
+        public static string GetString(MyStringId id) => id.String;
+
+        public static string GetString(string id) => id;
+    }
+}
