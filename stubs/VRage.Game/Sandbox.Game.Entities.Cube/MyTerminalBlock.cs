@@ -13,6 +13,7 @@ namespace Sandbox.Game.Entities.Cube
 
         public override void Init(MyObjectBuilder_CubeBlock builder, MyCubeGrid cubeGrid)
         {
+            Components.ComponentAdded += Components_ComponentAdded;
             base.Init(builder, cubeGrid);
             CustomName.Clear().Append((builder as MyObjectBuilder_TerminalBlock)?.CustomName ?? BlockDefinition?.DisplayNameText);
             DisplayName = CustomName.ToString();

@@ -12,6 +12,8 @@ namespace Sandbox.Game.Entities
             public static readonly MyStringHash Working = MyStringHash.GetOrCompute("Working");
             public static readonly MyStringHash Disabled = MyStringHash.GetOrCompute("Disabled");
             public static readonly MyStringHash Damaged = MyStringHash.GetOrCompute("Damaged");
+            public static readonly MyStringHash Warning = MyStringHash.GetOrCompute("Warning");
+            public static readonly MyStringHash Alternative = MyStringHash.GetOrCompute("Alternative");
         }
 
         public event Action<MyCubeBlock> OnBlockUpdateVisual;

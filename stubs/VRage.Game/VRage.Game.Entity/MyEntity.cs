@@ -92,6 +92,7 @@ namespace VRage.Game.Entity
         {
             InScene = true;
             Components.OnAddedToScene();
+            AddedToScene?.Invoke(this);
         }
 
         public virtual void OnRemovedFromScene(object source)

@@ -708,7 +708,7 @@ namespace SpaceEngineers.Game.EntityComponents.Blocks
 				}
 				if (list.Count > 0)
 				{
-					MyMultiplayer.RaiseEvent(component, (MyBasicMissionAutopilot x) => x.MoveWaypointsIndex, up: true, list);
+					MyMultiplayer.RaiseEvent(component, (MyBasicMissionAutopilot x) => x.MoveWaypointsIndex, true, list);
 				}
 			}
 		}
@@ -728,7 +728,7 @@ namespace SpaceEngineers.Game.EntityComponents.Blocks
 				}
 				if (list.Count > 0)
 				{
-					MyMultiplayer.RaiseEvent(component, (MyBasicMissionAutopilot x) => x.MoveWaypointsIndex, up: false, list);
+					MyMultiplayer.RaiseEvent(component, (MyBasicMissionAutopilot x) => x.MoveWaypointsIndex, false, list);
 				}
 			}
 		}

@@ -1,0 +1,18 @@
+using System.Xml.Serialization;
+using ProtoBuf;
+using VRage.Game;
+using VRage.ObjectBuilders;
+
+namespace Sandbox.Common.ObjectBuilders.Definitions
+{
+	[ProtoContract]
+	[MyObjectBuilderDefinition]
+	[XmlSerializerAssembly("SpaceEngineers.ObjectBuilders.XmlSerializers")]
+	public class MyObjectBuilder_AiBlockPowerComponentDefinition : MyObjectBuilder_ComponentDefinitionBase
+	{
+		[ProtoMember(1)]
+		public float RequiredPowerInput;
+		[ProtoMember(3)]
+		public string ResourceSinkGroup;
+	}
+}

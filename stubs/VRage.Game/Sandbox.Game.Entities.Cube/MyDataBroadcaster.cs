@@ -1,0 +1,12 @@
+// Engine stand-in: the broadcasting part of an antenna or beacon.
+using VRage.Game.Components;
+
+namespace Sandbox.Game.Entities.Cube
+{
+    public partial class MyDataBroadcaster : MyEntityComponentBase
+    {
+        public bool Closed => Entity == null || Entity.Closed;
+
+        public long AntennaEntityId => Entity?.EntityId ?? 0;
+    }
+}

@@ -1,0 +1,16 @@
+// Engine stand-in: points above a planet's surface; offline there are no planets, so there are none (see MyPlanets).
+using System;
+using VRageMath;
+
+namespace Sandbox.Game.Entities.Planet
+{
+    public partial class MyPlanets
+    {
+        public static MyPlanets Static { get; } = new MyPlanets();
+
+        public Vector3D? GetPointOnPlanetAboveSurfaceInSphere(Vector3D position, Vector3D center, float minRange, float maxRange, float minAngle, bool randomAngle,
+            int angleSteps, int rangeSteps, float angle, float minHeightAboveTerrain, int maxAttempts, Func<Vector3D, bool> testPlaceInSpaceCheck) => null;
+
+        public Vector3D? GetAnyOnPlanetAboveSurface(Vector3 gravity, Vector3D center, float minRange, float maxRange, float minHeightAboveTerrain = 0, Func<Vector3D, bool> testPlaceInSpaceCheck = null) => null;
+    }
+}

@@ -1,0 +1,7 @@
+// Engine stand-in: an entity a player or an autopilot controls.
+namespace Sandbox.Game.Entities
+{
+    public partial interface IMyControllableEntity
+    {
+    }
+}

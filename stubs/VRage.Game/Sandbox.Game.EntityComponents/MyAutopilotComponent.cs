@@ -1,0 +1,122 @@
+// Engine stand-in: the autopilot of a flight block. It keeps the waypoints it is given, which one it flies to, its
+// settings and the task blocks' hooks; flying itself (thrust, gyros, physics) is not simulated.
+using System;
+using System.Collections.Generic;
+using Sandbox.Common.ObjectBuilders;
+using Sandbox.Game.Entities;
+using Sandbox.ModAPI.Ingame;
+using VRage.Game.Components;
+using VRage.Sync;
+using VRageMath;
+
+namespace Sandbox.Game.EntityComponents
+{
+    [MyComponentType(typeof(MyAutopilotComponent))]
+    [MyComponentBuilder(typeof(MyObjectBuilder_AutopilotComponent), true)]
+    public partial class MyAutopilotComponent : MyEntityComponentBase
+    {
+        private int m_currentWaypointIndex = -1;
+
+        public Sync<bool, SyncDirection.FromServer> AutoPilotEnabled { get; } = new Sync<bool, SyncDirection.FromServer>();
+        public List<MyAutopilotWaypoint> Waypoints { get; } = new List<MyAutopilotWaypoint>();
+        public FlightMode FlightMode { get; private set; }
+        public float SpeedLimit { get; set; }
+        public float MinHeightAboveTerrain { get; set; }
+        public float MinHeightAboveTerrainUnadjusted => MinHeightAboveTerrain;
+        public float MinHeightAboveTerraingRaw => MinHeightAboveTerrain;
+        public bool IsWaypointBelowMinHeight { get; set; }
+        public bool IsUsingCollisionAvoidance { get; set; }
+        public bool IsUsingCollisionAvoidanceForLogic => IsUsingCollisionAvoidance;
+        public bool IsDockingModeEnabled { get; set; }
+        public bool IsAlignedToGravity { get; set; }
+        public bool IsMovementPaused { get; set; }
+        public bool IsWorkAreaReturningToStart { get; set; }
+        public Vector3D WorkAreaStartForward { get; set; }
+        public bool PreciseRotation { get; set; }
+        public float MaxPitchAngle { get; set; }
+        public float MaxRollAngle { get; set; }
+        public Vector3D? LookAtPosition { get; set; }
+        public Base6Directions.DirectionFlags FacingDirection { get; set; } = Base6Directions.DirectionFlags.Forward;
+        public QuaternionD? ForcedRotation { get; private set; }
+        public bool ForceRotateToLookAt { get; private set; }
+        public CustomLookAtInterceptor CustomLookAtPositionInterceptor { get; set; }
+        public CustomMovementFunction CustomMovementFunction { get; private set; }
+        public CustomAdjustWaypointAboveMinHeightFunction CustomAdjustWaypointAboveMinHeightFunction { get; private set; }
+        public bool IsIdle => CurrentWaypoint == null;
+        public Vector3D ReferencePosition => Entity.PositionComp.GetPosition();
+        public string CurrentWaypointName => CurrentWaypoint?.Name;
+
+        public event Action<MyAutopilotWaypoint> OnWaypointReached;
+        public event Action OnSpeedLimitChanged, OnMinHeightAboveTerrainChanged, OnCurrentWaypointChanged, OnCurrentWaypointIndexChanged;
+
+        public int CurrentWaypointIndex
+        {
+            get => m_currentWaypointIndex;
+            private set
+            {
+                m_currentWaypointIndex = value;
+                OnCurrentWaypointIndexChanged?.Invoke();
+                OnCurrentWaypointChanged?.Invoke();
+            }
+        }
+
+        public MyAutopilotWaypoint CurrentWaypoint
+        {
+            get => m_currentWaypointIndex >= 0 && m_currentWaypointIndex < Waypoints.Count ? Waypoints[m_currentWaypointIndex] : null;
+            set => CurrentWaypointIndex = value == null ? -1 : Waypoints.IndexOf(value);
+        }
+
+        public void SetAutoPilotEnabled(bool enabled) => AutoPilotEnabled.Value = enabled;
+        public void SetAutopilot(bool enabled) { }
+        public void RemoveAutoPilot() { }
+        public void ChangeFlightMode(FlightMode mode, bool activated) => FlightMode = mode;
+
+        /// <summary>Takes the new list; the course starts again at its first waypoint unless the current one is kept and still in it.</summary>
+        public void SetWaypoints(List<MyAutopilotWaypoint> waypoints, bool continueOnCurrentCourse, bool continueOnReversedCourse, bool updateDampingIfDisabled)
+        {
+            MyAutopilotWaypoint current = CurrentWaypoint;
+            Waypoints.Clear();
+            if (waypoints != null)
+                Waypoints.AddRange(waypoints);
+            CurrentWaypointIndex = continueOnCurrentCourse && current != null && Waypoints.Contains(current) ? Waypoints.IndexOf(current) : (Waypoints.Count > 0 ? 0 : -1);
+        }
+
+        public void SetWaypoint(MyAutopilotWaypoint waypoint) => SetWaypoints(new List<MyAutopilotWaypoint> { waypoint }, false, false, false);
+
+        public void ClearWaypoints(bool clearCurrent) => SetWaypoints(null, false, false, false);
+
+        public void RemoveWaypoint(MyAutopilotWaypoint waypoint)
+        {
+            MyAutopilotWaypoint current = CurrentWaypoint;
+            Waypoints.Remove(waypoint);
+            CurrentWaypoint = current == waypoint ? null : current;
+        }
+
+        public void AddWaypointBroadcast(MatrixD matrix, long relatedEntityId, string name) =>
+            Waypoints.Add(new MyAutopilotWaypoint(matrix, name) { RelatedEntityId = relatedEntityId });
+
+        public void OnRemoveWaypoints(int[] indexes)
+        {
+            foreach (int index in indexes)
+                RemoveWaypoint(Waypoints[index]);
+        }
+
+        public void UpdateWaypointMatrix(MatrixD matrix)
+        {
+            if (CurrentWaypoint != null)
+                CurrentWaypoint.Matrix = matrix;
+        }
+
+        public void ForceRotateRequested(QuaternionD? rotation) => ForcedRotation = rotation;
+        public void ForceRotateToLookAtRequested(bool rotate) => ForceRotateToLookAt = rotate;
+        public void SetCustomMovementFunction(CustomMovementFunction function) => CustomMovementFunction = function;
+        public void SetCustomAdjustWaypointAboveMinHeightFunction(CustomAdjustWaypointAboveMinHeightFunction function) => CustomAdjustWaypointAboveMinHeightFunction = function;
+        public Vector3D? GetCurrentLookVector() => LookAtPosition;
+        public void OnEvasiveManeuversChanged(int interval, int duration) { }
+        public void RaisePropertiesChangedRemote() { }
+        public void AddedToScene() { }
+        public void UpdateOnceBeforeFrame() { }
+        public void UpdateAfterSimulation10() { }
+        public void UpdateAutopilot() { }
+    }
+}

@@ -1,0 +1,7 @@
+// Engine stand-in: a grid's wheels.
+namespace Sandbox.Game.GameSystems
+{
+    public partial class MyGridWheelSystem
+    {
+    }
+}

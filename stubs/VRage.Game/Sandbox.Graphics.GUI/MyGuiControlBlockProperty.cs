@@ -1,0 +1,7 @@
+// Engine stand-in: a terminal property control.
+namespace Sandbox.Graphics.GUI
+{
+    public partial class MyGuiControlBlockProperty
+    {
+    }
+}

@@ -1,0 +1,7 @@
+// Engine stand-in: a terminal block as scripts see it.
+namespace Sandbox.ModAPI.Ingame
+{
+    public partial interface IMyTerminalBlock
+    {
+    }
+}
