@@ -1,0 +1,206 @@
+using System.Collections.Generic;
+using System.Linq;
+using Sandbox;
+using Sandbox.Common.ObjectBuilders;
+using Sandbox.Game.Entities;
+using Sandbox.Game.Entities.Character;
+using Sandbox.Game.Entities.Cube;
+using Sandbox.Game.GameSystems.BankingAndCurrency;
+using Sandbox.Game.Multiplayer;
+using Sandbox.Game.SessionComponents;
+using Sandbox.Game.World;
+using SpaceEngineers.Game.EntityComponents.Blocks;
+using VRage.Game;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>J19: the repair and salvage services of a station's terminal block, as the start loads them, for the player's ship parked in the station's safe zone.</summary>
+    public class ServicesTests
+    {
+        private const string Definitions = @"<MyObjectBuilder_Definitions xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance""><Definitions>
+  <Definition xsi:type=""MyObjectBuilder_RepairServiceComponentDefinition""><Id><TypeId>RepairServiceComponent</TypeId><SubtypeId>Station</SubtypeId></Id><BaseCostPerBlock>100</BaseCostPerBlock>
+    <NonRepairableBlocks><SerializableDefinitionId><TypeId>MyObjectBuilder_FunctionalBlock</TypeId><SubtypeId>Armor</SubtypeId></SerializableDefinitionId></NonRepairableBlocks></Definition>
+  <Definition xsi:type=""MyObjectBuilder_SalvageServiceComponentDefinition""><Id><TypeId>SalvageServiceComponent</TypeId><SubtypeId>Station</SubtypeId></Id><MinFriendlyBonus>0.1</MinFriendlyBonus><MaxFriendlyBonus>0.3</MaxFriendlyBonus><MinPricePercentage>0.5</MinPricePercentage></Definition>
+</Definitions></MyObjectBuilder_Definitions>";
+
+        private const string World = @"<MyObjectBuilder_World xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance""><Settings /><SessionComponents />
+  <SectorObjects>
+    <Entity xsi:type=""MyObjectBuilder_CubeGrid""><EntityId>5001</EntityId><DisplayName>Station</DisplayName><GridSizeEnum>Large</GridSizeEnum><IsStatic>true</IsStatic><CubeBlocks>
+      <MyObjectBuilder_CubeBlock xsi:type=""MyObjectBuilder_FunctionalBlock""><SubtypeName>ServicesTerminal</SubtypeName><EntityId>5002</EntityId><Min><X>0</X><Y>0</Y><Z>0</Z></Min>
+        <ComponentContainer><Components>
+          <ComponentData><TypeId>MyRepairServiceComponent</TypeId><Component xsi:type=""MyObjectBuilder_RepairServiceComponent""><SubtypeName>Station</SubtypeName></Component></ComponentData>
+          <ComponentData><TypeId>MySalvageServiceComponent</TypeId><Component xsi:type=""MyObjectBuilder_SalvageServiceComponent""><SubtypeName>Station</SubtypeName></Component></ComponentData>
+        </Components></ComponentContainer></MyObjectBuilder_CubeBlock>
+    </CubeBlocks></Entity>
+    <Entity xsi:type=""MyObjectBuilder_CubeGrid""><EntityId>6001</EntityId><DisplayName>Ship</DisplayName><GridSizeEnum>Small</GridSizeEnum><CubeBlocks>
+      <MyObjectBuilder_CubeBlock xsi:type=""MyObjectBuilder_FunctionalBlock""><SubtypeName>Thruster</SubtypeName><EntityId>6002</EntityId><Min><X>0</X><Y>0</Y><Z>0</Z></Min></MyObjectBuilder_CubeBlock>
+      <MyObjectBuilder_CubeBlock xsi:type=""MyObjectBuilder_FunctionalBlock""><SubtypeName>Armor</SubtypeName><EntityId>6003</EntityId><Min><X>1</X><Y>0</Y><Z>0</Z></Min></MyObjectBuilder_CubeBlock>
+    </CubeBlocks></Entity>
+  </SectorObjects>
+</MyObjectBuilder_World>";
+
+        private const long Player = 7001, Faction = 10;
+
+        private MyCubeGrid m_ship;
+        private MySafeZone m_zone;
+        private MySessionComponentEconomy m_economy;
+
+        /// <summary>Loads the world as the start does; the station's faction and safe zone, the economy, the bank and the player (the pilot of the ship) join it.</summary>
+        private void Load(long balance = 1000)
+        {
+            MyGameHost.Reset();
+            MyGameHost.RegisterAssembly(typeof(MyRepairServiceComponent).Assembly);
+            MyGameHost.LoadDefinitionsXml(Definitions);
+            MyGameHost.LoadWorldXml(World);
+            m_economy = new MySessionComponentEconomy();
+            MySession.Static.RegisterComponent(m_economy);
+            m_economy.EconomyDefinition.ReputationFriendlyMin = 500;
+            m_economy.EconomyDefinition.ReputationFriendlyMax = 1500;
+            m_zone = new MySafeZone { EntityId = 5100 };
+            MyEntities.Add(m_zone);
+            MyEntities.TryGetEntityById(6001, out m_ship);
+            m_zone.GridsInside.Add(m_ship);
+            var faction = new MyFaction { FactionId = Faction };
+            faction.Stations.Add(new MyStation { Id = 1, FactionId = Faction, StationEntityId = 5001, SafeZoneEntityId = m_zone.EntityId });
+            MySession.Static.Factions.Factions[Faction] = faction;
+            MyIdentity pilot = MySession.Static.Players.CreateNewIdentity("Pilot", Player);
+            pilot.ChangeCharacter(new MyCharacter { EntityId = 7100 });
+            MySession.Static.Players.CreateNewPlayer(pilot, new MyPlayer.PlayerId(Sync.MyId));
+            m_ship.BigOwners.Add(Player);
+            MyBankingSystem.Static.Accounts.Clear();
+            MyBankingSystem.Static.Accounts[Player] = new MyAccountInfo { OwnerIdentifier = Player, Balance = balance };
+        }
+
+        private static T Service<T>() where T : class
+        {
+            MyEntities.TryGetEntityById(5002, out MyFunctionalBlock terminal);
+            return terminal.Components.Get<T>();
+        }
+
+        private MySlimBlock Block(string subtype) => m_ship.CubeBlocks.Single(b => b.BlockDefinition.Id.SubtypeName == subtype);
+
+        private static long Balance => MyBankingSystem.Static.Accounts[Player].Balance;
+
+        private static MyObjectBuilder_ServiceQuoteData Quote(MyRepairServiceComponent repair, long gridId)
+        {
+            MyObjectBuilder_ServiceQuoteData quote = null;
+            repair.RequestRepairQuote(gridId, q => quote = q);
+            return quote;
+        }
+
+        private static RepairResult Repair(MyRepairServiceComponent repair, MyObjectBuilder_ServiceQuoteData quote)
+        {
+            RepairResult result = RepairResult.Error;
+            repair.RequestRepair(quote, r => result = r);
+            return result;
+        }
+
+        [Fact]
+        public void RepairServiceListsTheShipInTheSafeZoneAndChargesItsRepair()
+        {
+            Load();
+            var repair = Service<MyRepairServiceComponent>();
+            Block("Thruster").ComponentStack.IntegrityRatio = 0.5f;
+
+            List<MyObjectBuilder_ServiceGridData> grids = null;
+            bool isStation = false;
+            repair.RequestGrids((list, station) => (grids, isStation) = (list, station));
+            Assert.True(isStation);
+            Assert.Equal(("Ship", "Pilot", Player), (grids.Single().GridName, grids.Single().Owner, grids.Single().OwnerIdentityId));
+
+            MyObjectBuilder_ServiceQuoteData quote = Quote(repair, 6001);
+            Assert.Equal((2, 1, 100f), (quote.TotalBlocks, quote.DamagedBlocks, quote.TotalCost));
+            Assert.Equal(RepairResult.Success, Repair(repair, quote));
+            Assert.Equal(900, Balance);
+            Assert.True(Block("Thruster").IsFullIntegrity);
+        }
+
+        [Fact]
+        public void RepairCountsDeformedBlocksSkipsNonRepairableOnesAndDiscountsForFriends()
+        {
+            Load();
+            var repair = Service<MyRepairServiceComponent>();
+            Block("Thruster").HasDeformation = true;
+            Block("Armor").ComponentStack.IntegrityRatio = 0.1f;
+            MySession.Static.Factions.PlayerRelations[(Player, Faction)] = System.Tuple.Create(MyRelationsBetweenFactions.Friends, 1000);
+
+            MyObjectBuilder_ServiceQuoteData quote = Quote(repair, 6001);
+            Assert.Equal((1, 95f), (quote.DamagedBlocks, quote.TotalCost));
+            Assert.Equal(0.05f, quote.ReputationBonus, 5);
+            Assert.Equal(RepairResult.Success, Repair(repair, quote));
+            Assert.Equal(905, Balance);
+            Assert.False(Block("Thruster").HasDeformation);
+            Assert.False(Block("Armor").IsFullIntegrity);
+        }
+
+        [Fact]
+        public void RepairIsRefusedWithoutMoneyForAChangedQuoteAndOutsideTheSafeZone()
+        {
+            Load(balance: 50);
+            var repair = Service<MyRepairServiceComponent>();
+            Block("Thruster").ComponentStack.IntegrityRatio = 0.5f;
+            MyObjectBuilder_ServiceQuoteData quote = Quote(repair, 6001);
+            Assert.Equal(RepairResult.NotEnoughMoney, Repair(repair, quote));
+            Assert.Equal(50, Balance);
+            Assert.False(Block("Thruster").IsFullIntegrity);
+
+            MyBankingSystem.Static.Accounts[Player] = new MyAccountInfo { OwnerIdentifier = Player, Balance = 1000 };
+            Block("Thruster").ComponentStack.IntegrityRatio = 0.9f;
+            Assert.Equal(RepairResult.Success, Repair(repair, Quote(repair, 6001)));
+            Assert.Equal(RepairResult.Error, Repair(repair, quote));
+            Assert.Equal(900, Balance);
+
+            Block("Thruster").ComponentStack.IntegrityRatio = 0.5f;
+            quote = Quote(repair, 6001);
+            m_zone.GridsInside.Clear();
+            Assert.Equal(RepairResult.Error, Repair(repair, quote));
+            repair.RequestGrids((list, station) => Assert.Empty(list));
+            Assert.Equal(900, Balance);
+        }
+
+        [Fact]
+        public void SalvageServiceOffersHalfTheGridsPriceAndPaysWithTheFriendlyBonus()
+        {
+            Load();
+            var salvage = Service<MySalvageServiceComponent>();
+            m_economy.MinimumItemPrices[Block("Thruster").BlockDefinition.Id] = 3000;
+            m_economy.MinimumItemPrices[Block("Armor").BlockDefinition.Id] = 1000;
+            MySession.Static.Factions.PlayerRelations[(Player, Faction)] = System.Tuple.Create(MyRelationsBetweenFactions.Friends, 1000);
+
+            List<MyObjectBuilder_ServiceGridData> grids = null;
+            salvage.RequestGrids((list, station) => grids = list);
+            Assert.Equal(6001, grids.Single().GridEntityId);
+
+            MyObjectBuilder_SalvageServiceQuote quote = null;
+            salvage.RequestQuote(q => quote = q, 6001);
+            Assert.Equal((false, 2, 2000L), (quote.Failed, quote.NumberOfBlocks, quote.TotalOffered));
+            Assert.Equal(0.2f, quote.ReputationBonus, 5);
+
+            bool? accepted = null;
+            salvage.RequestAcceptOffer(done => accepted = done, quote);
+            Assert.True(accepted);
+            Assert.Equal(1000 + 2400, Balance);
+            Assert.True(m_ship.Closed);
+        }
+
+        [Fact]
+        public void SalvageIsRefusedForAnotherOwnersGridOrAChangedGrid()
+        {
+            Load();
+            var salvage = Service<MySalvageServiceComponent>();
+            MyObjectBuilder_SalvageServiceQuote quote = null;
+            salvage.RequestQuote(q => quote = q, 6001);
+            m_economy.MinimumItemPrices[Block("Armor").BlockDefinition.Id] = 1000;
+            bool? accepted = null;
+            salvage.RequestAcceptOffer(done => accepted = done, quote);
+            Assert.False(accepted);
+            Assert.False(m_ship.Closed);
+
+            m_ship.BigOwners[0] = 9999;
+            salvage.RequestQuote(q => quote = q, 6001);
+            Assert.True(quote.Failed);
+            Assert.Equal(1000, Balance);
+        }
+    }
+}
