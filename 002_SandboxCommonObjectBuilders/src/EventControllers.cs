@@ -14,6 +14,9 @@ namespace Sandbox.Common.ObjectBuilders
     [XmlSerializerAssembly("SpaceEngineers.ObjectBuilders.XmlSerializers")]
     public class MyObjectBuilder_EventAngleChanged : MyObjectBuilder_ComponentBase
 	{
+		/// <summary>The angle threshold in degrees that the component saves.</summary>
+		[ProtoMember(1)]
+		public float Angle;
 	}
 
 	/// <summary>

@@ -72,6 +72,15 @@ namespace VRage.Game
     [MyObjectBuilderDefinition]
     public class MyObjectBuilder_Toolbar : MyObjectBuilder_Base
     {
+        /// <summary>The filled slots: each slot's index and its item's builder.</summary>
+        public System.Collections.Generic.List<Slot> Slots = new System.Collections.Generic.List<Slot>();
+
+        public struct Slot
+        {
+            public int Index;
+
+            public MyObjectBuilder_ToolbarItem Data;
+        }
     }
 
     [MyObjectBuilderDefinition]

@@ -37,7 +37,7 @@ namespace VRage.Serialization
     }
 
     /// <summary>The member may hold null; the binary serializer then writes a null marker.</summary>
-    [AttributeUsage(AttributeTargets.Field | AttributeTargets.Property)]
+    [AttributeUsage(AttributeTargets.Field | AttributeTargets.Property | AttributeTargets.Parameter)]
     public class NullableAttribute : Attribute
     {
     }

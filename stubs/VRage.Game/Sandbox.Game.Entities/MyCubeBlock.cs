@@ -15,7 +15,7 @@ namespace Sandbox.Game.Entities
 
         public MySlimBlock SlimBlock { get; internal set; }
 
-        public MyCubeBlockDefinition BlockDefinition { get; private set; }
+        public MyCubeBlockDefinition BlockDefinition { get; internal set; }
 
         public Vector3I Position => SlimBlock?.Position ?? Vector3I.Zero;
 

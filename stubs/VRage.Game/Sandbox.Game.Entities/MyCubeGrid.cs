@@ -44,6 +44,8 @@ namespace Sandbox.Game.Entities
             MyCubeBlock block = MyCubeBlockFactory.CreateCubeBlock(blockBuilder);
             block.SlimBlock = slim;
             slim.FatBlock = block;
+            // As in the engine, a block's definition is known before it inits.
+            block.BlockDefinition = Sandbox.Definitions.MyDefinitionManager.Static.GetCubeBlockDefinition(new MyDefinitionId(blockBuilder.TypeId, blockBuilder.SubtypeId));
             block.Init(blockBuilder, this);
             block.Parent = this;
             m_cubeBlocks.Add(slim);

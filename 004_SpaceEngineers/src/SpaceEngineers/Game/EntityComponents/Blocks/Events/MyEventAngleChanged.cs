@@ -8,6 +8,7 @@ using Sandbox.Game.Localization;
 using Sandbox.Game.Screens.Terminal.Controls;
 using Sandbox.ModAPI;
 using System.Collections.Generic;
+using VRage.Game;
 using VRage.Game.Components;
 using VRage.Game.ModAPI.Ingame;
 using VRage.Game.ObjectBuilders.ComponentSystem;

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Text;
+using Sandbox.Common.ObjectBuilders;
 using Sandbox.Engine.Multiplayer;
 using Sandbox.Game.EntityComponents;
 using Sandbox.Game.Entities.Cube;

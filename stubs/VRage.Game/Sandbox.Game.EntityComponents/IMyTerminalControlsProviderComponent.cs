@@ -1,0 +1,12 @@
+// Engine stand-in: a component that adds terminal controls to its block.
+using Sandbox.Game.Entities.Cube;
+
+namespace Sandbox.Game.EntityComponents
+{
+    public partial interface IMyTerminalControlsProviderComponent
+    {
+        int TerminalControlCreationPriority { get; }
+
+        void CreateTerminalControls<T>() where T : MyTerminalBlock;
+    }
+}

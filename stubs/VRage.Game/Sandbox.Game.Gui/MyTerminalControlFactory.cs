@@ -1,0 +1,24 @@
+// Engine stand-in: the terminal controls of each block type, as the blocks add them.
+using System;
+using System.Collections.Generic;
+using Sandbox.Game.Entities.Cube;
+
+namespace Sandbox.Game.Gui
+{
+    public static partial class MyTerminalControlFactory
+    {
+        private static readonly Dictionary<Type, List<ITerminalControl>> m_controls = new Dictionary<Type, List<ITerminalControl>>();
+
+        public static bool AreControlsCreated<T>() where T : MyTerminalBlock => m_controls.ContainsKey(typeof(T));
+
+        public static void AddControl<T>(MyTerminalControl<T> control) where T : MyTerminalBlock
+        {
+            if (!m_controls.TryGetValue(typeof(T), out List<ITerminalControl> list))
+                m_controls[typeof(T)] = list = new List<ITerminalControl>();
+            list.Add(control);
+        }
+
+        public static List<ITerminalControl> GetControls(Type blockType) =>
+            m_controls.TryGetValue(blockType, out List<ITerminalControl> list) ? list : new List<ITerminalControl>();
+    }
+}

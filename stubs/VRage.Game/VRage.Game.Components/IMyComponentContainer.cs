@@ -1,0 +1,8 @@
+// Engine stand-in: what holds components (an entity's container).
+
+namespace VRage.Game.Components
+{
+    public partial interface IMyComponentContainer
+    {
+    }
+}

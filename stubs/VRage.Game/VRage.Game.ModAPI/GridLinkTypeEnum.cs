@@ -1,0 +1,13 @@
+// Engine stand-in: the kinds of link between grids.
+
+namespace VRage.Game.ModAPI
+{
+    public enum GridLinkTypeEnum
+    {
+        Logical,
+        Physical,
+        NoContactDamage,
+        Mechanical,
+        Electrical
+    }
+}

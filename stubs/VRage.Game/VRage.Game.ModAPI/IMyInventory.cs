@@ -1,0 +1,18 @@
+// Engine stand-in: the mod interface of an inventory.
+using System;
+using VRage.ModAPI;
+
+namespace VRage.Game.ModAPI
+{
+    public partial interface IMyInventory
+    {
+        IMyEntity Owner { get; }
+
+        float MaxVolume { get; }
+
+        float VolumeFillFactor { get; }
+
+        /// <summary>The inventory, its previous and its new volume.</summary>
+        event Action<IMyInventory, float, float> OnVolumeChanged;
+    }
+}

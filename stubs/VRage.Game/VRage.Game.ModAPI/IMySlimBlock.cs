@@ -1,0 +1,13 @@
+// Engine stand-in: the mod interface of a block of a grid.
+
+namespace VRage.Game.ModAPI
+{
+    public partial interface IMySlimBlock
+    {
+        IMyCubeBlock FatBlock { get; }
+
+        IMyCubeGrid CubeGrid { get; }
+
+        bool IsMovedBySplit { get; }
+    }
+}

@@ -1,0 +1,12 @@
+// Engine stand-in: an entry of a terminal combo box.
+using VRage.Utils;
+
+namespace VRage.ModAPI
+{
+    public partial struct MyTerminalControlComboBoxItem
+    {
+        public long Key;
+
+        public MyStringId Value;
+    }
+}

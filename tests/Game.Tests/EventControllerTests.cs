@@ -1,0 +1,126 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Sandbox;
+using Sandbox.Game.Entities;
+using Sandbox.Game.Entities.Blocks;
+using Sandbox.Game.Entities.Cube;
+using SpaceEngineers.Game.Entities.Blocks;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class EventControllerTests
+    {
+        private static void LoadGame()
+        {
+            MyGameHost.Reset();
+            MyGameHost.RegisterAssembly(typeof(MyEventControllerBlock).Assembly);
+            MyGameHost.LoadDefinitions(Path.Combine(AppContext.BaseDirectory, "Data", "Definitions.xml"));
+        }
+
+        private static T Get<T>(long entityId) where T : class => MyEntities.GetEntityById(entityId) as T;
+
+        /// <summary>
+        /// A grid with two stopped pistons (5001, 5002), two functional blocks (5004, 5005) and an event
+        /// controller (5003) watching the selected blocks with the given event; its toolbar switches
+        /// block 5004 off from slot 0 and on from slot 1. The selection is resolved by the first frames.
+        /// </summary>
+        private static (MyEventControllerBlock, List<int>) LoadController(string eventName, int selectedEvent, bool lowerOrEqual, bool andMode, params long[] selected)
+        {
+            LoadGame();
+            string Block(string type, long id, int x, string body) =>
+                $"<MyObjectBuilder_CubeBlock xsi:type=\"MyObjectBuilder_{type}\"><EntityId>{id}</EntityId><Min><X>{x}</X><Y>0</Y><Z>0</Z></Min>{body}</MyObjectBuilder_CubeBlock>";
+            string controller = "<SubtypeName>EventControllerBlock</SubtypeName>" +
+                $"<ComponentContainer><Components><ComponentData><Component xsi:type=\"MyObjectBuilder_{eventName}\"><SubtypeName>EventControllerBlock</SubtypeName></Component></ComponentData></Components></ComponentContainer>" +
+                "<Toolbar><Slots><Slot><Index>0</Index><Data xsi:type=\"MyObjectBuilder_ToolbarItemTerminalBlock\"><BlockEntityId>5004</BlockEntityId><_Action>OnOff_Off</_Action></Data></Slot>" +
+                "<Slot><Index>1</Index><Data xsi:type=\"MyObjectBuilder_ToolbarItemTerminalBlock\"><BlockEntityId>5004</BlockEntityId><_Action>OnOff_On</_Action></Data></Slot></Slots></Toolbar>" +
+                $"<Threshold>0.5</Threshold><ANDGate>{(andMode ? "true" : "false")}</ANDGate><ConditionInvert>{(lowerOrEqual ? "true" : "false")}</ConditionInvert>" +
+                "<SelectedBlocks>" + string.Concat(selected.Select(id => $"<long>{id}</long>")) + $"</SelectedBlocks><SelectedEvent>{selectedEvent}</SelectedEvent>";
+            MyGameHost.LoadWorldXml("<MyObjectBuilder_World xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\"><SectorObjects><Entity xsi:type=\"MyObjectBuilder_CubeGrid\"><EntityId>5000</EntityId><CubeBlocks>" +
+                Block("PistonBase", 5001, 0, "<SubtypeName>LargePistonBase</SubtypeName><Enabled>false</Enabled>") +
+                Block("PistonBase", 5002, 1, "<SubtypeName>LargePistonBase</SubtypeName><Enabled>false</Enabled>") +
+                Block("EventControllerBlock", 5003, 2, controller) +
+                Block("FunctionalBlock", 5004, 3, "") + Block("FunctionalBlock", 5005, 4, "") +
+                "</CubeBlocks></Entity></SectorObjects></MyObjectBuilder_World>");
+            var block = Get<MyEventControllerBlock>(5003);
+            var slots = new List<int>();
+            block.ActionTriggered += slots.Add;
+            MyGameHost.RunFrames(10);
+            return (block, slots);
+        }
+
+        private static void MovePiston(long entityId, float position) => Get<MyPistonBase>(entityId).CurrentPosition = position;
+
+        /// <summary>J13: in the shipped world the extending piston passes half its travel after a second, and only then the controller switches the lamp off.</summary>
+        [Fact]
+        public void ShippedControllerSwitchesTheLampOffOnceThePistonPassesTheThreshold()
+        {
+            LoadGame();
+            MyGameHost.LoadWorld(Path.Combine(AppContext.BaseDirectory, "Data", "World.xml"));
+            var lamp = Get<MyFunctionalBlock>(4002);
+
+            MyGameHost.RunFrames(55);
+            Assert.True(Get<MyPistonBase>(4001).NormalizedPosition < 0.5f);
+            Assert.True(lamp.Enabled);
+
+            MyGameHost.RunFrames(10);
+            Assert.False(lamp.Enabled);
+        }
+
+        /// <summary>At or above the threshold is met by slot 0 and left by slot 1; the lower-or-equal condition swaps them. Moves that stay on one side fire nothing.</summary>
+        [Theory]
+        [InlineData(false, 0, 1)]
+        [InlineData(true, 1, 0)]
+        public void ThresholdCrossingFiresTheSlotOfTheCondition(bool lowerOrEqual, int upSlot, int downSlot)
+        {
+            var (_, slots) = LoadController("EventPistonPosition", 17, lowerOrEqual, false, 5001);
+            MovePiston(5001, 4f);
+            Assert.Empty(slots);
+            MovePiston(5001, 6f);
+            MovePiston(5001, 8f);
+            Assert.Equal(new[] { upSlot }, slots);
+            MovePiston(5001, 2f);
+            Assert.Equal(new[] { upSlot, downSlot }, slots);
+        }
+
+        /// <summary>With several blocks, OR fires slot 0 for each block that meets the condition and slot 1 once none does; AND fires slot 0 once all do and slot 1 for each block that leaves it.</summary>
+        [Theory]
+        [InlineData(false, new[] { 0 }, new[] { 0, 0, 1 })]
+        [InlineData(true, new int[0], new[] { 0, 1, 1 })]
+        public void SeveralBlocksFollowTheAndOrOrRule(bool andMode, int[] afterFirstUp, int[] afterBothDownAgain)
+        {
+            var (_, slots) = LoadController("EventPistonPosition", 17, false, andMode, 5001, 5002);
+            MovePiston(5001, 6f);
+            Assert.Equal(afterFirstUp, slots);
+            MovePiston(5002, 6f);
+            MovePiston(5001, 2f);
+            MovePiston(5002, 2f);
+            Assert.Equal(afterBothDownAgain, slots);
+        }
+
+        /// <summary>A controller that is off fires nothing; switched on again, it fires for the crossing it missed.</summary>
+        [Fact]
+        public void ControllerSwitchedOnFiresTheCrossingItMissed()
+        {
+            var (block, slots) = LoadController("EventPistonPosition", 17, false, false, 5001);
+            block.Enabled = false;
+            MovePiston(5001, 6f);
+            Assert.Empty(slots);
+            block.Enabled = true;
+            Assert.Equal(new[] { 0 }, slots);
+        }
+
+        /// <summary>A yes/no event (blocks switched on or off) fires slot 0 when a watched block turns on and slot 1 when it turns off.</summary>
+        [Fact]
+        public void OnOffEventFiresWhenAWatchedBlockChangesState()
+        {
+            var (_, slots) = LoadController("EventBlockOnOff", 4, false, false, 5005);
+            var watched = Get<MyFunctionalBlock>(5005);
+            watched.Enabled = false;
+            watched.Enabled = true;
+            Assert.Equal(new[] { 1, 0 }, slots);
+        }
+    }
+}
