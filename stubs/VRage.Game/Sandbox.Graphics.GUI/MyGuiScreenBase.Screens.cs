@@ -1,0 +1,23 @@
+// Engine stand-in: a screen's lifecycle: content loads when it is added, closing removes it and raises Closed.
+namespace Sandbox.Graphics.GUI
+{
+    public abstract partial class MyGuiScreenBase
+    {
+        public abstract string GetFriendlyName();
+
+        public virtual void LoadContent()
+        {
+        }
+
+        public virtual void RecreateControls(bool constructor)
+        {
+        }
+
+        public virtual bool CloseScreen(bool isUnloading = false)
+        {
+            MyScreenManager.RemoveScreen(this);
+            Closed?.Invoke(this, isUnloading);
+            return true;
+        }
+    }
+}
