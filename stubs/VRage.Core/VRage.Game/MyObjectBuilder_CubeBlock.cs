@@ -162,5 +162,19 @@ namespace VRage.Game
         public bool IsStatic;
 
         public List<MyObjectBuilder_CubeBlock> CubeBlocks = new List<MyObjectBuilder_CubeBlock>();
+
+        /// <summary>The box around the grid's blocks in the grid's space: each block a cell of the grid size centred on its Min.</summary>
+        public BoundingBox CalculateBoundingBox()
+        {
+            float size = GridSizeEnum == MyCubeSize.Large ? 2.5f : 0.5f;
+            var half = new Vector3(size / 2f, size / 2f, size / 2f);
+            BoundingBox box = BoundingBox.CreateInvalid();
+            foreach (MyObjectBuilder_CubeBlock block in CubeBlocks)
+            {
+                var center = new Vector3(block.Min.X, block.Min.Y, block.Min.Z) * size;
+                box.Include(new BoundingBox(center - half, center + half));
+            }
+            return box;
+        }
     }
 }

@@ -32,9 +32,28 @@ namespace Sandbox.Game.Entities
             return entity;
         }
 
+        private static List<MyEntity> m_removedInFrame;
+
+        /// <summary>Forgets an entity; during a frame, OnEntityRemove is raised when the frame ends, as the engine removes closed entities after the update.</summary>
         public static void Remove(MyEntity entity)
         {
             if (m_entities.Remove(entity.EntityId))
+            {
+                if (m_removedInFrame != null)
+                    m_removedInFrame.Add(entity);
+                else
+                    OnEntityRemove?.Invoke(entity);
+            }
+        }
+
+        /// <summary>Called by the host around each frame: removals wait until its end.</summary>
+        internal static void BeginFrame() => m_removedInFrame = new List<MyEntity>();
+
+        internal static void EndFrame()
+        {
+            List<MyEntity> removed = m_removedInFrame;
+            m_removedInFrame = null;
+            foreach (MyEntity entity in removed)
                 OnEntityRemove?.Invoke(entity);
         }
 

@@ -130,6 +130,7 @@ namespace Sandbox
             for (int i = 0; i < count; i++)
             {
                 MySession session = MySession.Static;
+                MyEntities.BeginFrame();
                 int frame = session.GameplayFrameCounter + 1;
                 List<MyEntity> entities = MyEntities.GetEntities().Where(e => !e.Closed).ToList();
                 foreach (MyEntity entity in entities)
@@ -144,6 +145,7 @@ namespace Sandbox
                     component.UpdateAfterSimulation();
                 session.GameplayFrameCounter = frame;
                 session.ElapsedGameTime += TimeSpan.FromSeconds(1.0 / 60.0);
+                MyEntities.EndFrame();
             }
         }
 

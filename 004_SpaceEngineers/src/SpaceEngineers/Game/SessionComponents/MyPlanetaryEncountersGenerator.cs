@@ -93,6 +93,12 @@ namespace SpaceEngineers.Game.SessionComponents
                     m_installationsRegistry.CreateInstallationFromOB(existingInstallation);
                 }
             }
+            public override MyObjectBuilder_SessionComponent GetObjectBuilder()
+            {
+                var ob = (MyObjectBuilder_PlanetaryEncounters)base.GetObjectBuilder();
+                ob.Installations = m_installationsRegistry.GetInstallationsData();
+                return ob;
+            }
             public override void LoadData()
             {
                 if (!Sync.IsServer)

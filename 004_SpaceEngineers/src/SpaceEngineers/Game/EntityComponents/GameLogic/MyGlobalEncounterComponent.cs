@@ -2,6 +2,7 @@ using VRage.Entity;
 using VRage.Game;
 using VRage.Game.Components;
 using VRage.Game.Definitions;
+using VRage.Game.ObjectBuilders.ComponentSystem;
 using VRage.Game.ModAPI;
 using VRage.ObjectBuilders;
 using VRage.Types;

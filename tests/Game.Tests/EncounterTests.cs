@@ -1,0 +1,194 @@
+using System.Linq;
+using Sandbox;
+using Sandbox.Common.ObjectBuilders;
+using Sandbox.Game.Entities;
+using Sandbox.Game.Entities.Character;
+using Sandbox.Game.Multiplayer;
+using Sandbox.Game.Screens.Helpers;
+using Sandbox.Game.World;
+using SpaceEngineers.Game.EntityComponents.GameLogic;
+using SpaceEngineers.Game.SessionComponents;
+using VRageMath;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>J09: the global and planetary encounter generators, the encounter component and the NPC grid claim component, as the start loads them.</summary>
+    public class EncounterTests
+    {
+        private const string Definitions = @"<MyObjectBuilder_Definitions xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance""><Definitions>
+  <Definition xsi:type=""MyObjectbuilder_GlobalEncountersGeneratorDefinition""><Id><TypeId>MyObjectbuilder_GlobalEncountersGeneratorDefinition</TypeId><SubtypeId>Default</SubtypeId></Id><GpsColor R=""255"" G=""0"" B=""0"" A=""255"" /></Definition>
+  <Definition xsi:type=""MyObjectBuilder_PrefabDefinition""><Id><TypeId>PrefabDefinition</TypeId><SubtypeId>Outpost</SubtypeId></Id><CubeGrids><MyObjectBuilder_CubeGrid><GridSizeEnum>Large</GridSizeEnum><IsStatic>true</IsStatic><CubeBlocks>
+    <MyObjectBuilder_CubeBlock xsi:type=""MyObjectBuilder_TerminalBlock""><SubtypeName>LargeBlockTerminal</SubtypeName><Min><X>0</X><Y>0</Y><Z>0</Z></Min></MyObjectBuilder_CubeBlock></CubeBlocks></MyObjectBuilder_CubeGrid></CubeGrids></Definition>
+  <Definition xsi:type=""MyObjectBuilder_SpawnGroupDefinition""><Id><TypeId>SpawnGroupDefinition</TypeId><SubtypeId>Wreck</SubtypeId></Id><IsGlobalEncounter>true</IsGlobalEncounter><SpawnRadius>100</SpawnRadius>
+    <Prefabs><SpawnGroupPrefab><SubtypeId>Outpost</SubtypeId><GpsGrid>true</GpsGrid></SpawnGroupPrefab></Prefabs>
+    <GlobalEncounterSettings><MinDistanceFromCenter>10000</MinDistanceFromCenter><MaxDistanceFromCenter>20000</MaxDistanceFromCenter></GlobalEncounterSettings></Definition>
+  <Definition xsi:type=""MyObjectBuilder_SpawnGroupDefinition""><Id><TypeId>SpawnGroupDefinition</TypeId><SubtypeId>Base</SubtypeId></Id><IsPlanetaryEncounter>true</IsPlanetaryEncounter>
+    <Prefabs><SpawnGroupPrefab><SubtypeId>Outpost</SubtypeId></SpawnGroupPrefab></Prefabs></Definition>
+</Definitions></MyObjectBuilder_Definitions>";
+
+        private const string GlobalWorld = @"<MyObjectBuilder_World xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance""><Settings><GlobalEncounterTimer>0</GlobalEncounterTimer><NPCGridClaimTimeLimit>10</NPCGridClaimTimeLimit></Settings>
+  <SessionComponents>
+    <Component xsi:type=""MyObjectBuilder_GlobalEncounters""><Definition><TypeId>MyObjectbuilder_GlobalEncountersGeneratorDefinition</TypeId><SubtypeId>Default</SubtypeId></Definition>{0}</Component>
+    <Component xsi:type=""MyObjectBuilder_SessionComponentNPCGridClaim"" />
+  </SessionComponents>
+  <SectorObjects>{1}</SectorObjects>
+</MyObjectBuilder_World>";
+
+        private const string PlanetaryWorld = @"<MyObjectBuilder_World xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance""><Settings><PlanetaryEncounterTimerFirst>0</PlanetaryEncounterTimerFirst></Settings>
+  <SessionComponents>
+    <Component xsi:type=""MyObjectBuilder_PlanetaryEncounters"" />
+    <Component xsi:type=""MyObjectBuilder_SessionComponentNPCGridClaim"" />
+  </SessionComponents>
+</MyObjectBuilder_World>";
+
+        private MyIdentity m_human;
+        private MyCharacter m_character;
+
+        /// <summary>Loads the world as the start does; an NPC identity and a player with a character join it.</summary>
+        private void Load(string world)
+        {
+            MyGameHost.Reset();
+            MyGameHost.RegisterAssembly(typeof(MyGlobalEncountersGenerator).Assembly);
+            MyGameHost.LoadDefinitionsXml(Definitions);
+            MyGameHost.LoadWorldXml(world);
+            MySession.Static.Players.MarkIdentityAsNPC(MySession.Static.Players.CreateNewIdentity("Pirates").IdentityId);
+            m_human = MySession.Static.Players.CreateNewIdentity("Engineer");
+            m_character = new MyCharacter { EntityId = 3001 };
+            MyEntities.Add(m_character);
+            m_human.ChangeCharacter(m_character);
+            MySession.Static.Players.CreateNewPlayer(m_human, new MyPlayer.PlayerId(Sync.MyId)).Controller.ControlledEntity = m_character;
+            MySession.Static.LocalPlayerId = m_human.IdentityId;
+        }
+
+        private static MyGlobalEncountersGenerator Generator => MySession.Static.GetComponent<MyGlobalEncountersGenerator>();
+
+        private static int SavedTimer(long encounterId) => ((MyObjectBuilder_GlobalEncounters)Generator.GetObjectBuilder()).Timers[encounterId];
+
+        private static MyCubeGrid Outpost() => MyEntities.GetEntities().OfType<MyCubeGrid>().Single(g => g.DisplayName == "Outpost");
+
+        [Fact]
+        public void GlobalEncounterSpawnsItsPrefabInSpaceWithAMarkerAndARemovalTimer()
+        {
+            Load(string.Format(GlobalWorld, "", ""));
+
+            MyGameHost.RunFrames(1);
+
+            MyCubeGrid grid = Outpost();
+            Assert.InRange(grid.PositionComp.GetPosition().Length(), 10100, 20100);
+            var encounter = grid.Components.Get<MyGlobalEncounterComponent>();
+            Assert.Equal("Wreck", encounter.SpawnGroupName);
+            Assert.True(encounter.GpsCreated);
+            MyGps gps = MySession.Static.Gpss.GetGpsByEntityId(m_human.IdentityId, grid.EntityId);
+            Assert.Equal(255, gps.GPSColor.R);
+            Assert.InRange(SavedTimer(encounter.EncounterId), 90, 179);
+        }
+
+        [Fact]
+        public void ForcedDespawnCountsDownAndRemovesTheEncounterWithItsMarker()
+        {
+            Load(string.Format(GlobalWorld, "", ""));
+            MyGameHost.RunFrames(1);
+            MyCubeGrid grid = Outpost();
+            MyGps gps = MySession.Static.Gpss.GetGpsByEntityId(m_human.IdentityId, grid.EntityId);
+
+            Generator.ForceGlobalEncounterDespawn();
+            Assert.Equal("GpsGlobalEncounterLessMin", gps.ContainerRemainingTime);
+            MyGameHost.RunFrames(700);
+
+            Assert.True(grid.Closed);
+            Assert.Null(MySession.Static.Gpss.GetGpsByEntityId(m_human.IdentityId, grid.EntityId));
+            Assert.Contains(MyGameHost.Log, line => line.StartsWith("Global Encounter - removed"));
+        }
+
+        [Fact]
+        public void LoadedEncounterKeepsItsSavedCountdownAndFillsTheCap()
+        {
+            const string timers = "<Timers><item><Key>77</Key><Value>5</Value></item></Timers>";
+            const string grid = @"<Entity xsi:type=""MyObjectBuilder_CubeGrid""><EntityId>5001</EntityId><GridSizeEnum>Large</GridSizeEnum><ComponentContainer><Components><ComponentData><TypeId>MyGlobalEncounterComponent</TypeId>
+              <Component xsi:type=""MyObjectBuilder_GlobalEncounterComponent""><EncounterId>77</EncounterId><SpawnGroupName>Wreck</SpawnGroupName></Component></ComponentData></Components></ComponentContainer></Entity>";
+            Load(string.Format(GlobalWorld, timers, grid));
+
+            MyGameHost.RunFrames(1);
+
+            Assert.True(MyEntities.GetEntityById(5001).Components.Get<MyGlobalEncounterComponent>().RegisteredAsEncounter);
+            Assert.Equal(5, SavedTimer(77));
+            Assert.DoesNotContain(MyEntities.GetEntities(), e => e is MyCubeGrid && e.EntityId != 5001);
+        }
+
+        [Fact]
+        public void ClaimCountdownCutsTheEncounterTimerToTheClaimLimit()
+        {
+            Load(string.Format(GlobalWorld, "", ""));
+            MyGameHost.RunFrames(1);
+            MyCubeGrid grid = Outpost();
+
+            MySession.Static.NPCGridClaimSystem.RequestSetFramesElapsed(grid.EntityId, 0);
+
+            Assert.Equal(10, SavedTimer(grid.Components.Get<MyGlobalEncounterComponent>().EncounterId));
+        }
+
+        [Fact]
+        public void NpcGridIsClaimedWhenItsCountdownEnds()
+        {
+            Load(string.Format(GlobalWorld, "", @"<Entity xsi:type=""MyObjectBuilder_CubeGrid""><EntityId>5001</EntityId><GridSizeEnum>Large</GridSizeEnum></Entity>").Replace("<GlobalEncounterTimer>0</GlobalEncounterTimer>", "<GlobalEncounterCap>0</GlobalEncounterCap>"));
+            var grid = (MyCubeGrid)MyEntities.GetEntityById(5001);
+            grid.IsNpcSpawnedGrid = true;
+            var claims = (MyNPCGridClaimSessionComponent)MySession.Static.NPCGridClaimSystem;
+            claims.RequestRegisterGrid(5001);
+            claims.RequestSetFramesElapsed(5001, 0);
+            MyGameHost.RunFrames(600);
+
+            claims.RequestSetFramesElapsed(5001, 0);
+            MyGameHost.RunFrames(60);
+            Assert.Equal(660, claims.GetFramesElapsed(5001));
+
+            MyGameHost.RunFrames(10 * 3600);
+            Assert.False(grid.IsNpcSpawnedGrid);
+            Assert.Null(claims.GetFramesElapsed(5001));
+        }
+
+        /// <summary>A planet of radius 60 km at the origin, the player's character 1 km above its surface.</summary>
+        private void LoadPlanet()
+        {
+            Load(PlanetaryWorld);
+            var planet = new MyPlanet { EntityId = 2001, Name = "EarthLike" };
+            planet.Provider.Shape.Radius = 60000;
+            MyEntities.Add(planet);
+            m_character.PositionComp.SetPosition(new Vector3D(0, 61000, 0));
+        }
+
+        [Fact]
+        public void PlanetaryInstallationSpawnsOnTheSurfaceNearThePlayer()
+        {
+            LoadPlanet();
+
+            MyGameHost.RunFrames(1);
+
+            MyCubeGrid grid = Outpost();
+            Assert.True(grid.IsStatic);
+            Assert.InRange(grid.PositionComp.GetPosition().Length(), 60000, 60010);
+            Assert.InRange(Vector3D.Distance(grid.PositionComp.GetPosition(), m_character.PositionComp.GetPosition()), 1900, 2100);
+            var saved = (MyObjectBuilder_PlanetaryEncounters)MySession.Static.GetComponent<MyPlanetaryEncountersGenerator>().GetObjectBuilder();
+            Assert.Equal("Base", saved.Installations.Single().SpawnGroupSubtype);
+            Assert.Equal(new[] { grid.EntityId }, saved.Installations.Single().AssociatedGrids.ToArray());
+        }
+
+        [Fact]
+        public void InstallationDespawnsWithoutPlayersAndRespawnsWhenOneReturns()
+        {
+            LoadPlanet();
+            MyGameHost.RunFrames(1);
+            MyCubeGrid grid = Outpost();
+            Vector3D place = grid.PositionComp.GetPosition();
+
+            m_character.PositionComp.SetPosition(new Vector3D(0, 61000, 30000));
+            MyGameHost.RunFrames(70);
+            Assert.True(grid.Closed);
+
+            m_character.PositionComp.SetPosition(place * 1.01);
+            MyGameHost.RunFrames(2);
+            Assert.Equal(place, Outpost().PositionComp.GetPosition());
+        }
+    }
+}
