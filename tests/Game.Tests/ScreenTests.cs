@@ -6,10 +6,14 @@ using EmptyKeys.UserInterface.Controls.Primitives;
 using EmptyKeys.UserInterface.Data;
 using EmptyKeys.UserInterface.Generated;
 using Sandbox;
+using Sandbox.Engine.Networking;
+using Sandbox.Game;
 using Sandbox.Game.Screens.Models;
 using Sandbox.Game.Screens.ViewModels;
 using Sandbox.Graphics.GUI;
 using SpaceEngineers.Game.GUI;
+using VRage.Game.News;
+using VRage.Utils;
 using VRageMath;
 using Xunit;
 
@@ -76,6 +80,46 @@ namespace Game.Tests
             Assert.Equal(480f, root.GetValue(UIElement.HeightProperty));
             Assert.Same(screen, MyScreenManager.GetFirstScreenOfType<MyGuiScreenRespawnScreen>());
             Assert.Contains("MyRespawnScreenViewModel OPEN", MyGameHost.Log);
+        }
+
+        [Fact]
+        public void NewsPopupLaysOutAnEntryAndPadsItsDate()
+        {
+            var popup = new MyGuiScreenNewsPopup();
+            MyGuiSandbox.AddScreen(popup);
+            popup.SetNewsEntryToDisplay(new MyNewsEntry { Title = "Farming", Date = "5/3/2020", Text = "Plant seeds." });
+
+            MyGuiControlBase Control(string name) => popup.Controls.Single(control => control.Name == name);
+            Assert.Equal("5/03/2020", ((MyGuiControlLabel)Control("Date")).Text);
+            Assert.Equal("Farming", ((MyGuiControlLabel)Control("Title")).Text);
+            Assert.Equal("Plant seeds." + System.Environment.NewLine, ((MyGuiControlMultilineText)Control("NewsEntry")).Text.ToString());
+            Assert.Equal(0.26f, popup.Size.Value.Y, 4);
+            popup.SetNewsEntryToDisplay(new MyNewsEntry { Title = "Late", Date = "1/12/2021", Text = "" });
+            Assert.Equal("1/12/2021", ((MyGuiControlLabel)Control("Date")).Text);
+        }
+
+        [Fact]
+        public void BadgesListBuyableDlcsOfTheServiceWithTheirStatus()
+        {
+            MyDLCs.DLCs.Clear();
+            MyGameService.InstalledDlcs.Clear();
+            MyDLCs.DLCs[1] = new MyDLCs.MyDLC { AppId = 1, CanBuy = true, DisplayName = MyStringId.GetOrCompute("Frostbite") };
+            MyDLCs.DLCs[2] = new MyDLCs.MyDLC { AppId = 2, CanBuy = true, ServiceFilter = new System.Collections.Generic.List<string> { MyGameService.Service.ServiceName } };
+            MyDLCs.DLCs[3] = new MyDLCs.MyDLC { AppId = 3, CanBuy = false };
+            MyDLCs.DLCs[4] = new MyDLCs.MyDLC { AppId = 4, CanBuy = true, ServiceFilter = new System.Collections.Generic.List<string> { "Other" } };
+            MyGameService.InstalledDlcs.Add(1);
+
+            MyGameService.IsActive = false;
+            Assert.All(MyBadgeHelper.GetBadges(), badge => Assert.Equal(MyGuiControlDlcBadgeWall.MyBannerStatus.NotOwned, badge.Status));
+            MyGameService.IsActive = true;
+            var badges = MyBadgeHelper.GetBadges();
+            MyGameService.IsActive = false;
+            MyGameService.InstalledDlcs.Clear();
+
+            Assert.Equal(new uint[] { 1, 2 }, badges.Select(badge => badge.DLCId));
+            Assert.Equal("Frostbite", badges[0].DisplayName);
+            Assert.Equal(MyGuiControlDlcBadgeWall.MyBannerStatus.InstalledAndEnabled, badges[0].Status);
+            Assert.Equal(MyGuiControlDlcBadgeWall.MyBannerStatus.Active, badges[1].Status);
         }
 
         [Fact]

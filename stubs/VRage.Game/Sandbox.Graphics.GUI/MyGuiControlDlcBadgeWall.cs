@@ -1,0 +1,22 @@
+// Engine stand-in: the wall of DLC badges; a badge shows a DLC and whether it is owned.
+namespace Sandbox.Graphics.GUI
+{
+    public partial class MyGuiControlDlcBadgeWall : MyGuiControlBase
+    {
+        public enum MyBannerStatus
+        {
+            NotOwned,
+            Active,
+            InstalledAndEnabled
+        }
+
+        public partial class MyBadge
+        {
+            public MyBannerStatus Status { get; set; }
+            public string Texture { get; set; }
+            public uint DLCId { get; set; }
+            public string DisplayName { get; set; }
+            public string AchievementName { get; set; }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+// Engine stand-in: the looks of a GUI button.
+namespace VRage.Game
+{
+    public enum MyGuiControlButtonStyleEnum
+    {
+        Default,
+        Close
+    }
+}

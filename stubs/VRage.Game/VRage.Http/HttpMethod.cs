@@ -1,0 +1,9 @@
+// Engine stand-in: the HTTP request methods.
+namespace VRage.Http
+{
+    public enum HttpMethod
+    {
+        GET,
+        POST
+    }
+}
