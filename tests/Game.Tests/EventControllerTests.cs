@@ -24,16 +24,15 @@ namespace Game.Tests
 
         /// <summary>
         /// A grid with two stopped pistons (5001, 5002), two functional blocks (5004, 5005) and an event
-        /// controller (5003) watching the selected blocks with the given event; its toolbar switches
+        /// controller (5003) watching the selected blocks with the selected event; its toolbar switches
         /// block 5004 off from slot 0 and on from slot 1. The selection is resolved by the first frames.
         /// </summary>
-        private static (MyEventControllerBlock, List<int>) LoadController(string eventName, int selectedEvent, bool lowerOrEqual, bool andMode, params long[] selected)
+        private static (MyEventControllerBlock, List<int>) LoadController(int selectedEvent, bool lowerOrEqual, bool andMode, params long[] selected)
         {
             LoadGame();
             string Block(string type, long id, int x, string body) =>
                 $"<MyObjectBuilder_CubeBlock xsi:type=\"MyObjectBuilder_{type}\"><EntityId>{id}</EntityId><Min><X>{x}</X><Y>0</Y><Z>0</Z></Min>{body}</MyObjectBuilder_CubeBlock>";
             string controller = "<SubtypeName>EventControllerBlock</SubtypeName>" +
-                $"<ComponentContainer><Components><ComponentData><Component xsi:type=\"MyObjectBuilder_{eventName}\"><SubtypeName>EventControllerBlock</SubtypeName></Component></ComponentData></Components></ComponentContainer>" +
                 "<Toolbar><Slots><Slot><Index>0</Index><Data xsi:type=\"MyObjectBuilder_ToolbarItemTerminalBlock\"><BlockEntityId>5004</BlockEntityId><_Action>OnOff_Off</_Action></Data></Slot>" +
                 "<Slot><Index>1</Index><Data xsi:type=\"MyObjectBuilder_ToolbarItemTerminalBlock\"><BlockEntityId>5004</BlockEntityId><_Action>OnOff_On</_Action></Data></Slot></Slots></Toolbar>" +
                 $"<Threshold>0.5</Threshold><ANDGate>{(andMode ? "true" : "false")}</ANDGate><ConditionInvert>{(lowerOrEqual ? "true" : "false")}</ConditionInvert>" +
@@ -75,7 +74,7 @@ namespace Game.Tests
         [InlineData(true, 1, 0)]
         public void ThresholdCrossingFiresTheSlotOfTheCondition(bool lowerOrEqual, int upSlot, int downSlot)
         {
-            var (_, slots) = LoadController("EventPistonPosition", 17, lowerOrEqual, false, 5001);
+            var (_, slots) = LoadController(17, lowerOrEqual, false, 5001);
             MovePiston(5001, 4f);
             Assert.Empty(slots);
             MovePiston(5001, 6f);
@@ -91,7 +90,7 @@ namespace Game.Tests
         [InlineData(true, new int[0], new[] { 0, 1, 1 })]
         public void SeveralBlocksFollowTheAndOrOrRule(bool andMode, int[] afterFirstUp, int[] afterBothDownAgain)
         {
-            var (_, slots) = LoadController("EventPistonPosition", 17, false, andMode, 5001, 5002);
+            var (_, slots) = LoadController(17, false, andMode, 5001, 5002);
             MovePiston(5001, 6f);
             Assert.Equal(afterFirstUp, slots);
             MovePiston(5002, 6f);
@@ -104,7 +103,7 @@ namespace Game.Tests
         [Fact]
         public void ControllerSwitchedOnFiresTheCrossingItMissed()
         {
-            var (block, slots) = LoadController("EventPistonPosition", 17, false, false, 5001);
+            var (block, slots) = LoadController(17, false, false, 5001);
             block.Enabled = false;
             MovePiston(5001, 6f);
             Assert.Empty(slots);
@@ -116,7 +115,7 @@ namespace Game.Tests
         [Fact]
         public void OnOffEventFiresWhenAWatchedBlockChangesState()
         {
-            var (_, slots) = LoadController("EventBlockOnOff", 4, false, false, 5005);
+            var (_, slots) = LoadController(4, false, false, 5005);
             var watched = Get<MyFunctionalBlock>(5005);
             watched.Enabled = false;
             watched.Enabled = true;

@@ -37,13 +37,20 @@ namespace Sandbox.Definitions
                 return null;
             var definition = (MyDefinitionBase)Activator.CreateInstance(m_definitionByBuilder[builderType]);
             definition.InitFromBuilder(builder);
-            AddDefinition(definition);
+            if (definition is MyContainerDefinition container)
+                m_containerDefinitions[container.Id] = container;
+            else
+                AddDefinition(definition);
             return definition;
         }
 
         public void AddDefinition(MyDefinitionBase definition) => m_definitions[definition.Id] = definition;
 
-        public void Clear() => m_definitions.Clear();
+        public void Clear()
+        {
+            m_definitions.Clear();
+            m_containerDefinitions.Clear();
+        }
 
         public MyDefinitionBase GetDefinition(MyDefinitionId id) => m_definitions.TryGetValue(id, out MyDefinitionBase definition) ? definition : null;
 

@@ -34,6 +34,7 @@ namespace Sandbox.Game.Entities
             EntityId = builder.EntityId != 0 ? builder.EntityId : MyEntityIdentifier.AllocateId();
             Name = builder.Name;
             OwnerId = builder.Owner;
+            Components.InitComponents(BlockDefinition.Id);
             Components.Deserialize(builder.ComponentContainer);
             UpdateIsWorking();
         }
