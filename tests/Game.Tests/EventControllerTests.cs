@@ -111,6 +111,18 @@ namespace Game.Tests
             Assert.Equal(new[] { 0 }, slots);
         }
 
+        /// <summary>An event on the controller's own grid (natural gravity against its 0.5 g threshold) fires as the grid's value crosses, with no block selected.</summary>
+        [Fact]
+        public void GridEventFiresWhenTheGridsValueCrosses()
+        {
+            var (block, slots) = LoadController(16, false, false);
+            block.CubeGrid.NaturalGravity = new VRageMath.Vector3(0f, -3f, 0f);
+            Assert.Empty(slots);
+            block.CubeGrid.NaturalGravity = new VRageMath.Vector3(0f, -9.81f, 0f);
+            block.CubeGrid.NaturalGravity = VRageMath.Vector3.Zero;
+            Assert.Equal(new[] { 0, 1 }, slots);
+        }
+
         /// <summary>A yes/no event (blocks switched on or off) fires slot 0 when a watched block turns on and slot 1 when it turns off.</summary>
         [Fact]
         public void OnOffEventFiresWhenAWatchedBlockChangesState()

@@ -133,6 +133,10 @@ namespace SpaceEngineers.Game.EntityComponents.Blocks
 				return;
 			}
 			bool isLowerOrEqualCondition = block.IsLowerOrEqualCondition;
+			if (!m_triggerStates.ContainsKey(key))
+			{
+				m_triggerStates[key] = IsConditionMet(previousValue, threshold, isLowerOrEqualCondition);
+			}
 			bool flag = IsConditionMet(newValue, threshold, isLowerOrEqualCondition);
 			bool triggered = IsConditionMet(previousValue, threshold, isLowerOrEqualCondition) != flag && TriggerAction(block, key, flag);
 			this.DetailedInfoChanged?.Invoke(m_lastSlot, FindEntityId(key), newValue, triggered);
