@@ -35,3 +35,9 @@ namespace Sandbox.Game.Screens.UI.Views { internal static class NamespacePlaceho
 namespace Sandbox.Graphics.GUI { internal static class NamespacePlaceholder { } }
 namespace Sandbox.Game.GuiDriver.Elements { internal static class NamespacePlaceholder { } }
 namespace Sandbox.Graphics.TransparentGeometry.Particles { internal static class NamespacePlaceholder { } }
+namespace VRageRender.Import { internal static class NamespacePlaceholder { } }
+namespace VRage.Game.Definitions.Animation { internal static class NamespacePlaceholder { } }
+namespace VRage.Library.Threading { internal static class NamespacePlaceholder { } }
+namespace VRage.Profiler { internal static class NamespacePlaceholder { } }
+namespace VRage.MyFakes { internal static class NamespacePlaceholder { } }
+namespace Sandbox.Game.Gui.ModControl { internal static class NamespacePlaceholder { } }

@@ -3,8 +3,5 @@ namespace Sandbox.ModAPI
 {
     public partial interface IMyFarmPlotLogic : Ingame.IMyFarmPlotLogic
     {
-        bool IsHarvestable { get; }
-
-        bool IsPlantPlanted { get; }
     }
 }

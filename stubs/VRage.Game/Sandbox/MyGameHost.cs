@@ -21,6 +21,9 @@ namespace Sandbox
     {
         private static readonly Dictionary<Type, Type> m_sessionComponentByBuilder = new Dictionary<Type, Type>();
 
+        /// <summary>Session components whose descriptor names no builder: they have nothing to load, and the engine makes them in every world.</summary>
+        private static readonly List<Type> m_sessionComponentsWithoutBuilder = new List<Type>();
+
         /// <summary>Use object classes by the name of their MyUseObject attribute.</summary>
         public static Dictionary<string, Type> UseObjectTypes { get; } = new Dictionary<string, Type>();
 
@@ -37,6 +40,7 @@ namespace Sandbox
             RegisterAssembly(typeof(MyObjectBuilder_Base).Assembly);
             RegisterAssembly(typeof(Sandbox.Common.ObjectBuilders.MyObjectBuilder_GridsStorageSessionComponent).Assembly);
             RegisterAssembly(typeof(MyGameHost).Assembly);
+            EmptyKeys.UserInterface.Mvvm.ServiceManager.Instance.AddService<Sandbox.Game.Gui.IMyGuiScreenFactoryService>(new Sandbox.Game.Gui.MyGuiScreenFactoryService());
         }
 
         /// <summary>Finds the builders, session components, blocks, entity components, definitions and the other classes an assembly marks by attributes.</summary>
@@ -50,9 +54,13 @@ namespace Sandbox
             {
                 if (type.IsAbstract)
                     continue;
+                if (typeof(Sandbox.Graphics.GUI.MyGuiScreenBase).IsAssignableFrom(type))
+                    Sandbox.Game.Gui.MyGuiScreenFactoryService.ScreenTypes[type.Name] = type;
                 var descriptor = type.GetCustomAttribute<MySessionComponentDescriptor>(false);
                 if (descriptor?.ObjectBuilderType != null && typeof(MySessionComponentBase).IsAssignableFrom(type))
                     m_sessionComponentByBuilder[descriptor.ObjectBuilderType] = type;
+                else if (descriptor != null && typeof(MySessionComponentBase).IsAssignableFrom(type) && !m_sessionComponentsWithoutBuilder.Contains(type))
+                    m_sessionComponentsWithoutBuilder.Add(type);
                 foreach (Attribute attribute in type.GetCustomAttributes(false))
                 {
                     string name = attribute.GetType().GetField("Name")?.GetValue(attribute) as string;
@@ -103,11 +111,17 @@ namespace Sandbox
                 session.RegisterComponent(component);
                 components.Add((component, builder));
             }
+            foreach (Type type in m_sessionComponentsWithoutBuilder)
+            {
+                var component = (MySessionComponentBase)Activator.CreateInstance(type);
+                session.RegisterComponent(component);
+                components.Add((component, null));
+            }
             foreach (var (component, _) in components)
                 component.LoadDataInternal();
             foreach (var (component, builder) in components)
             {
-                if (builder.Definition.HasValue && MyDefinitionManager.Static.TryGetDefinition(new MyDefinitionId(builder.Definition.Value), out VRage.Game.Components.Session.MySessionComponentDefinition definition))
+                if (builder?.Definition != null && MyDefinitionManager.Static.TryGetDefinition(new MyDefinitionId(builder.Definition.Value), out VRage.Game.Components.Session.MySessionComponentDefinition definition))
                     component.InitFromDefinition(definition);
                 component.Init(builder);
             }
@@ -225,6 +239,8 @@ namespace Sandbox
             MySession.Static = new MySession();
             MyDefinitionManager.Static.Clear();
             Sandbox.Game.AI.Pathfinding.MyAutopilotPathfinding.Graph.Clear();
+            Sandbox.Graphics.GUI.MyScreenManager.Screens.Clear();
+            EmptyKeys.UserInterface.Mvvm.ServiceManager.Instance.AddService<Sandbox.Game.Gui.IMyGuiScreenFactoryService>(new Sandbox.Game.Gui.MyGuiScreenFactoryService());
             MyLog.Default.Lines.Clear();
         }
 

@@ -1,0 +1,8 @@
+// Engine stand-in: the HUD's standing notifications, shown by their id.
+namespace Sandbox.Game.Gui
+{
+    public enum MyNotificationSingletons
+    {
+        AccessDenied
+    }
+}

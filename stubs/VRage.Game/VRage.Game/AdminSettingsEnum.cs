@@ -1,0 +1,12 @@
+// Engine stand-in: the powers an admin has switched on.
+using System;
+
+namespace VRage.Game
+{
+    [Flags]
+    public enum AdminSettingsEnum
+    {
+        None = 0,
+        UseTerminals = 1 << 0,
+    }
+}
