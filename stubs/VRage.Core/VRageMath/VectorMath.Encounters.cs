@@ -1,4 +1,4 @@
-// Working replacement: directions, the zero quaternion, yaw-pitch-roll rotation and double-precision angles.
+// Working replacement: directions, adding a number to each coordinate, the zero quaternion, yaw-pitch-roll rotation and double-precision angles.
 using System;
 
 namespace VRageMath
@@ -14,6 +14,9 @@ namespace VRageMath
         public static readonly Vector3D Forward = new Vector3D(0.0, 0.0, -1.0);
 
         public Vector3D Normalized() => Normalize(this);
+
+        public static Vector3D operator +(Vector3D a, double s) => new Vector3D(a.X + s, a.Y + s, a.Z + s);
+        public static Vector3D operator -(Vector3D a, double s) => new Vector3D(a.X - s, a.Y - s, a.Z - s);
     }
 
     public partial struct Quaternion

@@ -31,6 +31,8 @@ namespace Sandbox.Game.Multiplayer
 
         public bool TryGetPlayerById(MyPlayer.PlayerId id, out MyPlayer player) => m_players.TryGetValue(id, out player);
 
+        public void RemovePlayer(MyPlayer player) => m_players.Remove(player.Id);
+
         public bool TryGetPlayerBySteamId(ulong steamId, out MyPlayer player) => TryGetPlayerById(new MyPlayer.PlayerId(steamId), out player);
     }
 }

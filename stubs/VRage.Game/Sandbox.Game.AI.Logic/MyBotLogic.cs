@@ -1,0 +1,20 @@
+// Engine stand-in: the logic a bot runs with (the game's own logic classes derive from it).
+namespace Sandbox.Game.AI.Logic
+{
+    public partial class MyBotLogic
+    {
+        public MyBotLogic(IMyBot bot) => Bot = bot;
+
+        public IMyBot Bot { get; }
+    }
+
+    public partial class MyAgentLogic : MyBotLogic
+    {
+        public MyAgentLogic(IMyBot bot) : base(bot) { }
+    }
+
+    public partial class MyHumanoidBotLogic : MyAgentLogic
+    {
+        public MyHumanoidBotLogic(IMyBot bot) : base(bot) { }
+    }
+}
