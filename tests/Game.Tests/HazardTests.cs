@@ -92,6 +92,20 @@ namespace Game.Tests
             Assert.Equal(expected, Stat(character, "Radiation").Value, 3);
         }
 
+        /// <summary>Staggered, the sources take turns each tick: the block source every 5th from tick 2, 136 ticks in all by frame 141.</summary>
+        [Theory]
+        [InlineData("PlayersAndSourcesStaggered", 4.5f * 136 / 60)]
+        [InlineData("NoSuchStrategy", 4.5f / 60 + 4.5f * 100 / 60)]
+        public void UpdateStrategyIsChosenByName(string strategy, float expected)
+        {
+            MyCharacter character = Load(new Vector3D(0, 0, 25));
+            MySession.Static.GetComponent<MyHazardExposureComponent>().SetUpdateStrategy(strategy);
+
+            MyGameHost.RunFrames(141);
+
+            Assert.Equal(expected, Stat(character, "Radiation").Value, 3);
+        }
+
         [Theory]
         [InlineData(false, 25, true, 4.5f)]
         [InlineData(true, 25, true, 3.375f)]
