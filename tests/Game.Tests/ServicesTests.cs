@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using EmptyKeys.UserInterface.Generated;
 using System.Linq;
 using Sandbox;
 using Sandbox.Common.ObjectBuilders;
@@ -8,9 +10,13 @@ using Sandbox.Game.Entities.Cube;
 using Sandbox.Game.GameSystems.BankingAndCurrency;
 using Sandbox.Game.Multiplayer;
 using Sandbox.Game.SessionComponents;
+using Sandbox.Game.Screens.ViewModels.ServicesTerminal;
 using Sandbox.Game.World;
+using Sandbox.Graphics.GUI;
+using SpaceEngineers.Game.GUI;
 using SpaceEngineers.Game.EntityComponents.Blocks;
 using VRage.Game;
+using VRage.Game.Entity.UseObject;
 using Xunit;
 
 namespace Game.Tests
@@ -24,13 +30,14 @@ namespace Game.Tests
   <Definition xsi:type=""MyObjectBuilder_SalvageServiceComponentDefinition""><Id><TypeId>SalvageServiceComponent</TypeId><SubtypeId>Station</SubtypeId></Id><MinFriendlyBonus>0.1</MinFriendlyBonus><MaxFriendlyBonus>0.3</MaxFriendlyBonus><MinPricePercentage>0.5</MinPricePercentage></Definition>
 </Definitions></MyObjectBuilder_Definitions>";
 
-        private const string World = @"<MyObjectBuilder_World xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance""><Settings /><SessionComponents />
+        private const string World = @"<MyObjectBuilder_World xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance""><Settings /><SessionComponents><Component xsi:type=""MyObjectBuilder_GridsStorageSessionComponent"" /></SessionComponents>
   <SectorObjects>
     <Entity xsi:type=""MyObjectBuilder_CubeGrid""><EntityId>5001</EntityId><DisplayName>Station</DisplayName><GridSizeEnum>Large</GridSizeEnum><IsStatic>true</IsStatic><CubeBlocks>
       <MyObjectBuilder_CubeBlock xsi:type=""MyObjectBuilder_FunctionalBlock""><SubtypeName>ServicesTerminal</SubtypeName><EntityId>5002</EntityId><Min><X>0</X><Y>0</Y><Z>0</Z></Min>
         <ComponentContainer><Components>
           <ComponentData><TypeId>MyRepairServiceComponent</TypeId><Component xsi:type=""MyObjectBuilder_RepairServiceComponent""><SubtypeName>Station</SubtypeName></Component></ComponentData>
           <ComponentData><TypeId>MySalvageServiceComponent</TypeId><Component xsi:type=""MyObjectBuilder_SalvageServiceComponent""><SubtypeName>Station</SubtypeName></Component></ComponentData>
+          <ComponentData><TypeId>MyGridsStorageEntityComponent</TypeId><Component xsi:type=""MyObjectBuilder_GridsStorageEntityComponent"" /></ComponentData>
         </Components></ComponentContainer></MyObjectBuilder_CubeBlock>
     </CubeBlocks></Entity>
     <Entity xsi:type=""MyObjectBuilder_CubeGrid""><EntityId>6001</EntityId><DisplayName>Ship</DisplayName><GridSizeEnum>Small</GridSizeEnum><CubeBlocks>
@@ -45,6 +52,7 @@ namespace Game.Tests
         private MyCubeGrid m_ship;
         private MySafeZone m_zone;
         private MySessionComponentEconomy m_economy;
+        private MyCharacter m_pilot;
 
         /// <summary>Loads the world as the start does; the station's faction and safe zone, the economy, the bank and the player (the pilot of the ship) join it.</summary>
         private void Load(long balance = 1000)
@@ -65,8 +73,11 @@ namespace Game.Tests
             faction.Stations.Add(new MyStation { Id = 1, FactionId = Faction, StationEntityId = 5001, SafeZoneEntityId = m_zone.EntityId });
             MySession.Static.Factions.Factions[Faction] = faction;
             MyIdentity pilot = MySession.Static.Players.CreateNewIdentity("Pilot", Player);
-            pilot.ChangeCharacter(new MyCharacter { EntityId = 7100 });
-            MySession.Static.Players.CreateNewPlayer(pilot, new MyPlayer.PlayerId(Sync.MyId));
+            m_pilot = new MyCharacter { EntityId = 7100 };
+            pilot.ChangeCharacter(m_pilot);
+            MyPlayer player = MySession.Static.Players.CreateNewPlayer(pilot, new MyPlayer.PlayerId(Sync.MyId));
+            player.Controller.Player = player;
+            m_pilot.ControllerInfo.Controller = player.Controller;
             m_ship.BigOwners.Add(Player);
             MyBankingSystem.Static.Accounts.Clear();
             MyBankingSystem.Static.Accounts[Player] = new MyAccountInfo { OwnerIdentifier = Player, Balance = balance };
@@ -201,6 +212,28 @@ namespace Game.Tests
             salvage.RequestQuote(q => quote = q, 6001);
             Assert.True(quote.Failed);
             Assert.Equal(1000, Balance);
+        }
+
+        /// <summary>Using the station's services point opens the services terminal: its view is bound to the terminal's view model, whose tabs each have theirs.</summary>
+        [Fact]
+        public void UsingTheServicesPointOpensTheTerminalWithItsTabsBound()
+        {
+            Load();
+            MyEntities.TryGetEntityById(5002, out MyFunctionalBlock terminal);
+            var use = (MyUseObjectBase)Activator.CreateInstance(MyGameHost.UseObjectTypes["services"], terminal, "services", new MyModelDummy(), 0u);
+
+            use.Use(use.PrimaryAction, m_pilot);
+
+            var screen = MyScreenManager.Screens.OfType<MyGuiScreenServicesTerminal>().Single();
+            var viewModel = Assert.IsType<MyServicesTerminalViewModel>(Assert.IsType<ServicesTerminalView>(screen.View).DataContext);
+            Assert.Same(terminal, viewModel.Block);
+            Assert.NotNull(viewModel.RepairServiceViewModel);
+            Assert.NotNull(viewModel.SalvageServiceViewModel);
+            Assert.NotNull(viewModel.GridStorageViewModel);
+
+            terminal.Enabled = false;
+            use.Use(use.PrimaryAction, m_pilot);
+            Assert.Single(MyScreenManager.Screens);
         }
     }
 }

@@ -231,6 +231,7 @@ namespace Sandbox
         /// <summary>Unloads the session and forgets its components, entities, definitions and log.</summary>
         public static void Reset()
         {
+            MySession.Static.IsUnloading = true;
             foreach (MySessionComponentBase component in MySession.Static.Components)
                 component.UnloadDataInternal();
             foreach (MyEntity entity in MyEntities.GetEntities())
@@ -242,6 +243,7 @@ namespace Sandbox
             Sandbox.Graphics.GUI.MyScreenManager.Screens.Clear();
             EmptyKeys.UserInterface.Mvvm.ServiceManager.Instance.AddService<Sandbox.Game.Gui.IMyGuiScreenFactoryService>(new Sandbox.Game.Gui.MyGuiScreenFactoryService());
             MyLog.Default.Lines.Clear();
+            Sandbox.Game.Gui.MyHud.Chat.Messages.Clear();
         }
 
         private static T Deserialize<T>(string xml) where T : MyObjectBuilder_Base
