@@ -1,4 +1,4 @@
-// Engine stand-in: a terminal block hears of each component added to it (see MyTerminalBlock.Init) and adds its components' controls.
+// Engine stand-in: a terminal block hears of each component added to it (see MyTerminalBlock.Init), adds its components' controls and builds its detailed info on entering the scene.
 using System;
 using VRage.Game.Components.Interfaces;
 
@@ -7,6 +7,12 @@ namespace Sandbox.Game.Entities.Cube
     public partial class MyTerminalBlock
     {
         protected virtual void Components_ComponentAdded(Type type, IMyEntityComponentBase component) { }
+
+        public override void OnAddedToScene(object source)
+        {
+            base.OnAddedToScene(source);
+            RefreshCustomInfo();
+        }
 
         protected void CreateTerminalsComponentControls<T>(object filter) where T : MyTerminalBlock => CreateTerminalsComponentControls<T>();
     }

@@ -29,8 +29,11 @@ namespace Sandbox.Game.Entities.Cube
 
         protected virtual void UpdateDetailedInfo(StringBuilder detailedInfo) { }
 
+        /// <summary>Rebuilds the detailed info; a block still being made has none until it enters the scene.</summary>
         public void RefreshCustomInfo()
         {
+            if (!InScene)
+                return;
             DetailedInfo.Clear();
             UpdateDetailedInfo(DetailedInfo);
         }

@@ -1,0 +1,81 @@
+using System.Linq;
+using Sandbox;
+using Sandbox.Game.Entities;
+using SpaceEngineers.Game.Entities.Blocks;
+using SpaceEngineers.Game.EntityComponents.Blocks;
+using VRageMath;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class AiBlockTests
+    {
+        private const string Definitions = @"<MyObjectBuilder_Definitions xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance""><Definitions>
+            <Definition xsi:type=""MyObjectBuilder_BasicMissionAutopilotDefinition""><Id><TypeId>BasicMissionAutopilot</TypeId><SubtypeId>AI</SubtypeId></Id><UniqueSelectionId>1</UniqueSelectionId></Definition>
+            <Definition xsi:type=""MyObjectBuilder_BasicMissionFollowHomeDefinition""><Id><TypeId>BasicMissionFollowHome</TypeId><SubtypeId>AI</SubtypeId></Id><UniqueSelectionId>2</UniqueSelectionId>
+              <DefaultMinRange>100</DefaultMinRange><DefaultMaxRange>500</DefaultMaxRange></Definition>
+            <Definition xsi:type=""MyObjectBuilder_AiBlockPowerComponentDefinition""><Id><TypeId>AiBlockPowerComponent</TypeId><SubtypeId>AI</SubtypeId></Id><RequiredPowerInput>0.01</RequiredPowerInput><ResourceSinkGroup>Utility</ResourceSinkGroup></Definition>
+            <Definition xsi:type=""MyObjectBuilder_PathRecorderComponentDefinition""><Id><TypeId>PathRecorderComponent</TypeId><SubtypeId>AI</SubtypeId></Id>
+              <MaxRecordTime>600</MaxRecordTime><MaxUpdateBetweenRecords>10</MaxUpdateBetweenRecords><MinUpdateBetweenRecords>1</MinUpdateBetweenRecords><MaxDistanceBetweenRecords>100</MaxDistanceBetweenRecords><MinDistanceBetweenRecords>10</MinDistanceBetweenRecords></Definition>
+            </Definitions></MyObjectBuilder_Definitions>";
+
+        private static string Component(string type, string subtype, string body = "") =>
+            $"<ComponentData><Component xsi:type=\"MyObjectBuilder_{type}\"><SubtypeName>{subtype}</SubtypeName>{body}</Component></ComponentData>";
+
+        private static string Block(string type, long id, int x, params string[] components) =>
+            $"<MyObjectBuilder_CubeBlock xsi:type=\"MyObjectBuilder_{type}\"><EntityId>{id}</EntityId><Min><X>{x}</X><Y>0</Y><Z>0</Z></Min>" +
+            $"<ComponentContainer><Components>{string.Concat(components)}{Component("AiBlockPowerComponent", "AI")}</Components></ComponentContainer></MyObjectBuilder_CubeBlock>";
+
+        private static string Waypoint(double x, string name) =>
+            $"<MyObjectBuilder_AutopilotWaypoint><Coords><X>{x}</X><Y>0</Y><Z>0</Z></Coords><Name>{name}</Name></MyObjectBuilder_AutopilotWaypoint>";
+
+        /// <summary>A grid (7000) holding a flight movement block (7001) and the given blocks.</summary>
+        private static MyFlightMovementBlock Load(params string[] blocks)
+        {
+            MyGameHost.Reset();
+            MyGameHost.RegisterAssembly(typeof(MyBasicMissionBlock).Assembly);
+            MyGameHost.LoadDefinitionsXml(Definitions);
+            MyGameHost.LoadWorldXml("<MyObjectBuilder_World xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\"><SectorObjects><Entity xsi:type=\"MyObjectBuilder_CubeGrid\"><EntityId>7000</EntityId><CubeBlocks>" +
+                Block("FlightMovementBlock", 7001, 0, Component("AiBlockComponent", "Movement"), Component("AutopilotComponent", "AI")) + string.Concat(blocks) +
+                "</CubeBlocks></Entity></SectorObjects></MyObjectBuilder_World>");
+            return (MyFlightMovementBlock)MyEntities.GetEntityById(7001);
+        }
+
+        private static string MissionBlock(long selectedMission, string aiType = "Basic") =>
+            Block("BasicMissionBlock", 7002, 1, Component("AiBlockComponent", aiType),
+                Component("BasicMissionAutopilot", "AI", "<Mode>2</Mode><Waypoints>" + Waypoint(100, "First") + Waypoint(200, "Second") + "</Waypoints>"),
+                Component("BasicMissionFollowHome", "AI", "<MinRange>100</MinRange><MaxRange>500</MaxRange>")).Replace("</ComponentContainer>", $"</ComponentContainer><SelectedMission>{selectedMission}</SelectedMission>");
+
+        /// <summary>J14: the selected autopilot mission hands its waypoints to the flight movement block, which steers for the first one.</summary>
+        [Fact]
+        public void SelectedAutopilotMissionSetsTheFlightBlocksCourse()
+        {
+            MyFlightMovementBlock flight = Load(MissionBlock(1));
+
+            MyGameHost.RunFrames(1);
+
+            var mission = (MyBasicMissionBlock)MyEntities.GetEntityById(7002);
+            Assert.True(mission.TryGetSelectedMission(out var selected));
+            Assert.IsType<MyBasicMissionAutopilot>(selected);
+            Assert.Equal(new[] { "First", "Second" }, flight.CubeGrid.GridSystems.AiBlockSystem.MovementWaypoints.Select(w => w.Name));
+            Assert.Equal(new Vector3D(100, 0, 0), flight.CurrentWaypoint.Coords);
+            Assert.True(flight.IsAutopilotEnabled);
+        }
+
+        /// <summary>J14: the path recorder records its grid's positions while its AI behaviour is on.</summary>
+        [Fact]
+        public void PathRecorderRecordsThePositionsItPasses()
+        {
+            Load(Block("PathRecorderBlock", 7003, 2, Component("AiBlockComponent", "Recorder"), Component("PathRecorderComponent", "AI")));
+            var recorder = (MyPathRecorderBlock)MyEntities.GetEntityById(7003);
+
+            for (int step = 0; step < 3; step++)
+            {
+                recorder.WorldMatrix = MatrixD.CreateTranslation(new Vector3D(step * 50, 0, 0));
+                MyGameHost.RunFrames(100);
+            }
+
+            Assert.Equal(new[] { 0.0, 50, 100 }, recorder.PathRecorderComponent.RecordedPositions.Select(p => p.X));
+        }
+    }
+}
