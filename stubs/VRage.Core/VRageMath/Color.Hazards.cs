@@ -4,6 +4,7 @@ namespace VRageMath
     public partial struct Color
     {
         public static Color Red => new Color(255, 0, 0);
+        public static Color White => new Color(255, 255, 255);
         public static Color Green => new Color(0, 128, 0);
         public static Color Yellow => new Color(255, 255, 0);
         public static Color FloralWhite => new Color(255, 250, 240);

@@ -22,6 +22,7 @@ namespace VRageMath
         public static float Dot(Vector3 a, Vector3 b) => a.X * b.X + a.Y * b.Y + a.Z * b.Z;
         public static Vector3 Cross(Vector3 a, Vector3 b) => new Vector3(a.Y * b.Z - a.Z * b.Y, a.Z * b.X - a.X * b.Z, a.X * b.Y - a.Y * b.X);
         public static Vector3 Normalize(Vector3 v) => v.Length() == 0f ? v : v / v.Length();
+        public static float Distance(Vector3 a, Vector3 b) => (a - b).Length();
         public static implicit operator Vector3(Vector3D v) => new Vector3((float)v.X, (float)v.Y, (float)v.Z);
     }
 
@@ -82,6 +83,18 @@ namespace VRageMath
         public static bool operator ==(Vector3I a, Vector3I b) => a.X == b.X && a.Y == b.Y && a.Z == b.Z;
         public static bool operator !=(Vector3I a, Vector3I b) => !(a == b);
         public bool Equals(Vector3I other) => this == other;
+        public static implicit operator Vector3D(Vector3I v) => new Vector3D(v.X, v.Y, v.Z);
+
+        public int this[int index]
+        {
+            get => index == 0 ? X : index == 1 ? Y : Z;
+            set
+            {
+                if (index == 0) X = value;
+                else if (index == 1) Y = value;
+                else Z = value;
+            }
+        }
         public override bool Equals(object obj) => obj is Vector3I v && v == this;
         public override int GetHashCode() => HashCode.Combine(X, Y, Z);
     }

@@ -1,5 +1,6 @@
 // Engine stand-in: an inventory's volume (set by a world or a test, each change raised) and its fill.
 using System;
+using VRage;
 using VRage.Game.ModAPI;
 using VRage.ModAPI;
 
@@ -9,7 +10,7 @@ namespace Sandbox.Game
     {
         private float m_currentVolume;
 
-        public float MaxVolume { get; set; } = 1f;
+        public MyFixedPoint MaxVolume { get; set; } = 1;
 
         public float CurrentVolume
         {
@@ -22,7 +23,7 @@ namespace Sandbox.Game
             }
         }
 
-        public float VolumeFillFactor => MaxVolume > 0f ? CurrentVolume / MaxVolume : 0f;
+        public float VolumeFillFactor => (float)MaxVolume > 0f ? CurrentVolume / (float)MaxVolume : 0f;
 
         public event Action<IMyInventory, float, float> OnVolumeChanged;
 

@@ -9,7 +9,7 @@ namespace Sandbox.Game.Gui
     {
         private static readonly Dictionary<Type, List<ITerminalControl>> m_controls = new Dictionary<Type, List<ITerminalControl>>();
 
-        public static bool AreControlsCreated<T>() where T : MyTerminalBlock => m_controls.ContainsKey(typeof(T));
+        public static bool AreControlsCreated<T>() => m_controls.ContainsKey(typeof(T));
 
         public static void AddControl<T>(MyTerminalControl<T> control) where T : MyTerminalBlock
         {

@@ -29,6 +29,6 @@ namespace VRage.Game.Components
             WorldMatrix = matrix;
         }
 
-        public void SetWorldMatrix(MatrixD worldMatrix, object source = null) => WorldMatrix = worldMatrix;
+        public void SetWorldMatrix(MatrixD worldMatrix, object source = null, bool forceUpdate = false) => WorldMatrix = worldMatrix;
     }
 }

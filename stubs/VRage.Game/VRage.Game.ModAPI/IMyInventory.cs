@@ -8,7 +8,7 @@ namespace VRage.Game.ModAPI
     {
         IMyEntity Owner { get; }
 
-        float MaxVolume { get; }
+        VRage.MyFixedPoint MaxVolume { get; }
 
         float VolumeFillFactor { get; }
 

@@ -15,5 +15,6 @@ namespace VRage.Game
         public float GridStorageExpediteCostPerSecond = 10f;
         public float GridStorageExpediteFactor = 1f;
         public bool GridStorageAllowsInventory = true;
+        public bool TemporaryContainers = true;
     }
 }

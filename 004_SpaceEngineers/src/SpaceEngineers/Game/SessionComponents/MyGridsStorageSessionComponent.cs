@@ -622,7 +622,7 @@ namespace SpaceEngineers.Game.SessionComponents
 		/// <param name="callerEndpointId">Issuing player endpoint id as basic means of net communications privilege to use in forms notifications</param>
 		/// <param name="name">Storage item display name</param>
 		/// <param name="callback">Operation result callback, null not to receive it</param>
-		public void StoreGrid(IMyCubeGrid grid, IMyGridStorageProxy callerEntity, long ownerId, ulong? callerEndpointId, string name, Action<MyGridStorageRequestResult> callback)
+		public void StoreGrid(IMyCubeGrid grid, IMyGridStorageProxy callerEntity, long ownerId, ulong? callerEndpointId, string name = null, Action<MyGridStorageRequestResult> callback = null)
 		{
 			// The cast assumes the concrete grid type.
 			StoreRequest storeRequest =
@@ -645,7 +645,7 @@ namespace SpaceEngineers.Game.SessionComponents
 		/// <param name="suggestedWorldPosition">Position fit for proper gravity evaluation. null if not available.</param>
 		/// <param name="callerEndpointId">Issuing player endpoint id as basic means of net communications privilege to use in forms notifications</param>
 		/// <param name="callback">Operation result callback, null not to receive it</param>
-		public void RetrieveGrid(Guid id, IMyGridStorageProxy callerEntity, long owner, Vector3D? suggestedWorldPosition, ulong? callerEndpointId, Action<MyGridStorageRequestResult> callback)
+		public void RetrieveGrid(Guid id, IMyGridStorageProxy callerEntity, long owner, Vector3D? suggestedWorldPosition, ulong? callerEndpointId, Action<MyGridStorageRequestResult> callback = null)
 		{
 			if (m_storedGridsData.TryGetValue(id, out MyStoredGridData d))
 			{

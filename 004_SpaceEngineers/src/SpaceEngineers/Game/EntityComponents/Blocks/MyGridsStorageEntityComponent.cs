@@ -194,7 +194,7 @@ namespace SpaceEngineers.Game.EntityComponents.Blocks
             Entity.OnClosing += OnBlockEntityClosing;
         }
 
-        private void OnBlockEntityClosing(IMyEntity obj)
+        private void OnBlockEntityClosing(VRage.ModAPI.IMyEntity obj)
         {
             if (!MySession.Static.IsUnloading)
                 m_sessionComponent.RemoveOrdersForTerminal(Entity.EntityId);
@@ -571,7 +571,7 @@ namespace SpaceEngineers.Game.EntityComponents.Blocks
         }
 
         [Event, Reliable, Server(ValidationType.Ownership | ValidationType.Identity)]
-        private void SetOwnershipKindEndpoint(Guid id, Sandbox.ModAPI.MyStoredGridOwnershipKind kind)
+        private void SetOwnershipKindEndpoint(Guid id, Sandbox.Common.ObjectBuilders.MyStoredGridOwnershipKind kind)
         {
             if (!GetContext(out MyIdentity callerIdentity))
                 return;
@@ -1128,7 +1128,7 @@ namespace SpaceEngineers.Game.EntityComponents.Blocks
         /// <param name="id"></param>
         /// <param name="kind"></param>
         /// <param name="resultCallback"></param>
-        public void SetOwnershipKind(Guid id, Sandbox.ModAPI.MyStoredGridOwnershipKind kind, Action<Guid, MyGridStorageRequestResult> resultCallback)
+        public void SetOwnershipKind(Guid id, Sandbox.Common.ObjectBuilders.MyStoredGridOwnershipKind kind, Action<Guid, MyGridStorageRequestResult> resultCallback)
         {
             m_setOwnershipKindCallback = resultCallback;
             this.RaiseEvent(x => x.SetOwnershipKindEndpoint, id, kind);

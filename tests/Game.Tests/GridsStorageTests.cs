@@ -1,0 +1,95 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Sandbox;
+using Sandbox.Game.Entities;
+using Sandbox.Game.EntityComponents.Interfaces;
+using Sandbox.Game.World;
+using SpaceEngineers.Game.EntityComponents.Blocks;
+using SpaceEngineers.Game.SessionComponents;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class GridsStorageTests
+    {
+        private const string World = @"<MyObjectBuilder_World xmlns:xsi='http://www.w3.org/2001/XMLSchema-instance'>
+  <SessionComponents><Component xsi:type='MyObjectBuilder_GridsStorageSessionComponent' /></SessionComponents>
+  <SectorObjects>
+    <Entity xsi:type='MyObjectBuilder_CubeGrid'>
+      <EntityId>1001</EntityId><DisplayName>Station</DisplayName><IsStatic>true</IsStatic>
+      <CubeBlocks>
+        <MyObjectBuilder_CubeBlock xsi:type='MyObjectBuilder_FunctionalBlock'>
+          <SubtypeName>StorageTerminal</SubtypeName><EntityId>1002</EntityId><Min><X>0</X><Y>0</Y><Z>0</Z></Min>
+          <ComponentContainer><Components><ComponentData>
+            <TypeId>MyGridsStorageEntityComponent</TypeId><Component xsi:type='MyObjectBuilder_GridsStorageEntityComponent' />
+          </ComponentData></Components></ComponentContainer>
+        </MyObjectBuilder_CubeBlock>
+      </CubeBlocks>
+    </Entity>
+    <Entity xsi:type='MyObjectBuilder_CubeGrid'>
+      <EntityId>2001</EntityId><DisplayName>Miner</DisplayName><GridSizeEnum>Small</GridSizeEnum>
+      <PositionAndOrientation><Position><X>100</X><Y>0</Y><Z>0</Z></Position><Forward><X>0</X><Y>0</Y><Z>-1</Z></Forward><Up><X>0</X><Y>1</Y><Z>0</Z></Up></PositionAndOrientation>
+      <CubeBlocks>
+        <MyObjectBuilder_CubeBlock xsi:type='MyObjectBuilder_TerminalBlock'><EntityId>2002</EntityId><Min><X>0</X><Y>0</Y><Z>0</Z></Min></MyObjectBuilder_CubeBlock>
+        <MyObjectBuilder_CubeBlock xsi:type='MyObjectBuilder_TerminalBlock'><EntityId>2003</EntityId><Min><X>1</X><Y>0</Y><Z>0</Z></Min></MyObjectBuilder_CubeBlock>
+      </CubeBlocks>
+    </Entity>
+  </SectorObjects>
+</MyObjectBuilder_World>";
+
+        /// <summary>The world with a storage block, a ship, and the local player (identity 7) using the block.</summary>
+        private static MyGridsStorageEntityComponent Load()
+        {
+            MyGameHost.Reset();
+            MyGameHost.RegisterAssembly(typeof(MyGridsStorageSessionComponent).Assembly);
+            MyGameHost.LoadWorldXml(World);
+            MySession.Static.Players.CreateNewPlayer(MySession.Static.Players.CreateNewIdentity("Engineer", 7), new MyPlayer.PlayerId(Sandbox.Game.Multiplayer.Sync.MyId));
+            return MyEntities.GetEntityById(1002).Components.Get<MyGridsStorageEntityComponent>();
+        }
+
+        private static List<MyGridStorageItemInfo> List(MyGridsStorageEntityComponent block)
+        {
+            List<MyGridStorageItemInfo> listed = null;
+            block.GetStoredGrids(result => listed = result);
+            return listed;
+        }
+
+        /// <summary>J10: a ship stored through the storage block leaves the world, is listed by the block with its owner and details, and is saved with the world.</summary>
+        [Fact]
+        public void StoredGridIsListedAndSaved()
+        {
+            MyGridsStorageEntityComponent block = Load();
+            block.TryStoreGridClient(2001);
+            MyGameHost.RunFrames(2);
+
+            Assert.False(MyEntities.EntityExists(2001));
+            MyGridStorageItemInfo stored = List(block).Single();
+            Assert.Equal(("Miner", 7L, 2), (stored.DisplayName, stored.OwnerId, stored.BlockCount));
+            Assert.Contains(stored.Id.ToString(), MyGameHost.SaveWorldXml());
+        }
+
+        [Fact]
+        public void RetrievedGridComesBackWhereItWasAndLeavesTheList()
+        {
+            MyGridsStorageEntityComponent block = Load();
+            block.TryStoreGridClient(2001);
+            MyGameHost.RunFrames(2);
+            block.TryRetrieveGrid(List(block).Single().Id, false);
+            MyGameHost.RunFrames(1);
+
+            Assert.Equal(100, MyEntities.GetEntityById(2001).PositionComp.GetPosition().X, 3);
+            Assert.Empty(List(block));
+        }
+
+        [Fact]
+        public void RetrievingAnUnknownIdIsRefusedAtOnce()
+        {
+            MyGridsStorageEntityComponent block = Load();
+            MyGridStorageRequestResult? result = null;
+            block.RetrievalRequestCallback = r => result = r;
+            MySession.Static.GetComponent<MyGridsStorageSessionComponent>().RetrieveGrid(Guid.NewGuid(), block, 7, null, Sandbox.Game.Multiplayer.Sync.MyId);
+            Assert.Equal(MyGridStorageRequestResult.ID_NOT_FOUND, result);
+        }
+    }
+}
