@@ -47,7 +47,7 @@ namespace Game.Tests
         private MyIdentity m_identity;
         private MyCharacter m_character;
 
-        /// <summary>Loads the world as the start does; the engine's contract system, a faction with a station 50 km away, and a player at the origin join it.</summary>
+        /// <summary>Loads the world as the start does (the engine's contract system comes with it); a faction with a station 50 km away and a player at the origin join it.</summary>
         private void Load(MyStationTypeEnum stationType = MyStationTypeEnum.SpaceStation, double stationDistance = 50000)
         {
             MyGameHost.Reset();
@@ -56,8 +56,7 @@ namespace Game.Tests
             MyDefinitionManager.Static.AddDefinition(new MyContractTypeDeliverDefinition { Id = new MyDefinitionId(typeof(MyObjectBuilder_DefinitionBase), "Deliver"), MinimumMoney = 50000 });
             MyDefinitionManager.Static.AddDefinition(new MyContractTypeGridHaulingDefinition { Id = new MyDefinitionId(typeof(MyObjectBuilder_DefinitionBase), "Haul"), MinimumMoney = 70000, UseExternalGrid = true });
             MyGameHost.LoadWorldXml(World);
-            m_contracts = new MySessionComponentContractSystem();
-            MySession.Static.RegisterComponent(m_contracts);
+            m_contracts = MySession.Static.GetComponent<MySessionComponentContractSystem>();
             var faction = new MyFaction { FactionId = 10 };
             faction.Stations.Add(new MyStation { Id = 20, Position = new Vector3D(stationDistance, 0, 0), Type = stationType });
             MySession.Static.Factions.Factions[faction.FactionId] = faction;

@@ -1,8 +1,10 @@
 using Sandbox;
+using Sandbox.Definitions;
 using Sandbox.Game.Components;
 using Sandbox.Game.Entities;
 using Sandbox.Game.Entities.Character;
 using Sandbox.Game.Multiplayer;
+using Sandbox.Game.SessionComponents;
 using Sandbox.Game.World;
 using SpaceEngineers.Game.EntityComponents.Blocks;
 using SpaceEngineers.Game.SessionComponents;
@@ -100,6 +102,21 @@ namespace Game.Tests
         {
             MyCharacter character = Load(new Vector3D(0, 0, 25));
             MySession.Static.GetComponent<MyHazardExposureComponent>().SetUpdateStrategy(strategy);
+
+            MyGameHost.RunFrames(141);
+
+            Assert.Equal(expected, Stat(character, "Radiation").Value, 3);
+        }
+
+        /// <summary>The weather source's slot starts at tick 20: its first pick only finds the weather, the next one takes the 100 ticks since.</summary>
+        [Theory]
+        [InlineData(0.8f, 4f * 0.8f * 100 / 60)]
+        [InlineData(0.4f, 0f)]
+        public void WeatherRadiatesFromItsMinimumIntensity(float intensity, float expected)
+        {
+            MyCharacter character = Load(new Vector3D(0, 0, 100000));
+            MyDefinitionManager.Static.AddDefinition(new MyWeatherEffectDefinition { Id = new MyDefinitionId(typeof(MyObjectBuilder_WeatherEffect), "RadiationStorm"), RadiationHazard = new MyWeatherEffectDefinition.RadiationHazardSource { MinWeatherIntensity = 0.5f, RadiationGain = 4 } });
+            MySession.Static.GetComponent<MySectorWeatherComponent>().Weathers.Add(new MyObjectBuilder_WeatherEffect { Weather = "RadiationStorm", Position = character.PositionComp.GetPosition(), Radius = 1000, Intensity = intensity });
 
             MyGameHost.RunFrames(141);
 

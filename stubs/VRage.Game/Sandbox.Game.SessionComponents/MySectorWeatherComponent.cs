@@ -1,4 +1,4 @@
-// Engine stand-in: the weather of the sector: each weather is a sphere with its intensity.
+// Engine stand-in: the weather of the sector (in every world): each weather is a sphere with its intensity.
 using System.Collections.Generic;
 using VRage.Game;
 using VRage.Game.Components;
@@ -6,6 +6,7 @@ using VRageMath;
 
 namespace Sandbox.Game.SessionComponents
 {
+    [MySessionComponentDescriptor(MyUpdateOrder.NoUpdate)]
     public partial class MySectorWeatherComponent : MySessionComponentBase
     {
         public readonly List<MyObjectBuilder_WeatherEffect> Weathers = new List<MyObjectBuilder_WeatherEffect>();

@@ -1,4 +1,4 @@
-// Engine stand-in: the contract system: the active contracts and their owners.
+// Engine stand-in: the contract system (in every world): the active contracts and their owners.
 using System.Collections.Generic;
 using Sandbox.Game.Contracts;
 using Sandbox.Game.World;
@@ -7,6 +7,7 @@ using VRage.Game.ObjectBuilders.Components.Contracts;
 
 namespace Sandbox.Game.SessionComponents
 {
+    [MySessionComponentDescriptor(MyUpdateOrder.NoUpdate)]
     public partial class MySessionComponentContractSystem : MySessionComponentBase
     {
         public int ContractLimitPerPlayer = 20;
