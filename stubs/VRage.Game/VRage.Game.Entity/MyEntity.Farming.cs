@@ -6,7 +6,7 @@ namespace VRage.Game.Entity
 {
     public partial class MyEntity
     {
-        public MyRenderComponentBase Render { get; } = new MyRenderComponentBase();
+        public MyRenderComponentBase Render { get; set; } = new MyRenderComponentBase();
 
         public void SetEmissiveParts(string emissiveName, Color emissivePartColor, float emissivity) { }
     }
