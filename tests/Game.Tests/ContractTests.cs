@@ -177,6 +177,21 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void NoDeliveryToTheEncounterOwnersEnemies()
+        {
+            Load();
+            var owners = new MyFaction { FactionId = 11 };
+            owners.Members.Add(99);
+            MySession.Static.Factions.Factions[owners.FactionId] = owners;
+            MySession.Static.Factions.SetRelation(11, 10, MyRelationsBetweenFactions.Enemies);
+            MySpawnGroupDefinition.OnSpawnGroupGridsCreated(new List<MyCubeGrid> { Encounter() }, new MySpawnGroupDefinition(), 99);
+
+            m_character.GetInventory().AddItems(1, MyEntities.GetEntityById(4002).GetInventory().GetItems()[0].Content);
+
+            Assert.Empty(m_contracts.ActiveContracts);
+        }
+
+        [Fact]
         public void PlayerAtTheContractLimitIsOnlyTold()
         {
             Load();

@@ -13,18 +13,11 @@ namespace Sandbox.Game.Components
 
         public MyCharacter Character { get; private set; }
 
-        public string Name { get; private set; }
-
         public virtual void Init(IMyCharacter character, Dictionary<MyStringHash, MyEntityStat> stats, string scriptName)
         {
             Character = character as MyCharacter;
             m_stats = stats;
-            Name = scriptName;
         }
-
-        public virtual void Update() { }
-
-        public virtual void Update10() { }
 
         public virtual void Update100() { }
     }

@@ -8,13 +8,10 @@ namespace Sandbox.Game.Gui
         public MyHudNotification(MyStringId text = default, int disappearTimeMs = 2500, string font = "White", MyGuiDrawAlignEnum textAlign = MyGuiDrawAlignEnum.HORISONTAL_CENTER_AND_VERTICAL_CENTER, int priority = 0, MyNotificationLevel level = MyNotificationLevel.Normal)
         {
             Text = text;
-            DisappearTimeMs = disappearTimeMs;
             Font = font;
         }
 
         public MyStringId Text { get; }
-
-        public int DisappearTimeMs { get; }
 
         public string Font { get; }
 
