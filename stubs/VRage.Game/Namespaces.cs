@@ -41,3 +41,14 @@ namespace VRage.Library.Threading { internal static class NamespacePlaceholder {
 namespace VRage.Profiler { internal static class NamespacePlaceholder { } }
 namespace VRage.MyFakes { internal static class NamespacePlaceholder { } }
 namespace Sandbox.Game.Gui.ModControl { internal static class NamespacePlaceholder { } }
+namespace Sandbox.Game.Entities.EnvironmentItems { internal static class NamespacePlaceholder { } }
+namespace VRage.Components.Entity.CubeGrid { internal static class NamespacePlaceholder { } }
+namespace VRage.Game.GameServices { internal static class NamespacePlaceholder { } }
+namespace VRage.Replication { internal static class NamespacePlaceholder { } }
+namespace Sandbox.Game.EntityComponents.Renders { internal static class NamespacePlaceholder { } }
+namespace VRage.Game.Extensions { internal static class NamespacePlaceholder { } }
+namespace Sandbox.MyXmlSerializers { internal static class NamespacePlaceholder { } }
+namespace Sandbox.Game.EntityComponents.Blocks { internal static class NamespacePlaceholder { } }
+namespace Sandbox.Game.EntityComponents.Systems { internal static class NamespacePlaceholder { } }
+namespace Sandbox.ModAPI.Weapons { internal static class NamespacePlaceholder { } }
+namespace VRageMath.Spatial { internal static class NamespacePlaceholder { } }

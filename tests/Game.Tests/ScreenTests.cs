@@ -6,12 +6,16 @@ using EmptyKeys.UserInterface.Controls.Primitives;
 using EmptyKeys.UserInterface.Data;
 using EmptyKeys.UserInterface.Generated;
 using Sandbox;
+using Sandbox.Definitions;
 using Sandbox.Engine.Networking;
 using Sandbox.Game;
+using Sandbox.Game.Screens;
+using Sandbox.Game.World;
 using Sandbox.Game.Screens.Models;
 using Sandbox.Game.Screens.ViewModels;
 using Sandbox.Graphics.GUI;
 using SpaceEngineers.Game.GUI;
+using VRage.Game;
 using VRage.Game.News;
 using VRage.Utils;
 using VRageMath;
@@ -120,6 +124,48 @@ namespace Game.Tests
             Assert.Equal("Frostbite", badges[0].DisplayName);
             Assert.Equal(MyGuiControlDlcBadgeWall.MyBannerStatus.InstalledAndEnabled, badges[0].Status);
             Assert.Equal(MyGuiControlDlcBadgeWall.MyBannerStatus.Active, badges[1].Status);
+        }
+
+        [Fact]
+        public void ScenarioSelectionSortsTheLocalWorldsIntoTheirCategories()
+        {
+            var scenarios = new MyDefinitionId(typeof(MyObjectBuilder_DefinitionBase), "Scenarios");
+            var survival = new MyDefinitionId(typeof(MyObjectBuilder_DefinitionBase), "Survival");
+            MyDefinitionManager.Static.AddDefinition(new MyScenarioCategoryDefinition { Id = survival, CategoryNameStringId = "Survival", CategoryPriority = 1 });
+            MyDefinitionManager.Static.AddDefinition(new MyScenarioCategoryDefinition { Id = scenarios, CategoryNameStringId = "Scenarios", CategoryPriority = 2 });
+            MyLocalCache.WorldInfos.Clear();
+            MyLocalCache.WorldInfos.Add(new MyWorldInfo { SessionName = "Earth", GUICategoryId = survival, GUIPriorityInCategoryPC = 1 });
+            MyLocalCache.WorldInfos.Add(new MyWorldInfo { SessionName = "Mars", GUICategoryId = survival, GUIPriorityInCategoryPC = 5 });
+            MyLocalCache.WorldInfos.Add(new MyWorldInfo { SessionName = "Hidden", GUICategoryId = survival, GUIPriorityInCategoryPC = 0 });
+
+            var screen = new MyGuiScreenNewGameScenarioSelection();
+            MyGuiSandbox.AddScreen(screen);
+            MyLocalCache.WorldInfos.Clear();
+
+            Assert.Equal(new[] { "Scenarios", "Survival" }, screen.ScenarioCategoryDefinitions.Select(category => category.CategoryNameStringId));
+            Assert.Equal(new[] { "Mars", "Earth" }, screen.AllWorldInfosFromConfigDict[survival].Select(world => world.SessionName));
+            Assert.Empty(screen.AllWorldInfosFromConfigDict[scenarios]);
+        }
+
+        [Fact]
+        public void CustomizeScreenAppliesTheOnlineModeAndRefusesAShortName()
+        {
+            var checkpoint = new MyObjectBuilder_Checkpoint { SessionName = "Frontier", Description = "", OnlineMode = MyOnlineModeEnum.OFFLINE };
+            checkpoint.Settings.TotalPCU = MyPlatformGameSettings.LOBBY_TOTAL_PCU_MAX.Value;
+            MyLocalCache.Checkpoints["Worlds/Frontier"] = checkpoint;
+            var world = new MyWorldInfo { SessionName = "Frontier", ScenarioName = "Frontier", SessionDirectoryPath = "Worlds/Frontier" };
+
+            var screen = new MyGuiScreenScenarioSelectionCustomizeScreen(world, null, true, null);
+            MyGuiSandbox.AddScreen(screen);
+            MyLocalCache.Checkpoints.Clear();
+
+            Assert.Equal(1, checkpoint.MaxPlayers);
+            Assert.Equal(MyPlatformGameSettings.OFFLINE_TOTAL_PCU_MAX, checkpoint.Settings.TotalPCU);
+            screen.Controls.OfType<MyGuiControlTextbox>().Single().Text = "Abc";
+            ((MyGuiControlButton)screen.Controls.Single(control => control.Name == "Start")).PressButton();
+            Assert.Equal("Abc", checkpoint.SessionName);
+            var refusal = MyScreenManager.GetFirstScreenOfType<MyGuiScreenMessageBox>();
+            Assert.Equal("ErrorNameTooShort", refusal.MessageText.ToString());
         }
 
         [Fact]

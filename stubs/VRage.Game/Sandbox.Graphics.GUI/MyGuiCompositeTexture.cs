@@ -9,5 +9,7 @@ namespace Sandbox.Graphics.GUI
 
         public string Texture { get; }
         public Vector2 MinSizeGui { get; set; }
+
+        public void MarkDirty() { }
     }
 }

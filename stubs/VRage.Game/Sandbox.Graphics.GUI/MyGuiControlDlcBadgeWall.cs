@@ -1,8 +1,19 @@
 // Engine stand-in: the wall of DLC badges; a badge shows a DLC and whether it is owned.
+using System;
+using VRageMath;
+
 namespace Sandbox.Graphics.GUI
 {
     public partial class MyGuiControlDlcBadgeWall : MyGuiControlBase
     {
+        public MyGuiControlDlcBadgeWall(Vector2 position, Vector2 size, float badgeSize, int maxBadges, bool vertical)
+        {
+            Position = position;
+            Size = size;
+        }
+
+        public event Action<MyBadge> OnClick;
+
         public enum MyBannerStatus
         {
             NotOwned,

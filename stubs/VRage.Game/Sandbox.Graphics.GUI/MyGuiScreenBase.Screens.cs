@@ -13,9 +13,22 @@ namespace Sandbox.Graphics.GUI
         {
         }
 
+        public virtual bool Update(bool hasFocus) => true;
+
+        public virtual void HandleInput(bool receivedFocusInThisUpdate)
+        {
+        }
+
+        public virtual bool Draw() => true;
+
+        protected virtual void OnClosed()
+        {
+        }
+
         public virtual bool CloseScreen(bool isUnloading = false)
         {
             MyScreenManager.RemoveScreen(this);
+            OnClosed();
             Closed?.Invoke(this, isUnloading);
             return true;
         }

@@ -19,6 +19,8 @@ namespace Sandbox.Graphics.GUI
             Screens.Remove(screen);
         }
 
+        public static void GetControlsUnderMouseCursor(List<MyGuiControlBase> controls, bool visibleOnly) { }
+
         public static T GetFirstScreenOfType<T>() where T : MyGuiScreenBase
         {
             return Screens.OfType<T>().FirstOrDefault();

@@ -4,6 +4,10 @@ namespace VRage.Game
     public enum MyGuiControlButtonStyleEnum
     {
         Default,
-        Close
+        Close,
+        Rectangular,
+        RectangularBorderLess,
+        Square,
+        ControlSetting
     }
 }

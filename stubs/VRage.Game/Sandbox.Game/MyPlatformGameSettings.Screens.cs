@@ -1,0 +1,11 @@
+// Engine stand-in: the PC platform: not console compatible, modding allowed, and its PCU limits.
+namespace Sandbox.Game
+{
+    public static partial class MyPlatformGameSettings
+    {
+        public static bool CONSOLE_COMPATIBLE = false;
+        public static bool IsModdingAllowed = true;
+        public static int? OFFLINE_TOTAL_PCU_MAX = 1000000;
+        public static int? LOBBY_TOTAL_PCU_MAX = 600000;
+    }
+}

@@ -1,0 +1,17 @@
+// Engine stand-in: a panel that scrolls the control it holds.
+namespace Sandbox.Graphics.GUI
+{
+    public partial class MyGuiControlScrollablePanel : MyGuiControlBase
+    {
+        public MyGuiControlScrollablePanel(MyGuiControlBase scrolledControl)
+        {
+            ScrolledControl = scrolledControl;
+        }
+
+        public MyGuiControlBase ScrolledControl { get; set; }
+        public bool ScrollbarVEnabled { get; set; }
+        public float VerticalScrollbarValue { get; private set; }
+
+        public void SetVerticalScrollbarValue(float value) => VerticalScrollbarValue = value;
+    }
+}

@@ -1,0 +1,8 @@
+// Engine stand-in: the font of the GUI's texts.
+namespace VRage.Game
+{
+    public static partial class MyFontEnum
+    {
+        public const string Blue = "Blue";
+    }
+}
