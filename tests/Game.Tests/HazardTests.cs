@@ -123,6 +123,23 @@ namespace Game.Tests
             Assert.Equal(expected, Stat(character, "Radiation").Value, 3);
         }
 
+        /// <summary>The weather health hazard's slot starts at tick 80: it finds the weather, then arms a 1 s timer, then deals its damage unless the character is sheltered.</summary>
+        [Theory]
+        [InlineData(0, 95f)]
+        [InlineData(25, 100f)]
+        public void WeatherHurtsAfterItsIntervalUnlessSheltered(int gridsAround, float expectedHealth)
+        {
+            MyCharacter character = Load(new Vector3D(0, 0, 100000));
+            character.ReverbDetectorComp = new MyCharacterReverbDetectorComponent { Grids = gridsAround };
+            var hazard = new MyWeatherEffectDefinition.HealthHazardSource { MinWeatherIntensity = 0.5f, DamageIntervalMin = 1, DamageIntervalMax = 1, DamageAmountMin = 5, DamageAmountMax = 5 };
+            MyDefinitionManager.Static.AddDefinition(new MyWeatherEffectDefinition { Id = new MyDefinitionId(typeof(MyObjectBuilder_WeatherEffect), "AcidRain"), HealthHazard = hazard });
+            MySession.Static.GetComponent<MySectorWeatherComponent>().Weathers.Add(new MyObjectBuilder_WeatherEffect { Weather = "AcidRain", Position = character.PositionComp.GetPosition(), Radius = 1000 });
+
+            MyGameHost.RunFrames(281);
+
+            Assert.Equal(expectedHealth, Stat(character, "Health").Value, 3);
+        }
+
         [Theory]
         [InlineData(false, 25, true, 4.5f)]
         [InlineData(true, 25, true, 3.375f)]
