@@ -140,6 +140,28 @@ namespace Game.Tests
             Assert.Equal(expectedHealth, Stat(character, "Health").Value, 3);
         }
 
+        /// <summary>A planet of radius 1000 with hills up to 100 and an outer limit of 4000; the planetary source's slot starts at tick 0.</summary>
+        [Theory]
+        [InlineData(1050, null, 6f)]
+        [InlineData(2550, null, 1.5f)]
+        [InlineData(1075, 0.5f, 1.5f)]
+        [InlineData(1025, 0.5f, 0f)]
+        public void PlanetRadiatesWithinItsBand(double altitude, float? radiationStartHeight, float expectedPerSecond)
+        {
+            var center = new Vector3D(0, 0, 100000);
+            MyCharacter character = Load(center + new Vector3D(0, altitude, 0));
+            var planet = new MyPlanet { EntityId = 5001, Generator = new MyPlanetGeneratorDefinition { RadiationGain = 6, RadiationStartHeight = radiationStartHeight } };
+            planet.Provider.Shape.Radius = 1000;
+            planet.Provider.Shape.MaxHillHeight = 100;
+            planet.PositionComp.SetPosition(center);
+            planet.PositionComp.WorldAABB = new BoundingBoxD(center - new Vector3D(4000, 4000, 4000), center + new Vector3D(4000, 4000, 4000));
+            MyEntities.Add(planet);
+
+            MyGameHost.RunFrames(101);
+
+            Assert.Equal(expectedPerSecond * 101 / 60, Stat(character, "Radiation").Value, 3);
+        }
+
         [Theory]
         [InlineData(false, 25, true, 4.5f)]
         [InlineData(true, 25, true, 3.375f)]
