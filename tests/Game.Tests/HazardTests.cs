@@ -162,6 +162,23 @@ namespace Game.Tests
             Assert.Equal(expectedPerSecond * 101 / 60, Stat(character, "Radiation").Value, 3);
         }
 
+        /// <summary>Only a character seated in an unpressurized cockpit sees the sun here; the solar source's slot starts at tick 60.</summary>
+        [Theory]
+        [InlineData(false, 101f / 60)]
+        [InlineData(true, 0f)]
+        public void SunReachesACharacterInAnOpenCockpit(bool pressurized, float expected)
+        {
+            MyCharacter character = Load(new Vector3D(0, 0, 100000));
+            MyDefinitionManager.Static.AddDefinition(new MyCockpitDefinition { Id = new MyDefinitionId(typeof(MyObjectBuilder_CubeBlock), "Seat"), IsPressurized = pressurized });
+            var cockpit = new MyCockpit();
+            cockpit.Init(new MyObjectBuilder_CubeBlock { SubtypeName = "Seat" }, null);
+            character.UsingEntity = cockpit;
+
+            MyGameHost.RunFrames(161);
+
+            Assert.Equal(expected, Stat(character, "Radiation").Value, 3);
+        }
+
         [Theory]
         [InlineData(false, 25, true, 4.5f)]
         [InlineData(true, 25, true, 3.375f)]
