@@ -15,6 +15,12 @@ namespace Sandbox.Common.ObjectBuilders
     [XmlSerializerAssembly("SpaceEngineers.ObjectBuilders.XmlSerializers")]
     public class MyObjectBuilder_SignalReceiverEntityComponent : MyObjectBuilder_ComponentBase
     {
+        [ProtoMember(1)]
+        public MyTransponderRelationFilter RelationFilter = MyTransponderRelationFilter.Factions;
+
+        [ProtoMember(2)]
+        public VRage.Game.MyObjectBuilder_Toolbar Toolbar;
+
         /// <summary>
         /// Rebinds the component base boolean accessor to this type. The boolean value type must
         /// match the inherited member.

@@ -1,4 +1,4 @@
-// Engine stand-in: a character's inventory and the identity that controls it.
+// Engine stand-in: a character's inventory, its radio receiver and the identity that controls it.
 using System.Linq;
 using Sandbox.Game.World;
 using VRage.Game.Entity;
@@ -10,6 +10,7 @@ namespace Sandbox.Game.Entities.Character
         public MyCharacter()
         {
             Components.Add<MyInventoryBase>(new MyInventory());
+            Components.Add<Sandbox.Game.Entities.Cube.MyDataReceiver>(new Sandbox.Game.Entities.Cube.MyRadioReceiver());
         }
 
         public long GetPlayerIdentityId() => MySession.Static.Players.GetOnlinePlayers().FirstOrDefault(p => p.Character == this)?.Identity.IdentityId ?? 0;

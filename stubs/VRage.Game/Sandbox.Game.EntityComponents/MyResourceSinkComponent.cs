@@ -33,7 +33,9 @@ namespace Sandbox.Game.EntityComponents
 
         public void Update() => UpdateInputs();
 
-        public bool IsPoweredByType(MyDefinitionId resourceTypeId) => m_sinks.Any(sink => sink.ResourceTypeId == resourceTypeId);
+        /// <summary>A sink is powered by the types it takes while its grid has power (which a world or a test sets).</summary>
+        public bool IsPoweredByType(MyDefinitionId resourceTypeId) => m_sinks.Any(sink => sink.ResourceTypeId == resourceTypeId)
+            && (Entity as Sandbox.Game.Entities.MyCubeBlock)?.CubeGrid?.GridSystems.ResourceDistributor.ResourceState != MyResourceStateEnum.NoPower;
 
         public float MaxRequiredInputByType(MyDefinitionId resourceTypeId) => m_sinks.FirstOrDefault(sink => sink.ResourceTypeId == resourceTypeId).MaxRequiredInput;
     }

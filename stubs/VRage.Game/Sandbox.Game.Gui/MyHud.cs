@@ -20,7 +20,11 @@ namespace Sandbox.Game.Gui
 
     public partial class MyHudChat
     {
-        public void ShowMessageColoredSP(string text, ChatChannel channel, long targetId = 0, ChatMessageCustomData? customData = null) { }
+        /// <summary>The messages shown, each with its channel, the identity it is shown to and its author.</summary>
+        public readonly List<(string Text, ChatChannel Channel, long TargetId, string Author)> Messages = new List<(string, ChatChannel, long, string)>();
+
+        public void ShowMessageColoredSP(string text, ChatChannel channel, long targetId = 0, ChatMessageCustomData? customData = null) =>
+            Messages.Add((text, channel, targetId, customData?.AuthorName));
     }
 
     public partial struct ChatMessageCustomData

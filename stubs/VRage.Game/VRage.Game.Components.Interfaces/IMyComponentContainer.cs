@@ -1,6 +1,6 @@
 // Engine stand-in: what holds components (an entity's container).
 
-namespace VRage.Game.Components
+namespace VRage.Game.Components.Interfaces
 {
     public partial interface IMyComponentContainer
     {

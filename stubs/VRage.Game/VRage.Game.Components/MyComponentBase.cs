@@ -2,6 +2,7 @@
 using System.Reflection;
 using VRage.Game.ObjectBuilders.ComponentSystem;
 using VRage.ObjectBuilders;
+using VRage.Game.Components.Interfaces;
 
 namespace VRage.Game.Components
 {

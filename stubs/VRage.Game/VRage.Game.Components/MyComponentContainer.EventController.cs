@@ -1,4 +1,5 @@
 // Engine stand-in: a component container is what components are set into.
+using VRage.Game.Components.Interfaces;
 
 namespace VRage.Game.Components
 {

@@ -9,6 +9,7 @@ namespace VRage.GameServices
         ChatBot,
         GlobalScripted,
         Performance,
-        Advert
+        Advert,
+        Admin
     }
 }

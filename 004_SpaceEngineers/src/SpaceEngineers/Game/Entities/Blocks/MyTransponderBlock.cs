@@ -90,7 +90,7 @@ namespace SpaceEngineers.Game.Entities.Blocks
                 // Without a receiver component the filter reads as Everything and writes are
                 // ignored.
                 return !((IMyComponentContainer)Components).TryGet<IMySignalReceiverEntityComponent>(out component) ?
-                    MyTransponderRelationFilter.Everything : component.AllowSignalsFrom;
+                    MyTransponderRelationFilter.Everyone : component.AllowSignalsFrom;
 
             }
             set

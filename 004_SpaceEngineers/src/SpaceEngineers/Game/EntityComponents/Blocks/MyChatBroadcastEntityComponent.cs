@@ -40,6 +40,7 @@ using VRage.Network;
 using VRage.Sync;
 using VRage.Utils;
 using VRageMath;
+using IMyControllableEntity = Sandbox.Game.Entities.IMyControllableEntity;
 
 namespace SpaceEngineers.Game.EntityComponents.Blocks;
 

@@ -16,6 +16,7 @@ using VRage.Utils;
 using VRage.Network;
 using Sandbox.Engine.Multiplayer;
 using Sandbox.Game.Entities.Character;
+using VRage.Game;
 using VRage.Game.Components;
 using VRage.Game.Entity;
 using VRage.Game.ModAPI.Ingame;

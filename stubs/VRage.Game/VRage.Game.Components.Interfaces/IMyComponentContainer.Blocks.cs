@@ -1,5 +1,5 @@
 // Engine stand-in: a component of a container found by its type.
-namespace VRage.Game.Components
+namespace VRage.Game.Components.Interfaces
 {
     public partial interface IMyComponentContainer
     {

@@ -1,0 +1,18 @@
+// Engine stand-in: a radio antenna: a block that receives and broadcasts by radio; its broadcaster follows the block's switch.
+using Sandbox.Common.ObjectBuilders;
+
+namespace Sandbox.Game.Entities.Cube
+{
+    [MyCubeBlockType(typeof(MyObjectBuilder_RadioAntenna))]
+    public partial class MyRadioAntenna : MyFunctionalBlock
+    {
+        public MyRadioAntenna()
+        {
+            Components.Add<MyDataReceiver>(new MyRadioReceiver());
+            Components.Add<MyDataBroadcaster>(RadioBroadcaster = new MyRadioBroadcaster());
+            EnabledChanged += block => RadioBroadcaster.Enabled = Enabled;
+        }
+
+        public MyRadioBroadcaster RadioBroadcaster { get; }
+    }
+}

@@ -1,0 +1,7 @@
+// Engine stand-in: the receiving part of a radio antenna.
+namespace Sandbox.Game.Entities.Cube
+{
+    public partial class MyRadioReceiver : MyDataReceiver
+    {
+    }
+}

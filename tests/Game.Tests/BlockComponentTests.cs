@@ -1,0 +1,231 @@
+using System;
+using System.IO;
+using System.Linq;
+using Sandbox;
+using Sandbox.Common.ObjectBuilders;
+using Sandbox.Game;
+using Sandbox.Game.Components;
+using Sandbox.Game.Entities;
+using Sandbox.Game.Entities.Character;
+using Sandbox.Game.Entities.Cube;
+using Sandbox.Game.EntityComponents;
+using Sandbox.Game.SessionComponents;
+using Sandbox.Game.World;
+using Sandbox.ModAPI;
+using SpaceEngineers.Game.Entities.Blocks;
+using SpaceEngineers.Game.EntityComponents.Blocks;
+using SpaceEngineers.Game.EntityComponents.GameLogic;
+using SpaceEngineers.Game.EntityComponents.GameLogic.Buffs;
+using VRage;
+using VRage.Game;
+using VRage.Game.Entity;
+using VRage.Game.ObjectBuilders.Components;
+using VRage.Game.ObjectBuilders.ComponentSystem;
+using VRage.ObjectBuilders;
+using VRage.Utils;
+using VRageMath;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class BlockComponentTests
+    {
+        /// <summary>Registers the game and loads the shipped definitions, as the start does.</summary>
+        internal static void LoadGame()
+        {
+            MyGameHost.Reset();
+            MyGameHost.RegisterAssembly(typeof(MyMaxHealthBuff).Assembly);
+            MyGameHost.LoadDefinitions(Path.Combine(AppContext.BaseDirectory, "Data", "Definitions.xml"));
+        }
+
+        internal static string Component(string type, string subtype = "Default", string body = "") =>
+            $"<ComponentData><Component xsi:type=\"MyObjectBuilder_{type}\"><SubtypeName>{subtype}</SubtypeName>{body}</Component></ComponentData>";
+
+        /// <summary>Loads a world of one grid (entity 7000) with the given blocks, each "type|id|body".</summary>
+        internal static void LoadGrid(params string[] blocks)
+        {
+            int x = 0;
+            string cubes = string.Concat(blocks.Select(b => b.Split('|')).Select(p =>
+                $"<MyObjectBuilder_CubeBlock xsi:type=\"MyObjectBuilder_{p[0]}\"><EntityId>{p[1]}</EntityId><Min><X>{x++}</X><Y>0</Y><Z>0</Z></Min>{p[2]}</MyObjectBuilder_CubeBlock>"));
+            MyGameHost.LoadWorldXml("<MyObjectBuilder_World xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\"><SectorObjects>" +
+                $"<Entity xsi:type=\"MyObjectBuilder_CubeGrid\"><EntityId>7000</EntityId><GridSizeEnum>Large</GridSizeEnum><CubeBlocks>{cubes}</CubeBlocks></Entity></SectorObjects></MyObjectBuilder_World>");
+        }
+
+        internal static string Block(string type, long id, params string[] components) =>
+            $"{type}|{id}|<ComponentContainer><Components>{string.Concat(components)}</Components></ComponentContainer>";
+
+        internal static T Get<T>(long entityId) where T : class => MyEntities.GetEntityById(entityId) as T;
+
+        /// <summary>A character that joins with its stats (health 100 of 100) and the given buff at a level.</summary>
+        private static MyCharacter LoadCharacter(string buff, int level)
+        {
+            LoadGame();
+            var character = new MyCharacter();
+            MyObjectBuilder_ComponentContainer container = new MyObjectBuilder_ComponentContainer();
+            container.Components.Add(new MyObjectBuilder_ComponentContainer.ComponentData { Component = new MyObjectBuilder_CharacterStatComponent { SubtypeName = "Default" } });
+            var buffBuilder = (MyObjectBuilder_SurvivalBuffBase)MyObjectBuilderSerializer.CreateNewObject(MyDefinitionId.ParseType(buff));
+            buffBuilder.SubtypeName = "Default";
+            buffBuilder.Level = level;
+            container.Components.Add(new MyObjectBuilder_ComponentContainer.ComponentData { Component = buffBuilder });
+            character.Init(new MyObjectBuilder_EntityBase { EntityId = 7100, ComponentContainer = container });
+            MyEntities.Add(character);
+            return character;
+        }
+
+        /// <summary>J22: the max health buff raises a full character's maximum to its level's value and keeps it full.</summary>
+        [Fact]
+        public void MaxHealthBuffRaisesTheMaximumAndKeepsFullHealthFull()
+        {
+            MyCharacter character = LoadCharacter("MaxHealthBuff", 1);
+
+            Assert.Equal(120f, character.StatComp.Health.MaxValue);
+            Assert.Equal(120f, character.StatComp.Health.Value);
+        }
+
+        /// <summary>Health that is not full keeps its value under a new maximum; above a lowered maximum it is cut to it.</summary>
+        [Theory]
+        [InlineData(80f, 2, 80f)]
+        [InlineData(140f, 1, 120f)]
+        public void MaxHealthBuffKeepsOrClampsHealthThatIsNotFull(float health, int level, float expected)
+        {
+            MyCharacter character = LoadCharacter("MaxHealthBuff", 2);
+            character.StatComp.Health.Value = health;
+
+            character.Components.Get<MyMaxHealthBuff>().Level = level;
+
+            Assert.Equal(expected, character.StatComp.Health.Value);
+        }
+
+        /// <summary>J22: the grinding and movement buffs set their multiplier of the character to their level's value.</summary>
+        [Fact]
+        public void SpeedBuffsSetTheMultipliersOfTheirLevel()
+        {
+            MyCharacter character = LoadCharacter("GrindingSpeedBuff", 2);
+            Assert.Equal(1.5f, character.GrindingSpeedMultiplier);
+
+            character = LoadCharacter("MovementSpeedBuff", 1);
+            Assert.Equal(1.1f, character.MovementSpeedMultiplier);
+        }
+
+        /// <summary>Oxygen levels a hair apart are the same room state; airtightness is compared exactly.</summary>
+        [Fact]
+        public void AirVentRoomInfoComparesOxygenWithinATolerance()
+        {
+            var room = new MyAirVentBlockRoomInfo(true, 0.5f, 0.2f);
+
+            Assert.True(room.Equals(new MyAirVentBlockRoomInfo(true, 0.500001f, 0.2f)));
+            Assert.False(room.Equals(new MyAirVentBlockRoomInfo(true, 0.51f, 0.2f)));
+            Assert.False(room.Equals(new MyAirVentBlockRoomInfo(false, 0.5f, 0.2f)));
+        }
+
+        /// <summary>J21: random cargo fills the container's inventory from the container type of its definition.</summary>
+        [Fact]
+        public void RandomCargoFillsTheInventoryFromItsContainerType()
+        {
+            LoadGame();
+            LoadGrid(Block("CargoContainer", 7001, Component("RandomCargoEntityComponent", "Supplies", "<ContainerType>Supplies</ContainerType>")));
+            var cargo = Get<MyCargoContainer>(7001);
+
+            cargo.Components.Get<MyRandomCargoEntityComponent>().SpawnRandomCargo();
+
+            MyPhysicalInventoryItem item = Assert.Single(cargo.GetInventory().GetItems());
+            Assert.Equal(new MyDefinitionId(typeof(MyObjectBuilder_Component), "SteelPlate"), item.Content.GetId());
+            Assert.Equal((MyFixedPoint)10, item.Amount);
+        }
+
+        /// <summary>J21: with no conveyor network the produced items go to the block's own inventory; the conveyor flag is saved only when it differs from the definition.</summary>
+        [Fact]
+        public void ItemProducerPutsItemsIntoTheInventoryAndSavesAChangedConveyorFlag()
+        {
+            LoadGame();
+            LoadGrid(Block("CargoContainer", 7001, Component("ItemProducerComponent")));
+            var cargo = Get<MyCargoContainer>(7001);
+            var producer = cargo.Components.Get<MyItemProducerComponent>();
+
+            Assert.True(producer.Produce(new MyDefinitionId(typeof(MyObjectBuilder_Component), "SteelPlate"), 5));
+
+            Assert.Equal((MyFixedPoint)5, cargo.GetInventory().GetItems().Single().Amount);
+            Assert.Null(((MyObjectBuilder_ItemProducerComponent)producer.Serialize()).UseConveyorSystem);
+            producer.UseConveyorSystem = false;
+            Assert.False(((MyObjectBuilder_ItemProducerComponent)producer.Serialize()).UseConveyorSystem);
+        }
+
+        /// <summary>J21: the "anyone can use" flag loads from the save and is saved back.</summary>
+        [Fact]
+        public void AccessAnyoneCanUseLoadsAndSavesItsFlag()
+        {
+            LoadGame();
+            LoadGrid(Block("TerminalBlock", 7001, Component("AccessAnyoneCanUse", "Default", "<AnyoneCanUse>true</AnyoneCanUse>")));
+
+            var access = Get<MyTerminalBlock>(7001).Components.Get<IMyAccessAnyoneCanUse>();
+
+            Assert.True(access.AnyoneCanUse);
+            Assert.Contains("<AnyoneCanUse>true</AnyoneCanUse>", MyGameHost.SaveWorldXml());
+        }
+
+        /// <summary>J21: a block whose grid loses power stops working at the next power check (each 100th frame), and works again once power is back.</summary>
+        [Fact]
+        public void BlockPowerCheckStopsABlockWithoutPower()
+        {
+            LoadGame();
+            LoadGrid(Block("FunctionalBlock", 7001, Component("BlockPowerCheckComponent")));
+            var block = Get<MyFunctionalBlock>(7001);
+            block.ResourceSink.Init(MyStringHash.GetOrCompute("Utility"), 1f, () => 1f);
+            MyGameHost.RunFrames(100);
+            Assert.True(block.IsWorking);
+
+            block.CubeGrid.GridSystems.ResourceDistributor.ResourceState = MyResourceStateEnum.NoPower;
+            MyGameHost.RunFrames(99);
+            Assert.True(block.IsWorking);
+            MyGameHost.RunFrames(1);
+            Assert.False(block.IsWorking);
+
+            block.CubeGrid.GridSystems.ResourceDistributor.ResourceState = MyResourceStateEnum.Ok;
+            MyGameHost.RunFrames(100);
+            Assert.True(block.IsWorking);
+        }
+
+        /// <summary>J21: the conveyor end pulls only by its definition's filter, for the block's owner and inventory; without a push filter it pushes through an empty one.</summary>
+        [Fact]
+        public void ConveyorEndpointReportsItsPullAndPushInformation()
+        {
+            LoadGame();
+            LoadGrid("CargoContainer|7001|<Owner>42</Owner><ComponentContainer><Components>" + Component("ConveyorEndpointComponent") + "</Components></ComponentContainer>");
+            var cargo = Get<MyCargoContainer>(7001);
+            var endpoint = cargo.Components.Get<MyConveyorEndpointComponent>();
+
+            var pull = endpoint.GetPullInformation();
+            Assert.Equal(42, pull.OwnerID);
+            Assert.Same(cargo.GetInventory(), pull.Inventory);
+            Assert.Contains(new MyDefinitionId(MyDefinitionId.ParseType("Ore"), "Ice"), pull.Constraint.ConstrainedIds);
+            Assert.True(endpoint.AllowSelfPulling());
+            Assert.Equal("Empty constraint", endpoint.GetPushInformation().Constraint.Description);
+        }
+
+        /// <summary>A solar panel (facing -Z) with one pivot in a grid with physics; the sun's direction is set before the frames run.</summary>
+        private static MyNewSolarGameLogicComponent LoadSolarPanel(Vector3 directionToSun, bool occluded)
+        {
+            LoadGame();
+            MySession.Static.RegisterComponent(new MySectorWeatherComponent());
+            MySector.DirectionToSunNormalized = directionToSun;
+            LoadGrid(Block("FunctionalBlock", 7001, Component("NewSolarGameLogicComponent"), Component("SolarOccludableComponent")));
+            Get<MyCubeGrid>(7000).IsSolarOccluded = occluded;
+            return Get<MyFunctionalBlock>(7001).Components.Get<MyNewSolarGameLogicComponent>();
+        }
+
+        /// <summary>J21: the panel gives the share of its full output that the sun's angle allows; a shaded grid or a sun behind it gives none.</summary>
+        [Theory]
+        [InlineData(0f, 0f, -1f, false, 1f)]
+        [InlineData(0f, 0.6f, -0.8f, false, 0.8f)]
+        [InlineData(0f, 0f, -1f, true, 0f)]
+        [InlineData(0f, 0f, 1f, false, 0f)]
+        public void SolarPanelOutputFollowsTheSun(float x, float y, float z, bool occluded, float expected)
+        {
+            MyNewSolarGameLogicComponent solar = LoadSolarPanel(new Vector3(x, y, z), occluded);
+
+            MyGameHost.RunFrames(100);
+
+            Assert.Equal(expected, solar.MaxOutput, 3);
+        }
+    }
+}

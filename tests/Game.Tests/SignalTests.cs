@@ -1,0 +1,146 @@
+using System.Linq;
+using Sandbox;
+using Sandbox.Game.Entities;
+using Sandbox.Game.Entities.Character;
+using Sandbox.Game.Entities.Cube;
+using Sandbox.Game.Gui;
+using Sandbox.Game.Multiplayer;
+using Sandbox.Game.World;
+using SpaceEngineers.Game.Entities.Blocks;
+using SpaceEngineers.Game.EntityComponents.Blocks;
+using VRage.Game;
+using VRage.GameServices;
+using Xunit;
+using static Game.Tests.BlockComponentTests;
+
+namespace Game.Tests
+{
+    public class SignalTests
+    {
+        private static string Transponder(long id, long owner, int channel, string receiverBody = "") =>
+            $"TransponderBlock|{id}|<SubtypeName>Transponder</SubtypeName><Owner>{owner}</Owner><ComponentContainer><Components>" +
+            Component("SignalChannelEntityComponent", "Transponder", $"<Channel>{channel}</Channel>") +
+            Component("SignalSenderEntityComponent", "Transponder") +
+            Component("SignalReceiverEntityComponent", "Transponder", receiverBody) +
+            "</Components></ComponentContainer>";
+
+        /// <summary>
+        /// A grid with an antenna, a sending transponder (7002, channel 5, owner 42), a receiving one (7003) whose
+        /// toolbar switches block 7004 off, and that block.
+        /// </summary>
+        private static (MyTransponderBlock, MyFunctionalBlock) LoadTransponders(long receiverOwner, int receiverChannel, string filter)
+        {
+            LoadGame();
+            string toolbar = "<Toolbar><Slots><Slot><Index>0</Index><Data xsi:type=\"MyObjectBuilder_ToolbarItemTerminalBlock\"><BlockEntityId>7004</BlockEntityId><_Action>OnOff_Off</_Action></Data></Slot></Slots></Toolbar>";
+            LoadGrid("RadioAntenna|7001|", Transponder(7002, 42, 5), Transponder(7003, receiverOwner, receiverChannel, $"<RelationFilter>{filter}</RelationFilter>{toolbar}"), "FunctionalBlock|7004|");
+            MyGameHost.RunFrames(1);
+            return (Get<MyTransponderBlock>(7002), Get<MyFunctionalBlock>(7004));
+        }
+
+        /// <summary>J16: a transponder's signal reaches the other transponder on its channel, which runs its toolbar.</summary>
+        [Fact]
+        public void TransponderSignalRunsTheReceiversToolbar()
+        {
+            var (sender, target) = LoadTransponders(42, 5, "Factions");
+            int triggered = 0;
+            ((SpaceEngineers.Game.ModAPI.IMyTransponder)Get<MyTransponderBlock>(7003)).TriggeredBySignal += channel => triggered = channel;
+
+            sender.SendSignal();
+
+            Assert.False(target.Enabled);
+            Assert.Equal(5, triggered);
+        }
+
+        /// <summary>A signal on another channel, or from a stranger past an owner-only or faction filter, triggers nothing; "everyone" takes it.</summary>
+        [Theory]
+        [InlineData(42, 6, "Factions", true)]
+        [InlineData(7, 5, "Owner", true)]
+        [InlineData(7, 5, "Factions", true)]
+        [InlineData(7, 5, "Everyone", false)]
+        public void ReceiverFiltersByChannelAndRelation(long receiverOwner, int receiverChannel, string filter, bool stillEnabled)
+        {
+            var (sender, target) = LoadTransponders(receiverOwner, receiverChannel, filter);
+
+            sender.SendSignal();
+
+            Assert.Equal(stillEnabled, target.Enabled);
+        }
+
+        /// <summary>A second signal in the same frame is dropped; the next frame sends again.</summary>
+        [Fact]
+        public void SenderSendsOncePerFrame()
+        {
+            var (sender, target) = LoadTransponders(42, 5, "Factions");
+            int received = 0;
+            ((SpaceEngineers.Game.ModAPI.IMyTransponder)Get<MyTransponderBlock>(7003)).SignalReceived += _ => received++;
+
+            sender.SendSignal();
+            sender.SendSignal();
+            Assert.Equal(1, received);
+
+            MyGameHost.RunFrames(1);
+            sender.SendSignal();
+            Assert.Equal(2, received);
+        }
+
+        /// <summary>The transponder's channel goes through its channel component, which keeps it within the definition's range.</summary>
+        [Fact]
+        public void TransponderChannelStaysInTheDefinitionsRange()
+        {
+            LoadTransponders(42, 5, "Factions");
+            var transponder = (SpaceEngineers.Game.ModAPI.Ingame.IMyTransponder)Get<MyTransponderBlock>(7002);
+
+            transponder.Channel = 100;
+            Assert.Equal(100, transponder.Channel);
+            transponder.Channel = 101;
+            Assert.Equal(100, transponder.Channel);
+        }
+
+        /// <summary>A player's character on an online player's account, and a broadcast controller (7005) of that player with two messages.</summary>
+        private static (MyChatBroadcastEntityComponent, long) LoadBroadcastController(string target, bool useAntenna)
+        {
+            LoadGame();
+            MyIdentity identity = MySession.Static.Players.CreateNewIdentity("Engineer");
+            var character = new MyCharacter();
+            character.Init(new MyObjectBuilder_EntityBase { EntityId = 7100 });
+            MyEntities.Add(character);
+            identity.ChangeCharacter(character);
+            MySession.Static.Players.CreateNewPlayer(identity, new MyPlayer.PlayerId(Sync.MyId));
+            LoadGrid("RadioAntenna|7001|", $"BroadcastController|7005|<SubtypeName>BroadcastController</SubtypeName><Owner>{identity.IdentityId}</Owner><ComponentContainer><Components>" +
+                Component("ChatBroadcastEntityComponent", "BroadcastController", $"<BroadcastTarget>{target}</BroadcastTarget><UseAntenna>{(useAntenna ? "true" : "false")}</UseAntenna><CustomName>Station</CustomName><Messages><string>Hello</string><string>Bye</string></Messages>") +
+                "</Components></ComponentContainer>");
+            return (Get<MyBroadcastController>(7005).Components.Get<MyChatBroadcastEntityComponent>(), identity.IdentityId);
+        }
+
+        /// <summary>J16: the broadcast controller sends its message over the antennas to the player's character, in its owner's name.</summary>
+        [Fact]
+        public void BroadcastControllerSendsItsMessageToThePlayer()
+        {
+            var (chat, playerId) = LoadBroadcastController("2", true);
+
+            chat.SendMessage(1);
+
+            var message = Assert.Single(MyHud.Chat.Messages);
+            Assert.Equal(("Bye", ChatChannel.Private, playerId, "[Engineer] Station"), message);
+        }
+
+        /// <summary>A message sent within the antispam time waits in the buffer; without antennas only those aboard the grid hear it.</summary>
+        [Fact]
+        public void BroadcastControllerHoldsBackAQuickSecondMessage()
+        {
+            var (chat, _) = LoadBroadcastController("2", true);
+
+            chat.SendMessage(0);
+            chat.SendMessage(1);
+
+            Assert.Equal(new[] { "Hello" }, MyHud.Chat.Messages.Select(m => m.Text));
+            var info = new System.Text.StringBuilder();
+            chat.UpdateDetailedInfo(info);
+            Assert.Contains("BroadcastController_DetailInfo_MessagesInBuffer", info.ToString());
+
+            (chat, _) = LoadBroadcastController("2", false);
+            chat.SendMessage(0);
+            Assert.Empty(MyHud.Chat.Messages);
+        }
+    }
+}
