@@ -1,6 +1,4 @@
-// UI framework stand-in: colors, brushes, images and the image and font managers.
-using System.Collections.Generic;
-
+// UI framework stand-in: colors, brushes, images, and the image and font managers (offline nothing is loaded).
 namespace EmptyKeys.UserInterface.Media
 {
 	public enum Stretch { None, Fill, Uniform, UniformToFill }
@@ -53,22 +51,18 @@ namespace EmptyKeys.UserInterface.Media
 	public partial class ImageManager
 	{
 		public static ImageManager Instance { get; } = new ImageManager();
-		public HashSet<string> Images { get; } = new HashSet<string>();
 
 		public void AddImage(string asset)
 		{
-			Images.Add(asset);
 		}
 	}
 
 	public partial class FontManager
 	{
 		public static FontManager Instance { get; } = new FontManager();
-		public HashSet<string> Fonts { get; } = new HashSet<string>();
 
 		public void AddFont(string familyName, float size, FontStyle style, string asset)
 		{
-			Fonts.Add(asset);
 		}
 	}
 }

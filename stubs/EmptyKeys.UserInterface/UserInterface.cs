@@ -14,9 +14,6 @@ namespace EmptyKeys.UserInterface
 	public enum VerticalAlignment { Top, Center, Bottom, Stretch }
 	public enum Visibility { Visible, Hidden, Collapsed }
 	public enum GridUnitType { Auto, Pixel, Star }
-	public enum TextWrapping { NoWrap, Wrap }
-	public enum TextAlignment { Left, Right, Center }
-	public enum TextTrimming { None, CharacterEllipsis, WordEllipsis }
 
 	public partial class DependencyProperty
 	{
@@ -54,12 +51,6 @@ namespace EmptyKeys.UserInterface
 		protected T Get<T>(DependencyProperty property)
 		{
 			return GetValue(property) is T value ? value : default(T);
-		}
-
-		public Binding GetBinding(DependencyProperty property)
-		{
-			m_bindings.TryGetValue(property, out Binding binding);
-			return binding;
 		}
 
 		public void SetBinding(DependencyProperty property, Binding binding)
@@ -166,8 +157,6 @@ namespace EmptyKeys.UserInterface
 		public DependencyProperty Property { get; set; }
 		public object Value { get; set; }
 
-		public Setter() { }
-
 		public Setter(DependencyProperty property, object value)
 		{
 			Property = property; Value = value;
@@ -184,7 +173,6 @@ namespace EmptyKeys.UserInterface
 	public partial class Style
 	{
 		public Type TargetType { get; set; }
-		public Style BasedOn { get; set; }
 		public List<Setter> Setters { get; } = new List<Setter>();
 		public List<Trigger> Triggers { get; } = new List<Trigger>();
 
@@ -196,27 +184,15 @@ namespace EmptyKeys.UserInterface
 		}
 	}
 
-	/// <summary>Builds an element per item through the generated method.</summary>
+	/// <summary>The generated method that builds an element per item.</summary>
 	public partial class DataTemplate
 	{
-		private readonly Func<UIElement, UIElement> m_create;
-
 		public DataTemplate(Func<UIElement, UIElement> create)
 		{
-			m_create = create;
+			Create = create;
 		}
 
-		public DataTemplate(Type dataType, Func<UIElement, UIElement> create) : this(create)
-		{
-			DataType = dataType;
-		}
-
-		public Type DataType { get; }
-
-		public UIElement LoadContent(UIElement parent)
-		{
-			return m_create(parent);
-		}
+		public Func<UIElement, UIElement> Create { get; }
 	}
 }
 

@@ -1,4 +1,4 @@
-// Engine stand-in: the game service (store, DLCs, achievements): offline and unpaid; only a test sets what is installed or unlocked.
+// Engine stand-in: the game service (store, DLCs, achievements): offline and unpaid; nothing is unlocked, and only a test sets which DLCs are installed.
 using System.Collections.Generic;
 
 namespace Sandbox.Engine.Networking
@@ -8,11 +8,10 @@ namespace Sandbox.Engine.Networking
         public static bool IsActive { get; set; }
         public static MyGameServiceInfo Service { get; } = new MyGameServiceInfo();
         public static HashSet<uint> InstalledDlcs { get; } = new HashSet<uint>();
-        public static HashSet<string> UnlockedAchievements { get; } = new HashSet<string>();
 
         public static bool IsDlcInstalled(uint dlcId) => InstalledDlcs.Contains(dlcId);
 
-        public static MyAchievement GetAchievement(string name, string statName) => new MyAchievement { IsUnlocked = UnlockedAchievements.Contains(name) };
+        public static MyAchievement GetAchievement(string name, string statName) => new MyAchievement();
 
         public static void OpenInShop(string shopItemId) { }
     }
@@ -24,6 +23,6 @@ namespace Sandbox.Engine.Networking
 
     public partial class MyAchievement
     {
-        public bool IsUnlocked { get; set; }
+        public bool IsUnlocked { get; }
     }
 }

@@ -16,7 +16,6 @@ namespace Sandbox.Game.Gui
         {
             public LoadListResult(bool crossPlatformOnly) { }
 
-            public bool IsCompleted => true;
             public List<MyWorkshopItem> SubscribedWorlds { get; set; }
         }
 

@@ -26,8 +26,6 @@ namespace Sandbox.Graphics.GUI
 
         public void AddItem(long key, string value) => m_items.Add((key, value));
 
-        public void ClearItems() => m_items.Clear();
-
         public void SelectItemByIndex(int index)
         {
             m_selectedKey = m_items[index].Key;
@@ -36,15 +34,6 @@ namespace Sandbox.Graphics.GUI
 
         public void TriggerItemSelected() => ItemSelected?.Invoke();
 
-        public int GetItemsCount() => m_items.Count;
-
         public long GetSelectedKey() => m_selectedKey ?? -1;
-
-        public void SelectItemByKey(long key, bool sendEvent = true)
-        {
-            m_selectedKey = key;
-            if (sendEvent)
-                ItemSelected?.Invoke();
-        }
     }
 }

@@ -18,7 +18,5 @@ namespace Sandbox.Graphics.GUI
         public string[] Textures { get; private set; }
 
         public void SetTexture(string texture) => Textures = new[] { texture };
-
-        public void SetTextures(string[] textures) => Textures = textures;
     }
 }

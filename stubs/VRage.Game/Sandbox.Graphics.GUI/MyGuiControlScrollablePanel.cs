@@ -1,14 +1,12 @@
-// Engine stand-in: a panel that scrolls the control it holds.
+// Engine stand-in: a panel that scrolls the control it holds; offline nothing scrolls.
 namespace Sandbox.Graphics.GUI
 {
     public partial class MyGuiControlScrollablePanel : MyGuiControlBase
     {
         public MyGuiControlScrollablePanel(MyGuiControlBase scrolledControl)
         {
-            ScrolledControl = scrolledControl;
         }
 
-        public MyGuiControlBase ScrolledControl { get; set; }
         public bool ScrollbarVEnabled { get; set; }
         public float VerticalScrollbarValue { get; private set; }
 

@@ -1,6 +1,5 @@
 // Engine stand-in: a one-line text box.
 using System;
-using System.Text;
 using VRageMath;
 
 namespace Sandbox.Graphics.GUI
@@ -23,7 +22,5 @@ namespace Sandbox.Graphics.GUI
         public MyGuiControlTextboxStyleEnum VisualStyle { get; set; }
 
         public event Action<MyGuiControlTextbox> TextChanged;
-
-        public void SetText(StringBuilder text) => Text = text.ToString();
     }
 }

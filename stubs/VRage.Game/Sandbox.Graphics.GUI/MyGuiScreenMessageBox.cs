@@ -30,15 +30,11 @@ namespace Sandbox.Graphics.GUI
         public MyGuiScreenMessageBox(StringBuilder messageText, StringBuilder messageCaption, Action<ResultEnum> callback)
         {
             MessageText = messageText;
-            MessageCaption = messageCaption;
-            Callback = callback;
         }
 
         public bool SkipTransition { get; set; }
         public bool InstantClose { get; set; } = true;
         public StringBuilder MessageText { get; }
-        public StringBuilder MessageCaption { get; }
-        public Action<ResultEnum> Callback { get; }
 
         public override string GetFriendlyName() => "MyGuiScreenMessageBox";
     }

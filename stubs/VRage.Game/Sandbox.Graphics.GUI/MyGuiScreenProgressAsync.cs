@@ -7,7 +7,6 @@ namespace Sandbox.Graphics.GUI
 {
     public partial interface IMyAsyncResult
     {
-        bool IsCompleted { get; }
     }
 
     public partial class MyGuiScreenProgressAsync : MyGuiScreenBase
