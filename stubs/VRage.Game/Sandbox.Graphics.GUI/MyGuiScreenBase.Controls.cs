@@ -1,18 +1,29 @@
-// Engine stand-in: a screen's place, size and controls; closing it now is closing it.
+// Engine stand-in: a screen's place, size, colors, controls and focus; closing it now is closing it.
+using System;
+using VRage.Utils;
 using VRageMath;
 
 namespace Sandbox.Graphics.GUI
 {
-    public abstract partial class MyGuiScreenBase
+    public abstract partial class MyGuiScreenBase : IMyGuiControlsParent
     {
+        protected const string GAMEPAD_HELP_LABEL_NAME = "GamepadHelp";
+
+        protected Vector4? m_backgroundColor;
+        protected Vector4? m_backgroundFadeColor;
+        protected float m_transitionAlpha = 1f;
+        protected MyGuiControlLabel m_gamepadHelpLabel;
+        private bool m_visible = true;
+
         protected MyGuiScreenBase()
         {
         }
 
-        protected MyGuiScreenBase(Vector2 position, Vector4? backgroundColor = null, Vector2? size = null, bool isTopMostScreen = false,
+        protected MyGuiScreenBase(Vector2? position = null, Vector4? backgroundColor = null, Vector2? size = null, bool isTopMostScreen = false,
             string backgroundTexture = null, float backgroundTransition = 0f, float guiTransition = 0f)
         {
-            Position = position;
+            Position = position ?? Vector2.Zero;
+            m_backgroundColor = backgroundColor;
             Size = size;
         }
 
@@ -20,6 +31,26 @@ namespace Sandbox.Graphics.GUI
         public Vector2? Size { get; set; }
         public bool EnabledBackgroundFade { get; set; }
         public MyGuiControls Controls { get; } = new MyGuiControls();
+        public MyGuiControlBase FocusedControl { get; set; }
+        public MyStringId GamepadHelpTextId { get; set; }
+
+        public bool Visible
+        {
+            get { return m_visible; }
+            set
+            {
+                if (m_visible == value)
+                    return;
+                m_visible = value;
+                VisibleChanged?.Invoke(this, value);
+            }
+        }
+
+        public event Action<object, bool> VisibleChanged;
+
+        public Vector2 GetPosition() => Position;
+
+        protected virtual void Canceling() => CloseScreen();
 
         public void CloseScreenNow() => CloseScreen();
     }
