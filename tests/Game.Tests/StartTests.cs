@@ -31,6 +31,18 @@ namespace Game.Tests
             Assert.Equal(120, Sandbox.Game.World.MySession.Static.GameplayFrameCounter);
         }
 
+        /// <summary>A definition of the shipped file is made by the class its MyDefinitionType attribute names, with its values.</summary>
+        [Fact]
+        public void ShippedDefinitionsLoadByTheirDefinitionType()
+        {
+            MyGameHost.Reset();
+            MyGameHost.RegisterAssembly(typeof(SpaceEngineers.Game.Definitions.MyDemoComponentDefinition).Assembly);
+            MyGameHost.LoadDefinitions(Path.Combine(AppContext.BaseDirectory, "Data", "Definitions.xml"));
+            var demo = Sandbox.Definitions.MyDefinitionManager.Static.GetDefinition<SpaceEngineers.Game.Definitions.MyDemoComponentDefinition>(
+                new VRage.Game.MyDefinitionId(typeof(Sandbox.ObjectBuilders.Definitions.MyObjectBuilder_DemoComponentDefinition), "Demo"));
+            Assert.Equal((0.5f, 3, "demo"), (demo.Float, demo.Int, demo.String));
+        }
+
         [Fact]
         public void StartRefusesAMissingFrameCount()
         {
