@@ -48,14 +48,14 @@ namespace Game.Tests
         private MyCharacter m_character;
 
         /// <summary>Loads the world as the start does (the engine's contract system comes with it); a faction with a station 50 km away and a player at the origin join it.</summary>
-        private void Load(MyStationTypeEnum stationType = MyStationTypeEnum.SpaceStation, double stationDistance = 50000)
+        private void Load(MyStationTypeEnum stationType = MyStationTypeEnum.SpaceStation, double stationDistance = 50000, string world = World)
         {
             MyGameHost.Reset();
             MyGameHost.RegisterAssembly(typeof(MyContractRiskSessionComponent).Assembly);
             MyGameHost.LoadDefinitionsXml(Definitions);
             MyDefinitionManager.Static.AddDefinition(new MyContractTypeDeliverDefinition { Id = new MyDefinitionId(typeof(MyObjectBuilder_DefinitionBase), "Deliver"), MinimumMoney = 50000 });
             MyDefinitionManager.Static.AddDefinition(new MyContractTypeGridHaulingDefinition { Id = new MyDefinitionId(typeof(MyObjectBuilder_DefinitionBase), "Haul"), MinimumMoney = 70000, UseExternalGrid = true });
-            MyGameHost.LoadWorldXml(World);
+            MyGameHost.LoadWorldXml(world);
             m_contracts = MySession.Static.GetComponent<MySessionComponentContractSystem>();
             var faction = new MyFaction { FactionId = 10 };
             faction.Stations.Add(new MyStation { Id = 20, Position = new Vector3D(stationDistance, 0, 0), Type = stationType });
@@ -144,6 +144,19 @@ namespace Game.Tests
             Assert.Equal(4001, contract.TargetGridId);
             Assert.Equal(MyContractStateEnum.Active, contract.State);
             Assert.Equal(MyCommonTexts.Contract_Triggered_Accepted, MyHud.Notifications.Shown.Last().Text);
+        }
+
+        [Fact]
+        public void EncounterTriggerIsKeptInTheSavedWorld()
+        {
+            Load();
+            MySpawnGroupDefinition.OnSpawnGroupGridsCreated(new List<MyCubeGrid> { Encounter() }, TriggeringGroup(), 0);
+            string saved = MyGameHost.SaveWorldXml();
+
+            Load(world: saved);
+            Encounter().Components.Get<MyTriggerAggregate>().ChildComponents.Single().PlayerEntered(m_identity.IdentityId);
+
+            Assert.IsType<MyContractGridHauling>(Assert.Single(m_contracts.ActiveContracts));
         }
 
         [Theory]
