@@ -1,11 +1,14 @@
+using System;
 using System.Linq;
 using Sandbox;
 using Sandbox.Common.ObjectBuilders;
 using Sandbox.Game.Entities;
 using Sandbox.Game.Entities.Character;
+using Sandbox.Game.Gui;
 using Sandbox.Game.Multiplayer;
 using Sandbox.Game.Screens.Helpers;
 using Sandbox.Game.World;
+using Sandbox.Graphics.GUI;
 using SpaceEngineers.Game.EntityComponents.GameLogic;
 using SpaceEngineers.Game.SessionComponents;
 using VRageMath;
@@ -13,7 +16,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>J09: the global and planetary encounter generators, the encounter component and the NPC grid claim component, as the start loads them.</summary>
+    /// <summary>J09: the global and planetary encounter generators, the encounter component, the NPC grid claim component and the encounters debug screen, as the start loads them.</summary>
     public class EncounterTests
     {
         private const string Definitions = @"<MyObjectBuilder_Definitions xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance""><Definitions>
@@ -82,6 +85,20 @@ namespace Game.Tests
             MyGps gps = MySession.Static.Gpss.GetGpsByEntityId(m_human.IdentityId, grid.EntityId);
             Assert.Equal(255, gps.GPSColor.R);
             Assert.InRange(SavedTimer(encounter.EncounterId), 90, 179);
+        }
+
+        [Fact]
+        public void DebugScreenButtonForcesASpawnBeforeItsTime()
+        {
+            Load(string.Format(GlobalWorld, "", "").Replace("<GlobalEncounterTimer>0</GlobalEncounterTimer>", ""));
+            var screen = (MyGuiScreenBase)Activator.CreateInstance(MyGuiScreenFactoryService.ScreenTypes["MyGuiScreenDebugEncounters"]);
+            MyGameHost.RunFrames(1);
+            Assert.Empty(MyEntities.GetEntities().OfType<MyCubeGrid>());
+
+            screen.Controls.OfType<MyGuiControlButton>().Single(b => b.Text == "Force GE Spawn").PressButton();
+            MyGameHost.RunFrames(1);
+
+            Assert.Equal("Wreck", Outpost().Components.Get<MyGlobalEncounterComponent>().SpawnGroupName);
         }
 
         [Fact]

@@ -14,6 +14,8 @@ namespace VRage.Utils
 
         public static readonly MyStringHash NullOrEmpty = default;
 
+        public static explicit operator int(MyStringHash hash) => hash.m_hash;
+
         private int m_hash;
 
         public string String

@@ -1,4 +1,5 @@
 // Engine stand-in: the triangles of a voxel storage; there are none, so a line hits nothing.
+using VRage.Game;
 using VRage.Game.Models;
 using VRageMath;
 

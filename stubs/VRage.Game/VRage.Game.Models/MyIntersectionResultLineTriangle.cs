@@ -1,15 +1,8 @@
-// Engine stand-in: a line and triangle intersection, and the flags of such a query.
+// Engine stand-in: a line and triangle intersection.
 namespace VRage.Game.Models
 {
     public partial struct MyIntersectionResultLineTriangle
     {
         public float Distance;
-    }
-
-    public enum IntersectionFlags
-    {
-        DIRECT_TRIANGLES = 1,
-        FLIPPED_TRIANGLES = 2,
-        ALL_TRIANGLES = 3
     }
 }

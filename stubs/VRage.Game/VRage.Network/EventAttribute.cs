@@ -15,6 +15,7 @@ namespace VRage.Network
         Admin = 32,
         Identity = 64,
         Sender = 128,
+        Authorship = 256,
     }
 
     [AttributeUsage(AttributeTargets.Method)]
