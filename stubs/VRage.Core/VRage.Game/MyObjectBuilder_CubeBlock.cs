@@ -100,6 +100,7 @@ namespace VRage.Game
     [MyObjectBuilderDefinition]
     public class MyObjectBuilder_UserControllableGun : MyObjectBuilder_FunctionalBlock
     {
+        public bool IsShootingFromTerminal;
     }
 
     [MyObjectBuilderDefinition]

@@ -28,6 +28,8 @@ namespace VRageMath
             All = Forward | Backward | Left | Right | Up | Down,
         }
 
+        public static DirectionFlags GetDirectionFlag(Direction direction) => (DirectionFlags)(1 << (int)direction);
+
         /// <summary>Whether the vector is one of the six unit axis vectors.</summary>
         public static bool IsBaseDirection(ref Vector3 vec) =>
             Math.Abs(vec.X) + Math.Abs(vec.Y) + Math.Abs(vec.Z) == 1f && (vec.X * vec.Y == 0f && vec.Y * vec.Z == 0f && vec.X * vec.Z == 0f);

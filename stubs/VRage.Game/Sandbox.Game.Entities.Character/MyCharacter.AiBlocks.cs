@@ -1,10 +1,29 @@
-// Engine stand-in: a character announces its death (see MyCharacter).
+// Engine stand-in: a character announces its death; the data of a target lock; the logic and blackboard of a bot character; its player's admin flags (none offline) (see MyCharacter).
 using System;
+using Sandbox.Game.AI;
+using Sandbox.Game.AI.Logic;
+using VRage.Game;
+using VRage.Utils;
 
 namespace Sandbox.Game.Entities.Character
 {
     public partial class MyCharacter
     {
         public event Action<MyCharacter> CharacterDied;
+        public event Action<IMyBot, IMyBot> OnBotLogicChanged;
+
+        public MyBotLogic BotLogic { get; set; }
+
+        public bool HasPlayerFlag(AdminSettingsEnum flag) => false;
+
+        public bool TryGetBotMemory<T>(MyStringId id, out T value) where T : MyBBMemoryValue
+        {
+            value = null;
+            return BotLogic?.Bot?.BotMemory?.CurrentTreeBotMemory.TryGetFromBlackboard(id, out value) == true;
+        }
+
+        public partial struct MyTargetData
+        {
+        }
     }
 }

@@ -1,10 +1,13 @@
-// Engine stand-in: the shape of a grid's physics and its mass (see MyGridPhysics).
+// Engine stand-in: the physics of a grid: its shape, mass and velocity, which a world or a test sets (see MyGridPhysics).
 using Havok;
+using VRage.Game.Components;
 
 namespace Sandbox.Game.Entities.Cube
 {
-    public partial class MyGridPhysics
+    public partial class MyGridPhysics : MyPhysicsComponentBase
     {
         public HkShapeMassHolder Shape { get; } = new HkShapeMassHolder();
+
+        public float Mass { get; set; }
     }
 }

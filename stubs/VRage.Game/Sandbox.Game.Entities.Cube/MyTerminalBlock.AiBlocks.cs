@@ -1,5 +1,7 @@
 // Engine stand-in: a terminal block hears of each component added to it (see MyTerminalBlock.Init), adds its components' controls and builds its detailed info on entering the scene.
 using System;
+using System.Collections.Generic;
+using Sandbox.Game.EntityComponents;
 using VRage.Game.Components.Interfaces;
 
 namespace Sandbox.Game.Entities.Cube
@@ -14,6 +16,8 @@ namespace Sandbox.Game.Entities.Cube
             RefreshCustomInfo();
         }
 
-        protected void CreateTerminalsComponentControls<T>(object filter) where T : MyTerminalBlock => CreateTerminalsComponentControls<T>();
+        protected void CreateTerminalsComponentControls<T>(List<IMyTerminalControlsProviderComponent> components) where T : MyTerminalBlock => CreateTerminalsComponentControls<T>();
+
+        protected void CreateTerminalsComponentControls(List<IMyTerminalControlsProviderComponent> components) { }
     }
 }

@@ -11,6 +11,10 @@ namespace Sandbox.Game.Entities.Planet
         public Vector3D? GetPointOnPlanetAboveSurfaceInSphere(Vector3D position, Vector3D center, float minRange, float maxRange, float minAngle, bool randomAngle,
             int angleSteps, int rangeSteps, float angle, float minHeightAboveTerrain, int maxAttempts, Func<Vector3D, bool> testPlaceInSpaceCheck) => null;
 
+        public float GetHeightFromSurface(Vector3D position) => float.MaxValue;
+
+        public MyPlanet GetClosestPlanet(Vector3D position) => null;
+
         public Vector3D? GetAnyOnPlanetAboveSurface(Vector3 gravity, Vector3D center, float minRange, float maxRange, float minHeightAboveTerrain = 0, Func<Vector3D, bool> testPlaceInSpaceCheck = null) => null;
     }
 }

@@ -24,6 +24,9 @@ namespace Sandbox.Game.Entities
         public float DistancePrecisionMultiplier { get; set; } = 1f;
         public bool SerializeForCopy { get; set; }
         public bool IsCorrectRotationNeeded { get; set; }
+        public bool AdaptiveRotationSpeed { get; set; }
+        public MatrixD RelatedMatrixCurrent => RelativeMatrix;
+        public Vector3D RelatedCoordsOriginal => RelatedEntityWorldOffsetOriginal;
 
         public MyAutopilotWaypoint(Vector3D coords, string name, object actions = null, object indexes = null, bool draw = false)
             : this(MatrixD.CreateTranslation(coords), name) { }

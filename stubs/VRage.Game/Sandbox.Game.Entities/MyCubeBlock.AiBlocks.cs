@@ -1,9 +1,11 @@
-// Engine stand-in: a block's hooks when the grid's systems take it in and let it go, and whether it is a build preview (see MyCubeBlock).
+// Engine stand-in: a block's hooks when the grid's systems take it in and let it go, and its orientation in the grid (see MyCubeBlock).
+using VRageMath;
+
 namespace Sandbox.Game.Entities
 {
     public partial class MyCubeBlock
     {
-        public bool IsPreview { get; set; }
+        public MyBlockOrientation Orientation { get; set; } = new MyBlockOrientation(Base6Directions.Direction.Forward, Base6Directions.Direction.Up);
 
         public virtual void OnRegisteredToGridSystems() { }
 

@@ -1,4 +1,4 @@
-// Engine stand-in: a grid's physics, thrust and power switch (see MyCubeGrid).
+// Engine stand-in: a grid's physics, mass, thrust, power switch and connections (see MyCubeGrid).
 using System;
 using System.Collections.Generic;
 using Sandbox.Game.Entities.Cube;
@@ -9,15 +9,23 @@ namespace Sandbox.Game.Entities
 {
     public partial class MyCubeGrid
     {
-        public MyGridPhysics Physics { get; set; } = new MyGridPhysics();
+        public new MyGridPhysics Physics { get; set; } = new MyGridPhysics();
+
+        public event Action<MyCubeGrid, GridLinkTypeEnum> OnConnectionChangeCompleted;
+
+        public float GetCurrentMass() => Physics?.Mass ?? 0f;
 
         public MyEntityThrustComponent EntityThrustComponent => Components.Get<MyEntityThrustComponent>();
 
         public bool IsPowerSwitchOn { get; set; } = true;
 
-        public void GetConnectedGrids(GridLinkTypeEnum type, Action<MyCubeGrid> collector)
+    }
+
+    public static partial class MyCubeGridExtensions
+    {
+        public static void GetConnectedGrids(this MyCubeGrid self, GridLinkTypeEnum type, Action<MyCubeGrid> collector)
         {
-            foreach (MyCubeGrid grid in GetConnectedGrids(type))
+            foreach (MyCubeGrid grid in self.GetConnectedGrids(type))
                 collector(grid);
         }
     }

@@ -54,6 +54,6 @@ namespace Sandbox.Game.Entities
 
         public bool IsInSameLogicalGroupAs(IMyCubeGrid other) => other == this;
 
-        public List<MyCubeGrid> GetConnectedGrids(GridLinkTypeEnum type) => new List<MyCubeGrid> { this };
+        public List<MyCubeGrid> GetConnectedGrids(GridLinkTypeEnum type, List<MyCubeGrid> output = null) => new List<MyCubeGrid> { this };
     }
 }

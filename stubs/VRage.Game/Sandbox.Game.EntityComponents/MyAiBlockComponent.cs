@@ -3,6 +3,8 @@
 using System;
 using Sandbox.Common.ObjectBuilders;
 using Sandbox.Game.Entities;
+using Sandbox.Game.Entities.Cube;
+using VRage.Game.ModAPI;
 using Sandbox.ModAPI;
 using VRage.Game.Components;
 using VRage.Game.ObjectBuilders.ComponentSystem;
@@ -11,7 +13,7 @@ namespace Sandbox.Game.EntityComponents
 {
     [MyComponentType(typeof(MyAiBlockComponent))]
     [MyComponentBuilder(typeof(MyObjectBuilder_AiBlockComponent), true)]
-    public partial class MyAiBlockComponent : MyEntityComponentBase, IMyAiBlockComponent
+    public partial class MyAiBlockComponent : MyEntityComponentBase, IMyAiBlockComponent, IMyTerminalControlsProviderComponent
     {
         private bool m_isActivated = true;
 
@@ -33,6 +35,10 @@ namespace Sandbox.Game.EntityComponents
                 (Entity as MyCubeBlock)?.CubeGrid?.GridSystems.AiBlockSystem.ActivateComponent(this);
             }
         }
+
+        public int TerminalControlCreationPriority => 0;
+
+        public void CreateTerminalControls<T>() where T : MyTerminalBlock { }
 
         public override bool IsSerialized() => true;
 

@@ -8,5 +8,6 @@ namespace Sandbox.Game.GameSystems
         public MyGroupControlSystem ControlSystem { get; } = new MyGroupControlSystem();
         public MyGridLandingSystem LandingSystem { get; } = new MyGridLandingSystem();
         public MyGridWheelSystem WheelSystem { get; } = new MyGridWheelSystem();
+        public MyGridLockingSystem GridLockingSystem { get; } = new MyGridLockingSystem();
     }
 }

@@ -31,6 +31,7 @@ namespace Sandbox.Game.Screens.Helpers
 
         public void SetItemAtIndex(int index, MyToolbarItem item) => m_items[index] = item;
         public MyToolbarItem GetItemAtIndex(int index) => m_items[index];
+        public void ActivateAllItemsAtSlot(int slot) => m_items[slot]?.Activate();
         public MyObjectBuilder_Toolbar GetObjectBuilder()
         {
             var builder = new MyObjectBuilder_Toolbar();

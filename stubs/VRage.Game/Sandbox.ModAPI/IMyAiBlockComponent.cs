@@ -1,6 +1,7 @@
 // Engine stand-in: the AI component of an AI block: whether its behaviour is activated, and its kind.
 using System;
 using Sandbox.Game.Entities;
+using VRage.Game.ModAPI;
 using VRage.Game.Entity;
 
 namespace Sandbox.ModAPI

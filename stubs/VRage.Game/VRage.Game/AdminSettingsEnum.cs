@@ -8,5 +8,6 @@ namespace VRage.Game
     {
         None = 0,
         UseTerminals = 1 << 0,
+        Untargetable = 1 << 1,
     }
 }

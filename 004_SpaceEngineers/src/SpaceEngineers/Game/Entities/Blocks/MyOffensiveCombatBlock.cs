@@ -541,7 +541,7 @@ namespace SpaceEngineers.Game.Entities.Blocks
 			base.UpdateDetailedInfo(detailedInfo);
 
 			bool enemyFound = false;
-			if (TryGetSelectedAttackPattern(out var attackPatternComponent))
+			if (TryGetSelectedAttackPattern(out IMyAttackPatternComponent attackPatternComponent))
 			{
 				var offComp = attackPatternComponent as MyOffensiveCombatAbstractComponent;
 				if (offComp != null && Components.TryGet<MyAiBlockComponent>(out var aiBlockComponent))

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using VRage.Game;
 using VRage.ModAPI;
 using VRage.Sync;
-using VRage.Sync.SyncDirection;
+using static VRage.Sync.SyncDirection;
 using VRageMath;
 using Sandbox.ModAPI;
 using Sandbox.Game.Entities.Cube;

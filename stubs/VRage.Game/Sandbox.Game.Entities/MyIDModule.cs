@@ -1,7 +1,7 @@
 // Engine stand-in: the ownership of a block: its owner and with whom it is shared.
 using VRage.Game;
 
-namespace Sandbox.Game.Entities.Cube
+namespace Sandbox.Game.Entities
 {
     public partial class MyIDModule
     {

@@ -1,5 +1,5 @@
 // Engine stand-in: the kinds of AI block a grid may hold (the game's files name each kind in several ways).
-namespace Sandbox.Game.Entities
+namespace VRage.Game.ModAPI
 {
     public enum MyAiBlockType
     {

@@ -1,0 +1,8 @@
+// Engine stand-in: the script interface of the offensive combat block.
+namespace Sandbox.ModAPI.Ingame
+{
+    public partial interface IMyOffensiveCombatBlock
+    {
+        IMySearchEnemyComponent SearchEnemyComponent { get; }
+    }
+}

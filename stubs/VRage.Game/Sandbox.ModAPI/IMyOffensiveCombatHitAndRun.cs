@@ -1,0 +1,5 @@
+// Engine stand-in: an attack pattern of the offensive combat block.
+namespace Sandbox.ModAPI
+{
+    public partial interface IMyOffensiveCombatHitAndRun : IMyAttackPatternComponent { }
+}
