@@ -85,6 +85,7 @@ namespace Game.Tests
             MyGps gps = MySession.Static.Gpss.GetGpsByEntityId(m_human.IdentityId, grid.EntityId);
             Assert.Equal(255, gps.GPSColor.R);
             Assert.InRange(SavedTimer(encounter.EncounterId), 90, 179);
+            Assert.Contains($"<EncounterId>{encounter.EncounterId}</EncounterId>", MyGameHost.SaveWorldXml());
         }
 
         [Fact]
