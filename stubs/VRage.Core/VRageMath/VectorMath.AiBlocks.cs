@@ -6,6 +6,8 @@ namespace VRageMath
     public static partial class MathHelper
     {
         public static double Clamp(double value, double min, double max) => value < min ? min : value > max ? max : value;
+        public static double ToRadians(double degrees) => degrees * Math.PI / 180.0;
+        public const float PiOver2 = (float)(Math.PI / 2.0);
     }
 
     public static partial class MathHelperD
@@ -128,6 +130,7 @@ namespace VRageMath
     public partial struct Color
     {
         public static Color Coral => new Color(255, 127, 80);
+        public static Color Cyan => new Color(0, 255, 255);
 
         public Color(float r, float g, float b) : this((int)(r * 255f + 0.5f), (int)(g * 255f + 0.5f), (int)(b * 255f + 0.5f)) { }
 

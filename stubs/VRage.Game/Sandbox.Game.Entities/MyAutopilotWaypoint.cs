@@ -60,6 +60,8 @@ namespace Sandbox.Game.Entities
             IsCorrectRotationNeeded = builder.IsCorrectRotationNeeded;
         }
 
+        public static bool AreEqualByResultCoordinates(MyAutopilotWaypoint a, MyAutopilotWaypoint b) => a?.Coords == b?.Coords;
+
         public void InitToolbar() => Actions ??= new MyToolbarItem[9];
 
         public MyObjectBuilder_AutopilotWaypoint GetObjectBuilder() => new MyObjectBuilder_AutopilotWaypoint

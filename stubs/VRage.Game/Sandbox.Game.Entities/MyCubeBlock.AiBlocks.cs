@@ -7,6 +7,8 @@ namespace Sandbox.Game.Entities
     {
         public MyBlockOrientation Orientation { get; set; } = new MyBlockOrientation(Base6Directions.Direction.Forward, Base6Directions.Direction.Up);
 
+        protected virtual void OnOwnershipChanged() { }
+
         public virtual void OnRegisteredToGridSystems() { }
 
         public virtual void OnUnregisteredFromGridSystems() { }

@@ -12,6 +12,10 @@ namespace Sandbox.Game.Entities
         public new MyGridPhysics Physics { get; set; } = new MyGridPhysics();
 
         public event Action<MyCubeGrid, GridLinkTypeEnum> OnConnectionChangeCompleted;
+        public event Action<IMyCharacter> OnTargetLocked;
+
+        /// <summary>How many locks are on the grid, which a world or a test sets.</summary>
+        public int LockedByCount { get; set; }
 
         public float GetCurrentMass() => Physics?.Mass ?? 0f;
 

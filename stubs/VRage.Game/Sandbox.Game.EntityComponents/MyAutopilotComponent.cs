@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using Sandbox.Common.ObjectBuilders;
 using Sandbox.Game.Entities;
 using Sandbox.ModAPI.Ingame;
+using VRage.Game;
 using VRage.Game.Components;
 using VRage.Sync;
 using VRageMath;
@@ -65,6 +66,9 @@ namespace Sandbox.Game.EntityComponents
             get => m_currentWaypointIndex >= 0 && m_currentWaypointIndex < Waypoints.Count ? Waypoints[m_currentWaypointIndex] : null;
             set => CurrentWaypointIndex = value == null ? -1 : Waypoints.IndexOf(value);
         }
+
+        /// <summary>How much larger than the grid's cell the sphere around a waypoint is in which it counts as reached.</summary>
+        public static double GetDestinationTriggerSphereScaleFactor(MyCubeSize gridSize) => gridSize == MyCubeSize.Large ? 2.5 : 0.5;
 
         public void SetAutoPilotEnabled(bool enabled) => AutoPilotEnabled.Value = enabled;
         public void SetAutopilot(bool enabled) { }

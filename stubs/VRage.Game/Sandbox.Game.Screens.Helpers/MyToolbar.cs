@@ -31,7 +31,8 @@ namespace Sandbox.Game.Screens.Helpers
 
         public void SetItemAtIndex(int index, MyToolbarItem item) => m_items[index] = item;
         public MyToolbarItem GetItemAtIndex(int index) => m_items[index];
-        public void ActivateAllItemsAtSlot(int slot) => m_items[slot]?.Activate();
+        public void ActivateAllItemsAtSlot(int slot, bool checkIfWantsToBeActivated = false, bool playActivationSound = false, bool userActivated = false, bool forceActivate = false) =>
+            m_items[slot]?.Activate();
         public MyObjectBuilder_Toolbar GetObjectBuilder()
         {
             var builder = new MyObjectBuilder_Toolbar();
