@@ -42,7 +42,6 @@ namespace EmptyKeys.UserInterface.Controls
 		public Brush Foreground { get; set; }
 		public Brush BorderBrush { get; set; }
 		public Thickness BorderThickness { get; set; }
-		public Thickness Padding { get; set; }
 		public FontFamily FontFamily { get; set; }
 		public float FontSize { get; set; }
 		public HorizontalAlignment HorizontalContentAlignment { get; set; }

@@ -94,7 +94,6 @@ namespace EmptyKeys.UserInterface
 		public float Width { get; set; }
 		public float Height { get; set; }
 		public float MaxWidth { get; set; }
-		public float MinHeight { get; set; }
 		public Thickness Margin { get; set; }
 		public HorizontalAlignment HorizontalAlignment { get; set; }
 		public VerticalAlignment VerticalAlignment { get; set; }
@@ -112,8 +111,6 @@ namespace EmptyKeys.UserInterface
 	public partial struct Thickness
 	{
 		public float Left, Top, Right, Bottom;
-
-		public Thickness(float uniform) : this(uniform, uniform, uniform, uniform) { }
 
 		public Thickness(float left, float top, float right, float bottom)
 		{
