@@ -6,7 +6,5 @@ namespace Sandbox.Graphics.GUI
     public partial class MyGuiControlSeparatorList : MyGuiControlBase
     {
         public void AddHorizontal(Vector2 start, float length, float width = 0f, Vector4? color = null) { }
-
-        public void AddVertical(Vector2 start, float length, float width = 0f, Vector4? color = null) { }
     }
 }
