@@ -23,10 +23,14 @@ namespace Sandbox.Game.Entities
             OnEntityAdd?.Invoke(entity);
         }
 
-        /// <summary>Makes an entity from its builder (a grid for a grid's builder), inits it and adds it to the scene.</summary>
+        /// <summary>Entity classes by the builder of their MyEntityType attribute.</summary>
+        public static Dictionary<Type, Type> EntityTypes { get; } = new Dictionary<Type, Type>();
+
+        /// <summary>Makes an entity from its builder (by its MyEntityType class, a grid for a grid's builder), inits it and adds it to the scene.</summary>
         public static MyEntity CreateFromObjectBuilderAndAdd(VRage.Game.MyObjectBuilder_EntityBase builder, bool fadeIn)
         {
-            MyEntity entity = builder is VRage.Game.MyObjectBuilder_CubeGrid ? new MyCubeGrid() : new MyEntity();
+            MyEntity entity = EntityTypes.TryGetValue(builder.GetType(), out Type type) ? (MyEntity)Activator.CreateInstance(type)
+                : builder is VRage.Game.MyObjectBuilder_CubeGrid ? new MyCubeGrid() : new MyEntity();
             entity.Init(builder);
             Add(entity);
             return entity;

@@ -7,6 +7,18 @@ namespace Sandbox.Game.Gui
 {
     public partial class MyGuiScreenTerminal
     {
-        public static void Show(MyTerminalPageEnum page, MyCharacter user, MyEntity interactedEntity) { }
+        private static MyTerminalPageEnum m_currentPage = MyTerminalPageEnum.None;
+
+        /// <summary>The entity the open terminal shows (none while it is closed).</summary>
+        public static MyEntity InteractedEntity { get; private set; }
+
+        /// <summary>Opens the terminal on a page for an entity; offline nothing is drawn, the page and entity are kept.</summary>
+        public static void Show(MyTerminalPageEnum page, MyCharacter user, MyEntity interactedEntity)
+        {
+            m_currentPage = page;
+            InteractedEntity = interactedEntity;
+        }
+
+        public static MyTerminalPageEnum GetCurrentScreen() => m_currentPage;
     }
 }

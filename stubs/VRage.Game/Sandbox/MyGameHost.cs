@@ -56,6 +56,9 @@ namespace Sandbox
                     continue;
                 if (typeof(Sandbox.Graphics.GUI.MyGuiScreenBase).IsAssignableFrom(type))
                     Sandbox.Game.Gui.MyGuiScreenFactoryService.ScreenTypes[type.Name] = type;
+                var entityType = type.GetCustomAttribute<VRage.Game.Entity.MyEntityTypeAttribute>(false);
+                if (entityType != null)
+                    MyEntities.EntityTypes[entityType.ObjectBuilderType] = type;
                 var descriptor = type.GetCustomAttribute<MySessionComponentDescriptor>(false);
                 if (descriptor?.ObjectBuilderType != null && typeof(MySessionComponentBase).IsAssignableFrom(type))
                     m_sessionComponentByBuilder[descriptor.ObjectBuilderType] = type;

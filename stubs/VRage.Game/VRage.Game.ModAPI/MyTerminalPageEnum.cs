@@ -4,6 +4,8 @@ namespace VRage.Game.ModAPI
     public enum MyTerminalPageEnum
     {
         Inventory,
-        ControlPanel
+        ControlPanel,
+        Production,
+        None = -1
     }
 }
