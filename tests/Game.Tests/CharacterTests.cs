@@ -2,16 +2,31 @@ using Sandbox;
 using Sandbox.Engine.Multiplayer;
 using Sandbox.Game.Entities;
 using Sandbox.Game.Entities.Character;
+using Sandbox.Game.Entities.Character.Components;
+using Sandbox.Game.Multiplayer;
 using Sandbox.Game.Gui;
 using Sandbox.Game.World;
 using Sandbox.Common.ObjectBuilders;
+using Sandbox.Graphics.GUI;
 using SpaceEngineers.Game.Entities.Weapons;
+using SpaceEngineers.Game.EntityComponents.GameLogic;
+using SpaceEngineers.Game.EntityComponents.GameLogic;
+using SpaceEngineers.Game.GUI.DebugScreens;
+using Sandbox.Game.Multiplayer;
+using Sandbox.Graphics.GUI;
+using System.Linq;
+using VRage.Game.ObjectBuilders.Components;
+using VRage.Game.ObjectBuilders.ComponentSystem;
+using VRage.Input;
 using SpaceEngineers.Game.Multiplayer;
 using VRage.Game;
 using VRage.Game.Entity;
 using VRage.Game.ModAPI;
+using VRage.Game.ObjectBuilders.ComponentSystem;
+using VRage.Input;
 using VRage.Library.Collections;
 using VRageMath;
+using System.Linq;
 using Xunit;
 using static Game.Tests.BlockComponentTests;
 
@@ -116,6 +131,189 @@ namespace Game.Tests
             placer.Shoot(MyShootActionEnum.PrimaryAction, new Vector3(0f, 0f, -1f), null, null);
 
             Assert.Null(character.AutoswitchTo);
+        }
+
+        /// <summary>The local player's character, with its stats and aim assist as the character joins.</summary>
+        private static MyCharacter LoadLocalCharacter()
+        {
+            LoadGame();
+            var container = new MyObjectBuilder_ComponentContainer();
+            container.Components.Add(new MyObjectBuilder_ComponentContainer.ComponentData { Component = new MyObjectBuilder_CharacterStatComponent { SubtypeName = "Default" } });
+            container.Components.Add(new MyObjectBuilder_ComponentContainer.ComponentData { Component = new MyObjectBuilder_CharacterAimAssistComponent { SubtypeName = "Default" } });
+            var character = new MyCharacter();
+            character.Init(new MyObjectBuilder_EntityBase { EntityId = 7100, ComponentContainer = container });
+            MyEntities.Add(character);
+            MyIdentity identity = MySession.Static.Players.CreateNewIdentity("Engineer");
+            identity.ChangeCharacter(character);
+            MySession.Static.Players.CreateNewPlayer(identity, new MyPlayer.PlayerId(Sync.MyId));
+            return character;
+        }
+
+        /// <summary>J22: aim assist lowers the sensitivity only while it is on and a gamepad was used last.</summary>
+        [Theory]
+        [InlineData(true, true, 0.33f)]
+        [InlineData(true, false, 1f)]
+        [InlineData(false, true, 1f)]
+        public void AimAssistLowersTheSensitivityForAGamepad(bool decreased, bool joystick, float expected)
+        {
+            var aimAssist = LoadLocalCharacter().Components.Get<MyCharacterAimAssistComponent>();
+            aimAssist.IsAimAssistSensitivityDecreased = decreased;
+            MyInput.Static.IsJoystickLastUsed = joystick;
+
+            Assert.Equal(expected, aimAssist.GetSensitivityMultiplier());
+            MyInput.Static.IsJoystickLastUsed = false;
+        }
+
+        /// <summary>J22: the character stats debug screen sets the local character's health from its slider, through the server.</summary>
+        [Fact]
+        public void CharacterStatsScreenSetsTheHealthFromItsSlider()
+        {
+            MyCharacter character = LoadLocalCharacter();
+            var screen = new MyGuiScreenDebugCharacterStats();
+            MyGuiControlSlider health = screen.Controls.OfType<MyGuiControlSlider>().First();
+
+            health.Value = 40f;
+
+            Assert.Equal(40f, character.StatComp.Health.Value);
+        }
+
+        /// <summary>This machine's player controls a character (7100, at the origin) with its stats and the given components.</summary>
+        private static MyCharacter LoadPlayerCharacter(params MyObjectBuilder_ComponentBase[] components)
+        {
+            LoadGame();
+            var container = new MyObjectBuilder_ComponentContainer();
+            foreach (MyObjectBuilder_ComponentBase component in components.Prepend(new MyObjectBuilder_CharacterStatComponent()))
+            {
+                component.SubtypeName = "Default";
+                container.Components.Add(new MyObjectBuilder_ComponentContainer.ComponentData { Component = component });
+            }
+            var character = new MyCharacter();
+            character.Init(new MyObjectBuilder_EntityBase { EntityId = 7100, ComponentContainer = container });
+            MyEntities.Add(character);
+            MyIdentity identity = MySession.Static.Players.CreateNewIdentity("Engineer");
+            identity.ChangeCharacter(character);
+            MyPlayer player = MySession.Static.Players.CreateNewPlayer(identity, new MyPlayer.PlayerId(Sync.MyId));
+            character.ControllerInfo.Controller = new MyEntityController { Player = player };
+            return character;
+        }
+
+        private static MyCharacterAimAssistComponent LoadAimAssist() =>
+            LoadPlayerCharacter(new MyObjectBuilder_CharacterAimAssistComponent()).Components.Get<MyCharacterAimAssistComponent>();
+
+        /// <summary>J22: the server gives the character a kinematic capsule of the defined size, on the layer aim rays see, that follows it each frame.</summary>
+        [Fact]
+        public void AimAssistCapsuleFollowsTheCharacter()
+        {
+            MyCharacterAimAssistComponent aim = LoadAimAssist();
+            Assert.Equal(new Vector3(0f, 1.1f, 0f), aim.AimAssistPhysics.Shape.Capsule.Value.VertexB);
+            Assert.Equal(0.75f, aim.AimAssistPhysics.Shape.Capsule.Value.Radius);
+            Assert.Equal(19, aim.AimAssistPhysics.CollisionLayer);
+
+            aim.Character.PositionComp.SetPosition(new Vector3D(5, 0, 0));
+            MyGameHost.RunFrames(1);
+
+            Assert.Equal(new Vector3D(5, 0, 0), aim.AimAssistPhysics.RigidBody.WorldMatrix.Translation);
+        }
+
+        /// <summary>The lowered multiplier holds only while the gamepad is in use; iron sights that find no enemy clear it and a pending snap.</summary>
+        [Fact]
+        public void AimAssistSensitivityRisesWhenNoEnemyIsInSight()
+        {
+            MyCharacterAimAssistComponent aim = LoadAimAssist();
+            aim.IsAimAssistSensitivityDecreased = true;
+            aim.IsAimAssistSnapAllowed = true;
+            Assert.Equal(1f, aim.GetSensitivityMultiplier());
+            MyInput.Static.IsJoystickLastUsed = true;
+            try
+            {
+                Assert.Equal(0.33f, aim.GetSensitivityMultiplier());
+
+                aim.Character.IsIronSighted = true;
+                MyGameHost.RunFrames(1);
+
+                Assert.False(aim.IsAimAssistSnapAllowed);
+                Assert.Equal(1f, aim.GetSensitivityMultiplier());
+            }
+            finally
+            {
+                MyInput.Static.IsJoystickLastUsed = false;
+            }
+        }
+
+        /// <summary>J22: a snap waits for the gamepad, then turns the body toward the target (flat along its up, or straight at it with a jetpack) and pitches the head by the rest; on a ladder it does nothing.</summary>
+        [Theory]
+        [InlineData(false, false, 1.0, 0.0, 53.13f)]
+        [InlineData(true, false, 0.6, 0.8, 0f)]
+        [InlineData(false, true, 0.0, 0.0, 0f)]
+        public void AimAssistSnapTurnsTheCharacterTowardItsTarget(bool jetpack, bool ladder, double forwardX, double forwardY, float headAngle)
+        {
+            MyCharacterAimAssistComponent aim = LoadAimAssist();
+            MyCharacter character = aim.Character;
+            character.JetpackRunning = jetpack;
+            character.IsOnLadder = ladder;
+            var target = new MyCharacter { EntityId = 7101 };
+            target.PositionComp.SetPosition(new Vector3D(3, 4, 0));
+            MyEntities.Add(target);
+
+            aim.SetSnapTarget(7101);
+            MyGameHost.RunFrames(1);
+            Assert.Equal(-1.0, character.WorldMatrix.Forward.Z);
+            MyInput.Static.IsJoystickLastUsed = true;
+            try
+            {
+                MyGameHost.RunFrames(1);
+            }
+            finally
+            {
+                MyInput.Static.IsJoystickLastUsed = false;
+            }
+
+            Vector3D forward = ladder ? new Vector3D(0, 0, -1) : new Vector3D(forwardX, forwardY, 0);
+            Assert.True(Vector3D.Distance(forward, character.WorldMatrix.Forward) < 1e-6);
+            Assert.Equal(headAngle, character.HeadLocalXAngle, 2);
+        }
+
+        private static MyGuiControlSlider Slider(MyGuiScreenBase screen, string label)
+        {
+            int index = screen.Controls.FindIndex(c => c is MyGuiControlLabel l && l.Text == label);
+            return (MyGuiControlSlider)screen.Controls[index + 1];
+        }
+
+        private static MyGuiScreenBase OpenCharacterStats() =>
+            (MyGuiScreenBase)System.Activator.CreateInstance(MyGuiScreenFactoryService.ScreenTypes["MyGuiScreenDebugCharacterStats"]);
+
+        /// <summary>J22: the character stats screen sends slider edits to the local character: health as it is, oxygen from percent to a fill level.</summary>
+        [Fact]
+        public void CharacterStatsScreenSetsTheLocalCharactersStats()
+        {
+            MyCharacter character = LoadPlayerCharacter();
+            character.OxygenComponent = new MyCharacterOxygenComponent();
+            MyGuiScreenBase screen = OpenCharacterStats();
+
+            Slider(screen, "Health").Value = 40f;
+            Slider(screen, "Oxygen").Value = 50f;
+
+            Assert.Equal(40f, character.StatComp.Health.Value);
+            Assert.Equal(0.5f, character.OxygenComponent.GetGasFillLevel(MyCharacterOxygenComponent.OxygenId));
+        }
+
+        /// <summary>Update shows the live values, except on a slider the user drags; stats the character lacks get no slider.</summary>
+        [Fact]
+        public void CharacterStatsScreenShowsLiveValuesButNotOverADraggedSlider()
+        {
+            MyCharacter character = LoadPlayerCharacter();
+            character.OxygenComponent = new MyCharacterOxygenComponent();
+            MyGuiScreenBase screen = OpenCharacterStats();
+            Slider(screen, "Oxygen").IsCurrentlyHandlingInput = true;
+            character.StatComp.Health.Value = 70f;
+            MyDefinitionId oxygenId = MyCharacterOxygenComponent.OxygenId;
+            character.OxygenComponent.UpdateStoredGasLevel(ref oxygenId, 0.25f);
+
+            screen.Update(true);
+
+            Assert.Equal(70f, Slider(screen, "Health").Value);
+            Assert.Equal(0f, Slider(screen, "Oxygen").Value);
+            Assert.DoesNotContain(screen.Controls, c => c is MyGuiControlLabel l && (l.Text == "Food" || l.Text == "Energy"));
         }
     }
 }
