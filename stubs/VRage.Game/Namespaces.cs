@@ -52,3 +52,6 @@ namespace Sandbox.Game.EntityComponents.Blocks { internal static class Namespace
 namespace Sandbox.Game.EntityComponents.Systems { internal static class NamespacePlaceholder { } }
 namespace Sandbox.ModAPI.Weapons { internal static class NamespacePlaceholder { } }
 namespace VRageMath.Spatial { internal static class NamespacePlaceholder { } }
+namespace Sandbox.Game.GameSystems.CoordinateSystem { internal static class NamespacePlaceholder { } }
+namespace Sandbox.Game.GameSystems.PhysicsRaycasting { internal static class NamespacePlaceholder { } }
+namespace Sandbox.Game.GameSystems.Trading { internal static class NamespacePlaceholder { } }

@@ -21,6 +21,8 @@ namespace VRageMath
 
         public Vector3D Extents => Max - Min;
 
+        public Vector3D Center => (Min + Max) / 2.0;
+
         public ContainmentType Contains(Vector3D point) =>
             point.X >= Min.X && point.X <= Max.X && point.Y >= Min.Y && point.Y <= Max.Y && point.Z >= Min.Z && point.Z <= Max.Z
                 ? ContainmentType.Contains : ContainmentType.Disjoint;

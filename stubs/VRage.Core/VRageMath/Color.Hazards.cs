@@ -10,5 +10,6 @@ namespace VRageMath
         public static Color FloralWhite => new Color(255, 250, 240);
         public static Color DarkSalmon => new Color(233, 150, 122);
         public static Color Wheat => new Color(245, 222, 179);
+        public static Color Orange => new Color(255, 165, 0);
     }
 }

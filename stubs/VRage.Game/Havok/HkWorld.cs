@@ -1,4 +1,4 @@
-// Engine stand-in: the physics engine's world; a ray hit names the entity it hit.
+// Engine stand-in: the physics engine's world; a ray hit names the entity and the body it hit.
 using VRage.ModAPI;
 
 namespace Havok
@@ -8,6 +8,8 @@ namespace Havok
         public struct HitInfo
         {
             public IMyEntity HitEntity;
+
+            public HkRigidBody Body;
 
             public IMyEntity GetHitEntity() => HitEntity;
         }

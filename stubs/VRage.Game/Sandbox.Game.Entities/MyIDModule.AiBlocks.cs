@@ -5,8 +5,8 @@ namespace Sandbox.Game.Entities
 {
     public partial class MyIDModule
     {
-        public static MyRelationsBetweenPlayers GetRelationPlayerPlayer(long identity1, long identity2, MyRelationsBetweenFactions defaultFactionRelations,
-            MyRelationsBetweenPlayers defaultRelation, bool checkFactions = true, bool checkAdmin = false) =>
+        public static MyRelationsBetweenPlayers GetRelationPlayerPlayer(long identity1, long identity2, MyRelationsBetweenFactions defaultFactionRelations = MyRelationsBetweenFactions.Enemies,
+            MyRelationsBetweenPlayers defaultRelation = MyRelationsBetweenPlayers.Enemies, bool checkFactions = true, bool checkAdmin = false) =>
             identity1 == identity2 ? MyRelationsBetweenPlayers.Self : identity1 == 0 || identity2 == 0 ? MyRelationsBetweenPlayers.Neutral : defaultRelation;
 
         public static MyRelationsBetweenPlayerAndBlock GetRelationPlayerBlock(long owner, long user, MyOwnershipShareModeEnum share, MyRelationsBetweenPlayerAndBlock noFactionResult,

@@ -30,6 +30,7 @@ namespace Sandbox.Graphics.GUI
         {
             m_selectedKey = m_items[index].Key;
             ItemSelected?.Invoke();
+            SelectedItemChanged?.Invoke(this);
         }
 
         public void TriggerItemSelected() => ItemSelected?.Invoke();

@@ -1,4 +1,4 @@
-// Engine stand-in: the input devices: a keyboard and no joystick; controls are named by their ids.
+// Engine stand-in: the input devices: a keyboard, and a joystick only when a test says it was last used; controls are named by their ids.
 using VRage.Utils;
 
 namespace VRage.Input
@@ -7,7 +7,7 @@ namespace VRage.Input
     {
         public static MyInput Static { get; } = new MyInput();
 
-        public bool IsJoystickLastUsed => false;
+        public bool IsJoystickLastUsed { get; set; }
 
         public bool IsJoystickConnected() => false;
 
