@@ -227,5 +227,21 @@ namespace Game.Tests
 
             Assert.Equal(expected, solar.MaxOutput, 3);
         }
+
+        /// <summary>J21: a block's particle effect plays while the block works and stops when it is switched off.</summary>
+        [Fact]
+        public void ParticleEffectPlaysWhileTheBlockWorks()
+        {
+            LoadGame();
+            LoadGrid(Block("FunctionalBlock", 7001, Component("ParticleEntityComponent")));
+            var block = Get<MyFunctionalBlock>(7001);
+            Assert.Equal("Smoke", Assert.Single(MyParticlesManager.Effects).Name);
+
+            block.Enabled = false;
+            Assert.Empty(MyParticlesManager.Effects);
+
+            block.Enabled = true;
+            Assert.Single(MyParticlesManager.Effects);
+        }
     }
 }

@@ -49,6 +49,9 @@ namespace VRage.Game
 
     public class MyModelDummy
     {
+        public string Name;
+
+        public Matrix Matrix;
     }
 
     [MyObjectBuilderDefinition]

@@ -23,7 +23,7 @@ namespace VRageMath
         public double Y;
         public double Z;
 
-        public static readonly Vector3D Zero = new Vector3D(0.0, 0.0, 0.0);
+        public static Vector3D Zero = new Vector3D(0.0, 0.0, 0.0);
 
         public Vector3D(double x, double y, double z)
         {

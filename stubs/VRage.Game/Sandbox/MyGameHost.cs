@@ -247,6 +247,7 @@ namespace Sandbox
             EmptyKeys.UserInterface.Mvvm.ServiceManager.Instance.AddService<Sandbox.Game.Gui.IMyGuiScreenFactoryService>(new Sandbox.Game.Gui.MyGuiScreenFactoryService());
             MyLog.Default.Lines.Clear();
             Sandbox.Game.Gui.MyHud.Chat.Messages.Clear();
+            VRage.Game.MyParticlesManager.Effects.Clear();
         }
 
         private static T Deserialize<T>(string xml) where T : MyObjectBuilder_Base
