@@ -1,4 +1,4 @@
-// Engine stand-in: the block's power sink (a component of it), components that decide whether it works, and its sound emitter.
+// Engine stand-in: the block's resource sink and source (components of it), components that decide whether it works, and its sound emitter.
 using System;
 using System.Linq;
 using Sandbox.Game.Entities;
@@ -12,6 +12,7 @@ namespace Sandbox.Game.Entities.Cube
         {
             ResourceSink = new MyResourceSinkComponent();
             Components.Add(ResourceSink);
+            Components.Add(new MyResourceSourceComponent());
         }
 
         public MyEntity3DSoundEmitter m_soundEmitter = new MyEntity3DSoundEmitter();

@@ -1,4 +1,4 @@
-// Engine stand-in: the input a sink gets (what it requires, offline), and the event raised when Update finds it changed.
+// Engine stand-in: the input a sink gets (offline: the power it requires; no other resource reaches it), and the event raised when Update finds it changed.
 using System;
 using System.Collections.Generic;
 using VRage.Game;
@@ -18,7 +18,7 @@ namespace Sandbox.Game.EntityComponents
             foreach (MyResourceSinkInfo sink in m_sinks)
             {
                 float old = CurrentInputByType(sink.ResourceTypeId);
-                float input = sink.RequiredInputFunc?.Invoke() ?? 0f;
+                float input = sink.ResourceTypeId == MyResourceDistributorComponent.ElectricityId ? sink.RequiredInputFunc?.Invoke() ?? 0f : 0f;
                 m_currentInputs[sink.ResourceTypeId] = input;
                 if (input != old)
                     CurrentInputChanged?.Invoke(sink.ResourceTypeId, old, this);

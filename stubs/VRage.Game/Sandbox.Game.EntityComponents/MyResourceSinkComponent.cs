@@ -1,4 +1,4 @@
-// Engine stand-in: what a block takes from its grid's power; offline there is no power grid, and each sink is given what it requires.
+// Engine stand-in: what a block takes from its grid (power, water, gas); offline there is no power grid, and each sink is given the power it requires.
 using System;
 using System.Collections.Generic;
 using System.Linq;
