@@ -243,5 +243,26 @@ namespace Game.Tests
             block.Enabled = true;
             Assert.Single(MyParticlesManager.Effects);
         }
+
+        /// <summary>J21: switching sun tracking on aims the turret controller 1000 m along the sun's direction from its direction block and starts its timer; off stops the timer.</summary>
+        [Fact]
+        public void SunTrackingAimsTheTurretControllerAtTheSun()
+        {
+            LoadGame();
+            MySector.DirectionToSunNormalized = new Vector3(0f, 1f, 0f);
+            LoadGrid(Block("TurretControlBlock", 7001, Component("SunTrackingComponent", "Default", "<SunTrackingEnabled>false</SunTrackingEnabled>")), "TerminalBlock|7002|");
+            var controller = Get<Sandbox.Game.Weapons.MyTurretControlBlock>(7001);
+            controller.DirectionSource = Get<MyTerminalBlock>(7002);
+            controller.DirectionSource.WorldMatrix = MatrixD.CreateTranslation(new Vector3D(5, 0, 0));
+            var tracker = controller.Components.Get<MySunTrackingComponent>();
+
+            tracker.IsSunTrackerEnabled = true;
+
+            Assert.Equal(new Vector3D(5, 1000, 0), controller.TargetingSystem.TargetPrediction.TargetPosition);
+            Assert.False(controller.TargetingSystem.TargetPrediction.UsePrediction);
+            Assert.Equal(100u, controller.TimerTick);
+            tracker.IsSunTrackerEnabled = false;
+            Assert.Equal(0u, controller.TimerTick);
+        }
     }
 }

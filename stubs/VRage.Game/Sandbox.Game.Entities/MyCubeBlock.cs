@@ -11,7 +11,10 @@ namespace Sandbox.Game.Entities
     [MyCubeBlockType(typeof(MyObjectBuilder_CubeBlock))]
     public partial class MyCubeBlock : MyEntity
     {
-        public MyCubeGrid CubeGrid { get; private set; }
+        private MyCubeGrid m_cubeGrid;
+
+        /// <summary>The block's grid; while it is being made, that of its slim block.</summary>
+        public MyCubeGrid CubeGrid { get => m_cubeGrid ?? SlimBlock?.CubeGrid; private set => m_cubeGrid = value; }
 
         public MySlimBlock SlimBlock { get; internal set; }
 
@@ -36,6 +39,9 @@ namespace Sandbox.Game.Entities
             OwnerId = builder.Owner;
             Components.InitComponents(BlockDefinition.Id);
             Components.Deserialize(builder.ComponentContainer);
+            // As the engine's entity does, its game logic inits with it (a block's builder is not an entity's, so none is passed).
+            foreach (VRage.Game.Entities.MyEntityGameLogic logic in System.Linq.Enumerable.OfType<VRage.Game.Entities.MyEntityGameLogic>(Components.GetComponents()))
+                logic.Init((VRage.Game.MyObjectBuilder_EntityBase)null);
             UpdateIsWorking();
         }
 

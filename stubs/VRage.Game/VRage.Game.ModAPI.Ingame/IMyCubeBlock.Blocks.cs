@@ -1,4 +1,4 @@
-// Engine stand-in: a block as scripts see it: whether it works and who owns it.
+// Engine stand-in: a block as scripts see it: whether it works, who owns it and where it is.
 namespace VRage.Game.ModAPI.Ingame
 {
     public partial interface IMyCubeBlock
@@ -6,5 +6,7 @@ namespace VRage.Game.ModAPI.Ingame
         bool IsWorking { get; }
 
         long OwnerId { get; }
+
+        VRageMath.MatrixD WorldMatrix { get; }
     }
 }
