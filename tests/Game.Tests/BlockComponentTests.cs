@@ -264,5 +264,25 @@ namespace Game.Tests
             tracker.IsSunTrackerEnabled = false;
             Assert.Equal(0u, controller.TimerTick);
         }
+
+        /// <summary>J21: the random movement component makes the model's subpart of its name a randomly moving one, drawn by the moving subparts render, and takes it over when the model loads.</summary>
+        [Fact]
+        public void RandomMovementTakesOverItsNamedSubpart()
+        {
+            LoadGame();
+            LoadGrid(Block("FunctionalBlock", 7001, Component("RandomMovementSubpartComponent")));
+            var block = Get<MyFunctionalBlock>(7001);
+            var movement = block.Components.Get<MyRandomMovementSubpartComponent>();
+
+            Assert.IsType<SpaceEngineers.Game.EntityComponents.Renders.MyRenderComponentMovingSubparts>(block.Render);
+            Assert.Null(block.InstantiateSubpartOverrideFunc(new MyModelDummy { Name = "subpart_Door" }, default));
+            MyEntitySubpart fan = block.InstantiateSubpartOverrideFunc(new MyModelDummy { Name = "subpart_Fan" }, default);
+            Assert.NotNull(fan);
+
+            block.Subparts["Fan"] = fan;
+            block.RefreshModels();
+            Assert.Same(fan, movement.Subpart);
+            Assert.False(fan.NeedsWorldMatrix);
+        }
     }
 }

@@ -8,14 +8,34 @@ namespace VRage.Game.Entity
     {
         public event Action<MyEntity> OnModelRefresh;
 
+        public event Action<MyEntity> OnDebugDraw;
+
+        /// <summary>Makes the subpart of a model dummy in place of the engine's default one (null keeps the default).</summary>
+        public Func<MyModelDummy, MyEntitySubpart.Data, MyEntitySubpart> InstantiateSubpartOverrideFunc;
+
+        public bool NeedsWorldMatrix { get; set; } = true;
+
+        public bool InvalidateOnMove { get; set; } = true;
+
         public Dictionary<string, MyEntitySubpart> Subparts { get; } = new Dictionary<string, MyEntitySubpart>();
 
         /// <summary>Raised once the model is (re)loaded.</summary>
         public void RefreshModels() => OnModelRefresh?.Invoke(this);
+
+        public virtual void InitComponents() { }
     }
 
     /// <summary>Engine stand-in: a moving part of an entity's model.</summary>
     public partial class MyEntitySubpart : MyEntity
     {
+        /// <summary>What a subpart is made from: its name, model and place in its parent.</summary>
+        public partial struct Data
+        {
+            public string Name;
+
+            public string File;
+
+            public VRageMath.Matrix InitialTransform;
+        }
     }
 }
