@@ -13,5 +13,11 @@ namespace Sandbox.Common.ObjectBuilders
     [XmlSerializerAssembly("SpaceEngineers.ObjectBuilders.XmlSerializers")]
     public class MyObjectBuilder_EmotionControllerComponent : MyObjectBuilder_ComponentBase
     {
+        [ProtoMember(1)]
+        public System.Collections.Generic.List<long> SelectedLCDsIds = new System.Collections.Generic.List<long>();
+
+        [ProtoMember(2)]
+        public string SelectedEmotionSubtype;
+
     }
 }

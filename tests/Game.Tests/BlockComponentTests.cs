@@ -284,5 +284,42 @@ namespace Game.Tests
             Assert.Same(fan, movement.Subpart);
             Assert.False(fan.NeedsWorldMatrix);
         }
+
+        /// <summary>An emotion controller (7001) that shows its emotions on its own screen.</summary>
+        private static MyEmotionControllerBlock LoadEmotionController()
+        {
+            LoadGame();
+            LoadGrid("EmotionControllerBlock|7001|<SubtypeName>EmotionController</SubtypeName><ComponentContainer><Components>" +
+                Component("EmotionControllerComponent", "EmotionController", "<SelectedLCDsIds><long>7001</long></SelectedLCDsIds>") + "</Components></ComponentContainer>");
+            MyGameHost.RunFrames(1);
+            return Get<MyEmotionControllerBlock>(7001);
+        }
+
+        /// <summary>J17: choosing an emotion shows its texture on the controller's screens and saves it.</summary>
+        [Fact]
+        public void EmotionControllerShowsTheChosenEmotion()
+        {
+            MyEmotionControllerBlock controller = LoadEmotionController();
+
+            controller.Components.Get<MyEmotionControllerComponent>().ChangeToTexture(new MyDefinitionId(typeof(MyObjectBuilder_LCDTextureDefinition), "Happy"));
+
+            Assert.Equal("Happy", Assert.Single(controller.PanelComponent.SelectedTexturesToDraw).Id.SubtypeName);
+            Assert.Equal("Textures\\emotes\\happy.dds", controller.PanelComponent.RenderTexture);
+            Assert.Contains("<SelectedEmotionSubtype>Happy</SelectedEmotionSubtype>", MyGameHost.SaveWorldXml());
+        }
+
+        /// <summary>A controller that stops working blanks its screen; without an emotion it shows the default texture of its state.</summary>
+        [Fact]
+        public void EmotionControllerBlanksItsScreenWhenSwitchedOff()
+        {
+            MyEmotionControllerBlock controller = LoadEmotionController();
+            controller.Enabled = false;
+            Assert.Equal("Offline", controller.PanelComponent.RenderTexture);
+
+            controller.Enabled = true;
+            controller.Components.Get<MyEmotionControllerComponent>().ChangeToTexture(new MyDefinitionId(typeof(MyObjectBuilder_LCDTextureDefinition), "Sad"));
+            controller.Enabled = false;
+            Assert.Equal("EMPTY", controller.PanelComponent.RenderTexture);
+        }
     }
 }

@@ -28,6 +28,7 @@ namespace Sandbox.Game.Entities.Cube
         public override void Init(MyObjectBuilder_CubeBlock builder, MyCubeGrid cubeGrid)
         {
             m_enabled = (builder as MyObjectBuilder_FunctionalBlock)?.Enabled ?? true;
+            InitLcd();
             base.Init(builder, cubeGrid);
         }
 

@@ -1,0 +1,7 @@
+// Engine stand-in: the mod interface of an emotion controller.
+namespace Sandbox.ModAPI
+{
+    public partial interface IMyEmotionControllerBlock : Ingame.IMyEmotionControllerBlock, IMyFunctionalBlock
+    {
+    }
+}
