@@ -55,3 +55,6 @@ namespace VRageMath.Spatial { internal static class NamespacePlaceholder { } }
 namespace Sandbox.Game.GameSystems.CoordinateSystem { internal static class NamespacePlaceholder { } }
 namespace Sandbox.Game.GameSystems.PhysicsRaycasting { internal static class NamespacePlaceholder { } }
 namespace Sandbox.Game.GameSystems.Trading { internal static class NamespacePlaceholder { } }
+namespace VRage.Import { internal static class NamespacePlaceholder { } }
+namespace VRage.Render.Models { internal static class NamespacePlaceholder { } }
+namespace VRageRender.Animations { internal static class NamespacePlaceholder { } }

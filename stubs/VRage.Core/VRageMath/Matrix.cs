@@ -22,6 +22,8 @@ namespace VRageMath
             set { M21 = value.X; M22 = value.Y; M23 = value.Z; }
         }
 
+        public Vector3 Forward => new Vector3(-M31, -M32, -M33);
+
         public static Matrix operator *(Matrix a, Matrix b) => (Matrix)((MatrixD)a * (MatrixD)b);
 
         public static explicit operator MatrixD(Matrix m) => new MatrixD

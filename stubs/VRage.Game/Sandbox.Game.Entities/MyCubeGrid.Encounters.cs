@@ -11,8 +11,6 @@ namespace Sandbox.Game.Entities
     {
         public bool IsNpcSpawnedGrid { get; set; }
 
-        public bool IsPreview { get; set; }
-
         public List<long> SmallOwners { get; } = new List<long>();
 
         public event Action<IMyCubeGrid, bool> OnIsStaticChanged;

@@ -6,7 +6,18 @@ namespace VRage.Game.Entity
 {
     public partial class MyEntity
     {
-        public MyRenderComponentBase Render { get; set; } = new MyRenderComponentBase();
+        private MyRenderComponentBase m_render = new MyRenderComponentBase();
+
+        /// <summary>A render component set here joins the entity's components.</summary>
+        public MyRenderComponentBase Render
+        {
+            get => m_render;
+            set
+            {
+                m_render = value;
+                Components.Add(typeof(MyRenderComponentBase), value);
+            }
+        }
 
         public void SetEmissiveParts(string emissiveName, Color emissivePartColor, float emissivity) { }
     }

@@ -1,4 +1,4 @@
-// Engine stand-in: an entity with its component container, position and update flags.
+// Engine stand-in: an entity with its component container, position and update flags; entering the scene, it asks the renderer for its render objects.
 using System.Collections.Generic;
 using VRage.Game.Components;
 using VRage.Game.ObjectBuilders.ComponentSystem;
@@ -92,6 +92,7 @@ namespace VRage.Game.Entity
         {
             InScene = true;
             Components.OnAddedToScene();
+            Render.AddRenderObjects();
             AddedToScene?.Invoke(this);
         }
 
@@ -101,7 +102,7 @@ namespace VRage.Game.Entity
             Components.OnRemovedFromScene();
         }
 
-        public virtual void UpdateOnceBeforeFrame() { }
+        public virtual void UpdateOnceBeforeFrame() => OnUpdateOnceBeforeNextFrame?.Invoke(this);
         public virtual void UpdateBeforeSimulation() { }
         public virtual void UpdateBeforeSimulation10() { }
         public virtual void UpdateBeforeSimulation100() { }

@@ -1,0 +1,10 @@
+// Engine stand-in: the render component of a sub model parented to its block (offline there is nothing to move).
+using VRage.Game.Components;
+
+namespace Sandbox.Game.EntityComponents.Renders
+{
+    public partial class MyRenderComponentParentedSubModel : MyRenderComponentBase
+    {
+        public void UpdateParent() { }
+    }
+}

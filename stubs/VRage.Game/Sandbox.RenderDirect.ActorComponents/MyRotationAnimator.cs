@@ -1,0 +1,15 @@
+// Engine stand-in: the render-side animator that turns a subpart about an axis.
+using VRage.Render.Scene.Components;
+
+namespace Sandbox.RenderDirect.ActorComponents
+{
+    public partial class MyRotationAnimator : MyRenderDirectComponent
+    {
+        public enum RotationAxis
+        {
+            AxisX,
+            AxisY,
+            AxisZ
+        }
+    }
+}
