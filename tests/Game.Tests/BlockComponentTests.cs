@@ -321,5 +321,29 @@ namespace Game.Tests
             controller.Enabled = false;
             Assert.Equal("EMPTY", controller.PanelComponent.RenderTexture);
         }
+
+        /// <summary>J20: using the maintenance panel's detector opens its cover and using it again closes it; the block is drawn by the panel's render and its cover subpart turns.</summary>
+        [Fact]
+        public void MaintenancePanelOpensAndClosesWhenUsed()
+        {
+            LoadGame();
+            LoadGrid(Block("FunctionalBlock", 7001, Component("MaintenancePanelComponent")));
+            var block = Get<MyFunctionalBlock>(7001);
+            var panel = block.Components.Get<MyMaintenancePanelComponent>();
+            var useObject = (VRage.Game.Entity.UseObject.MyUseObjectBase)Activator.CreateInstance(MyGameHost.UseObjectTypes["maintenance"],
+                block, "detector_maintenance", new MyModelDummy { Name = "detector_maintenance" }, 1u);
+            var user = new MyCharacter();
+
+            Assert.IsType<SpaceEngineers.Game.EntityComponents.Renders.MyRenderComponentMaintenancePanel>(block.Render);
+            Assert.IsType<SpaceEngineers.Game.EntityComponents.Renders.MyRenderComponentMaintenancePanel.MyPanelCoverRenderComponentRotationOpening>(
+                block.InstantiateSubpartOverrideFunc(new MyModelDummy { Name = "subpart_Cover" }, default).Render);
+
+            useObject.Use(VRage.Game.Entity.UseObject.UseActionEnum.Manipulate, user);
+            Assert.Equal(Sandbox.ModAPI.Ingame.DoorStatus.Opening, panel.Status);
+            Assert.Contains("<Open>true</Open>", MyGameHost.SaveWorldXml());
+
+            useObject.Use(VRage.Game.Entity.UseObject.UseActionEnum.Manipulate, user);
+            Assert.Equal(Sandbox.ModAPI.Ingame.DoorStatus.Closing, panel.Status);
+        }
     }
 }

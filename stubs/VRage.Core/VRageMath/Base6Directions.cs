@@ -3,7 +3,7 @@ using System;
 
 namespace VRageMath
 {
-    public static class Base6Directions
+    public static partial class Base6Directions
     {
         public enum Direction : byte
         {

@@ -1,8 +1,10 @@
-// Working replacement: the sum of two double matrices, element by element.
+// Working replacement: the product and the sum (element by element) of two double matrices.
 namespace VRageMath
 {
     public partial struct MatrixD
     {
+        public static MatrixD Multiply(MatrixD a, MatrixD b) => a * b;
+
         public static MatrixD operator +(MatrixD a, MatrixD b) => new MatrixD
         {
             M11 = a.M11 + b.M11, M12 = a.M12 + b.M12, M13 = a.M13 + b.M13, M14 = a.M14 + b.M14,

@@ -7,9 +7,9 @@ namespace Sandbox.RenderDirect.ActorComponents
     {
         public enum RotationAxis
         {
-            AxisX,
-            AxisY,
-            AxisZ
+            X,
+            Y,
+            Z
         }
     }
 }
