@@ -72,7 +72,7 @@ namespace Game.Tests
             var (id, data) = MyRenderProxy.RenderComponentUpdates[0];
             var start = (MyRotationAnimatorInitData)data;
             Assert.Equal(rotor.GetRenderObjectID(), id);
-            Assert.Equal((MyRotationAnimator.RotationAxis.AxisY, 2f, 0.5f, 0.25f, true), (start.RotationAxis, start.Speed, start.SpinUpSpeed, start.SpinDownSpeed, start.RotationDynamicDirectionOverrideDirection));
+            Assert.Equal((MyRotationAnimator.RotationAxis.Y, 2f, 0.5f, 0.25f, true), (start.RotationAxis, start.Speed, start.SpinUpSpeed, start.SpinDownSpeed, start.RotationDynamicDirectionOverrideDirection));
             Assert.Equal(block.Orientation, start.Orientation);
             Assert.Same(part, start.RelatedEntity);
             Assert.Equal(0f, ((MyRotationAnimatorInitData)MyRenderProxy.RenderComponentUpdates[1].Data).Speed);

@@ -12,5 +12,6 @@ namespace VRageMath
         public static Color Wheat => new Color(245, 222, 179);
         public static Color Orange => new Color(255, 165, 0);
         public static Color Gold => new Color(255, 215, 0);
+        public static Color DarkOrange => new Color(255, 140, 0);
     }
 }

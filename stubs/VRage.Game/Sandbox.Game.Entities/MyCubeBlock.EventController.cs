@@ -23,8 +23,8 @@ namespace Sandbox.Game.Entities
 
         IMyCubeGrid IMyCubeBlock.CubeGrid => CubeGrid;
 
-        /// <summary>Offline there are no factions: an identity owns the block, or is its enemy.</summary>
+        /// <summary>An identity owns the block (as anyone does a block without owner), shares it as a member of the owner's faction, or is its enemy.</summary>
         public MyRelationsBetweenPlayerAndBlock GetUserRelationToOwner(long identityId) =>
-            OwnerId == 0 || OwnerId == identityId ? MyRelationsBetweenPlayerAndBlock.Owner : MyRelationsBetweenPlayerAndBlock.Enemies;
+            OwnerId == 0 || OwnerId == identityId ? MyRelationsBetweenPlayerAndBlock.Owner : GetUserRelationToOwner(identityId, MyRelationsBetweenPlayerAndBlock.Enemies);
     }
 }

@@ -3,6 +3,7 @@ namespace Sandbox.Game.Gui
 {
     public enum MyNotificationSingletons
     {
-        AccessDenied
+        AccessDenied,
+        TSS_InsufficientAccess_AdvertButton
     }
 }
