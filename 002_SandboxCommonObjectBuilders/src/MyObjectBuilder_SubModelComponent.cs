@@ -17,6 +17,15 @@ namespace Sandbox.Common.ObjectBuilders
     [XmlSerializerAssembly("SpaceEngineers.ObjectBuilders.XmlSerializers")]
     public class MyObjectBuilder_SubModelComponent : MyObjectBuilder_ComponentBase
     {
+        [ProtoMember(1)]
+        public string ModelAssetPath;
+
+        [ProtoMember(2)]
+        public float ScaleFactor;
+
+        [ProtoMember(3)]
+        public float? SubModelRotation;
+
         /// <summary>
         /// This bool accessor uses the same base as the two survival records, so editing that base
         /// changes all three.

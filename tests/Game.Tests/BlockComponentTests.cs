@@ -345,5 +345,25 @@ namespace Game.Tests
             useObject.Use(VRage.Game.Entity.UseObject.UseActionEnum.Manipulate, user);
             Assert.Equal(Sandbox.ModAPI.Ingame.DoorStatus.Closing, panel.Status);
         }
+
+        /// <summary>J21: a sub model sits at its dummy of the block's model, scaled, turned about Y by a whole step of its definition's divisions; it is saved with its file and scale.</summary>
+        [Fact]
+        public void SubModelSitsAtItsDummyScaledAndTurned()
+        {
+            LoadGame();
+            LoadGrid(Block("FunctionalBlock", 7001, Component("SubModelComponent")));
+            var block = Get<MyFunctionalBlock>(7001);
+            block.Render.GetModel().Dummies["plant"] = new MyModelDummy { Name = "plant", Matrix = (Matrix)MatrixD.CreateTranslation(new Vector3D(1, 2, 3)) };
+            var subModel = block.Components.Get<MySubModelComponent>();
+
+            subModel.SetModel("Models\\Plant.mwm", 2f, applyRandomRotationAroundY: false);
+            Assert.Equal(new Vector3(2, 4, 6), subModel.SubModelOffset.Value.Translation);
+
+            subModel.SetModel("Models\\Plant.mwm", 2f);
+            Vector3 turned = subModel.SubModelOffset.Value.Translation;
+            Assert.Equal(4f, turned.Y, 3);
+            Assert.Contains(new[] { new Vector3(2, 4, 6), new Vector3(6, 4, -2), new Vector3(-2, 4, -6), new Vector3(-6, 4, 2) }, v => Vector3.Distance(v, turned) < 0.001f);
+            Assert.Contains("<ModelAssetPath>Models\\Plant.mwm</ModelAssetPath>", MyGameHost.SaveWorldXml());
+        }
     }
 }

@@ -1,7 +1,7 @@
 // Engine stand-in: the render component of a sub model parented to its block (offline there is nothing to move).
 using VRage.Game.Components;
 
-namespace Sandbox.Game.EntityComponents.Renders
+namespace Sandbox.Game.Entities
 {
     public partial class MyRenderComponentParentedSubModel : MyRenderComponentBase
     {
