@@ -77,5 +77,39 @@ namespace Game.Tests
 
             Assert.Equal(new[] { 0.0, 50, 100 }, recorder.PathRecorderComponent.RecordedPositions.Select(p => p.X));
         }
+
+        /// <summary>A mission id that matches no mission, or removing the block, takes the course off the flight block.</summary>
+        [Fact]
+        public void UnselectingTheMissionOrRemovingTheBlockClearsTheCourse()
+        {
+            MyFlightMovementBlock flight = Load(MissionBlock(1));
+            MyGameHost.RunFrames(1);
+            var mission = (MyBasicMissionBlock)MyEntities.GetEntityById(7002);
+
+            mission.SelectedMissionId = 99;
+            Assert.False(mission.TryGetSelectedMission(out _));
+            Assert.Null(flight.CurrentWaypoint);
+
+            mission.SelectedMissionId = 1;
+            Assert.NotNull(flight.CurrentWaypoint);
+            mission.Close();
+            Assert.Null(flight.CurrentWaypoint);
+        }
+
+        /// <summary>The recorder skips positions closer than the minimal distance until the maximal number of updates has passed.</summary>
+        [Fact]
+        public void PathRecorderSkipsSmallMovesUntilTheMaximalWait()
+        {
+            Load(Block("PathRecorderBlock", 7003, 2, Component("AiBlockComponent", "Recorder"), Component("PathRecorderComponent", "AI")));
+            var recorder = (MyPathRecorderBlock)MyEntities.GetEntityById(7003);
+
+            for (int step = 0; step < 11; step++)
+            {
+                recorder.WorldMatrix = MatrixD.CreateTranslation(new Vector3D(step, 0, 0));
+                MyGameHost.RunFrames(100);
+            }
+
+            Assert.Equal(new[] { 0.0, 10 }, recorder.PathRecorderComponent.RecordedPositions.Select(p => p.X));
+        }
     }
 }

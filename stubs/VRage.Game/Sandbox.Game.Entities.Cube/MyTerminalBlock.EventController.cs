@@ -15,9 +15,6 @@ namespace Sandbox.Game.Entities.Cube
         /// <summary>Whether CreateTerminalControls adds the controls of the block's components too.</summary>
         protected bool m_createControlsForComponents = true;
 
-        /// <summary>As in the engine, a block adds its type's terminal controls when it is made.</summary>
-        public MyTerminalBlock() => CreateTerminalControls();
-
         protected virtual void CreateTerminalControls() { }
 
         protected void CreateTerminalsComponentControls<T>() where T : MyTerminalBlock

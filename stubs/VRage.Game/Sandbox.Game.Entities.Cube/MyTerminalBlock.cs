@@ -15,6 +15,8 @@ namespace Sandbox.Game.Entities.Cube
         {
             Components.ComponentAdded += Components_ComponentAdded;
             base.Init(builder, cubeGrid);
+            // A block adds its type's terminal controls once it is made and its definition known.
+            CreateTerminalControls();
             CustomName.Clear().Append((builder as MyObjectBuilder_TerminalBlock)?.CustomName ?? BlockDefinition?.DisplayNameText);
             DisplayName = CustomName.ToString();
         }

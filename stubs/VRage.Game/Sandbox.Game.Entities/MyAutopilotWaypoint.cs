@@ -12,7 +12,9 @@ namespace Sandbox.Game.Entities
     public partial class MyAutopilotWaypoint : IMyAutopilotWaypoint
     {
         public MatrixD Matrix { get; set; } = MatrixD.Identity;
-        public Vector3D Coords => Matrix.Translation;
+        /// <summary>Where the waypoint is: by an offset from its related entity while that exists, else by its matrix.</summary>
+        public Vector3D Coords => RelatedEntityId != 0 && MyEntities.TryGetEntityById(RelatedEntityId, out VRage.Game.Entity.MyEntity related)
+            ? related.PositionComp.GetPosition() + RelatedEntityWorldOffset : Matrix.Translation;
         public string Name { get; set; }
         public MyToolbarItem[] Actions { get; set; }
         public bool ForceRotation { get; set; }
@@ -25,7 +27,7 @@ namespace Sandbox.Game.Entities
         public bool SerializeForCopy { get; set; }
         public bool IsCorrectRotationNeeded { get; set; }
         public bool AdaptiveRotationSpeed { get; set; }
-        public MatrixD RelatedMatrixCurrent => RelativeMatrix;
+        public MatrixD RelatedMatrixCurrent => MatrixD.CreateTranslation(Coords);
         public Vector3D RelatedCoordsOriginal => RelatedEntityWorldOffsetOriginal;
 
         public MyAutopilotWaypoint(Vector3D coords, string name, object actions = null, object indexes = null, bool draw = false)

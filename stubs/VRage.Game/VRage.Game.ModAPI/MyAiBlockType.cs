@@ -5,8 +5,9 @@ namespace VRage.Game.ModAPI
     {
         Movement, Basic, Offensive, Defensive, Recorder,
         MOVEMENT = Movement, MOVEMENT_CONTROL = Movement, FLIGHT_BLOCK = Movement, FlightBlock = Movement, MovementBlock = Movement, Autopilot = Movement,
-        BASIC = Basic, CONTACT = Basic,
-        Combat = Offensive, WEAPONS = Offensive, TARGET = Offensive, Attack = Offensive, AgileScatter = Offensive, Approach = Offensive, Default = Offensive,
-        DEFENSIVE = Defensive,
+        Combat = Movement, CONTACT = Movement,
+        BASIC = Basic,
+        TARGET = Offensive, Default = Offensive, Approach = Offensive, AgileScatter = Offensive, WEAPONS = Offensive,
+        DEFENSIVE = Defensive, Attack = Defensive,
     }
 }

@@ -1,4 +1,4 @@
-// Engine stand-in: a synced value; setting Value runs the validator (the server rejects what it fails) and raises ValueChanged on a change.
+// Engine stand-in: a synced value; setting Value runs the validator (the server rejects what it fails) and raises ValueChanged on a change (of a collection: of its items).
 using System;
 using System.Collections.Generic;
 
@@ -20,9 +20,11 @@ namespace VRage.Sync
             }
         }
 
+        /// <summary>Sets the value; a value equal to the current one (a collection with the same items too) changes nothing.</summary>
         public void SetLocalValue(T value)
         {
-            if (EqualityComparer<T>.Default.Equals(m_value, value))
+            if (EqualityComparer<T>.Default.Equals(m_value, value)
+                || (m_value is System.Collections.IEnumerable old && value is System.Collections.IEnumerable now && System.Linq.Enumerable.SequenceEqual(System.Linq.Enumerable.Cast<object>(old), System.Linq.Enumerable.Cast<object>(now))))
                 return;
             m_value = value;
             RaiseValueChanged();
