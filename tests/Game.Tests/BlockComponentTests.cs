@@ -365,5 +365,22 @@ namespace Game.Tests
             Assert.Contains(new[] { new Vector3(2, 4, 6), new Vector3(6, 4, -2), new Vector3(-2, 4, -6), new Vector3(-6, 4, 2) }, v => Vector3.Distance(v, turned) < 0.001f);
             Assert.Contains("<ModelAssetPath>Models\\Plant.mwm</ModelAssetPath>", MyGameHost.SaveWorldXml());
         }
+
+        /// <summary>J21: a light loads its saved settings held within its definition's ranges, takes the defaults for those not saved (and the colour of a large grid's light), and saves them back.</summary>
+        [Fact]
+        public void LightingKeepsItsSettingsWithinTheDefinitionsRanges()
+        {
+            LoadGame();
+            LoadGrid(Block("FunctionalBlock", 7001, Component("LightingComponent", "Default", "<Radius>100</Radius><BlinkLength>40</BlinkLength>")));
+            var light = Get<MyFunctionalBlock>(7001).Components.Get<MyLightingComponent>();
+
+            Assert.Equal(10f, light.Radius);
+            Assert.Equal(1f, light.Falloff);
+            Assert.Equal(new Color(255, 255, 222), light.Color);
+            string saved = MyGameHost.SaveWorldXml();
+            Assert.Contains("<Radius>10</Radius>", saved);
+            Assert.Contains("<BlinkLength>40</BlinkLength>", saved);
+            Assert.Contains("<Intensity>1.5</Intensity>", saved);
+        }
     }
 }

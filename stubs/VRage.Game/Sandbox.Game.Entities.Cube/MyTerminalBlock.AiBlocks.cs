@@ -1,4 +1,5 @@
 // Engine stand-in: a terminal block hears of each component added to it (see MyTerminalBlock.Init), adds its components' controls and builds its detailed info on entering the scene.
+using Sandbox.Game.Screens.Terminal.Controls;
 using System;
 using System.Collections.Generic;
 using Sandbox.Game.EntityComponents;

@@ -1,4 +1,5 @@
 // Engine stand-in: the mod interface of a terminal block (its name and its detailed info), and its terminal controls.
+using Sandbox.Game.Screens.Terminal.Controls;
 using System.Text;
 using Sandbox.ModAPI;
 
@@ -20,7 +21,7 @@ namespace Sandbox.Game.Entities.Cube
         protected void CreateTerminalsComponentControls<T>() where T : MyTerminalBlock
         {
             foreach (VRage.Game.Components.MyComponentBase component in Components)
-                (component as Sandbox.Game.EntityComponents.IMyTerminalControlsProviderComponent)?.CreateTerminalControls<T>();
+                (component as Sandbox.Game.Screens.Terminal.Controls.IMyTerminalControlsProviderComponent)?.CreateTerminalControls<T>();
         }
     }
 }

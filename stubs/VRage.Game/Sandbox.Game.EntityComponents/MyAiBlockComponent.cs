@@ -1,5 +1,6 @@
 // Engine stand-in: the AI component of an AI block. Its kind is the subtype of its builder (e.g. "Movement"); a loaded
 // component is activated, and each change is announced to the grid's AI block system.
+using Sandbox.Game.Screens.Terminal.Controls;
 using System;
 using Sandbox.Common.ObjectBuilders;
 using Sandbox.Game.Entities;

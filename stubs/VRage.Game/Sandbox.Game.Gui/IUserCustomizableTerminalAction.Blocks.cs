@@ -1,4 +1,5 @@
 // Engine stand-in: an action whose parameters and icon title the user sets.
+using Sandbox.ModAPI.Ingame;
 using System.Collections.Generic;
 using Sandbox.ModAPI;
 

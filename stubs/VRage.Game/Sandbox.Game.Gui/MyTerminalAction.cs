@@ -1,4 +1,5 @@
 // Engine stand-in: a toolbar action of blocks of type T: its name, icon, what it does and how it is written.
+using Sandbox.ModAPI.Ingame;
 using System;
 using System.Collections.Generic;
 using System.Text;

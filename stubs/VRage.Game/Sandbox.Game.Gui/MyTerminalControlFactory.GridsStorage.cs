@@ -1,4 +1,5 @@
 // Engine stand-in: terminal controls that an entity component adds for the blocks it is on, kept under the component's type.
+using Sandbox.Game.Screens.Terminal.Controls;
 using System.Collections.Generic;
 using Sandbox.Game.EntityComponents;
 

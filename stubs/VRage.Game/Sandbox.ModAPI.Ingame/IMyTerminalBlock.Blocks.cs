@@ -1,7 +1,7 @@
-// Engine stand-in: a terminal block's name, as scripts see it.
+// Engine stand-in: a terminal block's name, as scripts see it; it is a block.
 namespace Sandbox.ModAPI.Ingame
 {
-    public partial interface IMyTerminalBlock
+    public partial interface IMyTerminalBlock : VRage.Game.ModAPI.Ingame.IMyCubeBlock
     {
         string CustomName { get; }
     }

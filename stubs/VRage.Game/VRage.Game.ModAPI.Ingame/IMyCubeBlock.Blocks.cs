@@ -1,7 +1,7 @@
-// Engine stand-in: a block as scripts see it: whether it works, who owns it and where it is.
+// Engine stand-in: a block as scripts see it (an entity): whether it works, who owns it and where it is.
 namespace VRage.Game.ModAPI.Ingame
 {
-    public partial interface IMyCubeBlock
+    public partial interface IMyCubeBlock : IMyEntity
     {
         bool IsWorking { get; }
 

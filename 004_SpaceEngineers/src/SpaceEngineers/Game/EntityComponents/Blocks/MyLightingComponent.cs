@@ -211,6 +211,10 @@ namespace SpaceEngineers.Game.EntityComponents.Blocks
         {
             get { return 0; }
         }
+        // The light's terminal controls are not part of this source; the block type gets none from here.
+        public void CreateTerminalControls<T>() where T : Sandbox.Game.Entities.Cube.MyTerminalBlock
+        {
+        }
         public MyLightingComponent()
         {
             this.UpdateParallel = true;

@@ -1,7 +1,7 @@
 // Engine stand-in: a component that adds terminal controls to its block.
 using Sandbox.Game.Entities.Cube;
 
-namespace Sandbox.Game.EntityComponents
+namespace Sandbox.Game.Screens.Terminal.Controls
 {
     public partial interface IMyTerminalControlsProviderComponent
     {

@@ -1,7 +1,7 @@
 // Engine stand-in: a parameter of a terminal action: a value and its type.
 using System;
 
-namespace Sandbox.ModAPI
+namespace Sandbox.ModAPI.Ingame
 {
     public partial struct TerminalActionParameter
     {

@@ -1,0 +1,19 @@
+// Working replacement: a range with a default value inside it.
+namespace VRageMath
+{
+    public struct MyBounds
+    {
+        public float Min;
+        public float Max;
+        public float Default;
+
+        public MyBounds(float min, float max, float defaultValue)
+        {
+            Min = min;
+            Max = max;
+            Default = defaultValue;
+        }
+
+        public float Clamp(float value) => MathHelper.Clamp(value, Min, Max);
+    }
+}
