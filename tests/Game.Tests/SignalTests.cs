@@ -142,5 +142,27 @@ namespace Game.Tests
             chat.SendMessage(0);
             Assert.Empty(MyHud.Chat.Messages);
         }
+
+        /// <summary>The connectivity report of a transponder opened in the terminal: no antennas, an antenna that is off, or nothing to report once one works.</summary>
+        [Fact]
+        public void ConnectivityCheckerReportsTheAntennasThatCannotRelay()
+        {
+            LoadGame();
+            string checker = "TransponderBlock|7002|<SubtypeName>Transponder</SubtypeName><ComponentContainer><Components>" + Component("SignalConnectivityCheckerEntityComponent", "Transponder") + "</Components></ComponentContainer>";
+            LoadGrid(checker);
+            var transponder = Get<MyTransponderBlock>(7002);
+            MyGuiScreenTerminal.Show(VRage.Game.ModAPI.MyTerminalPageEnum.ControlPanel, null, transponder);
+            Assert.Equal("SignalConnectivity_State_NoAntennas", transponder.DetailedInfo.ToString());
+
+            LoadGame();
+            LoadGrid("RadioAntenna|7001|<CustomName>Antenna A</CustomName><Enabled>false</Enabled>", checker);
+            transponder = Get<MyTransponderBlock>(7002);
+            MyGuiScreenTerminal.Show(VRage.Game.ModAPI.MyTerminalPageEnum.ControlPanel, null, transponder);
+            Assert.Equal("SignalConnectivity_State_NotOperational", transponder.DetailedInfo.ToString().Trim());
+
+            Get<MyFunctionalBlock>(7001).Enabled = true;
+            MyGuiScreenTerminal.Show(VRage.Game.ModAPI.MyTerminalPageEnum.ControlPanel, null, transponder);
+            Assert.Equal("", transponder.DetailedInfo.ToString());
+        }
     }
 }

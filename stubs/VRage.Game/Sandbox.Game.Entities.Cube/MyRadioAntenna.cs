@@ -1,5 +1,6 @@
 // Engine stand-in: a radio antenna: a block that receives and broadcasts by radio; its broadcaster follows the block's switch.
 using Sandbox.Common.ObjectBuilders;
+using VRage.Game;
 
 namespace Sandbox.Game.Entities.Cube
 {
@@ -14,5 +15,11 @@ namespace Sandbox.Game.Entities.Cube
         }
 
         public MyRadioBroadcaster RadioBroadcaster { get; }
+
+        public override void Init(MyObjectBuilder_CubeBlock builder, MyCubeGrid cubeGrid)
+        {
+            base.Init(builder, cubeGrid);
+            RadioBroadcaster.Enabled = Enabled;
+        }
     }
 }

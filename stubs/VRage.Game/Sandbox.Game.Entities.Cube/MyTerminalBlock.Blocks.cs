@@ -12,5 +12,7 @@ namespace Sandbox.Game.Entities.Cube
         public event Action<MyTerminalBlock, bool> OpenedInTerminal;
 
         string Sandbox.ModAPI.Ingame.IMyTerminalBlock.CustomName => CustomName.ToString();
+
+        public void OnOpenedInTerminal(bool state) => OpenedInTerminal?.Invoke(this, state);
     }
 }

@@ -12,11 +12,12 @@ namespace Sandbox.Game.Gui
         /// <summary>The entity the open terminal shows (none while it is closed).</summary>
         public static MyEntity InteractedEntity { get; private set; }
 
-        /// <summary>Opens the terminal on a page for an entity; offline nothing is drawn, the page and entity are kept.</summary>
+        /// <summary>Opens the terminal on a page for an entity (a block is told it is open); offline nothing is drawn, the page and entity are kept.</summary>
         public static void Show(MyTerminalPageEnum page, MyCharacter user, MyEntity interactedEntity)
         {
             m_currentPage = page;
             InteractedEntity = interactedEntity;
+            (interactedEntity as Sandbox.Game.Entities.Cube.MyTerminalBlock)?.OnOpenedInTerminal(true);
         }
 
         public static MyTerminalPageEnum GetCurrentScreen() => m_currentPage;
