@@ -78,6 +78,21 @@ namespace Game.Tests
             Assert.Equal(new[] { 0.0, 50, 100 }, recorder.PathRecorderComponent.RecordedPositions.Select(p => p.X));
         }
 
+        /// <summary>J14: the selected follow-home mission sends the flight block home to the GPS point it is given.</summary>
+        [Fact]
+        public void FollowHomeMissionSteersForItsHome()
+        {
+            MyFlightMovementBlock flight = Load(MissionBlock(2));
+            MyGameHost.RunFrames(1);
+            var home = MyEntities.GetEntityById(7002).Components.Get<MyBasicMissionFollowHome>();
+
+            home.GoHome(new Sandbox.Game.Screens.Helpers.MyGps { Name = "Base", Coords = new Vector3D(0, 0, 2000) });
+            MyGameHost.RunFrames(30);
+
+            Assert.Equal("Home", flight.CurrentWaypoint.Name);
+            Assert.InRange(flight.CurrentWaypoint.Coords.Z, 1999, 2001);
+        }
+
         /// <summary>A mission id that matches no mission, or removing the block, takes the course off the flight block.</summary>
         [Fact]
         public void UnselectingTheMissionOrRemovingTheBlockClearsTheCourse()
