@@ -382,5 +382,24 @@ namespace Game.Tests
             Assert.Contains("<BlinkLength>40</BlinkLength>", saved);
             Assert.Contains("<Intensity>1.5</Intensity>", saved);
         }
+
+        /// <summary>J21: a block's power storage fills from its sink by 5% of its capacity a second; one that cannot store leaks its definition's share each 100th frame.</summary>
+        [Fact]
+        public void ResourceStorageFillsAndLeaks()
+        {
+            LoadGame();
+            LoadGrid("FunctionalBlock|7001|<SubtypeName>Battery</SubtypeName>");
+            var battery = Get<MyFunctionalBlock>(7001);
+            var storage = battery.Components.Get<MyResourceStorageComponent>();
+
+            MyGameHost.RunFrames(60);
+            Assert.Equal(0.05, storage.FilledRatio, 3);
+
+            battery.Enabled = false;
+            MyGameHost.RunFrames(39);
+            Assert.Equal(0.05, storage.FilledRatio, 3);
+            MyGameHost.RunFrames(1);
+            Assert.Equal(0.04, storage.FilledRatio, 3);
+        }
     }
 }
