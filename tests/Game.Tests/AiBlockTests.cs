@@ -14,6 +14,7 @@ namespace Game.Tests
             <Definition xsi:type=""MyObjectBuilder_BasicMissionAutopilotDefinition""><Id><TypeId>BasicMissionAutopilot</TypeId><SubtypeId>AI</SubtypeId></Id><UniqueSelectionId>1</UniqueSelectionId></Definition>
             <Definition xsi:type=""MyObjectBuilder_BasicMissionFollowHomeDefinition""><Id><TypeId>BasicMissionFollowHome</TypeId><SubtypeId>AI</SubtypeId></Id><UniqueSelectionId>2</UniqueSelectionId>
               <DefaultMinRange>100</DefaultMinRange><DefaultMaxRange>500</DefaultMaxRange></Definition>
+            <Definition xsi:type=""MyObjectBuilder_BasicMissionFollowPlayerDefinition""><Id><TypeId>BasicMissionFollowPlayer</TypeId><SubtypeId>AI</SubtypeId></Id><UniqueSelectionId>3</UniqueSelectionId><MaxFollowDistance>500</MaxFollowDistance></Definition>
             <Definition xsi:type=""MyObjectBuilder_AiBlockPowerComponentDefinition""><Id><TypeId>AiBlockPowerComponent</TypeId><SubtypeId>AI</SubtypeId></Id><RequiredPowerInput>0.01</RequiredPowerInput><ResourceSinkGroup>Utility</ResourceSinkGroup></Definition>
             <Definition xsi:type=""MyObjectBuilder_PathRecorderComponentDefinition""><Id><TypeId>PathRecorderComponent</TypeId><SubtypeId>AI</SubtypeId></Id>
               <MaxRecordTime>600</MaxRecordTime><MaxUpdateBetweenRecords>10</MaxUpdateBetweenRecords><MinUpdateBetweenRecords>1</MinUpdateBetweenRecords><MaxDistanceBetweenRecords>100</MaxDistanceBetweenRecords><MinDistanceBetweenRecords>10</MinDistanceBetweenRecords></Definition>
@@ -91,6 +92,25 @@ namespace Game.Tests
 
             Assert.Equal("Home", flight.CurrentWaypoint.Name);
             Assert.InRange(flight.CurrentWaypoint.Coords.Z, 1999, 2001);
+        }
+
+        /// <summary>J14: the selected follow-player mission steers for a point the follow distance short of the player.</summary>
+        [Fact]
+        public void FollowPlayerMissionStaysTheFollowDistanceFromThePlayer()
+        {
+            MyFlightMovementBlock flight = Load(MissionBlock(3).Replace("</Components>", Component("BasicMissionFollowPlayer", "AI", "<FollowDistance>50</FollowDistance>") + "</Components>"));
+            MyGameHost.RunFrames(1);
+            var players = Sandbox.Game.World.MySession.Static.Players;
+            var identity = players.CreateNewIdentity("Pilot", 42);
+            var character = new Sandbox.Game.Entities.Character.MyCharacter { EntityId = 43 };
+            character.WorldMatrix = MatrixD.CreateTranslation(new Vector3D(300, 0, 0));
+            identity.ChangeCharacter(character);
+            players.CreateNewPlayer(identity, new Sandbox.Game.World.MyPlayer.PlayerId(1));
+
+            ((Sandbox.ModAPI.IMyBasicMissionFollowPlayer)MyEntities.GetEntityById(7002).Components.Get<MyBasicMissionFollowPlayer>()).FollowPlayer(42);
+            MyGameHost.RunFrames(30);
+
+            Assert.Equal(new Vector3D(250, 0, 0), flight.CurrentWaypoint.Coords);
         }
 
         /// <summary>A mission id that matches no mission, or removing the block, takes the course off the flight block.</summary>
