@@ -401,5 +401,29 @@ namespace Game.Tests
             MyGameHost.RunFrames(1);
             Assert.Equal(0.04, storage.FilledRatio, 3);
         }
+
+        /// <summary>J21: the animation speed component boosts its rotating subpart by the share of the power its block gets; changes under 1% of the need leave it.</summary>
+        [Fact]
+        public void AnimationSpeedFollowsThePowerTheBlockGets()
+        {
+            LoadGame();
+            LoadGrid(Block("FunctionalBlock", 7001, Component("RotatingSubpartComponent", "Fan"), Component("AnimationSpeedComponent")));
+            var block = Get<MyFunctionalBlock>(7001);
+            float required = 1f;
+            block.ResourceSink.Init(MyStringHash.GetOrCompute("Utility"), 2f, () => required);
+            MyGameHost.RunFrames(1);
+            var fan = block.Components.Get<MyRotatingSubpartComponent>();
+
+            block.ResourceSink.Update();
+            Assert.Equal((0.5f, 2f), (fan.SpeedRatio, fan.BoostSpeed));
+
+            required = 1.005f;
+            block.ResourceSink.Update();
+            Assert.Equal(0.5f, fan.SpeedRatio);
+
+            required = 2f;
+            block.ResourceSink.Update();
+            Assert.Equal(1f, fan.SpeedRatio);
+        }
     }
 }

@@ -1,10 +1,13 @@
-// Engine stand-in: a subpart of a block that rotates; it keeps the variable speed it is given.
+// Engine stand-in: a subpart of a block that rotates (its builder's subtype names it); it keeps the variable speed it is given.
 using VRage.Game.Components;
 
 namespace Sandbox.Game.EntityComponents
 {
+    [MyComponentBuilder(typeof(VRage.Game.ObjectBuilders.ComponentSystem.MyObjectBuilder_RotatingSubpartComponent))]
     public partial class MyRotatingSubpartComponent : MyEntityComponentBase
     {
+        public override void Deserialize(VRage.Game.ObjectBuilders.ComponentSystem.MyObjectBuilder_ComponentBase builder) => SubtypeId = builder.SubtypeName;
+
         public string SubtypeId { get; set; }
 
         public float SpeedRatio { get; private set; }
