@@ -113,6 +113,19 @@ namespace Game.Tests
             Assert.Equal(new Vector3D(250, 0, 0), flight.CurrentWaypoint.Coords);
         }
 
+        /// <summary>An AI block asks for its full power only while its AI is on, and for an idle trickle otherwise.</summary>
+        [Fact]
+        public void AiBlockDrawsFullPowerOnlyWhileActivated()
+        {
+            Load(MissionBlock(1));
+            var mission = (MyBasicMissionBlock)MyEntities.GetEntityById(7002);
+            var ai = mission.Components.Get<Sandbox.Game.EntityComponents.MyAiBlockComponent>();
+
+            Assert.Equal(0.01f, mission.ResourceSink.RequiredInput);
+            ai.IsActivated = false;
+            Assert.Equal(0.0000001f, mission.ResourceSink.RequiredInput);
+        }
+
         /// <summary>A mission id that matches no mission, or removing the block, takes the course off the flight block.</summary>
         [Fact]
         public void UnselectingTheMissionOrRemovingTheBlockClearsTheCourse()

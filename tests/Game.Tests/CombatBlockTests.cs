@@ -56,11 +56,13 @@ namespace Game.Tests
             return (T)MyEntities.GetEntityById(7002);
         }
 
-        private static MyOffensiveCombatBlock LoadOffensive(long pattern, byte relations, params (Vector3D, long)[] others) =>
+        private static MyOffensiveCombatBlock LoadOffensive(long pattern, byte relations, params (Vector3D, long)[] others) => LoadOffensive(pattern, relations, "", others);
+
+        private static MyOffensiveCombatBlock LoadOffensive(long pattern, byte relations, string settings, params (Vector3D, long)[] others) =>
             Load<MyOffensiveCombatBlock>("OffensiveCombatBlock", "Offensive", Component("OffensiveCombatIntercept") +
                 Component("OffensiveCombatCircleOrbit", "<CircleDistance>200</CircleDistance>") + Component("OffensiveCombatHitAndRun") +
                 Component("OffensiveCombatStayAtRange", "<MinimalDistance>300</MinimalDistance><MaximalDistance>600</MaximalDistance>"),
-                $"<SelectedAttackPattern>{pattern}</SelectedAttackPattern>", relations, others);
+                $"<SelectedAttackPattern>{pattern}</SelectedAttackPattern>{settings}", relations, others);
 
         private static MyEntity Target(MyEntity block) => block.Components.Get<MySearchEnemyComponent>().FoundEnemy;
 
@@ -105,6 +107,19 @@ namespace Game.Tests
             Assert.Equal(8001, Target(staying).EntityId);
             Assert.False(staying.IsFleeing);
             Assert.Null(staying.CubeGrid.GridSystems.AiBlockSystem.MovementWaypoints);
+        }
+
+        /// <summary>Set to the largest target, the search passes a closer small grid for a farther large one.</summary>
+        [Fact]
+        public void LargestPriorityPicksTheBiggerGrid()
+        {
+            var block = LoadOffensive(4, 1, "<TargetPriority>Largest</TargetPriority>", (Enemy, 2), (new Vector3D(0, 0, 3000), 2));
+            foreach (var (id, size) in new[] { (8000L, 10), (8010L, 100) })
+                MyEntities.GetEntityById(id).PositionComp.WorldAABB = new BoundingBoxD(-Vector3D.One * size, Vector3D.One * size);
+
+            MyGameHost.RunFrames(30);
+
+            Assert.Equal(8011, Target(block).EntityId);
         }
 
         /// <summary>The search leaves our own grids alone, and neutral ones too unless neutrals are among its targets.</summary>
