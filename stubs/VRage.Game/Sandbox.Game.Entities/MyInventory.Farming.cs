@@ -1,12 +1,14 @@
-// Engine stand-in: items found, counted and removed by id or type; a full inventory takes nothing.
+// Engine stand-in: items found, counted and removed by id or type; a full inventory takes nothing. A block's container definition may give it an inventory.
 using System.Linq;
 using VRage;
 using VRage.Game;
+using VRage.Game.Components;
 using VRage.Game.Entity;
 using VRage.Game.ModAPI;
 
 namespace Sandbox.Game
 {
+    [MyComponentBuilder(typeof(MyObjectBuilder_Inventory))]
     public partial class MyInventory
     {
         public MyPhysicalInventoryItem? GetItemByID(uint id) => m_items.Where(item => item.ItemId == id).Cast<MyPhysicalInventoryItem?>().FirstOrDefault();
