@@ -56,10 +56,10 @@ namespace Game.Tests
             return (T)MyEntities.GetEntityById(7002);
         }
 
-        private static MyOffensiveCombatBlock LoadOffensive(long pattern, byte relations, params (Vector3D, long)[] others) => LoadOffensive(pattern, relations, "", others);
+        private static MyOffensiveCombatBlock LoadOffensive(long pattern, byte relations, params (Vector3D, long)[] others) => LoadOffensive(pattern, relations, "", "", others);
 
-        private static MyOffensiveCombatBlock LoadOffensive(long pattern, byte relations, string settings, params (Vector3D, long)[] others) =>
-            Load<MyOffensiveCombatBlock>("OffensiveCombatBlock", "Offensive", Component("OffensiveCombatIntercept") +
+        private static MyOffensiveCombatBlock LoadOffensive(long pattern, byte relations, string settings, string guidance, params (Vector3D, long)[] others) =>
+            Load<MyOffensiveCombatBlock>("OffensiveCombatBlock", "Offensive", Component("OffensiveCombatIntercept", guidance) +
                 Component("OffensiveCombatCircleOrbit", "<CircleDistance>200</CircleDistance>") + Component("OffensiveCombatHitAndRun") +
                 Component("OffensiveCombatStayAtRange", "<MinimalDistance>300</MinimalDistance><MaximalDistance>600</MaximalDistance>"),
                 $"<SelectedAttackPattern>{pattern}</SelectedAttackPattern>{settings}", relations, others);
@@ -113,13 +113,31 @@ namespace Game.Tests
         [Fact]
         public void LargestPriorityPicksTheBiggerGrid()
         {
-            var block = LoadOffensive(4, 1, "<TargetPriority>Largest</TargetPriority>", (Enemy, 2), (new Vector3D(0, 0, 3000), 2));
+            var block = LoadOffensive(4, 1, "<TargetPriority>Largest</TargetPriority>", "", (Enemy, 2), (new Vector3D(0, 0, 3000), 2));
             foreach (var (id, size) in new[] { (8000L, 10), (8010L, 100) })
                 MyEntities.GetEntityById(id).PositionComp.WorldAABB = new BoundingBoxD(-Vector3D.One * size, Vector3D.One * size);
 
             MyGameHost.RunFrames(30);
 
             Assert.Equal(8011, Target(block).EntityId);
+        }
+
+        /// <summary>Intercept with prediction aims ahead of a moving target (at the point the ship can meet it); basic guidance aims at the target itself.</summary>
+        [Theory]
+        [InlineData("GuidanceBasic", false)]
+        [InlineData("GuidancePrediction", true)]
+        public void InterceptPredictionLeadsAMovingTarget(string guidance, bool leads)
+        {
+            var block = LoadOffensive(4, 1, "", $"<Guidance>{guidance}</Guidance>", (Enemy, 2));
+            var ai = block.CubeGrid.GridSystems.AiBlockSystem;
+            ai.MovementBlockMaxSpeed = 100;
+            ai.MovementBlockMaxForwardAcceleration = 10000;
+            block.CubeGrid.Physics.Mass = 1000;
+            ((MyCubeGrid)MyEntities.GetEntityById(8000)).Physics.LinearVelocity = new Vector3(0, 0, 50);
+
+            MyGameHost.RunFrames(30);
+
+            Assert.Equal(leads, ai.MovementWaypoints.Single().Coords.Z > 100);
         }
 
         /// <summary>The search leaves our own grids alone, and neutral ones too unless neutrals are among its targets.</summary>
