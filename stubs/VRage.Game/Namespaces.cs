@@ -12,7 +12,6 @@ namespace Sandbox.Game.Entities.Inventory { internal static class NamespacePlace
 namespace Sandbox.Game.GUI { internal static class NamespacePlaceholder { } }
 namespace VRage.Game.ObjectBuilders.Components.Character { internal static class NamespacePlaceholder { } }
 namespace VRage.Voxels { internal static class NamespacePlaceholder { } }
-namespace Sandbox.Game.Screens.Terminal.Controls { internal static class NamespacePlaceholder { } }
 namespace Sandbox.Game.Weapons.Guns { internal static class NamespacePlaceholder { } }
 namespace Sandbox.Game.EntityComponents.Character { internal static class NamespacePlaceholder { } }
 namespace Sandbox.Game.WorldEnvironment.Modules { internal static class NamespacePlaceholder { } }
@@ -30,7 +29,6 @@ namespace Sandbox.Game.Definitions { internal static class NamespacePlaceholder 
 namespace VRage.Game.Generics { internal static class NamespacePlaceholder { } }
 namespace VRage.Game.Common { internal static class NamespacePlaceholder { } }
 namespace VRage.Audio { internal static class NamespacePlaceholder { } }
-namespace SpaceEngineers.Game.GUI { internal static class NamespacePlaceholder { } }
 namespace Sandbox.Game.Screens.UI.Views { internal static class NamespacePlaceholder { } }
 namespace Sandbox.Graphics.GUI { internal static class NamespacePlaceholder { } }
 namespace Sandbox.Game.GuiDriver.Elements { internal static class NamespacePlaceholder { } }
