@@ -6,8 +6,8 @@ using VRage.ObjectBuilders;
 namespace Sandbox.Common.ObjectBuilders;
 
 /// <summary>
-/// Empty contract: a farm plot component saves only what the component base record holds, and no
-/// data of its own.
+/// A farm plot's saved crop: the planted seed, growth frames left, health, cause of death, grow
+/// time, growth stage and the yield rolled at maturity; none of it is written for an empty plot.
 /// </summary>
 [ProtoContract]
 [MyObjectBuilderDefinition(null, null)]

@@ -7,9 +7,8 @@ using VRage.ObjectBuilders;
 namespace Sandbox.Common.ObjectBuilders
 {
     /// <summary>
-    /// None of these three builders adds fields; all saved state comes from
-    /// MyObjectBuilder_ComponentBase, and the concrete type alone tells which solar component it
-    /// describes.
+    /// The solar food generator saves its production state; the other two builders add no fields,
+    /// and the concrete type alone tells which solar component it describes.
     /// </summary>
     [ProtoContract]
     [MyObjectBuilderDefinition]
