@@ -228,7 +228,6 @@ namespace Game.Tests
   <Component><BuilderType>MyObjectBuilder_Inventory</BuilderType></Component><Component><BuilderType>MyObjectBuilder_ItemProducerComponent</BuilderType><SubtypeId>Default</SubtypeId></Component>
   <Component><BuilderType>MyObjectBuilder_NewSolarGameLogicComponent</BuilderType><SubtypeId>Default</SubtypeId></Component><Component><BuilderType>MyObjectBuilder_SolarFoodGenerator</BuilderType><SubtypeId>Default</SubtypeId></Component>
 </DefaultComponents></Definition></Definitions></MyObjectBuilder_Definitions>");
-            MySession.Static.RegisterComponent(new MySectorWeatherComponent());
             MySector.DirectionToSunNormalized = new VRageMath.Vector3(0, 0, -1);
             MyGameHost.LoadWorldXml(@"<MyObjectBuilder_World xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance""><SectorObjects><Entity xsi:type=""MyObjectBuilder_CubeGrid""><EntityId>8901</EntityId><CubeBlocks>
   <MyObjectBuilder_CubeBlock xsi:type=""MyObjectBuilder_FunctionalBlock""><SubtypeName>SolarFarm</SubtypeName><EntityId>8902</EntityId><Min><X>0</X><Y>0</Y><Z>0</Z></Min></MyObjectBuilder_CubeBlock>
