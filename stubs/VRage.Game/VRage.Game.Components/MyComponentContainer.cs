@@ -2,10 +2,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using VRage.Game.Components.Interfaces;
 
 namespace VRage.Game.Components
 {
-    public partial class MyComponentContainer
+    public class MyComponentContainer : IMyComponentContainer
     {
         protected readonly Dictionary<Type, MyComponentBase> m_components = new Dictionary<Type, MyComponentBase>();
 
@@ -60,6 +61,12 @@ namespace VRage.Game.Components
         {
             foreach (Type type in m_components.Keys.ToList())
                 Remove(type);
+        }
+
+        public void Remove<T>(T component) where T : MyComponentBase
+        {
+            foreach (var pair in m_components.Where(pair => pair.Value == component).ToList())
+                Remove(pair.Key);
         }
     }
 }

@@ -1,12 +1,14 @@
 // Engine stand-in: the component container of an entity; it saves and loads the components that are serialized.
 using System;
 using System.Collections.Generic;
+using Sandbox.Definitions;
 using VRage.Game.Entity;
 using VRage.Game.ObjectBuilders.ComponentSystem;
+using VRage.ObjectBuilders;
 
 namespace VRage.Game.Components
 {
-    public partial class MyEntityComponentContainer : MyComponentContainer
+    public class MyEntityComponentContainer : MyComponentContainer
     {
         public MyEntityComponentContainer(MyEntity entity)
         {
@@ -79,6 +81,23 @@ namespace VRage.Game.Components
                     component.Init(definition);
                 component.Deserialize(data.Component);
                 Add(slot, component);
+            }
+        }
+
+        public void InitComponents(MyDefinitionId id)
+        {
+            if (!MyDefinitionManager.Static.TryGetContainerDefinition(id, out MyContainerDefinition container))
+                return;
+            foreach (MyObjectBuilder_ContainerDefinition.DefaultComponentBuilder entry in container.DefaultComponents)
+            {
+                if (!MyObjectBuilderSerializer.TryGetType(entry.BuilderType, out Type builderType))
+                    continue;
+                MyComponentBase component = MyComponentFactory.CreateInstanceByTypeId<MyComponentBase>(builderType);
+                if (component == null)
+                    continue;
+                if (MyDefinitionManager.Static.TryGetEntityComponentDefinition(new MyDefinitionId(builderType, entry.SubtypeId), out MyComponentDefinitionBase definition))
+                    component.Init(definition);
+                Add(MyComponentFactory.GetComponentType(component.GetType()), component);
             }
         }
     }

@@ -19,6 +19,5 @@ namespace VRage.Game.Components
         public virtual void UpdateAfterSimulation10() { }
         public virtual void UpdateAfterSimulation100() { }
         public virtual void Close() { }
-        public virtual void MarkForClose() { }
     }
 }

@@ -1,10 +1,10 @@
-// Engine stand-in: where an entity is (its world matrix).
+// Engine stand-in: where an entity is (its world matrix, its matrix relative to its parent, its bounds).
 using System;
 using VRageMath;
 
 namespace VRage.Game.Components
 {
-    public partial class MyPositionComponentBase : MyEntityComponentBase
+    public class MyPositionComponentBase : MyEntityComponentBase
     {
         private MatrixD m_worldMatrix = MatrixD.Identity;
 
@@ -30,5 +30,29 @@ namespace VRage.Game.Components
         }
 
         public void SetWorldMatrix(MatrixD worldMatrix, object source = null, bool forceUpdate = false) => WorldMatrix = worldMatrix;
+
+        public MatrixD LocalMatrix { get; set; } = MatrixD.Identity;
+
+        public float? Scale { get; set; }
+
+        public void SetLocalMatrix(ref Matrix localMatrix) => LocalMatrix = (MatrixD)localMatrix;
+
+        public void SetWorldMatrix(ref MatrixD worldMatrix, object source = null, bool forceUpdate = false) => WorldMatrix = worldMatrix;
+
+        public BoundingBoxD WorldAABB { get; set; }
+
+        public MatrixD WorldMatrixInvScaled => MatrixD.Invert(WorldMatrix);
+
+        public MatrixD WorldMatrixNormalizedInv => MatrixD.Invert(WorldMatrix);
+
+        public BoundingSphereD WorldVolume => new BoundingSphereD(GetPosition(), 0);
+
+        public BoundingBox LocalAABB => new BoundingBox(-(Vector3)WorldAABB.Extents / 2f, (Vector3)WorldAABB.Extents / 2f);
+
+        public MatrixD GetOrientation() => WorldMatrix.GetOrientation();
+
+        public Matrix LocalMatrixRef => (Matrix)LocalMatrix;
+
+        public ref readonly MatrixD WorldMatrixRef => ref m_worldMatrix;
     }
 }

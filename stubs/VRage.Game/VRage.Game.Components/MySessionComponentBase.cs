@@ -6,7 +6,7 @@ using VRage.ObjectBuilders;
 
 namespace VRage.Game.Components
 {
-    public abstract partial class MySessionComponentBase
+    public abstract class MySessionComponentBase
     {
         protected MySessionComponentBase()
         {
@@ -19,7 +19,7 @@ namespace VRage.Game.Components
 
         public string DebugName => GetType().Name;
 
-        public MyUpdateOrder UpdateOrder { get; private set; }
+        public MyUpdateOrder UpdateOrder { get; }
 
         public int Priority { get; }
 
@@ -36,8 +36,6 @@ namespace VRage.Game.Components
         public object Session { get; set; } = Sandbox.Game.World.MySession.Static;
 
         public virtual bool IsRequiredByGame => GetType().GetCustomAttribute<MySessionComponentDescriptor>(false)?.IsRequiredByGame ?? false;
-
-        public void SetUpdateOrder(MyUpdateOrder order) => UpdateOrder = order;
 
         public virtual void Init(MyObjectBuilder_SessionComponent sessionComponent)
         {
@@ -82,9 +80,9 @@ namespace VRage.Game.Components
         public virtual void UpdateBeforeSimulation() { }
         public virtual void Simulate() { }
         public virtual void UpdateAfterSimulation() { }
-        public virtual void UpdatingStopped() { }
         public virtual void Draw() { }
         public virtual void HandleInput() { }
-        public virtual void SaveData() { }
+
+        public virtual Type[] Dependencies => Type.EmptyTypes;
     }
 }

@@ -26,16 +26,11 @@ namespace VRage.Game.Entity
     }
 
     /// <summary>Engine stand-in: a moving part of an entity's model.</summary>
-    public partial class MyEntitySubpart : MyEntity
+    public class MyEntitySubpart : MyEntity
     {
-        /// <summary>What a subpart is made from: its name, model and place in its parent.</summary>
-        public partial struct Data
+        /// <summary>What a subpart is made from.</summary>
+        public struct Data
         {
-            public string Name;
-
-            public string File;
-
-            public VRageMath.Matrix InitialTransform;
         }
     }
 }

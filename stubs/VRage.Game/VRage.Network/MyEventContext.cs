@@ -8,7 +8,5 @@ namespace VRage.Network
         public EndpointId Sender;
 
         public bool IsLocallyInvoked;
-
-        public bool ClientState => false;
     }
 }

@@ -27,8 +27,6 @@ namespace VRage.Utils
 
         public void WriteLine(Exception ex) => WriteLine(ex.ToString());
 
-        public void WriteLineAndConsole(string message) => WriteLine(message);
-
         public void Log(MyLogSeverity severity, string message) => WriteLine(severity + ": " + message);
 
         public void Warning(string message) => Log(MyLogSeverity.Warning, message);
