@@ -16,29 +16,11 @@ namespace SpaceEngineers.Game.EntityComponents.Blocks
 	/// slot 0 on any block and slot 1 once none is true; AND mode fires slot 0 once all are true
 	/// and slot 1 as soon as any turns false.
 	/// </summary>
-	public class MyEventControllerGenericBooleanEvent<T> where T : class
+	public class MyEventControllerGenericBooleanEvent<T> : MyEventControllerGenericEventBase<T> where T : class
 	{
-		private const int TRUE_ACTION_SLOT = 0;
-
-		private const int FALSE_ACTION_SLOT = 1;
-
-		private readonly Dictionary<long, IMyTerminalBlock> m_observedBlocks = new Dictionary<long, IMyTerminalBlock>();
-
-		private readonly Dictionary<T, bool> m_triggerStates = new Dictionary<T, bool>();
-
-		private int m_lastSlot;
-
-		public Func<IMyTerminalBlock, T> GetTriggerStateKey;
-
 		public Func<T, bool?> GetTriggerStateValue;
 
 		public Func<bool?, string> GetTriggerStateValueString;
-
-		public Action<IMyTerminalBlock> SubscribeBlockEvent;
-
-		public Action<IMyTerminalBlock> UnsubscribeBlockEvent;
-
-		public MyStringId EventName;
 
 		/// <summary>Slot shown, entity id of the changed block, its new state, and whether a slot fired.</summary>
 		public event Action<int, long, bool?, bool> DetailedInfoChanged;
@@ -50,55 +32,7 @@ namespace SpaceEngineers.Game.EntityComponents.Blocks
 			{
 				return;
 			}
-			foreach (IMyTerminalBlock block in blocks)
-			{
-				T key = GetTriggerStateKey(block);
-				if (key != null && !m_observedBlocks.ContainsKey(block.EntityId))
-				{
-					m_observedBlocks.Add(block.EntityId, block);
-					// The starting state is the current one, so adding a block does not fire.
-					m_triggerStates[key] = GetTriggerStateValue(key) == true;
-					SubscribeBlockEvent(block);
-					block.OnClosing += OnBlockClosing;
-				}
-			}
-		}
-
-		public void RemoveBlocks(IEnumerable<IMyTerminalBlock> blocks)
-		{
-			foreach (IMyTerminalBlock block in blocks)
-			{
-				if (m_observedBlocks.Remove(block.EntityId))
-				{
-					UnsubscribeBlockEvent(block);
-					block.OnClosing -= OnBlockClosing;
-					T key = GetTriggerStateKey(block);
-					if (key != null)
-					{
-						m_triggerStates.Remove(key);
-					}
-				}
-			}
-		}
-
-		private void OnBlockClosing(IMyEntity entity)
-		{
-			if (entity is IMyTerminalBlock block)
-			{
-				RemoveBlocks(new IMyTerminalBlock[] { block });
-			}
-		}
-
-		private long FindEntityId(T key)
-		{
-			foreach (KeyValuePair<long, IMyTerminalBlock> observedBlock in m_observedBlocks)
-			{
-				if (GetTriggerStateKey(observedBlock.Value) == key)
-				{
-					return observedBlock.Key;
-				}
-			}
-			return 0L;
+			AddBlocks(blocks, (T key) => GetTriggerStateValue(key) == true);
 		}
 
 		/// <summary>A watched block reports its state; a slot fires only when the state changed.</summary>
@@ -127,46 +61,8 @@ namespace SpaceEngineers.Game.EntityComponents.Blocks
 					dictionary.Add(triggerState.Key, flag.Value);
 				}
 			}
-			bool triggered = false;
-			bool trueExecuted = false;
-			bool falseExecuted = false;
-			foreach (KeyValuePair<T, bool> item in dictionary)
-			{
-				if ((item.Value ? trueExecuted : falseExecuted) || !TriggerAction(block, item.Key, item.Value))
-				{
-					continue;
-				}
-				triggered = true;
-				if (item.Value)
-				{
-					trueExecuted = true;
-				}
-				else
-				{
-					falseExecuted = true;
-				}
-			}
+			bool triggered = TriggerChangedStates(block, dictionary);
 			this.DetailedInfoChanged?.Invoke(m_lastSlot, 0L, null, triggered);
-		}
-
-		/// <summary>
-		/// Records the block's new state and fires its slot when the AND or OR rule allows. A
-		/// controller that is not working records nothing, so the change is seen again later.
-		/// </summary>
-		private bool TriggerAction(IMyEventControllerBlock block, T key, bool state)
-		{
-			if (!block.IsWorking)
-			{
-				return false;
-			}
-			m_triggerStates[key] = state;
-			bool flag = block.IsAndModeEnabled ? (!state || !m_triggerStates.ContainsValue(false)) : (state || !m_triggerStates.ContainsValue(true));
-			if (flag)
-			{
-				m_lastSlot = (state ? TRUE_ACTION_SLOT : FALSE_ACTION_SLOT);
-				block.TriggerAction(m_lastSlot);
-			}
-			return flag;
 		}
 
 		/// <summary>

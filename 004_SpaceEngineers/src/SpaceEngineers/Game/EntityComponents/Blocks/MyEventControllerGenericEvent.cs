@@ -13,42 +13,17 @@ namespace SpaceEngineers.Game.EntityComponents.Blocks
 	/// watched key (a block, or what the event reads from it) keeps whether its value meets the
 	/// condition (at or above the threshold, or at or under it with the lower-or-equal
 	/// condition). When a value crosses the threshold, slot 0 fires as the condition becomes
-	/// met and slot 1 as it stops being met. With several keys, OR mode fires slot 0 on any key
-	/// and slot 1 once none meets it; AND mode fires slot 0 once all meet it and slot 1 as soon
-	/// as any stops.
+	/// met and slot 1 as it stops being met, by the AND or OR rule of
+	/// MyEventControllerGenericEventBase.
 	/// </summary>
-	public class MyEventControllerGenericEvent<T> where T : class
+	public class MyEventControllerGenericEvent<T> : MyEventControllerGenericEventBase<T> where T : class
 	{
-		private const int ABOVE_ACTION_SLOT = 0;
-
-		private const int BELLOW_ACTION_SLOT = 1;
-
-		private readonly Dictionary<long, IMyTerminalBlock> m_observedBlocks = new Dictionary<long, IMyTerminalBlock>();
-
-		private readonly Dictionary<T, bool> m_triggerStates = new Dictionary<T, bool>();
-
-		private int m_lastSlot;
-
-		public Func<IMyTerminalBlock, T> GetTriggerStateKey;
-
 		public Func<T, float> GetTriggerStateValue;
-
-		public Action<IMyTerminalBlock> SubscribeBlockEvent;
-
-		public Action<IMyTerminalBlock> UnsubscribeBlockEvent;
-
-		public MyStringId EventName;
 
 		/// <summary>Values are fractions shown as percent unless the event sets its own unit and format.</summary>
 		public MyStringId ValueSymbol = MyCommonTexts.PercentSign;
 
 		public Func<float, string> FormatValue = (float value) => MyValueFormatter.GetFormatedFloat(value * 100f, 1);
-
-		/// <summary>
-		/// False for events that watch the controller's own grid: they hook the grid themselves,
-		/// and their key appears with the first change raised.
-		/// </summary>
-		public bool IsObservingBlocks = true;
 
 		/// <summary>Slot shown, entity id of the changed block, its new value, and whether a slot fired.</summary>
 		public event Action<int, long, float, bool> DetailedInfoChanged;
@@ -64,62 +39,7 @@ namespace SpaceEngineers.Game.EntityComponents.Blocks
 
 		public void AddBlocks(List<IMyTerminalBlock> blocks, float threshold, bool isLowerOrEqualCondition)
 		{
-			foreach (IMyTerminalBlock block in blocks)
-			{
-				T key = GetTriggerStateKey(block);
-				if (key != null && !m_observedBlocks.ContainsKey(block.EntityId))
-				{
-					m_observedBlocks.Add(block.EntityId, block);
-					// The starting state comes from the current value, so adding a block does not
-					// fire at once.
-					m_triggerStates[key] = IsConditionMet(GetTriggerStateValue(key), threshold, isLowerOrEqualCondition);
-					if (IsObservingBlocks)
-					{
-						SubscribeBlockEvent(block);
-					}
-					block.OnClosing += OnBlockClosing;
-				}
-			}
-		}
-
-		public void RemoveBlocks(IEnumerable<IMyTerminalBlock> blocks)
-		{
-			foreach (IMyTerminalBlock block in blocks)
-			{
-				if (m_observedBlocks.Remove(block.EntityId))
-				{
-					if (IsObservingBlocks)
-					{
-						UnsubscribeBlockEvent(block);
-					}
-					block.OnClosing -= OnBlockClosing;
-					T key = GetTriggerStateKey(block);
-					if (key != null && FindEntityId(key) == 0L)
-					{
-						m_triggerStates.Remove(key);
-					}
-				}
-			}
-		}
-
-		private void OnBlockClosing(VRage.ModAPI.IMyEntity entity)
-		{
-			if (entity is IMyTerminalBlock block)
-			{
-				RemoveBlocks(new IMyTerminalBlock[] { block });
-			}
-		}
-
-		private long FindEntityId(T key)
-		{
-			foreach (KeyValuePair<long, IMyTerminalBlock> observedBlock in m_observedBlocks)
-			{
-				if (GetTriggerStateKey(observedBlock.Value) == key)
-				{
-					return observedBlock.Key;
-				}
-			}
-			return 0L;
+			AddBlocks(blocks, (T key) => IsConditionMet(GetTriggerStateValue(key), threshold, isLowerOrEqualCondition));
 		}
 
 		/// <summary>
@@ -157,46 +77,8 @@ namespace SpaceEngineers.Game.EntityComponents.Blocks
 					dictionary.Add(triggerState.Key, flag);
 				}
 			}
-			bool triggered = false;
-			bool aboveExecuted = false;
-			bool bellowExecuted = false;
-			foreach (KeyValuePair<T, bool> item in dictionary)
-			{
-				if ((item.Value ? aboveExecuted : bellowExecuted) || !TriggerAction(block, item.Key, item.Value))
-				{
-					continue;
-				}
-				triggered = true;
-				if (item.Value)
-				{
-					aboveExecuted = true;
-				}
-				else
-				{
-					bellowExecuted = true;
-				}
-			}
+			bool triggered = TriggerChangedStates(block, dictionary);
 			this.DetailedInfoChanged?.Invoke(m_lastSlot, 0L, currentValue ?? 0f, triggered);
-		}
-
-		/// <summary>
-		/// Records the key's new state and fires its slot when the AND or OR rule allows. A
-		/// controller that is not working records nothing, so the crossing is seen again later.
-		/// </summary>
-		private bool TriggerAction(IMyEventControllerBlock block, T key, bool conditionMet)
-		{
-			if (!block.IsWorking)
-			{
-				return false;
-			}
-			m_triggerStates[key] = conditionMet;
-			bool flag = block.IsAndModeEnabled ? (!conditionMet || !m_triggerStates.ContainsValue(false)) : (conditionMet || !m_triggerStates.ContainsValue(true));
-			if (flag)
-			{
-				m_lastSlot = (conditionMet ? ABOVE_ACTION_SLOT : BELLOW_ACTION_SLOT);
-				block.TriggerAction(m_lastSlot);
-			}
-			return flag;
 		}
 
 		/// <summary>
