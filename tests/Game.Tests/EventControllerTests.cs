@@ -8,20 +8,12 @@ using Sandbox.Game.Entities.Blocks;
 using Sandbox.Game.Entities.Cube;
 using SpaceEngineers.Game.Entities.Blocks;
 using Xunit;
+using static Game.Tests.BlockComponentTests;
 
 namespace Game.Tests
 {
     public class EventControllerTests
     {
-        private static void LoadGame()
-        {
-            MyGameHost.Reset();
-            MyGameHost.RegisterAssembly(typeof(MyEventControllerBlock).Assembly);
-            MyGameHost.LoadDefinitions(Path.Combine(AppContext.BaseDirectory, "Data", "Definitions.xml"));
-        }
-
-        private static T Get<T>(long entityId) where T : class => MyEntities.GetEntityById(entityId) as T;
-
         /// <summary>
         /// A grid with two stopped pistons (5001, 5002), two functional blocks (5004, 5005) and an event
         /// controller (5003) watching the selected blocks with the selected event; its toolbar switches

@@ -221,9 +221,7 @@ namespace Game.Tests
         [Fact]
         public void SolarFoodGeneratorMakesItsItemInSunlight()
         {
-            MyGameHost.Reset();
-            MyGameHost.RegisterAssembly(typeof(MySolarFoodGenerator).Assembly);
-            MyGameHost.LoadDefinitions(System.IO.Path.Combine(AppContext.BaseDirectory, "Data", "Definitions.xml"));
+            BlockComponentTests.LoadGame();
             MyGameHost.LoadDefinitionsXml(@"<MyObjectBuilder_Definitions xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance""><Definitions><Definition xsi:type=""MyObjectBuilder_ContainerDefinition""><Id><TypeId>FunctionalBlock</TypeId><SubtypeId>SolarFarm</SubtypeId></Id><DefaultComponents>
   <Component><BuilderType>MyObjectBuilder_Inventory</BuilderType></Component><Component><BuilderType>MyObjectBuilder_ItemProducerComponent</BuilderType><SubtypeId>Default</SubtypeId></Component>
   <Component><BuilderType>MyObjectBuilder_NewSolarGameLogicComponent</BuilderType><SubtypeId>Default</SubtypeId></Component><Component><BuilderType>MyObjectBuilder_SolarFoodGenerator</BuilderType><SubtypeId>Default</SubtypeId></Component>

@@ -35,9 +35,7 @@ namespace Game.Tests
         [Fact]
         public void ShippedDefinitionsLoadByTheirDefinitionType()
         {
-            MyGameHost.Reset();
-            MyGameHost.RegisterAssembly(typeof(SpaceEngineers.Game.Definitions.MyDemoComponentDefinition).Assembly);
-            MyGameHost.LoadDefinitions(Path.Combine(AppContext.BaseDirectory, "Data", "Definitions.xml"));
+            BlockComponentTests.LoadGame();
             var demo = Sandbox.Definitions.MyDefinitionManager.Static.GetDefinition<SpaceEngineers.Game.Definitions.MyDemoComponentDefinition>(
                 new VRage.Game.MyDefinitionId(typeof(Sandbox.ObjectBuilders.Definitions.MyObjectBuilder_DemoComponentDefinition), "Demo"));
             Assert.Equal((0.5f, 3, "demo"), (demo.Float, demo.Int, demo.String));
