@@ -7,6 +7,8 @@ namespace VRage
     {
         private const long Scale = 1000000;
 
+        public long RawValue;
+
         private MyFixedPoint(long rawValue) => RawValue = rawValue;
 
         public static implicit operator MyFixedPoint(int value) => new MyFixedPoint(value * Scale);

@@ -46,10 +46,4 @@ namespace VRage
 
         public MatrixD GetMatrix() => MatrixD.CreateWorld(Position, (Vector3)Forward, (Vector3)Up);
     }
-
-    /// <summary>A fixed point amount with six decimal places.</summary>
-    public partial struct MyFixedPoint
-    {
-        public long RawValue;
-    }
 }
