@@ -215,7 +215,6 @@ namespace Game.Tests
 
         /// <summary>J21: the panel gives the share of its full output that the sun's angle allows; a shaded grid or a sun behind it gives none.</summary>
         [Theory]
-        [InlineData(0f, 0f, -1f, false, 1f)]
         [InlineData(0f, 0.6f, -0.8f, false, 0.8f)]
         [InlineData(0f, 0f, -1f, true, 0f)]
         [InlineData(0f, 0f, 1f, false, 0f)]

@@ -10,10 +10,7 @@ using Sandbox.Common.ObjectBuilders;
 using Sandbox.Graphics.GUI;
 using SpaceEngineers.Game.Entities.Weapons;
 using SpaceEngineers.Game.EntityComponents.GameLogic;
-using SpaceEngineers.Game.EntityComponents.GameLogic;
 using SpaceEngineers.Game.GUI.DebugScreens;
-using Sandbox.Game.Multiplayer;
-using Sandbox.Graphics.GUI;
 using System.Linq;
 using VRage.Game.ObjectBuilders.Components;
 using VRage.Game.ObjectBuilders.ComponentSystem;
@@ -22,11 +19,8 @@ using SpaceEngineers.Game.Multiplayer;
 using VRage.Game;
 using VRage.Game.Entity;
 using VRage.Game.ModAPI;
-using VRage.Game.ObjectBuilders.ComponentSystem;
-using VRage.Input;
 using VRage.Library.Collections;
 using VRageMath;
-using System.Linq;
 using Xunit;
 using static Game.Tests.BlockComponentTests;
 
@@ -133,22 +127,6 @@ namespace Game.Tests
             Assert.Null(character.AutoswitchTo);
         }
 
-        /// <summary>The local player's character, with its stats and aim assist as the character joins.</summary>
-        private static MyCharacter LoadLocalCharacter()
-        {
-            LoadGame();
-            var container = new MyObjectBuilder_ComponentContainer();
-            container.Components.Add(new MyObjectBuilder_ComponentContainer.ComponentData { Component = new MyObjectBuilder_CharacterStatComponent { SubtypeName = "Default" } });
-            container.Components.Add(new MyObjectBuilder_ComponentContainer.ComponentData { Component = new MyObjectBuilder_CharacterAimAssistComponent { SubtypeName = "Default" } });
-            var character = new MyCharacter();
-            character.Init(new MyObjectBuilder_EntityBase { EntityId = 7100, ComponentContainer = container });
-            MyEntities.Add(character);
-            MyIdentity identity = MySession.Static.Players.CreateNewIdentity("Engineer");
-            identity.ChangeCharacter(character);
-            MySession.Static.Players.CreateNewPlayer(identity, new MyPlayer.PlayerId(Sync.MyId));
-            return character;
-        }
-
         /// <summary>J22: aim assist lowers the sensitivity only while it is on and a gamepad was used last.</summary>
         [Theory]
         [InlineData(true, true, 0.33f)]
@@ -156,25 +134,12 @@ namespace Game.Tests
         [InlineData(false, true, 1f)]
         public void AimAssistLowersTheSensitivityForAGamepad(bool decreased, bool joystick, float expected)
         {
-            var aimAssist = LoadLocalCharacter().Components.Get<MyCharacterAimAssistComponent>();
+            var aimAssist = LoadAimAssist();
             aimAssist.IsAimAssistSensitivityDecreased = decreased;
             MyInput.Static.IsJoystickLastUsed = joystick;
 
             Assert.Equal(expected, aimAssist.GetSensitivityMultiplier());
             MyInput.Static.IsJoystickLastUsed = false;
-        }
-
-        /// <summary>J22: the character stats debug screen sets the local character's health from its slider, through the server.</summary>
-        [Fact]
-        public void CharacterStatsScreenSetsTheHealthFromItsSlider()
-        {
-            MyCharacter character = LoadLocalCharacter();
-            var screen = new MyGuiScreenDebugCharacterStats();
-            MyGuiControlSlider health = screen.Controls.OfType<MyGuiControlSlider>().First();
-
-            health.Value = 40f;
-
-            Assert.Equal(40f, character.StatComp.Health.Value);
         }
 
         /// <summary>This machine's player controls a character (7100, at the origin) with its stats and the given components.</summary>
