@@ -69,7 +69,5 @@ namespace Sandbox.Definitions
         public List<T> GetEntityComponentDefinitions<T>() where T : MyComponentDefinitionBase => GetDefinitionsOfType<T>().ToList();
 
         public MyCubeBlockDefinition GetCubeBlockDefinition(MyDefinitionId id) => GetDefinition<MyCubeBlockDefinition>(id);
-
-        public bool TryGetCubeBlockDefinition(MyDefinitionId id, out MyCubeBlockDefinition definition) => TryGetDefinition(id, out definition);
     }
 }

@@ -1,6 +1,4 @@
 // Engine stand-in: a character's inventory, its radio receiver and the identity that controls it.
-using System.Linq;
-using Sandbox.Game.World;
 using VRage.Game.Entity;
 
 namespace Sandbox.Game.Entities.Character
@@ -13,6 +11,6 @@ namespace Sandbox.Game.Entities.Character
             Components.Add<Sandbox.Game.Entities.Cube.MyDataReceiver>(new Sandbox.Game.Entities.Cube.MyRadioReceiver());
         }
 
-        public long GetPlayerIdentityId() => MySession.Static.Players.GetOnlinePlayers().FirstOrDefault(p => p.Character == this)?.Identity.IdentityId ?? 0;
+        public long GetPlayerIdentityId() => GetIdentity()?.IdentityId ?? 0;
     }
 }

@@ -71,16 +71,5 @@ namespace Sandbox.Game.Entities
         public event System.Action<MyCubeBlock> IsWorkingChanged;
 
         public virtual void OnCubeGridChanged(MyCubeGrid oldGrid) { }
-
-        internal void SetCubeGrid(MyCubeGrid grid)
-        {
-            MyCubeGrid old = CubeGrid;
-            CubeGrid = grid;
-            if (old != grid)
-            {
-                OnCubeGridChanged(old);
-                CubeGridChanged?.Invoke(old);
-            }
-        }
     }
 }

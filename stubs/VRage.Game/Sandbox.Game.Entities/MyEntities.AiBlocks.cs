@@ -9,8 +9,8 @@ namespace Sandbox.Game.Entities
 {
     public static partial class MyEntities
     {
-        public static Vector3D? TestPlaceInSpace(Vector3D basePos, float radius, Func<VRage.ModAPI.IMyEntity, bool> ignore, bool ignoreVoxels = false) =>
-            m_entities.Values.Any(e => !e.Closed && !ignore(e) && Vector3D.DistanceSquared(e.PositionComp.GetPosition(), basePos) < radius * radius) ? null : basePos;
+        public static Vector3D? TestPlaceInSpace(Vector3D basePos, float radius, Func<VRage.ModAPI.IMyEntity, bool> ignore = null, bool ignoreVoxels = false) =>
+            m_entities.Values.Any(e => !e.Closed && ignore?.Invoke(e) != true && Vector3D.DistanceSquared(e.PositionComp.GetPosition(), basePos) < radius * radius) ? null : basePos;
 
         public static void GetTopMostEntitiesInBox(ref BoundingBoxD box, List<MyEntity> result, MyEntityQueryType type = MyEntityQueryType.Both) =>
             MyGamePruningStructure.GetTopMostEntitiesInBox(ref box, result, type);

@@ -75,12 +75,6 @@ namespace Sandbox.Game.Entities
 
         public static bool EntityExists(long entityId) => m_entities.ContainsKey(entityId);
 
-        public static bool TryGetEntityByName(string name, out MyEntity entity)
-        {
-            entity = m_entities.Values.FirstOrDefault(e => e.Name == name);
-            return entity != null;
-        }
-
         public static List<MyEntity> GetEntities() => m_entities.Values.ToList();
 
         /// <summary>Forgets every entity (the host's reset).</summary>

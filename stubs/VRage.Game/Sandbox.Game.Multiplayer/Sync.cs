@@ -7,8 +7,6 @@ namespace Sandbox.Game.Multiplayer
 
         public static bool IsDedicated => false;
 
-        public static bool MultiplayerActive => false;
-
         public static ulong MyId => 1;
     }
 }

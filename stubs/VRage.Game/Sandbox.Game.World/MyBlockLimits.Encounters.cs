@@ -9,8 +9,6 @@ namespace Sandbox.Game.World
         public partial class MyGridLimitData
         {
             public long EntityId;
-            public int BlocksBuilt;
-            public int PCUBuilt;
         }
 
         private static readonly Dictionary<long, MyGridLimitData> m_transfers = new Dictionary<long, MyGridLimitData>();

@@ -9,10 +9,4 @@ namespace Sandbox.Game.World
 
         public MyNPCBlockLimits NPCBlockLimits { get; } = new MyNPCBlockLimits();
     }
-
-    /// <summary>The blocks and PCU that NPCs may still build (no limit here).</summary>
-    public partial class MyNPCBlockLimits
-    {
-        public bool HasRemainingPCU() => true;
-    }
 }

@@ -8,12 +8,13 @@ namespace Sandbox.Game.World
         public static float WorldSafeHalfExtent() => 0f;
     }
 
+    /// <summary>The blocks and PCU that NPCs may still build (no limit here).</summary>
     public partial class MyNPCBlockLimits
     {
         public MyBlockLimits Pirate { get; } = new MyBlockLimits();
 
         public MyBlockLimits GlobalEncounter { get; } = new MyBlockLimits();
 
-        public bool HasRemainingPCU(bool isGlobalEncounter) => true;
+        public bool HasRemainingPCU(bool isGlobalEncounter = false) => true;
     }
 }

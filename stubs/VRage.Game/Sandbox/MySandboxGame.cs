@@ -1,4 +1,4 @@
-// Engine stand-in: the game loop: calls queued for the main thread run at once, and the game time follows the frames.
+// Engine stand-in: the game loop: calls queued for the main thread (put off by some frames or not) run at once, and the game time follows the frames.
 using System;
 using Sandbox.Game.World;
 
@@ -10,6 +10,6 @@ namespace Sandbox
 
         public static int TotalGamePlayTimeInMilliseconds => (int)(MySession.Static.GameplayFrameCounter * 1000L / 60);
 
-        public void Invoke(Action action, string invokerName) => action();
+        public void Invoke(Action action, string invokerName, int delayFrames = 0) => action();
     }
 }
