@@ -3,7 +3,7 @@ using System.Text;
 
 namespace System
 {
-    public static partial class StringBuilderExtensions
+    public static class StringBuilderExtensions
     {
         public static StringBuilder AppendInt32(this StringBuilder builder, int number) => builder.Append(number);
     }

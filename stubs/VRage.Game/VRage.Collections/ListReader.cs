@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace VRage.Collections
 {
-    public partial struct ListReader<T> : IEnumerable<T>
+    public struct ListReader<T> : IEnumerable<T>
     {
         private readonly List<T> m_list;
 
@@ -17,5 +17,7 @@ namespace VRage.Collections
         public IEnumerator<T> GetEnumerator() => (m_list ?? new List<T>()).GetEnumerator();
 
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+
+        public T this[int index] => m_list[index];
     }
 }

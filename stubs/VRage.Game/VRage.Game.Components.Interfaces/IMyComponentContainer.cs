@@ -1,8 +1,8 @@
 // Engine stand-in: what holds components (an entity's container).
-
 namespace VRage.Game.Components.Interfaces
 {
-    public partial interface IMyComponentContainer
+    public interface IMyComponentContainer
     {
+        bool TryGet<T>(out T component) where T : class;
     }
 }

@@ -1,14 +1,21 @@
-// Engine stand-in: an entity with its component container, position and update flags; entering the scene, it asks the renderer for its render objects.
+// Engine stand-in: an entity with its component container, position, update flags, render component, inventory, model events and subparts; entering the scene, it asks the renderer for its render objects.
+using System;
 using System.Collections.Generic;
+using System.Text;
+using Sandbox.Game;
+using Sandbox.Game.Entities;
 using VRage.Game.Components;
+using VRage.Game.ModAPI;
+using VRage.Game.Models;
 using VRage.Game.ObjectBuilders.ComponentSystem;
 using VRage.ModAPI;
+using VRage.Network;
 using VRage.ObjectBuilders;
 using VRageMath;
 
 namespace VRage.Game.Entity
 {
-    public partial class MyEntity : IMyEntity
+    public class MyEntity : IMyEntity, IMyEventOwner
     {
         private MyEntityUpdateEnum m_needsUpdate;
 
@@ -126,13 +133,147 @@ namespace VRage.Game.Entity
             Sandbox.Game.Entities.MyEntities.Remove(this);
             Closed = true;
         }
+
+        public event Action<MyEntity> AddedToScene, RemovedFromScene, OnMarkForClose;
+
+        public bool IsPreview { get; set; }
+
+        public MyPhysicsComponentBase Physics { get; set; }
+
+        protected virtual void BeforeDelete() { }
+
+        public virtual void DisableUpdates() { }
+
+        public MyEntity GetTopMostParent(Type type = null)
+        {
+            MyEntity entity = this;
+            while (entity.Parent != null && (type == null || !type.IsInstanceOfType(entity)))
+                entity = entity.Parent;
+            return entity;
+        }
+
+        public string DisplayNameText => DisplayName;
+
+        public string DebugName => DisplayName ?? Name ?? EntityId.ToString();
+
+        public event Action<IMyEntity> OnClosing;
+
+        public bool HasInventory => InventoryCount > 0;
+
+        IMyInventory IMyEntity.GetInventory(int index) => this.GetInventory(index);
+
+        private MyRenderComponentBase m_render = new MyRenderComponentBase();
+
+        /// <summary>A render component set here joins the entity's components.</summary>
+        public MyRenderComponentBase Render
+        {
+            get => m_render;
+            set
+            {
+                m_render = value;
+                Components.Add(typeof(MyRenderComponentBase), value);
+            }
+        }
+
+        public void SetEmissiveParts(string emissiveName, Color emissivePartColor, float emissivity) { }
+
+        public BoundingSphereD WorldVolume => PositionComp.WorldVolume;
+
+        public event Action<MyEntity> OnClose;
+
+        public virtual int InventoryCount => Components.Has<MyInventoryBase>() ? 1 : 0;
+
+        public MyInventoryBase GetInventoryBase(int index = 0) => Components.Get<MyInventoryBase>();
+
+        public event Action<MyEntity> OnModelRefresh;
+
+        public event Action<MyEntity> OnDebugDraw;
+
+        /// <summary>Makes the subpart of a model dummy in place of the engine's default one (null keeps the default).</summary>
+        public Func<MyModelDummy, MyEntitySubpart.Data, MyEntitySubpart> InstantiateSubpartOverrideFunc;
+
+        public bool NeedsWorldMatrix { get; set; } = true;
+
+        public bool InvalidateOnMove { get; set; } = true;
+
+        public Dictionary<string, MyEntitySubpart> Subparts { get; } = new Dictionary<string, MyEntitySubpart>();
+
+        /// <summary>Raised once the model is (re)loaded.</summary>
+        public void RefreshModels() => OnModelRefresh?.Invoke(this);
+
+        public virtual void InitComponents() { }
+
+        public event Action<MyEntity> OnUpdateOnceBeforeNextFrame;
+
+        public MyHierarchyComponentBase Hierarchy
+        {
+            get
+            {
+                if (!Components.TryGet(out MyHierarchyComponentBase hierarchy))
+                    Components.Add(hierarchy = new MyHierarchyComponentBase());
+                return hierarchy;
+            }
+        }
+
+        /// <summary>The entity itself or its nearest parent that is a cube block.</summary>
+        public static MyEntity GetCubeBlockParent(MyEntity entity)
+        {
+            while (entity != null && !(entity is MyCubeBlock))
+                entity = entity.Parent;
+            return entity;
+        }
+
+        public bool Save { get; set; } = true;
+
+        public MyModel Model => Render?.GetModel();
+
+        public void Init(StringBuilder displayName, string model, MyEntity parentObject, float? scale)
+        {
+            InitComponents();
+            DisplayName = displayName?.ToString();
+            Parent = parentObject;
+            PositionComp.Scale = scale;
+        }
     }
 
     /// <summary>Gives new entities unique ids.</summary>
-    public static partial class MyEntityIdentifier
+    public static class MyEntityIdentifier
     {
         private static long m_lastId = 0x100000;
 
         public static long AllocateId() => System.Threading.Interlocked.Increment(ref m_lastId);
+
+        public enum ID_OBJECT_TYPE
+        {
+            ENTITY,
+            CONTRACT,
+            CONTRACT_CONDITION,
+            ENCOUNTER
+        }
+
+        public enum ID_ALLOCATION_METHOD
+        {
+            RANDOM
+        }
+
+        /// <summary>Ids of other objects than entities (contracts and their conditions) come from the same counter.</summary>
+        public static long AllocateId(ID_OBJECT_TYPE objectType, ID_ALLOCATION_METHOD generationMethod = ID_ALLOCATION_METHOD.RANDOM) => AllocateId();
+    }
+
+    /// <summary>Engine stand-in: a moving part of an entity's model.</summary>
+    public class MyEntitySubpart : MyEntity
+    {
+        /// <summary>What a subpart is made from.</summary>
+        public struct Data
+        {
+        }
+    }
+}
+
+namespace Sandbox.Game
+{
+    public static class MyEntityExtensions
+    {
+        public static MyInventory GetInventory(this VRage.Game.Entity.MyEntity entity, int index = 0) => entity.GetInventoryBase(index) as MyInventory;
     }
 }

@@ -1,7 +1,12 @@
 // Engine stand-in: a block as scripts see it.
 namespace VRage.Game.ModAPI.Ingame
 {
-    public partial interface IMyCubeBlock
+    public interface IMyCubeBlock : IMyEntity
     {
+        bool IsWorking { get; }
+
+        long OwnerId { get; }
+
+        VRageMath.MatrixD WorldMatrix { get; }
     }
 }

@@ -1,7 +1,7 @@
 // Engine stand-in: a grid as scripts see it.
 namespace VRage.Game.ModAPI.Ingame
 {
-    public partial interface IMyCubeGrid
+    public interface IMyCubeGrid
     {
     }
 }

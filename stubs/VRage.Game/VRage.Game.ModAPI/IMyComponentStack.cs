@@ -3,8 +3,10 @@ using System;
 
 namespace VRage.Game.ModAPI
 {
-    public partial interface IMyComponentStack
+    public interface IMyComponentStack
     {
+        bool IsBuilt { get; }
+
         float IntegrityRatio { get; }
 
         /// <summary>The stack, its previous and its new integrity.</summary>

@@ -1,20 +1,24 @@
-// Engine stand-in: the mod interface of a block: its place in the grid and whether it functions.
+// Engine stand-in: the mod interface of a block: its place in the grid, its grid changes, whether it functions and works, and how a user stands to its owner.
+using System;
+using VRage.ModAPI;
+
 namespace VRage.Game.ModAPI
 {
-    public partial interface IMyCubeBlock
+    public interface IMyCubeBlock : IMyEntity
     {
         IMySlimBlock SlimBlock { get; }
 
         bool IsFunctional { get; }
-    }
 
-    public partial interface IMySlimBlock
-    {
-        IMyComponentStack ComponentStack { get; }
-    }
+        IMyCubeGrid CubeGrid { get; }
 
-    public partial interface IMyComponentStack
-    {
-        bool IsBuilt { get; }
+        bool IsWorking { get; }
+
+        bool IsMovedBySplit { get; }
+
+        /// <summary>Raised with the grid the block was on before.</summary>
+        event Action<IMyCubeGrid> CubeGridChanged;
+
+        MyRelationsBetweenPlayerAndBlock GetUserRelationToOwner(long identityId, MyRelationsBetweenPlayerAndBlock defaultNoUser);
     }
 }

@@ -1,11 +1,13 @@
 // Engine stand-in: the mod interface of a grid.
 using System;
+using System.Collections.Generic;
+using Sandbox.Game.Entities;
 using VRage.ModAPI;
 using VRageMath;
 
 namespace VRage.Game.ModAPI
 {
-    public partial interface IMyCubeGrid : IMyEntity
+    public interface IMyCubeGrid : IMyEntity, Ingame.IMyCubeGrid
     {
         float Speed { get; }
 
@@ -22,5 +24,12 @@ namespace VRage.Game.ModAPI
         event Action<IMySlimBlock> OnBlockRemoved;
 
         bool IsInSameLogicalGroupAs(IMyCubeGrid other);
+
+        IEnumerable<T> GetFatBlocks<T>() where T : MyCubeBlock;
+
+        bool IsStatic { get; }
+
+        event Action<IMyCubeGrid, bool> OnIsStaticChanged;
+
     }
 }

@@ -3,12 +3,18 @@ using VRageMath;
 
 namespace VRage.Game.ModAPI
 {
-    public partial interface IMyFactionStation
+    public interface IMyFactionStation
     {
         long Id { get; }
 
         Vector3D Position { get; }
 
         MyStationTypeEnum Type { get; }
+
+        string Name { get; }
+
+        long FactionId { get; }
+
+        long SafeZoneEntityId { get; }
     }
 }

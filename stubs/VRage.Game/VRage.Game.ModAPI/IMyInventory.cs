@@ -1,10 +1,11 @@
 // Engine stand-in: the mod interface of an inventory.
 using System;
 using VRage.ModAPI;
+using VRage.ObjectBuilders;
 
 namespace VRage.Game.ModAPI
 {
-    public partial interface IMyInventory
+    public interface IMyInventory
     {
         IMyEntity Owner { get; }
 
@@ -14,5 +15,9 @@ namespace VRage.Game.ModAPI
 
         /// <summary>The inventory, its previous and its new volume.</summary>
         event Action<IMyInventory, float, float> OnVolumeChanged;
+
+        bool CanAddItemAmount(IMyInventoryItem item, MyFixedPoint amount);
+
+        void AddItems(MyFixedPoint amount, MyObjectBuilder_PhysicalObject objectBuilder);
     }
 }

@@ -2,8 +2,10 @@
 
 namespace VRage.Game.ModAPI
 {
-    public partial interface IMySlimBlock
+    public interface IMySlimBlock
     {
+        IMyComponentStack ComponentStack { get; }
+
         IMyCubeBlock FatBlock { get; }
 
         IMyCubeGrid CubeGrid { get; }

@@ -1,9 +1,10 @@
 // Engine stand-in: the base of definitions (the game's data, loaded from the definitions file).
 using VRage.ObjectBuilders;
+using VRage.Utils;
 
 namespace VRage.Game
 {
-    public partial class MyDefinitionBase
+    public class MyDefinitionBase
     {
         public MyDefinitionId Id;
 
@@ -40,5 +41,7 @@ namespace VRage.Game
         }
 
         public override string ToString() => Id.ToString();
+
+        public MyStringId? DisplayNameEnum;
     }
 }

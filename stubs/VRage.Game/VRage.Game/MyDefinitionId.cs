@@ -5,7 +5,7 @@ using VRage.Utils;
 
 namespace VRage.Game
 {
-    public partial struct MyDefinitionId : IEquatable<MyDefinitionId>
+    public struct MyDefinitionId : IEquatable<MyDefinitionId>
     {
         public MyObjectBuilderType TypeId;
 
@@ -49,5 +49,11 @@ namespace VRage.Game
         public static bool operator ==(MyDefinitionId a, MyDefinitionId b) => a.Equals(b);
         public static bool operator !=(MyDefinitionId a, MyDefinitionId b) => !a.Equals(b);
         public override string ToString() => TypeId + "/" + SubtypeName;
+
+        public static MyDefinitionId Parse(string id)
+        {
+            int slash = id.IndexOf('/');
+            return new MyDefinitionId(ParseType(id.Substring(0, slash)), id.Substring(slash + 1));
+        }
     }
 }

@@ -3,7 +3,7 @@ using System;
 
 namespace VRage.Library.Utils
 {
-    public partial class MyRandom
+    public class MyRandom
     {
         private readonly Random m_random = new Random();
 
@@ -19,5 +19,7 @@ namespace VRage.Library.Utils
         public float NextFloat() => (float)m_random.NextDouble();
 
         public float GetRandomFloat(float minValue, float maxValue) => minValue + NextFloat() * (maxValue - minValue);
+
+        public double NextDouble() => m_random.NextDouble();
     }
 }

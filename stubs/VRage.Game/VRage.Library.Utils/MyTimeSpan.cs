@@ -3,7 +3,7 @@ using System;
 
 namespace VRage.Library.Utils
 {
-    public partial struct MyTimeSpan
+    public struct MyTimeSpan
     {
         public long Ticks;
 
@@ -16,5 +16,11 @@ namespace VRage.Library.Utils
         public static MyTimeSpan FromSeconds(double seconds) => new MyTimeSpan((long)(seconds * TimeSpan.TicksPerSecond));
 
         public static MyTimeSpan FromMilliseconds(double milliseconds) => new MyTimeSpan((long)(milliseconds * TimeSpan.TicksPerMillisecond));
+
+        public static bool operator <(MyTimeSpan a, MyTimeSpan b) => a.Ticks < b.Ticks;
+
+        public static bool operator >(MyTimeSpan a, MyTimeSpan b) => a.Ticks > b.Ticks;
+
+        public static MyTimeSpan operator -(MyTimeSpan a, MyTimeSpan b) => new MyTimeSpan(a.Ticks - b.Ticks);
     }
 }

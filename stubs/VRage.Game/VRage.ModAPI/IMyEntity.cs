@@ -1,10 +1,12 @@
 // Engine stand-in: the mod interface of an entity.
+using System;
 using VRage.Game.Components;
+using VRage.Game.ModAPI;
 using VRageMath;
 
 namespace VRage.ModAPI
 {
-    public partial interface IMyEntity
+    public interface IMyEntity : VRage.Game.ModAPI.Ingame.IMyEntity
     {
         long EntityId { get; }
 
@@ -17,5 +19,18 @@ namespace VRage.ModAPI
         MatrixD WorldMatrix { get; }
 
         Vector3D GetPosition();
+
+        MyPhysicsComponentBase Physics { get; }
+
+        MyPositionComponentBase PositionComp { get; }
+
+        event Action<IMyEntity> OnClosing;
+
+        bool HasInventory { get; }
+
+        int InventoryCount { get; }
+
+        IMyInventory GetInventory(int index);
+
     }
 }

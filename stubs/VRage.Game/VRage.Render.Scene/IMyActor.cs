@@ -1,7 +1,10 @@
 // Engine stand-in: a render-side actor as game code sees it.
+using VRageMath;
+
 namespace VRage.Render.Scene
 {
-    public partial interface IMyActor
+    public interface IMyActor
     {
+        MatrixD WorldMatrix { get; }
     }
 }

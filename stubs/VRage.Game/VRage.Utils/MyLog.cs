@@ -13,7 +13,7 @@ namespace VRage.Utils
         Critical,
     }
 
-    public partial class MyLog
+    public class MyLog
     {
         public static MyLog Default { get; set; } = new MyLog();
 
@@ -34,5 +34,10 @@ namespace VRage.Utils
         public void Error(string message) => Log(MyLogSeverity.Error, message);
 
         public void Info(string message) => Log(MyLogSeverity.Info, message);
+
+        public void Error(string format, params object[] args) => Error(string.Format(format, args));
+
+        /// <summary>A line that the engine also asserts on in debug builds; here it is only written.</summary>
+        public void WriteToLogAndAssert(string message) => WriteLine(message);
     }
 }

@@ -5,7 +5,7 @@ using VRageMath;
 
 namespace VRageRender.Messages
 {
-    public partial class MyRotationAnimatorInitData
+    public class MyRotationAnimatorInitData
     {
         public MyRotationAnimator.RotationAxis RotationAxis;
         public Vector3 CustomAxis;
@@ -28,5 +28,11 @@ namespace VRageRender.Messages
             data.Speed = data.SpinUpSpeed = data.SpinDownSpeed = 0f;
             data.SkipToFinalPosition = false;
         }
+
+        public bool ReveseRotationDirection;
+        public float DesiredState;
+        public float MinTransformAdjust;
+        public float MaxTransformAdjust;
+        public Matrix? OriginalRotation;
     }
 }
