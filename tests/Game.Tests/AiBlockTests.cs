@@ -5,6 +5,7 @@ using SpaceEngineers.Game.Entities.Blocks;
 using SpaceEngineers.Game.EntityComponents.Blocks;
 using VRageMath;
 using Xunit;
+using static Game.Tests.BlockComponentTests;
 
 namespace Game.Tests
 {
@@ -19,9 +20,6 @@ namespace Game.Tests
             <Definition xsi:type=""MyObjectBuilder_PathRecorderComponentDefinition""><Id><TypeId>PathRecorderComponent</TypeId><SubtypeId>AI</SubtypeId></Id>
               <MaxRecordTime>600</MaxRecordTime><MaxUpdateBetweenRecords>10</MaxUpdateBetweenRecords><MinUpdateBetweenRecords>1</MinUpdateBetweenRecords><MaxDistanceBetweenRecords>100</MaxDistanceBetweenRecords><MinDistanceBetweenRecords>10</MinDistanceBetweenRecords></Definition>
             </Definitions></MyObjectBuilder_Definitions>";
-
-        private static string Component(string type, string subtype, string body = "") =>
-            $"<ComponentData><Component xsi:type=\"MyObjectBuilder_{type}\"><SubtypeName>{subtype}</SubtypeName>{body}</Component></ComponentData>";
 
         private static string Block(string type, long id, int x, params string[] components) =>
             $"<MyObjectBuilder_CubeBlock xsi:type=\"MyObjectBuilder_{type}\"><EntityId>{id}</EntityId><Min><X>{x}</X><Y>0</Y><Z>0</Z></Min>" +

@@ -15,26 +15,20 @@ namespace Game.Tests
     public class EventControllerTests
     {
         /// <summary>
-        /// A grid with two stopped pistons (5001, 5002), two functional blocks (5004, 5005) and an event
+        /// A grid (7000) with two stopped pistons (5001, 5002), two functional blocks (5004, 5005) and an event
         /// controller (5003) watching the selected blocks with the selected event; its toolbar switches
         /// block 5004 off from slot 0 and on from slot 1. The selection is resolved by the first frames.
         /// </summary>
         private static (MyEventControllerBlock, List<int>) LoadController(int selectedEvent, bool lowerOrEqual, bool andMode, params long[] selected)
         {
             LoadGame();
-            string Block(string type, long id, int x, string body) =>
-                $"<MyObjectBuilder_CubeBlock xsi:type=\"MyObjectBuilder_{type}\"><EntityId>{id}</EntityId><Min><X>{x}</X><Y>0</Y><Z>0</Z></Min>{body}</MyObjectBuilder_CubeBlock>";
             string controller = "<SubtypeName>EventControllerBlock</SubtypeName>" +
                 "<Toolbar><Slots><Slot><Index>0</Index><Data xsi:type=\"MyObjectBuilder_ToolbarItemTerminalBlock\"><BlockEntityId>5004</BlockEntityId><_Action>OnOff_Off</_Action></Data></Slot>" +
                 "<Slot><Index>1</Index><Data xsi:type=\"MyObjectBuilder_ToolbarItemTerminalBlock\"><BlockEntityId>5004</BlockEntityId><_Action>OnOff_On</_Action></Data></Slot></Slots></Toolbar>" +
                 $"<Threshold>0.5</Threshold><ANDGate>{(andMode ? "true" : "false")}</ANDGate><ConditionInvert>{(lowerOrEqual ? "true" : "false")}</ConditionInvert>" +
                 "<SelectedBlocks>" + string.Concat(selected.Select(id => $"<long>{id}</long>")) + $"</SelectedBlocks><SelectedEvent>{selectedEvent}</SelectedEvent>";
-            MyGameHost.LoadWorldXml("<MyObjectBuilder_World xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\"><SectorObjects><Entity xsi:type=\"MyObjectBuilder_CubeGrid\"><EntityId>5000</EntityId><CubeBlocks>" +
-                Block("PistonBase", 5001, 0, "<SubtypeName>LargePistonBase</SubtypeName><Enabled>false</Enabled>") +
-                Block("PistonBase", 5002, 1, "<SubtypeName>LargePistonBase</SubtypeName><Enabled>false</Enabled>") +
-                Block("EventControllerBlock", 5003, 2, controller) +
-                Block("FunctionalBlock", 5004, 3, "") + Block("FunctionalBlock", 5005, 4, "") +
-                "</CubeBlocks></Entity></SectorObjects></MyObjectBuilder_World>");
+            string piston = "<SubtypeName>LargePistonBase</SubtypeName><Enabled>false</Enabled>";
+            LoadGrid($"PistonBase|5001|{piston}", $"PistonBase|5002|{piston}", $"EventControllerBlock|5003|{controller}", "FunctionalBlock|5004|", "FunctionalBlock|5005|");
             var block = Get<MyEventControllerBlock>(5003);
             var slots = new List<int>();
             block.ActionTriggered += slots.Add;
