@@ -12,7 +12,7 @@ namespace Sandbox.Common.ObjectBuilders
   using VRage.Game.ObjectBuilders.AI;
 
   /// <summary>
-  /// Declares no fields of its own, so saved data holds only what MyObjectBuilder_FunctionalBlock
+  /// Saves its toolbar and its flee, evasion and target settings beside what MyObjectBuilder_FunctionalBlock
   /// defines; the protobuf contract and XML serializer assembly must both list this type.
   /// </summary>
   [ProtoContract]

@@ -5,7 +5,7 @@ using VRage.ObjectBuilders;
 namespace Sandbox.Common.ObjectBuilders
 {
     /// <summary>
-    /// An empty component record; with UseProtoMembersOnly false, binary serialization may still
+    /// The selected LCDs and emotion of the controller; with UseProtoMembersOnly false, binary serialization may still
     /// pick up public members inherited from the component base.
     /// </summary>
     [MyObjectBuilderDefinitionAttribute(null, null)]

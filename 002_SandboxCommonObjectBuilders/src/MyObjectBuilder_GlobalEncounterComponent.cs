@@ -9,7 +9,7 @@ namespace Sandbox.Common.ObjectBuilders
   using VRage.Game.ObjectBuilders.ComponentSystem;
 
   /// <summary>
-  /// Declares no members, so everything saved for this component comes from
+  /// Saves the encounter's id, whether its GPS was created and its spawn group, beside what comes from
   /// MyObjectBuilder_ComponentBase. The ProtoContract marks it for protobuf-net serialization
   /// alongside XML.
   /// </summary>

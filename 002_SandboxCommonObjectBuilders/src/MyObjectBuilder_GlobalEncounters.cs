@@ -7,7 +7,7 @@ namespace Sandbox.Common.ObjectBuilders
   using VRage.ObjectBuilders;
 
   /// <summary>
-  /// Adds no fields; its saved state is only what MyObjectBuilder_SessionComponent defines, written
+  /// Adds the encounters' removal timers (by encounter id) to what MyObjectBuilder_SessionComponent defines, written
   /// through protobuf-net and XML.
   /// </summary>
   [ProtoContract]

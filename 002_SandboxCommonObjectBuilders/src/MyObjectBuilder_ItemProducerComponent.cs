@@ -11,7 +11,7 @@ using VRage.ObjectBuilders;
 namespace Sandbox.Common.ObjectBuilders
 {
     /// <summary>
-    /// Declares no members, so only the base component data is written; the distinct type name lets
+    /// Saves whether the producer uses the conveyor system beside the base component data; the distinct type name lets
     /// the loader recreate an item producer component rather than a generic one.
     /// </summary>
     [ProtoContract]

@@ -7,7 +7,7 @@ using VRage.ObjectBuilders;
 namespace Sandbox.Common.ObjectBuilders
 {
     /// <summary>
-    /// Save and replication record for the signal receiver component. It stores only what
+    /// Save and replication record for the signal receiver component: its relation filter and toolbar, beside what
     /// MyObjectBuilder_ComponentBase and MyObjectBuilder_Base define.
     /// </summary>
     [MyObjectBuilderDefinition]

@@ -8,7 +8,7 @@ using VRageMath;
 namespace Sandbox.Common.ObjectBuilders.Definitions
 {
 	/// <summary>
-	/// A growth stage has no members of its own. It serializes as an empty record under both XML
+	/// A growth stage: the completion range it covers and its model, under both XML
 	/// and protobuf.
 	/// </summary>
 	[XmlSerializerAssembly("SpaceEngineers.ObjectBuilders.XmlSerializers")]

@@ -9,7 +9,7 @@ using VRage.Utils;
 namespace Sandbox.Common.ObjectBuilders.Definitions
 {
 	/// <summary>
-	/// Adds no members of its own, so everything it serializes comes from
+	/// Adds the package's contract, condition and unique ids to what it serializes from
 	/// MyObjectBuilder_PhysicalObject.
 	/// </summary>
 	[ProtoContract]

@@ -2,8 +2,8 @@ namespace Sandbox.Common.ObjectBuilders.Definitions
 {
 	/// <summary>
 	/// Serializable definition for the hazard exposure session component, marked for both protobuf
-	/// and XML serialization. It adds no members of its own, so it exposes only what it inherits
-	/// from the session component, definition and object builder bases.
+	/// and XML serialization. It adds the solar radiation per second and the exposure below which
+	/// sources are ignored to what it inherits from the session component, definition and object builder bases.
 	/// </summary>
 	[VRage.ObjectBuilders.MyObjectBuilderDefinition]
 	[ProtoBuf.ProtoContract]

@@ -12,7 +12,7 @@ namespace Sandbox.ObjectBuilders.Definitions
 {
     /// <summary>
     /// Session component definition builder for the demo. It has no ProtoContract attribute, unlike
-    /// the component builders here, and adds no fields of its own.
+    /// the component builders here, and adds three plain fields: Float, Int and String.
     /// </summary>
     [MyObjectBuilderDefinition]
     [XmlSerializerAssembly("SpaceEngineers.ObjectBuilders.XmlSerializers")]
