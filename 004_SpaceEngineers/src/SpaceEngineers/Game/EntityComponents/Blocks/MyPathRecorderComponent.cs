@@ -31,8 +31,6 @@ namespace SpaceEngineers.Game.EntityComponents.Blocks
 
 		public bool ErrorsInTerminal { get; private set; }
 
-		public bool ShowPath { get; set; }
-
 		public bool IsRecordTimeFull => m_definition != null && m_recordedUpdates * SECONDS_PER_UPDATE >= m_definition.MaxRecordTime;
 
 		public override void Init(MyComponentDefinitionBase definition)
@@ -66,7 +64,8 @@ namespace SpaceEngineers.Game.EntityComponents.Blocks
 				DetailedInfo.Append("Recording time is full.\n");
 		}
 
-		public bool IsPathShown() => ShowPath;
+		// Nothing in the game asks for the path to be shown, so it is never drawn.
+		public bool IsPathShown() => false;
 
 		public void DrawPath()
 		{
