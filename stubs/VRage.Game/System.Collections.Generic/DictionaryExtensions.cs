@@ -1,7 +1,7 @@
 // Engine stand-in: the value of a key, made and added when missing.
 namespace System.Collections.Generic
 {
-    public static partial class DictionaryExtensions
+    public static class DictionaryExtensions
     {
         public static TValue GetValueOrNew<TKey, TValue>(this Dictionary<TKey, TValue> dictionary, TKey key) where TValue : new()
         {

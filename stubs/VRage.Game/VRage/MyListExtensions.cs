@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace VRage
 {
-    public static partial class MyListExtensions
+    public static class MyListExtensions
     {
         public static void AddList<T>(this List<T> list, List<T> items) => list.AddRange(items);
     }
