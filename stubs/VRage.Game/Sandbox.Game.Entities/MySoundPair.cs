@@ -3,8 +3,6 @@ namespace Sandbox.Game.Entities
 {
     public partial class MySoundPair
     {
-        public MySoundPair(string cueName, bool useLog = true) => CueName = cueName;
-
-        public string CueName { get; }
+        public MySoundPair(string cueName, bool useLog = true) { }
     }
 }

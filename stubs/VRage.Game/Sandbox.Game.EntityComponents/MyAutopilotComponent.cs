@@ -39,7 +39,6 @@ namespace Sandbox.Game.EntityComponents
         public Vector3D? LookAtPosition { get; set; }
         public Base6Directions.DirectionFlags FacingDirection { get; set; } = Base6Directions.DirectionFlags.Forward;
         public QuaternionD? ForcedRotation { get; private set; }
-        public bool ForceRotateToLookAt { get; private set; }
         public CustomLookAtInterceptor CustomLookAtPositionInterceptor { get; set; }
         public CustomMovementFunction CustomMovementFunction { get; private set; }
         public CustomAdjustWaypointAboveMinHeightFunction CustomAdjustWaypointAboveMinHeightFunction { get; private set; }
@@ -112,7 +111,7 @@ namespace Sandbox.Game.EntityComponents
         }
 
         public void ForceRotateRequested(QuaternionD? rotation) => ForcedRotation = rotation;
-        public void ForceRotateToLookAtRequested(bool rotate) => ForceRotateToLookAt = rotate;
+        public void ForceRotateToLookAtRequested(bool rotate) { }
         public void SetCustomMovementFunction(CustomMovementFunction function) => CustomMovementFunction = function;
         public void SetCustomAdjustWaypointAboveMinHeightFunction(CustomAdjustWaypointAboveMinHeightFunction function) => CustomAdjustWaypointAboveMinHeightFunction = function;
         public Vector3D? GetCurrentLookVector() => LookAtPosition;

@@ -1,4 +1,4 @@
-// Engine stand-in: an action whose parameters and icon title the user sets.
+// Engine stand-in: an action whose parameters the user sets (no icon is drawn offline).
 using Sandbox.ModAPI.Ingame;
 using System.Collections.Generic;
 using Sandbox.ModAPI;
@@ -16,8 +16,6 @@ namespace Sandbox.Game.Gui
     {
         public List<TerminalActionParameter> Parameters => ParameterDefinitions;
 
-        public string CustomIconTitle { get; private set; }
-
-        public void SetCustomIconTitle(string title) => CustomIconTitle = title;
+        public void SetCustomIconTitle(string title) { }
     }
 }

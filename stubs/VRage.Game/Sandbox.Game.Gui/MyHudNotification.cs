@@ -1,4 +1,4 @@
-// Engine stand-in: a HUD notification: its text id, font, time and format arguments.
+// Engine stand-in: a HUD notification: its text id and font (nothing is shown offline).
 using VRage.Utils;
 
 namespace Sandbox.Game.Gui
@@ -15,9 +15,7 @@ namespace Sandbox.Game.Gui
 
         public string Font { get; }
 
-        public object[] TextFormatArguments { get; private set; }
-
-        public void SetTextFormatArguments(params object[] arguments) => TextFormatArguments = arguments;
+        public void SetTextFormatArguments(params object[] arguments) { }
     }
 
     public enum MyNotificationLevel

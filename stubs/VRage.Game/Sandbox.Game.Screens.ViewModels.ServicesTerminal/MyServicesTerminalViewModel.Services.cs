@@ -1,4 +1,4 @@
-// Engine stand-in: the services terminal view model of a block and its grid storage; its tabs each have their view model.
+// Engine stand-in: the services terminal view model of a block; its tabs each have their view model.
 using Sandbox.Game.Entities.Cube;
 
 namespace Sandbox.Game.Screens.ViewModels.ServicesTerminal
@@ -8,14 +8,11 @@ namespace Sandbox.Game.Screens.ViewModels.ServicesTerminal
         public MyServicesTerminalViewModel(MyFunctionalBlock block, object gridStorage)
         {
             Block = block;
-            GridStorage = gridStorage;
             GridStorageViewModel = new MyGridStorageViewModel();
             RepairServiceViewModel = new MyRepairServiceViewModel();
             SalvageServiceViewModel = new MySalvageServiceViewModel();
         }
 
         public MyFunctionalBlock Block { get; }
-
-        public object GridStorage { get; }
     }
 }

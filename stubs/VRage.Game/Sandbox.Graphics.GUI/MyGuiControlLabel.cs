@@ -25,7 +25,6 @@ namespace Sandbox.Graphics.GUI
         public MyGuiDrawAlignEnum DrawAlign { get; set; }
         public bool IsAutoEllipsisEnabled { get; set; }
         public MyStringId TextEnum { set => Text = value.String; }
-        public Vector2 MaxSize { get; private set; }
 
         public void Autowrap(float width) { }
 
@@ -33,8 +32,8 @@ namespace Sandbox.Graphics.GUI
 
         public void RecalculateSize() { }
 
-        public void SetMaxSize(Vector2 size) => MaxSize = size;
+        public void SetMaxSize(Vector2 size) { }
 
-        public void SetMaxWidth(float width) => MaxSize = new Vector2(width, MaxSize.Y);
+        public void SetMaxWidth(float width) { }
     }
 }

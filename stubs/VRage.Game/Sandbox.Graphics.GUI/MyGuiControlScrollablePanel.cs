@@ -8,8 +8,7 @@ namespace Sandbox.Graphics.GUI
         }
 
         public bool ScrollbarVEnabled { get; set; }
-        public float VerticalScrollbarValue { get; private set; }
 
-        public void SetVerticalScrollbarValue(float value) => VerticalScrollbarValue = value;
+        public void SetVerticalScrollbarValue(float value) { }
     }
 }
