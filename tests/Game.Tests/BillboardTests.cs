@@ -39,12 +39,10 @@ namespace Game.Tests
                 new MyStation { Id = 21, Name = "Far", Position = new Vector3D(9000, 0, 0) } } };
             factions.SetRelation(1, 2, friends ? MyRelationsBetweenFactions.Friends : MyRelationsBetweenFactions.Neutral);
             m_user = new MyCharacter { EntityId = 7100 };
-            MyIdentity identity = MySession.Static.Players.CreateNewIdentity("Engineer");
-            identity.ChangeCharacter(m_user);
-            MyPlayer player = MySession.Static.Players.CreateNewPlayer(identity, new MyPlayer.PlayerId(Sync.MyId));
+            MyPlayer player = JoinLocalPlayer(m_user);
             m_user.ControllerInfo.Controller = new MyEntityController { Player = player };
             if (member)
-                factions.Factions[1].Members.Add(identity.IdentityId);
+                factions.Factions[1].Members.Add(player.Identity.IdentityId);
             m_billboard = (MyUseObjectBase)Activator.CreateInstance(MyGameHost.UseObjectTypes["billboard"], m_panel, "billboard", new MyModelDummy(), 0u);
         }
 

@@ -56,6 +56,14 @@ namespace Game.Tests
 
         internal static T Get<T>(long entityId) where T : class => MyEntities.GetEntityById(entityId) as T;
 
+        /// <summary>This machine's player joins with a new identity of the name, whose character this is.</summary>
+        internal static MyPlayer JoinLocalPlayer(MyCharacter character, string name = "Engineer")
+        {
+            MyIdentity identity = MySession.Static.Players.CreateNewIdentity(name);
+            identity.ChangeCharacter(character);
+            return MySession.Static.Players.CreateNewPlayer(identity, new MyPlayer.PlayerId(Sandbox.Game.Multiplayer.Sync.MyId));
+        }
+
         /// <summary>A character that joins with its stats (health 100 of 100) and the given buff at a level.</summary>
         private static MyCharacter LoadCharacter(string buff, int level)
         {

@@ -155,10 +155,7 @@ namespace Game.Tests
             var character = new MyCharacter();
             character.Init(new MyObjectBuilder_EntityBase { EntityId = 7100, ComponentContainer = container });
             MyEntities.Add(character);
-            MyIdentity identity = MySession.Static.Players.CreateNewIdentity("Engineer");
-            identity.ChangeCharacter(character);
-            MyPlayer player = MySession.Static.Players.CreateNewPlayer(identity, new MyPlayer.PlayerId(Sync.MyId));
-            character.ControllerInfo.Controller = new MyEntityController { Player = player };
+            character.ControllerInfo.Controller = new MyEntityController { Player = JoinLocalPlayer(character) };
             return character;
         }
 

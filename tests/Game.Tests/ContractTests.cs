@@ -62,9 +62,7 @@ namespace Game.Tests
             MySession.Static.Factions.Factions[faction.FactionId] = faction;
             m_character = new MyCharacter { EntityId = 3001 };
             MyEntities.Add(m_character);
-            m_identity = MySession.Static.Players.CreateNewIdentity("Engineer");
-            m_identity.ChangeCharacter(m_character);
-            MySession.Static.Players.CreateNewPlayer(m_identity, new MyPlayer.PlayerId(Sync.MyId));
+            m_identity = BlockComponentTests.JoinLocalPlayer(m_character).Identity;
         }
 
         private static T Component<T>() where T : class => MySession.Static.Components.OfType<T>().Single();

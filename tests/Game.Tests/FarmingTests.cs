@@ -65,9 +65,7 @@ namespace Game.Tests
             MyGameHost.LoadWorldXml(world ?? World.Replace("WATER", water.ToString(System.Globalization.CultureInfo.InvariantCulture)));
             m_farmer = new MyCharacter { EntityId = 8100 };
             MyEntities.Add(m_farmer);
-            MyIdentity identity = MySession.Static.Players.CreateNewIdentity("Farmer");
-            identity.ChangeCharacter(m_farmer);
-            MyPlayer player = MySession.Static.Players.CreateNewPlayer(identity, new MyPlayer.PlayerId(Sync.MyId));
+            MyPlayer player = BlockComponentTests.JoinLocalPlayer(m_farmer, "Farmer");
             player.Controller.Player = player;
             m_farmer.ControllerInfo.Controller = player.Controller;
             if (seeds > 0)

@@ -58,9 +58,7 @@ namespace Game.Tests
             character.Init(new MyObjectBuilder_EntityBase { EntityId = 3001, ComponentContainer = new MyObjectBuilder_ComponentContainer { Components = { stats } } });
             character.PositionComp.SetPosition(position);
             MyEntities.Add(character);
-            MyIdentity identity = MySession.Static.Players.CreateNewIdentity("Engineer");
-            identity.ChangeCharacter(character);
-            MySession.Static.Players.CreateNewPlayer(identity, new MyPlayer.PlayerId(Sync.MyId));
+            BlockComponentTests.JoinLocalPlayer(character);
             return character;
         }
 

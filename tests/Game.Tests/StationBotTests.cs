@@ -47,9 +47,7 @@ namespace Game.Tests
             m_player = new MyCharacter { EntityId = 3001 };
             m_player.PositionComp.SetPosition(new Vector3D(100, 0, 0));
             MyEntities.Add(m_player);
-            MyIdentity identity = MySession.Static.Players.CreateNewIdentity("Engineer");
-            identity.ChangeCharacter(m_player);
-            MySession.Static.Players.CreateNewPlayer(identity, new MyPlayer.PlayerId(Sync.MyId));
+            BlockComponentTests.JoinLocalPlayer(m_player);
         }
 
         private static MyCockpit Seat(long id) => (MyCockpit)MyEntities.GetEntityById(id);
