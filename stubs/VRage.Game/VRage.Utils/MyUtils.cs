@@ -42,7 +42,7 @@ namespace VRage.Utils
         /// <summary>A random int from minValue to maxValue, maxValue excluded.</summary>
         public static int GetRandomInt(int minValue, int maxValue) => MyRandom.Instance.Next(minValue, maxValue);
 
-        public static double GetRandomDouble(double minValue, double maxValue) => minValue + MyRandom.Instance.NextFloat() * (maxValue - minValue);
+        public static double GetRandomDouble(double minValue, double maxValue) => minValue + MyRandom.Instance.NextDouble() * (maxValue - minValue);
 
         public static int GetClampInt(int value, int min, int max) => Math.Clamp(value, min, max);
 
