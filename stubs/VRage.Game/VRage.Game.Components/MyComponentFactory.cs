@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
-using VRage.Game.ObjectBuilders.ComponentSystem;
 
 namespace VRage.Game.Components
 {
@@ -25,14 +24,5 @@ namespace VRage.Game.Components
 
         public static T CreateInstanceByTypeId<T>(Type builderType) where T : MyComponentBase =>
             m_componentByBuilder.TryGetValue(builderType, out Type type) ? Activator.CreateInstance(type) as T : null;
-
-        public static MyComponentBase CreateInstanceByBuilder(MyObjectBuilder_ComponentBase builder, out Type slot)
-        {
-            slot = null;
-            if (!m_componentByBuilder.TryGetValue(builder.GetType(), out Type type))
-                return null;
-            slot = GetComponentType(type);
-            return (MyComponentBase)Activator.CreateInstance(type);
-        }
     }
 }

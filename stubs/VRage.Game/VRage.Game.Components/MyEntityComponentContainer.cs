@@ -74,13 +74,11 @@ namespace VRage.Game.Components
             {
                 if (data.Component == null)
                     continue;
-                MyComponentBase component = MyComponentFactory.CreateInstanceByBuilder(data.Component, out Type slot);
+                MyComponentBase component = Create(new MyDefinitionId(data.Component.TypeId, data.Component.SubtypeId));
                 if (component == null)
                     continue;
-                if (Sandbox.Definitions.MyDefinitionManager.Static.TryGetEntityComponentDefinition(new MyDefinitionId(data.Component.TypeId, data.Component.SubtypeId), out MyComponentDefinitionBase definition))
-                    component.Init(definition);
                 component.Deserialize(data.Component);
-                Add(slot, component);
+                Add(MyComponentFactory.GetComponentType(component.GetType()), component);
             }
         }
 
@@ -92,13 +90,19 @@ namespace VRage.Game.Components
             {
                 if (!MyObjectBuilderSerializer.TryGetType(entry.BuilderType, out Type builderType))
                     continue;
-                MyComponentBase component = MyComponentFactory.CreateInstanceByTypeId<MyComponentBase>(builderType);
-                if (component == null)
-                    continue;
-                if (MyDefinitionManager.Static.TryGetEntityComponentDefinition(new MyDefinitionId(builderType, entry.SubtypeId), out MyComponentDefinitionBase definition))
-                    component.Init(definition);
-                Add(MyComponentFactory.GetComponentType(component.GetType()), component);
+                MyComponentBase component = Create(new MyDefinitionId(builderType, entry.SubtypeId));
+                if (component != null)
+                    Add(MyComponentFactory.GetComponentType(component.GetType()), component);
             }
+        }
+
+        /// <summary>A component made for the id's builder type (MyComponentFactory), inited from the component definition of the id.</summary>
+        private static MyComponentBase Create(MyDefinitionId id)
+        {
+            MyComponentBase component = MyComponentFactory.CreateInstanceByTypeId<MyComponentBase>(id.TypeId);
+            if (component != null && MyDefinitionManager.Static.TryGetEntityComponentDefinition(id, out MyComponentDefinitionBase definition))
+                component.Init(definition);
+            return component;
         }
     }
 }
