@@ -1,5 +1,4 @@
 // Engine stand-in: bot definitions: the behaviour a bot runs, its faction settings and its animations.
-using System.Linq;
 using VRage.Game;
 using VRage.Game.Definitions;
 using VRage.Utils;
@@ -46,6 +45,6 @@ namespace Sandbox.Definitions
     {
         public bool TryGetBotDefinition(MyDefinitionId id, out MyBotDefinition definition) => TryGetDefinition(id, out definition);
 
-        public MyAnimationDefinition TryGetAnimationDefinition(string id) => GetDefinitionsOfType<MyAnimationDefinition>().FirstOrDefault(d => d.Id.SubtypeName == id);
+        public MyAnimationDefinition TryGetAnimationDefinition(string id) => GetDefinition<MyAnimationDefinition>(id);
     }
 }

@@ -1,7 +1,10 @@
-// Engine stand-in: a grid of blocks; it makes its blocks from its builder and saves them back.
+// Engine stand-in: a grid of blocks; it makes its blocks from its builder and saves them back. It has its systems (see MyCubeGridSystems);
+// offline grids do not split and none becomes a preview.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Sandbox.Game.Entities.Cube;
+using Sandbox.Game.GameSystems;
 using VRage.Game;
 using VRage.Game.Entity;
 using VRageMath;
@@ -21,6 +24,12 @@ namespace Sandbox.Game.Entities
         public HashSet<MySlimBlock> CubeBlocks => m_cubeBlocks;
 
         public int BlocksCount => m_cubeBlocks.Count;
+
+        public MyCubeGridSystems GridSystems { get; } = new MyCubeGridSystems();
+
+        public bool BeingCreatedInSplit { get; set; }
+
+        public event Action<bool> IsPreviewChanged;
 
         public IEnumerable<MyCubeBlock> GetFatBlocks() => m_cubeBlocks.Where(block => block.FatBlock != null).Select(block => block.FatBlock).ToList();
 

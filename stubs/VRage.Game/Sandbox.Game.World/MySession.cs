@@ -1,7 +1,9 @@
-// Engine stand-in: the running session: its settings, its components (by priority) and the frame counter.
+// Engine stand-in: the running session: its settings, its components (by priority), the NPC grid claim system (the session component
+// that implements it) and the frame counter; offline its game service is named "Offline" and it runs no simplified simulation.
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Sandbox.ModAPI;
 using VRage.Game;
 using VRage.Game.Components;
 
@@ -42,5 +44,11 @@ namespace Sandbox.Game.World
         public T GetComponent<T>() where T : MySessionComponentBase => m_components.OfType<T>().FirstOrDefault();
 
         public T GetComponentByInterfaceType<T>() where T : class => m_components.OfType<T>().FirstOrDefault();
+
+        public IMyNPCGridClaimSessionComponent NPCGridClaimSystem => GetComponentByInterfaceType<IMyNPCGridClaimSessionComponent>();
+
+        public static string GameServiceDisplayName => "Offline";
+
+        public bool SimplifiedSimulation { get; set; }
     }
 }
