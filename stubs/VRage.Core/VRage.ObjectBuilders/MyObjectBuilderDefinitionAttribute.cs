@@ -6,14 +6,8 @@ namespace VRage.ObjectBuilders
     [AttributeUsage(AttributeTargets.Class, Inherited = false)]
     public class MyObjectBuilderDefinitionAttribute : Attribute
     {
-        public readonly Type ObsoleteBy;
-
-        public readonly string LegacyName;
-
         public MyObjectBuilderDefinitionAttribute(Type obsoleteBy = null, string legacyName = null)
         {
-            ObsoleteBy = obsoleteBy;
-            LegacyName = legacyName;
         }
     }
 
@@ -21,11 +15,8 @@ namespace VRage.ObjectBuilders
     [AttributeUsage(AttributeTargets.Field | AttributeTargets.Property)]
     public class DynamicNullableObjectBuilderItemAttribute : Attribute
     {
-        public readonly bool DefaultTypeCommon;
-
         public DynamicNullableObjectBuilderItemAttribute(bool defaultTypeCommon = false)
         {
-            DefaultTypeCommon = defaultTypeCommon;
         }
     }
 }

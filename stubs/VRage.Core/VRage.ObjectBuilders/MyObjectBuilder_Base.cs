@@ -8,21 +8,15 @@ namespace VRage.ObjectBuilders
 {
     public abstract class MyObjectBuilder_Base
     {
-        private MyStringHash m_subtypeId;
-
         public MyObjectBuilderType TypeId => GetType();
 
         [XmlIgnore]
-        public MyStringHash SubtypeId
-        {
-            get => m_subtypeId;
-            set => m_subtypeId = value;
-        }
+        public MyStringHash SubtypeId { get; set; }
 
         public string SubtypeName
         {
-            get => m_subtypeId.String;
-            set => m_subtypeId = MyStringHash.GetOrCompute(value);
+            get => SubtypeId.String;
+            set => SubtypeId = MyStringHash.GetOrCompute(value);
         }
 
         public virtual void Remap(IMyRemapHelper remapHelper)

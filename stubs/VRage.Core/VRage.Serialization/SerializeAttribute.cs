@@ -21,18 +21,12 @@ namespace VRage.Serialization
     [AttributeUsage(AttributeTargets.Field | AttributeTargets.Property, AllowMultiple = true)]
     public class SerializeAttribute : Attribute
     {
-        public readonly MyObjectFlags Flags;
-
-        public readonly MyPrimitiveFlags PrimitiveFlags;
-
         public SerializeAttribute(MyObjectFlags flags)
         {
-            Flags = flags;
         }
 
         public SerializeAttribute(MyPrimitiveFlags primitiveFlags)
         {
-            PrimitiveFlags = primitiveFlags;
         }
     }
 
