@@ -7,13 +7,6 @@ namespace VRageMath
         public float Max;
         public float Default;
 
-        public MyBounds(float min, float max, float defaultValue)
-        {
-            Min = min;
-            Max = max;
-            Default = defaultValue;
-        }
-
         public float Clamp(float value) => MathHelper.Clamp(value, Min, Max);
     }
 }
