@@ -1,4 +1,6 @@
-// Engine stand-in: holds the loaded definitions by id; definition classes are found by their MyDefinitionType attribute.
+// Engine stand-in: holds the loaded definitions by id (container definitions by the id of the entities they make); definition classes
+// are found by their MyDefinitionType attribute. A definition may be found by its subtype alone, and definitions of a kind as a list;
+// the edge of a cube of each size.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -16,6 +18,8 @@ namespace Sandbox.Definitions
         private static readonly Dictionary<Type, Type> m_definitionByBuilder = new Dictionary<Type, Type>();
 
         private readonly Dictionary<MyDefinitionId, MyDefinitionBase> m_definitions = new Dictionary<MyDefinitionId, MyDefinitionBase>();
+
+        private readonly Dictionary<MyDefinitionId, MyContainerDefinition> m_containerDefinitions = new Dictionary<MyDefinitionId, MyContainerDefinition>();
 
         public static void RegisterFromAssembly(Assembly assembly)
         {
@@ -69,5 +73,38 @@ namespace Sandbox.Definitions
         public List<T> GetEntityComponentDefinitions<T>() where T : MyComponentDefinitionBase => GetDefinitionsOfType<T>().ToList();
 
         public MyCubeBlockDefinition GetCubeBlockDefinition(MyDefinitionId id) => GetDefinition<MyCubeBlockDefinition>(id);
+
+        public bool TryGetContainerDefinition(MyDefinitionId id, out MyContainerDefinition definition) => m_containerDefinitions.TryGetValue(id, out definition);
+
+        public List<MyLCDTextureDefinition> GetLCDTexturesDefinitions() => GetDefinitionsOfType<MyLCDTextureDefinition>().ToList();
+
+        public T GetDefinition<T>(string subtypeName) where T : MyDefinitionBase => GetDefinitionsOfType<T>().FirstOrDefault(d => d.Id.SubtypeName == subtypeName);
+
+        public bool TryGetSpawnGroupDefinition(string subtypeId, out MySpawnGroupDefinition definition)
+        {
+            definition = GetDefinition<MySpawnGroupDefinition>(subtypeId);
+            return definition != null;
+        }
+
+        public MyContractTypeDefinition GetContractType(string subtypeId) => GetDefinition<MyContractTypeDefinition>(subtypeId);
+
+        public List<MySpawnGroupDefinition> GetSpawnGroupDefinitions() => GetDefinitionsOfType<MySpawnGroupDefinition>().ToList();
+
+        public MyPrefabDefinition GetPrefabDefinition(string id) => GetDefinition<MyPrefabDefinition>(new MyDefinitionId(typeof(MyObjectBuilder_PrefabDefinition), id));
+
+        public MyWeatherEffectDefinition GetWeatherEffect(string subtypeId) => GetDefinition<MyWeatherEffectDefinition>(subtypeId);
+
+        public MyContainerTypeDefinition GetContainerTypeDefinition(string containerName) =>
+            GetDefinition<MyContainerTypeDefinition>(new MyDefinitionId(typeof(MyObjectBuilder_ContainerTypeDefinition), containerName));
+
+        public List<MyTargetingGroupDefinition> GetTargetingGroupDefinitions() => GetDefinitionsOfType<MyTargetingGroupDefinition>().ToList();
+
+        public List<MyScenarioCategoryDefinition> GetScenarioCategoryDefinitions() => GetDefinitionsOfType<MyScenarioCategoryDefinition>().ToList();
+
+        public MyLootBagDefinition GetLootBagDefinition(VRage.Game.MyCubeSize size = VRage.Game.MyCubeSize.Large) => GetDefinitionsOfType<MyLootBagDefinition>().FirstOrDefault();
+
+        public float GetCubeSize(VRage.Game.MyCubeSize size) => size == VRage.Game.MyCubeSize.Large ? 2.5f : 0.5f;
+
+        public MyHandItemDefinition TryGetHandItemDefinition(ref MyDefinitionId id) => GetDefinition<MyHandItemDefinition>(id);
     }
 }

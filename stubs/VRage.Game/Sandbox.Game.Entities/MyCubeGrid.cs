@@ -17,7 +17,7 @@ namespace Sandbox.Game.Entities
 
         public MyCubeSize GridSizeEnum { get; set; }
 
-        public float GridSize => GridSizeEnum == MyCubeSize.Large ? 2.5f : 0.5f;
+        public float GridSize => Sandbox.Definitions.MyDefinitionManager.Static.GetCubeSize(GridSizeEnum);
 
         public bool IsStatic { get; set; }
 

@@ -1,4 +1,7 @@
-// Engine stand-in: the systems of a grid.
+// Engine stand-in: the systems of a grid, its power distribution, and the event raised when its power state changes.
+using System;
+using Sandbox.Game.EntityComponents;
+
 namespace Sandbox.Game.GameSystems
 {
     public partial class MyCubeGridSystems
@@ -9,5 +12,10 @@ namespace Sandbox.Game.GameSystems
         public MyGridLandingSystem LandingSystem { get; } = new MyGridLandingSystem();
         public MyGridWheelSystem WheelSystem { get; } = new MyGridWheelSystem();
         public MyGridLockingSystem GridLockingSystem { get; } = new MyGridLockingSystem();
+        public MyGridConveyorSystem ConveyorSystem { get; } = new MyGridConveyorSystem();
+        public MyGridGasSystem GasSystem { get; } = new MyGridGasSystem();
+        public MyResourceDistributorComponent ResourceDistributor { get; } = new MyResourceDistributorComponent();
+
+        public event Action<long, bool, string> GridPowerStateChanged;
     }
 }

@@ -1,9 +1,0 @@
-// Engine stand-in: a grid's conveyor system.
-
-namespace Sandbox.Game.GameSystems
-{
-    public partial class MyCubeGridSystems
-    {
-        public MyGridConveyorSystem ConveyorSystem { get; } = new MyGridConveyorSystem();
-    }
-}
