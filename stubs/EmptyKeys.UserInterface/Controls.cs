@@ -10,9 +10,9 @@ using EmptyKeys.UserInterface.Media.Imaging;
 
 namespace EmptyKeys.UserInterface.Controls
 {
-	public enum SelectionMode { Single, Multiple, Extended }
-	public enum DataGridLengthUnitType { Auto, Pixel, SizeToCells, SizeToHeader, Star }
-	public enum DataGridSelectionMode { Single, Extended }
+	public enum SelectionMode { Single }
+	public enum DataGridLengthUnitType { Auto, Pixel, Star }
+	public enum DataGridSelectionMode { Single }
 
 	/// <summary>Children of a panel; each added element gets the panel as parent.</summary>
 	public partial class UIElementCollection : Collection<UIElement>

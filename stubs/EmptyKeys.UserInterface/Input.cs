@@ -2,7 +2,7 @@
 namespace EmptyKeys.UserInterface.Input
 {
 	public enum GamepadInput { A, AButton, B, ButtonA, ButtonX, ButtonY, X, Y, YButton, DpadDownLeft, RightThumbPressed }
-	public enum ModifierKeys { None, Alt, Control, Shift }
+	public enum ModifierKeys { None, Control }
 	public enum KeyCode { Escape, Enter }
 
 	public partial class InputBinding : DependencyObject

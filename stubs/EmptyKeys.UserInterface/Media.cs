@@ -1,8 +1,8 @@
 // UI framework stand-in: colors, brushes, images, and the image and font managers (offline nothing is loaded).
 namespace EmptyKeys.UserInterface.Media
 {
-	public enum Stretch { None, Fill, Uniform, UniformToFill }
-	public enum FontStyle { Regular, Bold, Italic }
+	public enum Stretch { None, Fill, Uniform }
+	public enum FontStyle { Regular }
 
 	public partial struct ColorW
 	{

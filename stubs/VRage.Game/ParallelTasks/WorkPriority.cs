@@ -3,10 +3,7 @@ namespace ParallelTasks
 {
     public enum WorkPriority
     {
-        VeryHigh,
-        High,
         Normal,
         Low,
-        VeryLow,
     }
 }

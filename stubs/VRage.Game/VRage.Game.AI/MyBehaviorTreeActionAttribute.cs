@@ -22,14 +22,7 @@ namespace VRage.Game.AI
     public enum MyAiTargetEnum
     {
         NO_TARGET,
-        GRID,
-        CUBE,
-        CHARACTER,
-        POSITION,
-        ENTITY,
-        ENVIRONMENT_ITEM,
-        VOXEL,
-        COMPOUND_BLOCK
+        ENTITY
     }
 
     /// <summary>Marks a method of a bot's actions class as the tree action of this name.</summary>

@@ -6,8 +6,6 @@ namespace VRage.Game.ModAPI
     {
         Logical,
         Physical,
-        NoContactDamage,
-        Mechanical,
-        Electrical
+        Mechanical
     }
 }

@@ -10,8 +10,7 @@ namespace VRage.Game.ObjectBuilders.Components.Contracts
         Inactive,
         Active,
         Finished,
-        Failed,
-        Disposed
+        Failed
     }
 
     [MyObjectBuilderDefinition]

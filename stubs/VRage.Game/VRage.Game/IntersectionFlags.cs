@@ -3,8 +3,6 @@ namespace VRage.Game
 {
     public enum IntersectionFlags
     {
-        DIRECT_TRIANGLES = 1,
-        FLIPPED_TRIANGLES = 2,
-        ALL_TRIANGLES = 3
+        DIRECT_TRIANGLES = 1
     }
 }

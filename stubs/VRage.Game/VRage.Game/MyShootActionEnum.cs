@@ -3,6 +3,6 @@ namespace VRage.Game
 {
     public enum MyShootActionEnum
     {
-        PrimaryAction, SecondaryAction, TertiaryAction,
+        PrimaryAction, SecondaryAction,
     }
 }

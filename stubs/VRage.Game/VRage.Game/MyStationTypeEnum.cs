@@ -3,7 +3,6 @@ namespace VRage.Game
 {
     public enum MyStationTypeEnum
     {
-        MiningStation,
         OrbitalStation,
         Outpost,
         SpaceStation

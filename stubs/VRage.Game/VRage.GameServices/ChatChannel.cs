@@ -6,7 +6,6 @@ namespace VRage.GameServices
         Global,
         Faction,
         Private,
-        ChatBot,
         GlobalScripted,
         Performance,
         Advert,

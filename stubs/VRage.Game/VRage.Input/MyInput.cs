@@ -44,8 +44,7 @@ namespace VRage.Input
     {
         None,
         Keyboard,
-        Mouse,
-        KeyboardSecond
+        Mouse
     }
 
     public static class MyControllerHelper
@@ -68,7 +67,7 @@ namespace VRage.Input
 
     public enum MyControlStateType
     {
-        NEW_PRESSED, PRESSED, NEW_RELEASED,
+        NEW_PRESSED, PRESSED,
     }
 
     public enum MyKeys

@@ -11,7 +11,6 @@ namespace VRage.Network
         Controlled = 2,
         Ownership = 4,
         BigOwner = 8,
-        BigOwnerSpaceMaster = 16,
         Admin = 32,
         Identity = 64,
         Sender = 128,

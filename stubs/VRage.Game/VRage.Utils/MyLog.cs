@@ -10,7 +10,6 @@ namespace VRage.Utils
         Info,
         Warning,
         Error,
-        Critical,
     }
 
     public class MyLog
