@@ -1,11 +1,13 @@
 // Engine stand-in: a block's place in its grid; a block with logic of its own holds it as FatBlock.
+using System;
 using Sandbox.Definitions;
 using Sandbox.Game.Entities;
+using VRage.Game.ModAPI;
 using VRageMath;
 
 namespace Sandbox.Game.Entities.Cube
 {
-    public partial class MySlimBlock
+    public partial class MySlimBlock : IMySlimBlock
     {
         public MyCubeGrid CubeGrid { get; internal set; }
 
@@ -18,5 +20,23 @@ namespace Sandbox.Game.Entities.Cube
         public Vector3I Min;
 
         public Vector3I Max;
+
+        // Whether a block is functional, and who hears when that changes.
+        public bool IsFunctional => ComponentStack.IsFunctional;
+
+        public event Action<MySlimBlock> IsFunctionalChanged;
+
+        public void SubscribeForIsFunctionalChanged(Action<MySlimBlock> handler) => IsFunctionalChanged += handler;
+
+        public void UnsubscribeFromIsFunctionalChanged(Action<MySlimBlock> handler) => IsFunctionalChanged -= handler;
+
+        // A block's component stack, its grid, and whether a grid split is moving it.
+        public MyComponentStack ComponentStack { get; } = new MyComponentStack();
+
+        IMyCubeBlock IMySlimBlock.FatBlock => FatBlock;
+
+        IMyCubeGrid IMySlimBlock.CubeGrid => CubeGrid;
+
+        public bool IsMovedBySplit { get; set; }
     }
 }

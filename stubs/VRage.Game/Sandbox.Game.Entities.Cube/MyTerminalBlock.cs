@@ -1,11 +1,17 @@
 // Engine stand-in: a block shown in the terminal, with its name and detailed info.
+using System;
+using System.Collections.Generic;
 using System.Text;
+using Sandbox.Game.EntityComponents;
+using Sandbox.Game.Screens.Terminal.Controls;
+using Sandbox.ModAPI;
 using VRage.Game;
+using VRage.Game.Components.Interfaces;
 
 namespace Sandbox.Game.Entities.Cube
 {
     [MyCubeBlockType(typeof(MyObjectBuilder_TerminalBlock))]
-    public partial class MyTerminalBlock : MyCubeBlock
+    public partial class MyTerminalBlock : MyCubeBlock, Sandbox.ModAPI.Ingame.IMyTerminalBlock, IMyTerminalBlock
     {
         public StringBuilder CustomName { get; } = new StringBuilder();
 
@@ -39,5 +45,62 @@ namespace Sandbox.Game.Entities.Cube
             DetailedInfo.Clear();
             UpdateDetailedInfo(DetailedInfo);
         }
+
+        // A terminal block hears of each component added to it, adds its components' controls and builds its detailed info on entering the scene.
+        protected virtual void Components_ComponentAdded(Type type, IMyEntityComponentBase component) { }
+
+        public override void OnAddedToScene(object source)
+        {
+            base.OnAddedToScene(source);
+            RefreshCustomInfo();
+        }
+
+        protected void CreateTerminalsComponentControls<T>(List<IMyTerminalControlsProviderComponent> components) where T : MyTerminalBlock => CreateTerminalsComponentControls<T>();
+
+        protected void CreateTerminalsComponentControls(List<IMyTerminalControlsProviderComponent> components) { }
+
+        // A terminal block's events of ownership, properties and being opened in the terminal; its name as scripts see it.
+        public event Action<MyTerminalBlock> OwnershipChanged;
+
+        public event Action<MyTerminalBlock> PropertiesChanged;
+
+        public event Action<MyTerminalBlock, bool> OpenedInTerminal;
+
+        string Sandbox.ModAPI.Ingame.IMyTerminalBlock.CustomName => CustomName.ToString();
+
+        public void OnOpenedInTerminal(bool state) => OpenedInTerminal?.Invoke(this, state);
+
+        // The mod interface of a terminal block (its name and its detailed info), and its terminal controls.
+        string IMyTerminalBlock.CustomName => CustomName.ToString();
+
+        public string DisplayNameText => DisplayName;
+
+        public StringBuilder GetDetailedInfo() => DetailedInfo;
+
+        /// <summary>Whether CreateTerminalControls adds the controls of the block's components too.</summary>
+        protected bool m_createControlsForComponents = true;
+
+        protected virtual void CreateTerminalControls() { }
+
+        protected void CreateTerminalsComponentControls<T>() where T : MyTerminalBlock
+        {
+            foreach (VRage.Game.Components.MyComponentBase component in Components)
+                (component as Sandbox.Game.Screens.Terminal.Controls.IMyTerminalControlsProviderComponent)?.CreateTerminalControls<T>();
+        }
+
+        // The block's detailed info is rebuilt at once when marked dirty (no terminal screen is open offline).
+        public event Action<StringBuilder> OnDetailedInfoUpdate;
+
+        public void SetDetailedInfoDirty()
+        {
+            RefreshCustomInfo();
+            OnDetailedInfoUpdate?.Invoke(DetailedInfo);
+        }
+
+        public void SetDetailedInfoDirtyIfCurrentlyOpenInTerminal() { }
+
+        public void ClearDetailedInfo() => DetailedInfo.Clear();
+
+        public void RaisePropertiesChanged() { }
     }
 }

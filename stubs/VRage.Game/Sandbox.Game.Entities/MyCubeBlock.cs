@@ -1,15 +1,20 @@
 // Engine stand-in: a block of a grid that is an entity of its own (a "fat" block).
+using System;
 using Sandbox.Definitions;
+using Sandbox.Game.Components;
 using Sandbox.Game.Entities.Cube;
+using Sandbox.Game.EntityComponents;
+using Sandbox.Game.World;
 using VRage.Game;
 using VRage.Game.Entity;
+using VRage.Game.ModAPI;
 using VRage.ObjectBuilders;
 using VRageMath;
 
 namespace Sandbox.Game.Entities
 {
     [MyCubeBlockType(typeof(MyObjectBuilder_CubeBlock))]
-    public partial class MyCubeBlock : MyEntity
+    public partial class MyCubeBlock : MyEntity, VRage.Game.ModAPI.Ingame.IMyCubeBlock, IMyCubeBlock
     {
         private MyCubeGrid m_cubeGrid;
 
@@ -71,5 +76,65 @@ namespace Sandbox.Game.Entities
         public event System.Action<MyCubeBlock> IsWorkingChanged;
 
         public virtual void OnCubeGridChanged(MyCubeGrid oldGrid) { }
+
+        // A block's hooks when the grid's systems take it in and let it go, and its orientation in the grid.
+        public MyBlockOrientation Orientation { get; set; } = new MyBlockOrientation(Base6Directions.Direction.Forward, Base6Directions.Direction.Up);
+
+        protected virtual void OnOwnershipChanged() { }
+
+        public virtual void OnRegisteredToGridSystems() { }
+
+        public virtual void OnUnregisteredFromGridSystems() { }
+
+        // How a user stands to a block's owner (owner, faction member, no owner, enemy), and a block as scripts see it.
+        public MyRelationsBetweenPlayerAndBlock GetUserRelationToOwner(long identityId, MyRelationsBetweenPlayerAndBlock defaultNoUser)
+        {
+            if (identityId == 0)
+                return defaultNoUser;
+            if (OwnerId == 0)
+                return MyRelationsBetweenPlayerAndBlock.NoOwnership;
+            if (OwnerId == identityId)
+                return MyRelationsBetweenPlayerAndBlock.Owner;
+            return MySession.Static.Factions.GetPlayerFaction(OwnerId)?.IsMember(identityId) == true ? MyRelationsBetweenPlayerAndBlock.FactionShare : MyRelationsBetweenPlayerAndBlock.Enemies;
+        }
+
+        // The mod interface of a block (its grid and its grid changes), its ownership, power sink and emissive states (nothing is drawn offline).
+        public bool IsMovedBySplit { get; set; }
+
+        public MyIDModule IDModule { get; set; }
+
+        public event Action<IMyCubeGrid> CubeGridChanged;
+
+        public MyResourceSinkComponent ResourceSink { get; set; }
+
+        public virtual void CheckEmissiveState(bool force = false) { }
+
+        public bool SetEmissiveState(VRage.Utils.MyStringHash state, uint renderObjectId, string namedPart = null) => false;
+
+        IMyCubeGrid IMyCubeBlock.CubeGrid => CubeGrid;
+
+        /// <summary>An identity owns the block (as anyone does a block without owner), shares it as a member of the owner's faction, or is its enemy.</summary>
+        public MyRelationsBetweenPlayerAndBlock GetUserRelationToOwner(long identityId) =>
+            OwnerId == 0 || OwnerId == identityId ? MyRelationsBetweenPlayerAndBlock.Owner : GetUserRelationToOwner(identityId, MyRelationsBetweenPlayerAndBlock.Enemies);
+
+        // A block's place in its grid, as its mod interface gives it.
+        IMySlimBlock IMyCubeBlock.SlimBlock => SlimBlock;
+
+        // A block's events when its model changes, its updates are turned off and it joins its grid's systems.
+        public event Action<MyCubeBlock> OnBlockModelChange;
+
+        public event Action<MyCubeBlock> OnBlockDisableUpdates;
+
+        public event Action<MyCubeBlock> OnBlockRegisteredToGridSystems;
+
+        // A block's use objects (of its model's detectors) and whether its skin was set up by a component.
+        public MyUseObjectsComponent UseObjectsComponent { get; set; }
+
+        public bool InitSkinUpdateHandled { get; set; }
+
+        // How a block's subparts follow its rotation, and its skin (nothing is drawn offline).
+        public bool PropagateSubpartRotationThroughHieerarchy { get; set; }
+
+        public void UpdateSkin(bool force = false) { }
     }
 }

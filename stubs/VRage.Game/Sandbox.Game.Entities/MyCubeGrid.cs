@@ -4,14 +4,17 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Sandbox.Game.Entities.Cube;
+using Sandbox.Game.EntityComponents;
 using Sandbox.Game.GameSystems;
 using VRage.Game;
 using VRage.Game.Entity;
+using VRage.Game.ModAPI;
+using VRage.Network;
 using VRageMath;
 
 namespace Sandbox.Game.Entities
 {
-    public partial class MyCubeGrid : MyEntity
+    public partial class MyCubeGrid : MyEntity, IMyCubeGrid
     {
         private readonly HashSet<MySlimBlock> m_cubeBlocks = new HashSet<MySlimBlock>();
 
@@ -95,5 +98,123 @@ namespace Sandbox.Game.Entities
 
         public Vector3D GridIntegerToWorld(Vector3I gridCoords) =>
             Vector3D.Transform(new Vector3D(gridCoords.X, gridCoords.Y, gridCoords.Z) * GridSize, WorldMatrix);
+
+        // Whether a grid is shaded from the sun, and its occupied cockpits (a world or a test sets them); its blocks of a type.
+        public bool IsSolarOccluded { get; set; }
+
+        public HashSet<MyCockpit> OccupiedBlocks { get; } = new HashSet<MyCockpit>();
+
+        public IEnumerable<T> GetFatBlocks<T>() where T : MyCubeBlock => GetFatBlocks().OfType<T>().ToList();
+
+        // The grid a line hits first; there is no physics to cast against here, so none is hit.
+        public static bool GetLineIntersection(ref LineD line, out MyCubeGrid grid, out Vector3I? position, out double? distanceSquared)
+        {
+            grid = null;
+            position = null;
+            distanceSquared = null;
+            return false;
+        }
+
+        // What NPC grid claims and encounters follow on a grid: its NPC mark, owners and events (raised by nothing here).
+        public bool IsNpcSpawnedGrid { get; set; }
+
+        public List<long> SmallOwners { get; } = new List<long>();
+
+        public event Action<IMyCubeGrid, bool> OnIsStaticChanged;
+
+        public event Action<MyCubeGrid> OnBlockOwnershipChanged;
+
+        public event Action<MyCubeGrid, MyCubeGrid> OnGridSplit;
+
+        public event Action<MyCubeGrid, MyCubeGrid> OnGridMerge;
+
+        public event Action<IMySlimBlock, float, MyHitInfo?, long> OnGridBlockDamaged;
+
+        public event Action<MyCubeGrid> OnDynamicNPCGridOrSubgridShooting;
+
+        public void RemoveNPCBlocks()
+        {
+        }
+
+        [Event, Reliable, Broadcast]
+        public void UpdateTimeOnClients(int remainingSeconds)
+        {
+        }
+
+        // A grid's speed and natural gravity (set by a world or a test, each change raised), its owners, links and block events; a grid is its own
+        // logical group.
+        private float m_speed;
+        private Vector3 m_naturalGravity;
+
+        public float Speed
+        {
+            get => m_speed;
+            set
+            {
+                m_speed = value;
+                SpeedChanged?.Invoke(this);
+            }
+        }
+
+        public Vector3 NaturalGravity
+        {
+            get => m_naturalGravity;
+            set
+            {
+                m_naturalGravity = value;
+                OnNaturalGravityChanged?.Invoke(this);
+            }
+        }
+
+        public List<long> BigOwners { get; } = new List<long>();
+
+        public bool IsBlockTrasferInProgress { get; set; }
+
+        public bool HasMechanicalBlocksWaitingOnAttachUpdate { get; set; }
+
+        public event Action<IMyCubeGrid> SpeedChanged;
+
+        public event Action<IMyCubeGrid> OnNaturalGravityChanged;
+
+        public event Action<MySlimBlock> OnBlockAdded;
+
+        public event Action<MySlimBlock> OnBlockRemoved;
+
+        public event Action<MyCubeGrid, GridLinkTypeEnum> OnConnectionChanged;
+
+        event Action<IMySlimBlock> IMyCubeGrid.OnBlockAdded { add { } remove { } }
+
+        event Action<IMySlimBlock> IMyCubeGrid.OnBlockRemoved { add { } remove { } }
+
+        public bool IsInSameLogicalGroupAs(IMyCubeGrid other) => other == this;
+
+        public List<MyCubeGrid> GetConnectedGrids(GridLinkTypeEnum type, List<MyCubeGrid> output = null) => new List<MyCubeGrid> { this };
+
+        // A grid's cells in world space and its index of blocks.
+        public MyCubeGrid()
+        {
+            Components.Add(new MyBlocksPruningStructureComponent());
+        }
+
+        public Vector3I WorldToGridInteger(Vector3D coords)
+        {
+            Vector3D local = Vector3D.Transform(coords, MatrixD.Invert(WorldMatrix)) / GridSize;
+            return new Vector3I((int)System.Math.Round(local.X), (int)System.Math.Round(local.Y), (int)System.Math.Round(local.Z));
+        }
+
+        public MySlimBlock GetCubeBlock(Vector3I position) => CubeBlocks.FirstOrDefault(block => block.Position.Equals(position));
+
+        public bool CubeExists(Vector3I position) => GetCubeBlock(position) != null;
+
+        public Vector3I? RayCastBlocks(Vector3D worldStart, Vector3D worldEnd) => null;
+
+        public float CalculateTotalIntegrity() => 0f;
+
+        public void RayCastCells(Vector3D worldStart, Vector3D worldEnd, System.Collections.Generic.List<Vector3I> outHitPositions) { }
+
+        // Removing a block's deformation, and leaving the grid's seats (no one sits in them offline).
+        public void ResetBlockSkeleton(MySlimBlock block, bool updateSync = false) => block.HasDeformation = false;
+
+        public void DismountAllCockpits() { }
     }
 }

@@ -1,8 +1,10 @@
-// Engine stand-in: the entities of the session, by id and by name.
+// Engine stand-in: the entities of the session, by id.
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using VRage.Game;
 using VRage.Game.Entity;
+using VRageMath;
 
 namespace Sandbox.Game.Entities
 {
@@ -79,5 +81,29 @@ namespace Sandbox.Game.Entities
 
         /// <summary>Forgets every entity (the host's reset).</summary>
         public static void Clear() => m_entities.Clear();
+
+        // An entity found by its id, or a default.
+        public static MyEntity GetEntityByIdOrDefault(long entityId, MyEntity defaultValue = null, bool allowClosed = false) =>
+            TryGetEntityById(entityId, out MyEntity entity, allowClosed) ? entity : defaultValue;
+
+        // Entities made from container definitions; the definitions hold none, so none is made.
+        public static MyEntity CreateFromComponentContainerDefinitionAndAdd(MyDefinitionId entityContainerDefinitionId) => null;
+
+        // The entities without a parent in a sphere (a grid is in it when one of its blocks is).
+        public static List<MyEntity> GetTopMostEntitiesInSphere(ref BoundingSphereD sphere)
+        {
+            BoundingSphereD query = sphere;
+            bool Inside(Vector3D position) => Vector3D.Distance(position, query.Center) <= query.Radius;
+            return GetEntities().Where(e => e.Parent == null && (e is MyCubeGrid grid
+                ? grid.GetBlocks().Any(block => Inside(grid.GridIntegerToWorld(block.Position)))
+                : Inside(e.PositionComp.GetPosition()))).ToList();
+        }
+
+        // Whether a sphere of space is free, skipping the entities a test ignores, and the entities in a box.
+        public static Vector3D? TestPlaceInSpace(Vector3D basePos, float radius, Func<VRage.ModAPI.IMyEntity, bool> ignore = null, bool ignoreVoxels = false) =>
+            m_entities.Values.Any(e => !e.Closed && ignore?.Invoke(e) != true && Vector3D.DistanceSquared(e.PositionComp.GetPosition(), basePos) < radius * radius) ? null : basePos;
+
+        public static void GetTopMostEntitiesInBox(ref BoundingBoxD box, List<MyEntity> result, MyEntityQueryType type = MyEntityQueryType.Both) =>
+            MyGamePruningStructure.GetTopMostEntitiesInBox(ref box, result, type);
     }
 }
