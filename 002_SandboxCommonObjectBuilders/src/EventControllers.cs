@@ -93,8 +93,8 @@ namespace Sandbox.Common.ObjectBuilders
     /// <summary>
     /// Unlike the other classes in this file, this derives from MyObjectBuilder_FunctionalBlock
     /// rather than MyObjectBuilder_ComponentBase, because it describes the event controller block
-    /// itself rather than one of its event components. It declares no members of its own, so
-    /// everything it saves comes from the functional block base.
+    /// itself rather than one of its event components. This part declares no members; what it saves
+    /// stands in the other part, MyObjectBuilder_EventControllerBlock.cs.
     /// </summary>
     public partial class MyObjectBuilder_EventControllerBlock : MyObjectBuilder_FunctionalBlock
     {

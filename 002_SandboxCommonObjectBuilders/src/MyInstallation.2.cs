@@ -6,8 +6,8 @@ using VRage.ObjectBuilders;
 namespace Sandbox.Common.ObjectBuilders
 {
   /// <summary>
-  /// Marked for both runtime serialization and protobuf, yet it has no members, so an instance
-  /// carries no data in either format.
+  /// This part holds the activator; the serialization marks and the members stand in
+  /// MyInstallation.cs.
   /// </summary>
   public partial class MyInstallation
   {

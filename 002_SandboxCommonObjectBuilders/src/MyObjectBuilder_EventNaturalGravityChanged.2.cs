@@ -8,7 +8,7 @@ using VRage.Utils;
 namespace Sandbox.Common.ObjectBuilders;
 
 /// <summary>
-/// Serializable event record whose data is only what MyObjectBuilder_ComponentBase defines. It
+/// Serializable event record; its one member, the gravity threshold, stands in the .3.cs part. It
 /// registers through MyObjectBuilderDefinition with null arguments and names a pregenerated XML
 /// serializer assembly.
 /// </summary>

@@ -11,7 +11,7 @@ using VRageMath;
 namespace Sandbox.Common.ObjectBuilders
 {
     /// <summary>
-    /// Wheel adds no members of its own, so what it saves, loads and syncs is exactly the cube
+    /// Wheel's one member, YieldLastComponent, stands in MyObjectBuilder_Wheel.cs; beside it, it saves the cube
     /// block data it inherits. Any field added here needs matching serializer attributes and its
     /// own accessor class like those below.
     /// </summary>
