@@ -1,18 +1,16 @@
-// Engine stand-in: the mod interface of a block: its place in the grid, its grid changes, whether it functions and works, and how a user stands to its owner.
+// Engine stand-in: the mod interface of a block (a block as scripts see it too): its place in the grid, its grid changes, whether it functions, and how a user stands to its owner.
 using System;
 using VRage.ModAPI;
 
 namespace VRage.Game.ModAPI
 {
-    public interface IMyCubeBlock : IMyEntity
+    public interface IMyCubeBlock : IMyEntity, Ingame.IMyCubeBlock
     {
         IMySlimBlock SlimBlock { get; }
 
         bool IsFunctional { get; }
 
         IMyCubeGrid CubeGrid { get; }
-
-        bool IsWorking { get; }
 
         bool IsMovedBySplit { get; }
 

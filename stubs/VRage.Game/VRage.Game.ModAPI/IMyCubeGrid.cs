@@ -30,6 +30,5 @@ namespace VRage.Game.ModAPI
         bool IsStatic { get; }
 
         event Action<IMyCubeGrid, bool> OnIsStaticChanged;
-
     }
 }

@@ -14,11 +14,7 @@ namespace VRage.ModAPI
 
         string DisplayName { get; }
 
-        MyEntityComponentContainer Components { get; }
-
         MatrixD WorldMatrix { get; }
-
-        Vector3D GetPosition();
 
         MyPhysicsComponentBase Physics { get; }
 
@@ -31,6 +27,5 @@ namespace VRage.ModAPI
         int InventoryCount { get; }
 
         IMyInventory GetInventory(int index);
-
     }
 }
