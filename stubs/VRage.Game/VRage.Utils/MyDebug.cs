@@ -3,6 +3,6 @@ namespace VRage.Utils
 {
     public static partial class MyDebug
     {
-        public static void FailRelease(string message) => MyLog.Default.Log(MyLogSeverity.Error, message);
+        public static void FailRelease(string message) => MyLog.Default.Error(message);
     }
 }
