@@ -1,4 +1,3 @@
-using System;
 namespace App.Compression {
 	internal partial class DeflateEncoder {
 		/// <summary>

@@ -1,6 +1,5 @@
 using System.Xml.Serialization;
 using ProtoBuf;
-using VRage.Game.ObjectBuilders.ComponentSystem;
 using VRage.ObjectBuilders;
 
 namespace VRage.Game.ObjectBuilders.ComponentSystem

@@ -1,6 +1,5 @@
 using System.Xml.Serialization;
 using ProtoBuf;
-using VRage.Game;
 using VRage.ObjectBuilders;
 
 namespace Sandbox.Common.ObjectBuilders.Definitions

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using VRage.Game.ObjectBuilders;
 using VRage.Game.ObjectBuilders.ComponentSystem;
 using VRage.Network;
-using VRage.Utils;
 using VRage.ObjectBuilders;
 using VRageMath;
 

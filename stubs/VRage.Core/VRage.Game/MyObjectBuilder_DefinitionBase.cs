@@ -1,7 +1,6 @@
 // Engine stand-in: the builder bases of definitions.
 using System.Collections.Generic;
 using VRage.Network;
-using VRage.Utils;
 using VRage.ObjectBuilders;
 using VRageMath;
 

@@ -1,7 +1,6 @@
 // Engine stand-in: the builders of items, inventories, toolbars and session components.
 using System;
 using VRage.Network;
-using VRage.ModAPI;
 using VRage.ObjectBuilders;
 using VRageMath;
 
