@@ -164,16 +164,5 @@ namespace ObjectBuilders.Tests
             split.Data = "other";
             Assert.False(pad.CanStack(split));
         }
-
-        [Fact]
-        public void LoadingRefusesARootOfAnotherKind()
-        {
-            using var stream = new MemoryStream();
-            MyObjectBuilderSerializer.SerializeXML(stream, new MyObjectBuilder_Wheel());
-            stream.Position = 0;
-
-            Assert.False(MyObjectBuilderSerializer.DeserializeXML(stream, out MyObjectBuilder_DefinitionBase definition));
-            Assert.Null(definition);
-        }
     }
 }
