@@ -1,10 +1,30 @@
 // Engine stand-in: the definition of a cube block.
+using System.Collections.Generic;
 using VRage.Game;
+using VRage.Utils;
 
 namespace Sandbox.Definitions
 {
     public partial class MyCubeBlockDefinition : MyDefinitionBase
     {
         public MyCubeSize CubeSize;
+
+        // The targeting groups (subsystems) a block belongs to, which a definition or a test sets.
+        public List<MyStringHash> TargetingGroups = new List<MyStringHash>();
+
+        public bool MatchingTurretTargetingGroup(MyStringHash group) => TargetingGroups.Contains(group);
+
+        // Whether a block's toolbar shows yes/no columns.
+        public bool YesNoToolbarBackground;
+
+        // The block's emissive colour preset.
+        public MyStringHash EmissiveColorPreset;
+
+        // The block's integrity and the PCU it costs (a block under construction costs one).
+        public const int PCU_CONSTRUCTION_STAGE_COST = 1;
+
+        public float MaxIntegrity;
+
+        public int PCU;
     }
 }

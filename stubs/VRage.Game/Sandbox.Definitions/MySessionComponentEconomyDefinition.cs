@@ -8,5 +8,8 @@ namespace Sandbox.Definitions
         public int ReputationFriendlyMin;
 
         public int ReputationFriendlyMax;
+
+        // How long an advert shows one station.
+        public int AdvertCycleTime;
     }
 }

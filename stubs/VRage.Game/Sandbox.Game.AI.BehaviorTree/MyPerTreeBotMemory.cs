@@ -1,4 +1,5 @@
 // Engine stand-in: a bot's blackboard: named values its behaviour tree keeps between ticks.
+using System;
 using System.Collections.Generic;
 using VRage.Game;
 using VRage.Utils;
@@ -16,6 +17,9 @@ namespace Sandbox.Game.AI.BehaviorTree
             value = m_blackboard.TryGetValue(id, out MyBBMemoryValue stored) ? stored as T : null;
             return value != null;
         }
+
+        // A bot's blackboard announces its changed values.
+        public event Action<MyStringId, MyBBMemoryValue> OnMemoryValueChanged;
     }
 
     public partial class MyBotMemory

@@ -1,4 +1,5 @@
 // Engine stand-in: the logic a bot runs with (the game's own logic classes derive from it).
+using Sandbox.Definitions;
 namespace Sandbox.Game.AI.Logic
 {
     public partial class MyBotLogic
@@ -6,6 +7,11 @@ namespace Sandbox.Game.AI.Logic
         public MyBotLogic(IMyBot bot) => Bot = bot;
 
         public IMyBot Bot { get; }
+
+        // The definition and blackboard of the bot a logic runs.
+        public MyBotDefinition BotDefinition => (Bot as MyAgentBot)?.AgentDefinition;
+
+        public Sandbox.Game.AI.BehaviorTree.MyBotMemory BotMemory => Bot?.BotMemory;
     }
 
     public partial class MyAgentLogic : MyBotLogic

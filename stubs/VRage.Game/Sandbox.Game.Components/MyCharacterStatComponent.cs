@@ -63,5 +63,15 @@ namespace Sandbox.Game.Components
         public override void Deserialize(MyObjectBuilder_ComponentBase builder) => m_subtypeName = builder.SubtypeName;
 
         public override MyObjectBuilder_ComponentBase Serialize(bool copy = false) => new MyObjectBuilder_CharacterStatComponent { SubtypeName = m_subtypeName };
+
+        // A character's health as a share of its maximum.
+        public float HealthRatio => Health != null ? Health.Value / Health.MaxValue : 0f;
+
+        // A character's optional stats (null when its stats have none of the kind).
+        public MyEntityStat Food => TryGetStat(FOOD_ID, out MyEntityStat stat) ? stat : null;
+
+        public MyEntityStat Radiation => TryGetStat(RADIATION_ID, out MyEntityStat stat) ? stat : null;
+
+        public MyEntityStat RadiationImmunity => TryGetStat(RADIATION_IMMUNITY_ID, out MyEntityStat stat) ? stat : null;
     }
 }

@@ -7,7 +7,7 @@ using VRage.Game.GUI.TextPanel;
 
 namespace Sandbox.Game.Entities.Blocks
 {
-    public partial class MyTextPanelComponent
+    public partial class MyTextPanelComponent : Sandbox.ModAPI.Ingame.IMyTextSurface
     {
         public const string DEFAULT_ONLINE_TEXTURE = "Online";
         public const string DEFAULT_OFFLINE_TEXTURE = "Offline";
@@ -51,6 +51,9 @@ namespace Sandbox.Game.Entities.Blocks
         }
 
         public void ChangeRenderTexture(int area, string textureName, bool useOnlineTexture) => RenderTexture = textureName;
+
+        // The script a screen runs (a world or a test sets it).
+        public string Script { get; set; }
     }
 
     /// <summary>Engine stand-in: a block that has a screen.</summary>

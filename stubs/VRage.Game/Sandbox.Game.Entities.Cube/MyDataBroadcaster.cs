@@ -8,5 +8,8 @@ namespace Sandbox.Game.Entities.Cube
         public bool Closed => Entity == null || Entity.Closed;
 
         public long AntennaEntityId => Entity?.EntityId ?? 0;
+
+        // Whether a player may use an antenna (offline anyone may).
+        public bool CanBeUsedByPlayer(long playerId) => true;
     }
 }

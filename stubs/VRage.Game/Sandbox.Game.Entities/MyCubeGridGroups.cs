@@ -1,5 +1,6 @@
 // Engine stand-in: grids joined into groups; offline no grids are joined, so each grid is a group of its own.
 using System.Collections.Generic;
+using VRage.Groups;
 
 namespace Sandbox.Game.Entities
 {
@@ -8,6 +9,9 @@ namespace Sandbox.Game.Entities
         public static MyCubeGridGroups Static { get; } = new MyCubeGridGroups();
 
         public MyGridGroups Mechanical { get; } = new MyGridGroups();
+
+        // The groups of physically joined grids.
+        public MyGroups<MyCubeGrid, MyGridPhysicalGroupData> Physical { get; } = new MyGroups<MyCubeGrid, MyGridPhysicalGroupData>();
     }
 
     public partial class MyGridGroups

@@ -34,5 +34,8 @@ namespace Sandbox.Game.Entities
         public void Increase(float amount, object statChangeData = null) => Value += amount;
 
         public void Decrease(float amount, object statChangeData = null) => Value -= amount;
+
+        // The value a stat starts at (its definition's).
+        public float DefaultValue => StatDefinition.DefaultValue;
     }
 }

@@ -38,6 +38,28 @@ namespace Sandbox.Game.EntityComponents
             && (Entity as Sandbox.Game.Entities.MyCubeBlock)?.CubeGrid?.GridSystems.ResourceDistributor.ResourceState != MyResourceStateEnum.NoPower;
 
         public float MaxRequiredInputByType(MyDefinitionId resourceTypeId) => m_sinks.FirstOrDefault(sink => sink.ResourceTypeId == resourceTypeId).MaxRequiredInput;
+
+        // The electricity a sink requires now.
+        public float RequiredInput => m_sinks.Where(sink => sink.ResourceTypeId == MyResourceDistributorComponent.ElectricityId).Sum(sink => sink.RequiredInputFunc?.Invoke() ?? 0f);
+
+        // The input a sink gets (offline: the power it requires; no other resource reaches it), and the event raised when Update finds it changed.
+        private readonly Dictionary<MyDefinitionId, float> m_currentInputs = new Dictionary<MyDefinitionId, float>();
+
+        public event Action<MyDefinitionId, float, MyResourceSinkComponent> CurrentInputChanged;
+
+        public float CurrentInputByType(MyDefinitionId resourceTypeId) => m_currentInputs.TryGetValue(resourceTypeId, out float input) ? input : 0f;
+
+        private void UpdateInputs()
+        {
+            foreach (MyResourceSinkInfo sink in m_sinks)
+            {
+                float old = CurrentInputByType(sink.ResourceTypeId);
+                float input = sink.ResourceTypeId == MyResourceDistributorComponent.ElectricityId ? sink.RequiredInputFunc?.Invoke() ?? 0f : 0f;
+                m_currentInputs[sink.ResourceTypeId] = input;
+                if (input != old)
+                    CurrentInputChanged?.Invoke(sink.ResourceTypeId, old, this);
+            }
+        }
     }
 
     public partial struct MyResourceSinkInfo

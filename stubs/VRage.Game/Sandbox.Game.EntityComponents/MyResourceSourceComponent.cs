@@ -50,6 +50,9 @@ namespace Sandbox.Game.EntityComponents
         public void SetRemainingCapacityByType(MyDefinitionId resourceTypeId, float capacity) => m_remainingCapacities[resourceTypeId] = capacity;
 
         public void OnProductionEnabledChanged(MyDefinitionId? resourceTypeId = null) { }
+
+        // The electricity a source has left.
+        public float RemainingCapacity => RemainingCapacityByType(MyResourceDistributorComponent.ElectricityId);
     }
 
     public partial struct MyResourceSourceInfo

@@ -27,6 +27,14 @@ namespace Sandbox.Game.Gui
         public Action<T, StringBuilder> Writer { get; set; }
         public Action<IUserCustomizableTerminalAction, Action<bool>> DoUserParameterRequestWithItem { get; set; }
         public List<TerminalActionParameter> ParameterDefinitions { get; } = new List<TerminalActionParameter>();
+
+        // A toolbar action that runs on a block and writes its state.
+        public MyTerminalAction(string id, StringBuilder name, Action<T> action, Action<T, StringBuilder> writer, string icon)
+            : this(id, name, icon)
+        {
+            Action = action;
+            Writer = writer;
+        }
     }
 
     public partial interface IUserCustomizableTerminalAction

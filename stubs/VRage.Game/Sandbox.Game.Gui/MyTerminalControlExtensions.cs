@@ -11,5 +11,12 @@ namespace Sandbox.Game.Gui
         public static void EnableAction<TBlock>(this MyTerminalControlCheckbox<TBlock> checkbox, Func<TBlock, bool> enabled = null) where TBlock : MyTerminalBlock { }
 
         public static void EnableOnOffActions<TBlock>(this MyTerminalControlCheckbox<TBlock> checkbox, Func<TBlock, bool> enabled = null) where TBlock : MyTerminalBlock { }
+
+        // Adds the toolbar actions of switches and buttons (offline no toolbar lists them).
+        public static void EnableToggleAction<TBlock>(this MyTerminalControlOnOffSwitch<TBlock> onOff, Func<TBlock, bool> enabled = null) where TBlock : MyTerminalBlock { }
+
+        public static void EnableOnOffActions<TBlock>(this MyTerminalControlOnOffSwitch<TBlock> onOff, Func<TBlock, bool> enabled = null) where TBlock : MyTerminalBlock { }
+
+        public static void EnableAction<TBlock>(this MyTerminalControlButton<TBlock> button, string icon = null, Func<TBlock, bool> enabled = null) where TBlock : MyTerminalBlock { }
     }
 }

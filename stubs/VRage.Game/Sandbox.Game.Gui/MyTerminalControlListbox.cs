@@ -16,5 +16,11 @@ namespace Sandbox.Game.Gui
         public Action<T, ICollection<MyGuiControlListbox.Item>, ICollection<MyGuiControlListbox.Item>, ICollection<MyGuiControlListbox.Item>> ListContent { get; set; }
 
         public Action<T, List<MyGuiControlListbox.Item>> ItemSelected { get; set; }
+
+        // A list box's focus mode.
+        public bool SimpleFocusMode { get; set; }
+
+        // Raised with the items a user selects in a terminal list box.
+        public Action<T, List<MyGuiControlListbox.Item>> ItemSelectionChanged { get; set; }
     }
 }

@@ -12,5 +12,9 @@ namespace Sandbox.Game.Gui
         public Func<T, bool> Getter { get; set; }
 
         public Action<T, bool> Setter { get; set; }
+
+        // An on/off switch with its on and off texts.
+        public MyTerminalControlOnOffSwitch(string id, MyStringId title, MyStringId tooltip, MyStringId? on, MyStringId? off)
+            : this(id, title, tooltip) { }
     }
 }

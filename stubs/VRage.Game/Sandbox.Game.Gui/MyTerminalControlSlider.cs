@@ -2,6 +2,7 @@
 using System;
 using System.Text;
 using Sandbox.Game.Entities.Cube;
+using Sandbox.Graphics.GUI;
 using VRage.Utils;
 
 namespace Sandbox.Game.Gui
@@ -19,5 +20,18 @@ namespace Sandbox.Game.Gui
         public Action<T, StringBuilder> Writer { get; set; }
 
         public void SetLimits(float min, float max) { }
+
+        // A slider whose limits and default come from the block, and its delayed writing.
+        public Func<T, float> DefaultValueGetter { get; set; }
+        public bool InvokeValueChangedOnRelease { get; set; }
+        public bool DelayedValueChanger { get; set; }
+        public Action<T, MyGuiControlBlockProperty, float, StringBuilder> AdvancedDelayedWriter { get; set; }
+
+        public event Action<T, bool, float> MouseOverChanged;
+
+        public void SetLimits(Func<T, float> min, Func<T, float> max) { }
+
+        // Whether a slider's value is shown as a whole number.
+        public bool ParseAsInteger { get; set; }
     }
 }

@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Sandbox.Game.Entities;
 using Sandbox.Game.World;
 using VRage.Game.Entity;
 
@@ -42,6 +43,45 @@ namespace Sandbox.Game.Multiplayer
             result.AddRange(m_players.Values.Where(p => !p.IsBot));
         }
 
-        public ulong TryGetSteamId(long identityId) => m_players.Values.FirstOrDefault(p => p.Identity?.IdentityId == identityId)?.Id.SteamId ?? 0;
+        public ulong TryGetSteamId(long identityId) => TryGetPlayer(identityId)?.Id.SteamId ?? 0;
+
+        // Who controls a grid is worked out again; offline no player controls one.
+        public static void UpdateControl(MyCubeGrid grid) { }
+
+        // Whether an identity has a player in the session.
+        public bool IsPlayerOnline(long identityId) => TryGetPlayer(identityId) != null;
+
+        // Looking players up, counting the humans, and the identities that NPCs own.
+        private readonly HashSet<long> m_npcIdentities = new HashSet<long>();
+
+        public event Action<long> RealPlayerIdentityCreated;
+
+        public void MarkIdentityAsNPC(long identityId) => m_npcIdentities.Add(identityId);
+
+        public bool IdentityIsNpc(long identityId) => m_npcIdentities.Contains(identityId);
+
+        public HashSet<long> GetNPCIdentities() => m_npcIdentities;
+
+        public int GetOnlineHumanPlayerCount() => m_players.Values.Count(p => !p.IsBot);
+
+        public MyPlayer TryGetPlayer(long identityId) => m_players.Values.FirstOrDefault(p => p.Identity?.IdentityId == identityId);
+
+        public bool TryGetPlayerId(long identityId, out MyPlayer.PlayerId playerId)
+        {
+            MyPlayer player = TryGetPlayer(identityId);
+            playerId = player?.Id ?? default;
+            return player != null;
+        }
+
+        public bool TryGetPlayerById(MyPlayer.PlayerId id, out MyPlayer player) => m_players.TryGetValue(id, out player);
+
+        public void RemovePlayer(MyPlayer player) => m_players.Remove(player.Id);
+
+        public bool TryGetPlayerBySteamId(ulong steamId, out MyPlayer player) => TryGetPlayerById(new MyPlayer.PlayerId(steamId), out player);
+
+        // A player and its identity by the machine that sends an event.
+        public MyPlayer GetPlayer(ulong steamId) => GetPlayerById(new MyPlayer.PlayerId(steamId));
+
+        public long TryGetIdentityId(ulong steamId, int serialId = 0) => GetPlayerById(new MyPlayer.PlayerId(steamId, serialId))?.Identity?.IdentityId ?? 0;
     }
 }

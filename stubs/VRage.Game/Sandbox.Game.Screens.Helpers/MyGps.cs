@@ -19,5 +19,11 @@ namespace Sandbox.Game.Screens.Helpers
         public bool IsGlobalEncounterGPS { get; set; }
         public long EntityId { get; set; }
         public string ContainerRemainingTime { get; set; }
+
+        // The hash of a GPS point.
+        public int CalculateHash() => Hash;
+
+        // A GPS point's hash follows its fields, so there is nothing to update.
+        public void UpdateHash() { }
     }
 }

@@ -1,6 +1,7 @@
 // Engine stand-in: a toolbar of items (actions), in slots.
 using VRage.Game;
 using VRage.Game.Entity;
+using VRage.Game.ModAPI;
 
 namespace Sandbox.Game.Screens.Helpers
 {
@@ -43,5 +44,8 @@ namespace Sandbox.Game.Screens.Helpers
             }
             return builder;
         }
+
+        // A block runs the item of a toolbar slot.
+        public bool ActivateItemFromBlock(int index, IMyCubeBlock block) => ActivateItemAtIndex(index);
     }
 }

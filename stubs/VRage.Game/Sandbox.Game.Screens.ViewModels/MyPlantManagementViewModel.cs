@@ -1,8 +1,9 @@
 // Engine stand-in: a view model the generated views bind to; plain properties.
-using EmptyKeys.UserInterface.Media;
-using Sandbox.Game.Screens.Models;
 using System.Collections.ObjectModel;
 using System.Windows.Input;
+using EmptyKeys.UserInterface.Media;
+using Sandbox.Game;
+using Sandbox.Game.Screens.Models;
 
 namespace Sandbox.Game.Screens.ViewModels
 {
@@ -27,5 +28,16 @@ namespace Sandbox.Game.Screens.ViewModels
         public string RefreshHelpText { get; set; }
         public string SelectItemHelpText { get; set; }
         public MyInventoryItemModel SelectedInventoryItem { get; set; }
+
+        // The plant management view model of a character's inventory and a farm plot.
+        public MyPlantManagementViewModel(MyInventory inventory, IMyFarmPlotLogicViewModel farmPlotLogic)
+        {
+            Inventory = inventory;
+            FarmPlotLogic = farmPlotLogic;
+        }
+
+        public MyInventory Inventory { get; }
+
+        public IMyFarmPlotLogicViewModel FarmPlotLogic { get; }
     }
 }

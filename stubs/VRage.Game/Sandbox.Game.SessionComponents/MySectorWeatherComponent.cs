@@ -18,5 +18,18 @@ namespace Sandbox.Game.SessionComponents
         }
 
         public float GetWeatherIntensity(Vector3D position) => GetWeather(position, out MyObjectBuilder_WeatherEffect weather) ? weather.Intensity : 0f;
+
+        // The sunlight at a point; offline no weather dims it and no planet shades it.
+        public float GetSolarMultiplier(Vector3D position) => 1f;
+
+        public static bool IsOnDarkSide(Vector3D point) => false;
+
+        // The temperature (0 freezing, 0.5 comfortable, 1 burning); offline the sector has one temperature, which a world or a test sets.
+        public static float Temperature { get; set; } = 0.5f;
+
+        public static float GetTemperatureInPoint(Vector3D point) => Temperature;
+
+        /// <summary>Five equal bands of 0..1, from extreme freeze to extreme heat.</summary>
+        public static MyTemperatureLevel TemperatureToLevel(float temperature) => (MyTemperatureLevel)(int)(MathHelper.Clamp(temperature, 0f, 1f) * 4.999f);
     }
 }

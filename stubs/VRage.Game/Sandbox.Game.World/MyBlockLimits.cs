@@ -6,5 +6,8 @@ namespace Sandbox.Game.World
         public int PCU { get; set; }
 
         public static bool IsUserIgnoringPcuLimits(long identityId) => false;
+
+        // The PCU an identity may build.
+        public static int GetMaxPCU(MyIdentity identity) => identity?.BlockLimits.PCU ?? 0;
     }
 }

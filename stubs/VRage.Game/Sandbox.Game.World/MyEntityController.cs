@@ -6,5 +6,8 @@ namespace Sandbox.Game.World
     public partial class MyEntityController
     {
         public IMyControllableEntity ControlledEntity { get; set; }
+
+        // The player a controller belongs to.
+        public MyPlayer Player { get; set; }
     }
 }

@@ -23,5 +23,10 @@ namespace Sandbox.Game.World
             Character = character;
             CharacterChanged?.Invoke(old, character);
         }
+
+        // The identity's name as shown with its platform, and its block limits.
+        public string DisplayPlatformName => DisplayName;
+
+        public MyBlockLimits BlockLimits { get; set; } = new MyBlockLimits();
     }
 }

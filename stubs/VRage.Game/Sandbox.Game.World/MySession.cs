@@ -3,6 +3,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Sandbox.Game.Entities;
+using Sandbox.Game.Entities.Character;
+using Sandbox.Game.Multiplayer;
 using Sandbox.ModAPI;
 using VRage.Game;
 using VRage.Game.Components;
@@ -50,5 +53,44 @@ namespace Sandbox.Game.World
         public static string GameServiceDisplayName => "Offline";
 
         public bool SimplifiedSimulation { get; set; }
+
+        // The session's factions and NPC block limits.
+        public MyFactionCollection Factions { get; } = new MyFactionCollection();
+
+        public MyNPCBlockLimits NPCBlockLimits { get; } = new MyNPCBlockLimits();
+
+        // The harvest counts the session keeps for its statistics.
+        public int NumberHarvests { get; set; }
+
+        public Dictionary<ulong, int> NumberHarvestedItems { get; } = new Dictionary<ulong, int>();
+
+        public Dictionary<ulong, int> NumberCollectorHarvestedItems { get; } = new Dictionary<ulong, int>();
+
+        // The session's creative mode and a player's creative tools (a world or a test sets them).
+        public bool CreativeMode { get; set; }
+
+        public bool HasCreativeRights { get; set; }
+
+        public bool CreativeToolsActive { get; set; }
+
+        public bool CreativeToolsEnabled(ulong user) => CreativeToolsActive;
+
+        // The session's players and game mode; this machine's player: its identity, its character, the entity it controls, its GPS points and the
+        // admin powers switched on.
+        public MyPlayerCollection Players { get; } = new MyPlayerCollection();
+
+        public MyPlayer LocalHumanPlayer => Players.GetPlayerById(new MyPlayer.PlayerId(Sync.MyId));
+
+        public bool SurvivalMode { get; set; } = true;
+
+        public long LocalPlayerId { get; set; }
+
+        public MyCharacter LocalCharacter => LocalHumanPlayer?.Character;
+
+        public IMyControllableEntity ControlledEntity => LocalHumanPlayer?.Controller?.ControlledEntity;
+
+        public MyGpsCollection Gpss { get; } = new MyGpsCollection();
+
+        public AdminSettingsEnum AdminSettings { get; set; }
     }
 }

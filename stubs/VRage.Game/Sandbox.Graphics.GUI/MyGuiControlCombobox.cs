@@ -1,6 +1,8 @@
 // Engine stand-in: a drop-down list of items with keys; ItemSelected is raised when the selection changes.
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Text;
 using VRage.Utils;
 using VRageMath;
 
@@ -36,5 +38,11 @@ namespace Sandbox.Graphics.GUI
         public void TriggerItemSelected() => ItemSelected?.Invoke();
 
         public long GetSelectedKey() => m_selectedKey ?? -1;
+
+        // The handler told which combo box changed its selection.
+        public Action<MyGuiControlCombobox> SelectedItemChanged;
+
+        // The text of the selected item.
+        public StringBuilder GetSelectedValue() => m_selectedKey.HasValue ? new StringBuilder(m_items.First(item => item.Key == m_selectedKey).Value) : null;
     }
 }

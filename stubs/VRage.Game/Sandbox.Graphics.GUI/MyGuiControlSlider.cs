@@ -37,5 +37,8 @@ namespace Sandbox.Graphics.GUI
                 ValueChanged?.Invoke(this);
             }
         }
+
+        // Whether the user is dragging the slider (a test sets it).
+        public bool IsCurrentlyHandlingInput { get; set; }
     }
 }

@@ -1,6 +1,7 @@
 // Engine stand-in: the mod interface of a block shown in the terminal.
 using System.Text;
 using VRage.Game.ModAPI;
+using VRageMath;
 
 namespace Sandbox.ModAPI
 {
@@ -15,5 +16,8 @@ namespace Sandbox.ModAPI
         void ClearDetailedInfo();
 
         void SetDetailedInfoDirty();
+
+        // A terminal block's orientation in its grid, as mods see it.
+        MyBlockOrientation Orientation { get; }
     }
 }

@@ -1,5 +1,6 @@
 // Engine stand-in: the render-side animator that turns a subpart about an axis.
 using VRage.Render.Scene.Components;
+using VRageMath;
 
 namespace Sandbox.RenderDirect.ActorComponents
 {
@@ -11,5 +12,8 @@ namespace Sandbox.RenderDirect.ActorComponents
             Y,
             Z
         }
+
+        // The rotation a rotation animator started from.
+        public Matrix? OriginalRotation { get; set; }
     }
 }

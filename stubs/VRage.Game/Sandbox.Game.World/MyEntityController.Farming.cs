@@ -1,8 +1,0 @@
-// Engine stand-in: the player a controller belongs to.
-namespace Sandbox.Game.World
-{
-    public partial class MyEntityController
-    {
-        public MyPlayer Player { get; set; }
-    }
-}
