@@ -54,7 +54,7 @@ namespace Sandbox.Game.Entities.Character
         // Whether a player (not a bot) controls a character, and its identity.
         public bool IsPlayer => MySession.Static.Players.GetOnlinePlayers().Any(player => player.Character == this && !player.IsBot);
 
-        public MyIdentity GetIdentity() => MySession.Static.Players.GetOnlinePlayers().FirstOrDefault(player => player.Character == this)?.Identity;
+        public MyIdentity GetIdentity() => MyPlayer.GetPlayerFromCharacter(this)?.Identity;
 
         // The multipliers of a character that survival buffs set.
         public float GrindingSpeedMultiplier { get; set; } = 1f;
