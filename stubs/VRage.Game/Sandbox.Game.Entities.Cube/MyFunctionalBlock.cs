@@ -52,7 +52,7 @@ namespace Sandbox.Game.Entities.Cube
         protected override bool CheckIsWorking() => Enabled && base.CheckIsWorking() && ComponentsAllowWorking();
 
         // The hooks components use on a functional block: its update before the next frame, its custom info and its emissive lights (nothing is drawn
-        // offline) (see MyFunctionalBlock).
+        // offline).
         public event Action OnUpdateBeforenextFrame;
         public event Action<MyTerminalBlock, StringBuilder> AppendingCustomInfo;
         public event Func<MyStringHash?> GetEmissiveStateHashFromComponent;
