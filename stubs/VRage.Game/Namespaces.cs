@@ -1,9 +1,6 @@
 // Engine stand-in: namespaces that the game imports and takes no type from yet; each holds a placeholder so the imports resolve.
 namespace Sandbox.Game.Debugging { internal static class NamespacePlaceholder { } }
-namespace Sandbox.Game.Lights { internal static class NamespacePlaceholder { } }
-namespace Sandbox.Game.Weapons { internal static class NamespacePlaceholder { } }
 namespace Sandbox.ModAPI.Interfaces.Terminal { internal static class NamespacePlaceholder { } }
-namespace VRage.Game.Entity.UseObject { internal static class NamespacePlaceholder { } }
 namespace VRage.Game.Gui { internal static class NamespacePlaceholder { } }
 namespace VRage.Game.ObjectBuilders.SessionComponents { internal static class NamespacePlaceholder { } }
 namespace VRage.ModAPI.Ingame { internal static class NamespacePlaceholder { } }
@@ -11,16 +8,12 @@ namespace VRage.Plugins { internal static class NamespacePlaceholder { } }
 namespace Sandbox.Game.Entities.Inventory { internal static class NamespacePlaceholder { } }
 namespace Sandbox.Game.GUI { internal static class NamespacePlaceholder { } }
 namespace VRage.Game.ObjectBuilders.Components.Character { internal static class NamespacePlaceholder { } }
-namespace VRage.Voxels { internal static class NamespacePlaceholder { } }
 namespace Sandbox.Game.Weapons.Guns { internal static class NamespacePlaceholder { } }
 namespace Sandbox.Game.EntityComponents.Character { internal static class NamespacePlaceholder { } }
 namespace Sandbox.Game.WorldEnvironment.Modules { internal static class NamespacePlaceholder { } }
-namespace VRage.Game.GUI.TextPanel { internal static class NamespacePlaceholder { } }
 namespace VRage.Game.ModAPI.Ingame.Utilities { internal static class NamespacePlaceholder { } }
-namespace Sandbox.Engine.Networking { internal static class NamespacePlaceholder { } }
 namespace VRage.EOS { internal static class NamespacePlaceholder { } }
 namespace Sandbox.Definitions.GUI { internal static class NamespacePlaceholder { } }
-namespace VRage.Game.AI { internal static class NamespacePlaceholder { } }
 namespace VRage.Entity { internal static class NamespacePlaceholder { } }
 namespace VRage.Types { internal static class NamespacePlaceholder { } }
 namespace VRage.Components { internal static class NamespacePlaceholder { } }
@@ -30,7 +23,6 @@ namespace VRage.Game.Generics { internal static class NamespacePlaceholder { } }
 namespace VRage.Game.Common { internal static class NamespacePlaceholder { } }
 namespace VRage.Audio { internal static class NamespacePlaceholder { } }
 namespace Sandbox.Game.Screens.UI.Views { internal static class NamespacePlaceholder { } }
-namespace Sandbox.Graphics.GUI { internal static class NamespacePlaceholder { } }
 namespace Sandbox.Game.GuiDriver.Elements { internal static class NamespacePlaceholder { } }
 namespace Sandbox.Graphics.TransparentGeometry.Particles { internal static class NamespacePlaceholder { } }
 namespace VRageRender.Import { internal static class NamespacePlaceholder { } }
@@ -43,7 +35,6 @@ namespace Sandbox.Game.Entities.EnvironmentItems { internal static class Namespa
 namespace VRage.Components.Entity.CubeGrid { internal static class NamespacePlaceholder { } }
 namespace VRage.Game.GameServices { internal static class NamespacePlaceholder { } }
 namespace VRage.Replication { internal static class NamespacePlaceholder { } }
-namespace Sandbox.Game.EntityComponents.Renders { internal static class NamespacePlaceholder { } }
 namespace VRage.Game.Extensions { internal static class NamespacePlaceholder { } }
 namespace Sandbox.MyXmlSerializers { internal static class NamespacePlaceholder { } }
 namespace Sandbox.Game.EntityComponents.Blocks { internal static class NamespacePlaceholder { } }

@@ -1,6 +1,7 @@
 // Engine stand-in: a cockpit, by its definition pressurized or not.
 using Sandbox.Definitions;
 using Sandbox.Game.Entities.Character;
+using Sandbox.Game.Entities.Cube;
 using Sandbox.Game.World;
 using VRage.Game;
 using VRage.Game.Entity;

@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using Sandbox.Game.Entities.Cube;
 using VRage.Game;
 
 namespace Sandbox.Game.Entities

@@ -54,7 +54,7 @@ namespace SpaceEngineers.Game.Entities.Blocks
 	/// look-at targets and work-area state through the grid's AiBlockSystem events. Most
 	/// player-control members are empty or fixed because no character ever sits in this block.
 	/// </summary>
-	[Sandbox.Game.Entities.MyCubeBlockType(typeof(Sandbox.Common.ObjectBuilders.MyObjectBuilder_FlightMovementBlock))]
+	[Sandbox.Game.Entities.Cube.MyCubeBlockType(typeof(Sandbox.Common.ObjectBuilders.MyObjectBuilder_FlightMovementBlock))]
 	[Sandbox.ModAPI.MyTerminalInterface(new System.Type[] { typeof(Sandbox.ModAPI.IMyFlightMovementBlock), typeof(Sandbox.ModAPI.Ingame.IMyFlightMovementBlock) })]
 	public sealed class MyFlightMovementBlock : Sandbox.Game.Entities.Cube.MyFunctionalBlock, Sandbox.Game.Entities.IMyControllableEntity, VRage.Game.ModAPI.Interfaces.IMyControllableEntity, VRage.ModAPI.IMyEntity, VRage.Game.ModAPI.Ingame.IMyEntity, VRage.Game.Components.IMyComponentOwner<Sandbox.Game.EntityComponents.MyAutopilotComponent>, Sandbox.Game.Entities.Interfaces.IMyShipControl, Sandbox.Game.Entities.IMyParallelUpdateable, Sandbox.Game.Entities.Interfaces.IMyAutopilotable, Sandbox.ModAPI.IMyFlightMovementBlock, Sandbox.ModAPI.Ingame.IMyFlightMovementBlock, Sandbox.ModAPI.Ingame.IMyFunctionalBlock, Sandbox.ModAPI.Ingame.IMyTerminalBlock, VRage.Game.ModAPI.Ingame.IMyCubeBlock, Sandbox.ModAPI.IMyFunctionalBlock, Sandbox.ModAPI.IMyTerminalBlock, VRage.Game.ModAPI.IMyCubeBlock
 	{

@@ -1,7 +1,7 @@
 // Engine stand-in: names the builder a cube block class is made from.
 using System;
 
-namespace Sandbox.Game.Entities
+namespace Sandbox.Game.Entities.Cube
 {
     [AttributeUsage(AttributeTargets.Class)]
     public class MyCubeBlockTypeAttribute : Attribute
