@@ -6,6 +6,7 @@ using Sandbox;
 using Sandbox.Game.Entities;
 using Sandbox.Game.Entities.Blocks;
 using Sandbox.Game.Entities.Cube;
+using Sandbox.Game.EntityComponents;
 using SpaceEngineers.Game.Entities.Blocks;
 using Xunit;
 using static Game.Tests.BlockComponentTests;
@@ -15,9 +16,10 @@ namespace Game.Tests
     public class EventControllerTests
     {
         /// <summary>
-        /// A grid (7000) with two stopped pistons (5001, 5002), two functional blocks (5004, 5005) and an event
-        /// controller (5003) watching the selected blocks with the selected event; its toolbar switches
-        /// block 5004 off from slot 0 and on from slot 1. The selection is resolved by the first frames.
+        /// A grid (7000) with two stopped pistons (5001, 5002), two functional blocks (5004, 5005, the latter with a
+        /// full capacitor, which no world holds) and an event controller (5003) watching the selected blocks with
+        /// the selected event; its toolbar switches block 5004 off from slot 0 and on from slot 1. The selection is
+        /// resolved by the first frames.
         /// </summary>
         private static (MyEventControllerBlock, List<int>) LoadController(int selectedEvent, bool lowerOrEqual, bool andMode, params long[] selected)
         {
@@ -29,6 +31,7 @@ namespace Game.Tests
                 "<SelectedBlocks>" + string.Concat(selected.Select(id => $"<long>{id}</long>")) + $"</SelectedBlocks><SelectedEvent>{selectedEvent}</SelectedEvent>";
             string piston = "<SubtypeName>LargePistonBase</SubtypeName><Enabled>false</Enabled>";
             LoadGrid($"PistonBase|5001|{piston}", $"PistonBase|5002|{piston}", $"EventControllerBlock|5003|{controller}", "FunctionalBlock|5004|", "FunctionalBlock|5005|");
+            Get<MyFunctionalBlock>(5005).Components.Add(new MyEntityCapacitorComponent { StoredPowerRatio = 1f });
             var block = Get<MyEventControllerBlock>(5003);
             var slots = new List<int>();
             block.ActionTriggered += slots.Add;
@@ -107,6 +110,25 @@ namespace Game.Tests
             block.CubeGrid.NaturalGravity = new VRageMath.Vector3(0f, -9.81f, 0f);
             block.CubeGrid.NaturalGravity = VRageMath.Vector3.Zero;
             Assert.Equal(new[] { 0, 1 }, slots);
+        }
+
+        /// <summary>A controller watching block integrity (3) or stored power (20) runs slot 0 once the selected block's ratio falls to the threshold, and not before.</summary>
+        [Theory]
+        [InlineData(3)]
+        [InlineData(20)]
+        public void IntegrityAndStoredPowerEventsFireAtTheThreshold(int selectedEvent)
+        {
+            var (_, slots) = LoadController(selectedEvent, true, false, 5005);
+            var watched = Get<MyFunctionalBlock>(5005);
+            Action<float> setRatio = selectedEvent == 3
+                ? ratio => watched.SlimBlock.ComponentStack.IntegrityRatio = ratio
+                : ratio => watched.Components.Get<MyEntityCapacitorComponent>().StoredPowerRatio = ratio;
+
+            setRatio(0.7f);
+            Assert.Empty(slots);
+            setRatio(0.3f);
+            Assert.Equal(new[] { 0 }, slots);
+            Assert.False(Get<MyFunctionalBlock>(5004).Enabled);
         }
 
         /// <summary>A yes/no event (blocks switched on or off) fires slot 0 when a watched block turns on and slot 1 when it turns off.</summary>

@@ -51,6 +51,22 @@ namespace Game.Tests
             Assert.Equal(5, triggered);
         }
 
+        /// <summary>In the shipped world the event controller's slot presses the transponder's SendSignal; the receiving transponder on its channel switches the "Signal Lamp" off, as the saved world shows.</summary>
+        [Fact]
+        public void ShippedControllerSendsASignalThatSwitchesTheSignalLampOff()
+        {
+            LoadGame();
+            MyGameHost.LoadWorld(System.IO.Path.Combine(System.AppContext.BaseDirectory, "Data", "World.xml"));
+            MyGameHost.RunFrames(55);
+            Assert.True(Get<MyFunctionalBlock>(4007).Enabled);
+
+            MyGameHost.RunFrames(10);
+            string saved = System.IO.Path.Combine(System.IO.Directory.CreateTempSubdirectory().FullName, "Saved.xml");
+            MyGameHost.SaveWorld(saved);
+            var lamp = System.Xml.Linq.XDocument.Load(saved).Descendants("MyObjectBuilder_CubeBlock").Single(b => (string)b.Element("EntityId") == "4007");
+            Assert.Equal("false", (string)lamp.Element("Enabled"));
+        }
+
         /// <summary>A signal on another channel, or from a stranger past an owner-only or faction filter, triggers nothing; "everyone" takes it.</summary>
         [Theory]
         [InlineData(42, 6, "Factions", true)]

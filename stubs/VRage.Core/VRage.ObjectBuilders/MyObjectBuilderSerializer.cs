@@ -30,6 +30,16 @@ namespace VRage.ObjectBuilders
             }
         }
 
+        /// <summary>Registers a builder class that carries no MyObjectBuilderDefinition but is named elsewhere as a builder (a component's MyComponentBuilder).</summary>
+        public static void RegisterType(Type type)
+        {
+            lock (m_serializers)
+            {
+                m_typesByName[type.Name] = type;
+                m_serializers.Clear();
+            }
+        }
+
         public static bool TryGetType(string name, out Type type)
         {
             lock (m_serializers)

@@ -1,4 +1,4 @@
-// Engine stand-in: a terminal slider.
+// Engine stand-in: a terminal slider: its value through the block, within its limits.
 using System;
 using System.Text;
 using Sandbox.Game.Entities.Cube;
@@ -19,7 +19,16 @@ namespace Sandbox.Game.Gui
 
         public Action<T, StringBuilder> Writer { get; set; }
 
-        public void SetLimits(float min, float max) { }
+        private Func<T, float> m_min = block => 0f, m_max = block => 1f;
+
+        public void SetLimits(float min, float max) => SetLimits(block => min, block => max);
+
+        /// <summary>Moves the value by a fraction of the block's range, within its limits.</summary>
+        public void Step(T block, float fraction)
+        {
+            float min = m_min(block), max = m_max(block);
+            Setter(block, Math.Clamp(Getter(block) + fraction * (max - min), Math.Min(min, max), Math.Max(min, max)));
+        }
 
         // A slider whose limits and default come from the block, and its delayed writing.
         public Func<T, float> DefaultValueGetter { get; set; }
@@ -29,7 +38,11 @@ namespace Sandbox.Game.Gui
 
         public event Action<T, bool, float> MouseOverChanged;
 
-        public void SetLimits(Func<T, float> min, Func<T, float> max) { }
+        public void SetLimits(Func<T, float> min, Func<T, float> max)
+        {
+            m_min = min;
+            m_max = max;
+        }
 
         // Whether a slider's value is shown as a whole number.
         public bool ParseAsInteger { get; set; }

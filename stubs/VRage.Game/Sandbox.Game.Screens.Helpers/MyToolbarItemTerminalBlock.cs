@@ -1,7 +1,8 @@
-// Engine stand-in: a toolbar item that runs an action of a terminal block; of the terminal actions only a functional block's on/off ones are stood in for.
+// Engine stand-in: a toolbar item that runs an action of a terminal block: one its block type adds, or a functional block's on/off.
 using Sandbox.Common.ObjectBuilders;
 using Sandbox.Game.Entities;
 using Sandbox.Game.Entities.Cube;
+using Sandbox.Game.Gui;
 using VRage.Game;
 
 namespace Sandbox.Game.Screens.Helpers
@@ -20,8 +21,11 @@ namespace Sandbox.Game.Screens.Helpers
 
         public MyTerminalBlock Block => MyEntities.GetEntityById(BlockEntityId) as MyTerminalBlock;
 
+        /// <summary>Runs the action of the id that the block's type (or its components) added; a functional block's on/off otherwise.</summary>
         public override bool Activate()
         {
+            if (Block != null && MyTerminalControlFactory.GetAction(Block.GetType(), ActionId) is ITerminalAction action)
+                return action.Apply(Block);
             if (!(Block is MyFunctionalBlock block))
                 return false;
             switch (ActionId)

@@ -1,7 +1,9 @@
-// Engine stand-in: makes entity components from their builders, by the component classes' MyComponentBuilder and MyComponentType attributes.
+// Engine stand-in: makes entity components from their builders, by the component classes' MyComponentBuilder and MyComponentType attributes;
+// a builder named there is known to the serializer even without its MyObjectBuilderDefinition.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using VRage.ObjectBuilders;
 
 namespace VRage.Game.Components
 {
@@ -14,7 +16,11 @@ namespace VRage.Game.Components
             foreach (Type type in assembly.GetTypes())
             {
                 foreach (MyComponentBuilderAttribute attribute in type.GetCustomAttributes<MyComponentBuilderAttribute>(false))
+                {
                     m_componentByBuilder[attribute.ObjectBuilderType] = type;
+                    if (!MyObjectBuilderSerializer.TryGetType(attribute.ObjectBuilderType.Name, out _))
+                        MyObjectBuilderSerializer.RegisterType(attribute.ObjectBuilderType);
+                }
             }
         }
 
