@@ -61,20 +61,20 @@ namespace Game.Tests
             Assert.True(flight.IsAutopilotEnabled);
         }
 
-        /// <summary>J14: the path recorder records its grid's positions while its AI behaviour is on.</summary>
+        /// <summary>J14: the shipped AI ship's path recorder records where its grid is, and follows when the grid is moved.</summary>
         [Fact]
-        public void PathRecorderRecordsThePositionsItPasses()
+        public void PathRecorderRecordsWhereItsGridIs()
         {
-            Load(Block("PathRecorderBlock", 7003, 2, Component("AiBlockComponent", "Recorder"), Component("PathRecorderComponent", "AI")));
-            var recorder = (MyPathRecorderBlock)MyEntities.GetEntityById(7003);
+            LoadGame();
+            MyGameHost.LoadWorld(System.IO.Path.Combine(System.AppContext.BaseDirectory, "Data", "World.xml"));
+            var recorder = (MyPathRecorderBlock)MyEntities.GetEntityById(9003);
 
-            for (int step = 0; step < 3; step++)
-            {
-                recorder.WorldMatrix = MatrixD.CreateTranslation(new Vector3D(step * 50, 0, 0));
-                MyGameHost.RunFrames(100);
-            }
+            MyGameHost.RunFrames(100);
+            Assert.InRange(Vector3D.Distance(recorder.PathRecorderComponent.RecordedPositions.Last(), new Vector3D(0, 500, 0)), 0, 10);
 
-            Assert.Equal(new[] { 0.0, 50, 100 }, recorder.PathRecorderComponent.RecordedPositions.Select(p => p.X));
+            recorder.CubeGrid.PositionComp.SetPosition(new Vector3D(2000, 500, 0));
+            MyGameHost.RunFrames(100);
+            Assert.InRange(Vector3D.Distance(recorder.PathRecorderComponent.RecordedPositions.Last(), new Vector3D(2000, 500, 0)), 0, 10);
         }
 
         /// <summary>J14: the selected follow-home mission sends the flight block home to the GPS point it is given.</summary>
@@ -151,11 +151,11 @@ namespace Game.Tests
 
             for (int step = 0; step < 11; step++)
             {
-                recorder.WorldMatrix = MatrixD.CreateTranslation(new Vector3D(step, 0, 0));
+                recorder.CubeGrid.WorldMatrix = MatrixD.CreateTranslation(new Vector3D(step, 0, 0));
                 MyGameHost.RunFrames(100);
             }
 
-            Assert.Equal(new[] { 0.0, 10 }, recorder.PathRecorderComponent.RecordedPositions.Select(p => p.X));
+            Assert.Equal(new[] { 5.0, 15 }, recorder.PathRecorderComponent.RecordedPositions.Select(p => p.X));
         }
     }
 }

@@ -29,6 +29,8 @@ namespace VRage.Game
 
         public SerializableVector3I Min;
 
+        public SerializableBlockOrientation BlockOrientation = SerializableBlockOrientation.Identity;
+
         public long Owner;
 
         public MyObjectBuilder_ComponentContainer ComponentContainer;

@@ -40,10 +40,21 @@ namespace VRage.Game
     {
     }
 
+    /// <summary>How a block is turned in its grid; saved worlds write both directions as attributes.</summary>
     public struct SerializableBlockOrientation
     {
+        [System.Xml.Serialization.XmlAttribute]
         public Base6Directions.Direction Forward;
+        [System.Xml.Serialization.XmlAttribute]
         public Base6Directions.Direction Up;
+
+        public static readonly SerializableBlockOrientation Identity = new SerializableBlockOrientation(Base6Directions.Direction.Forward, Base6Directions.Direction.Up);
+
+        public SerializableBlockOrientation(Base6Directions.Direction forward, Base6Directions.Direction up)
+        {
+            Forward = forward;
+            Up = up;
+        }
     }
 
     public class MyModelDummy

@@ -37,6 +37,8 @@ namespace Sandbox.Game.Entities
         {
             SetBuilderType(builder);
             CubeGrid = cubeGrid;
+            Orientation = new MyBlockOrientation(builder.BlockOrientation.Forward, builder.BlockOrientation.Up);
+            UpdateWorldMatrix();
             BlockDefinition = MyDefinitionManager.Static.GetCubeBlockDefinition(new MyDefinitionId(builder.TypeId, builder.SubtypeId))
                 ?? new MyCubeBlockDefinition { Id = new MyDefinitionId(builder.TypeId, builder.SubtypeId) };
             EntityId = builder.EntityId != 0 ? builder.EntityId : MyEntityIdentifier.AllocateId();
@@ -58,6 +60,7 @@ namespace Sandbox.Game.Entities
             builder.Name = Name;
             builder.Owner = OwnerId;
             builder.Min = SlimBlock?.Min ?? default;
+            builder.BlockOrientation = new SerializableBlockOrientation(Orientation.Forward, Orientation.Up);
             builder.ComponentContainer = Components.Serialize(copy);
             return builder;
         }
@@ -79,6 +82,16 @@ namespace Sandbox.Game.Entities
 
         // A block's hooks when the grid's systems take it in and let it go, and its orientation in the grid.
         public MyBlockOrientation Orientation { get; set; } = new MyBlockOrientation(Base6Directions.Direction.Forward, Base6Directions.Direction.Up);
+
+        /// <summary>The block stands turned by its orientation at its cell (times the grid size), in its grid's world matrix.</summary>
+        internal void UpdateWorldMatrix()
+        {
+            if (CubeGrid == null)
+                return;
+            PositionComp.LocalMatrix = MatrixD.CreateWorld(new Vector3D(Position.X, Position.Y, Position.Z) * CubeGrid.GridSize,
+                Base6Directions.GetVector(Orientation.Forward), Base6Directions.GetVector(Orientation.Up));
+            WorldMatrix = PositionComp.LocalMatrix * CubeGrid.WorldMatrix;
+        }
 
         protected virtual void OnOwnershipChanged() { }
 

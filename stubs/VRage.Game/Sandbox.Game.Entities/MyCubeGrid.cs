@@ -61,6 +61,9 @@ namespace Sandbox.Game.Entities
             block.Init(blockBuilder, this);
             block.Parent = this;
             m_cubeBlocks.Add(slim);
+            var half = new Vector3(0.5f, 0.5f, 0.5f);
+            PositionComp.LocalAABB = PositionComp.LocalAABB.Include(new BoundingBox((new Vector3(slim.Min.X, slim.Min.Y, slim.Min.Z) - half) * GridSize,
+                (new Vector3(slim.Max.X, slim.Max.Y, slim.Max.Z) + half) * GridSize));
             MyEntities.Add(block, InScene);
             return slim;
         }
@@ -194,6 +197,13 @@ namespace Sandbox.Game.Entities
         public MyCubeGrid()
         {
             Components.Add(new MyBlocksPruningStructureComponent());
+            PositionComp.LocalAABB = BoundingBox.CreateInvalid();
+            // The blocks follow when the grid moves.
+            PositionComp.OnPositionChanged += _ =>
+            {
+                foreach (MyCubeBlock block in GetFatBlocks())
+                    block.UpdateWorldMatrix();
+            };
         }
 
         public Vector3I WorldToGridInteger(Vector3D coords)

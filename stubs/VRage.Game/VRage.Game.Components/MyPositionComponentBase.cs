@@ -47,7 +47,8 @@ namespace VRage.Game.Components
 
         public BoundingSphereD WorldVolume => new BoundingSphereD(GetPosition(), 0);
 
-        public BoundingBox LocalAABB => new BoundingBox(-(Vector3)WorldAABB.Extents / 2f, (Vector3)WorldAABB.Extents / 2f);
+        /// <summary>The entity's box in its own space (a grid's spans its blocks' cells).</summary>
+        public BoundingBox LocalAABB { get; set; }
 
         public MatrixD GetOrientation() => WorldMatrix.GetOrientation();
 
