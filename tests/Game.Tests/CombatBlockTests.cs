@@ -21,6 +21,7 @@ namespace Game.Tests
             <Definition xsi:type=""MyObjectBuilder_OffensiveCombatInterceptDefinition""><Id><TypeId>OffensiveCombatIntercept</TypeId><SubtypeId>AI</SubtypeId></Id></Definition>
             <Definition xsi:type=""MyObjectBuilder_OffensiveCombatStayAtRangeDefinition""><Id><TypeId>OffensiveCombatStayAtRange</TypeId><SubtypeId>AI</SubtypeId></Id><UniqueSelectionId>2</UniqueSelectionId>
               <MinMinimalDistance>10</MinMinimalDistance><MaxMinimalDistance>1000</MaxMinimalDistance><MinMaximalDistance>10</MinMaximalDistance><MaxMaximalDistance>2000</MaxMaximalDistance><UpdateIntervalInFrames>10</UpdateIntervalInFrames></Definition>
+            <Definition xsi:type=""MyObjectBuilder_AmmoDefinition""><Id><TypeId>AmmoDefinition</TypeId><SubtypeId>AI</SubtypeId></Id><DesiredSpeed>400</DesiredSpeed><MaxTrajectory>2000</MaxTrajectory></Definition>
             </Definitions></MyObjectBuilder_Definitions>";
 
         private static readonly Vector3D Enemy = new Vector3D(1000, 0, 0);
@@ -36,11 +37,15 @@ namespace Game.Tests
             $"<Entity xsi:type=\"MyObjectBuilder_CubeGrid\"><EntityId>{id}</EntityId><PositionAndOrientation><Position><X>{p.X}</X><Y>{p.Y}</Y><Z>{p.Z}</Z></Position>" +
             "<Forward><X>0</X><Y>0</Y><Z>-1</Z></Forward><Up><X>0</X><Y>1</Y><Z>0</Z></Up></PositionAndOrientation><CubeBlocks>" + string.Concat(blocks) + "</CubeBlocks></Entity>";
 
+        /// <summary>One grid per (position, owner) with one block each (grids 8000, 8010, ...; blocks 8001, 8011, ...).</summary>
+        private static string Enemies(params (Vector3D Position, long Owner)[] others) =>
+            string.Concat(others.Select((o, i) => Grid(8000 + 10 * i, o.Position, Block("FunctionalBlock", 8001 + 10 * i, o.Owner, ""))));
+
         /// <summary>
-        /// Our grid (7000, owner 1) at the origin: a flight movement block (7001) and the given combat block (7002, searching with the
-        /// given relation filter); one grid per (position, owner) with one block each (8001, 8011, ...). Blocks sit where their grids are.
+        /// Our grid (7000, owner 1) at the origin: a flight movement block (7001), the given combat block (7002, searching with the
+        /// given relation filter) and our other blocks; the other grids.
         /// </summary>
-        private static T Load<T>(string type, string aiKind, string components, string body, byte relations, params (Vector3D Position, long Owner)[] others) where T : MyEntity
+        private static T Load<T>(string type, string aiKind, string components, string body, byte relations, string theirs, string ourBlocks = "") where T : MyEntity
         {
             MyGameHost.Reset();
             MyGameHost.RegisterAssembly(typeof(MyOffensiveCombatBlock).Assembly);
@@ -48,21 +53,18 @@ namespace Game.Tests
             string common = Component("SearchEnemyComponent", $"<TargetingLockOptions>{relations}</TargetingLockOptions>") + Component("TargetLockingBlockComponent");
             string ours = Grid(7000, Vector3D.Zero,
                 Block("FlightMovementBlock", 7001, 1, Component("AiBlockComponent", "", "Movement") + Component("AutopilotComponent") + Component("AiBlockPowerComponent")),
-                Block(type, 7002, 1, Component("AiBlockComponent", "", aiKind) + common + components + Component("AiBlockPowerComponent"), body));
-            string theirs = string.Concat(others.Select((o, i) => Grid(8000 + 10 * i, o.Position, Block("FunctionalBlock", 8001 + 10 * i, o.Owner, ""))));
+                Block(type, 7002, 1, Component("AiBlockComponent", "", aiKind) + common + components + Component("AiBlockPowerComponent"), body), ourBlocks);
             MyGameHost.LoadWorldXml($"<MyObjectBuilder_World xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\"><SectorObjects>{ours}{theirs}</SectorObjects></MyObjectBuilder_World>");
-            foreach (MyCubeBlock block in MyEntities.GetEntities().OfType<MyCubeBlock>())
-                block.WorldMatrix = block.CubeGrid.WorldMatrix;
             return (T)MyEntities.GetEntityById(7002);
         }
 
-        private static MyOffensiveCombatBlock LoadOffensive(long pattern, byte relations, params (Vector3D, long)[] others) => LoadOffensive(pattern, relations, "", "", others);
+        private static MyOffensiveCombatBlock LoadOffensive(long pattern, byte relations, params (Vector3D, long)[] others) => LoadOffensive(pattern, relations, "", "", Enemies(others));
 
-        private static MyOffensiveCombatBlock LoadOffensive(long pattern, byte relations, string settings, string guidance, params (Vector3D, long)[] others) =>
+        private static MyOffensiveCombatBlock LoadOffensive(long pattern, byte relations, string settings, string guidance, string theirs, string hitAndRun = "", string ourBlocks = "") =>
             Load<MyOffensiveCombatBlock>("OffensiveCombatBlock", "Offensive", Component("OffensiveCombatIntercept", guidance) +
-                Component("OffensiveCombatCircleOrbit", "<CircleDistance>200</CircleDistance>") + Component("OffensiveCombatHitAndRun") +
+                Component("OffensiveCombatCircleOrbit", "<CircleDistance>200</CircleDistance>") + Component("OffensiveCombatHitAndRun", hitAndRun) +
                 Component("OffensiveCombatStayAtRange", "<MinimalDistance>300</MinimalDistance><MaximalDistance>600</MaximalDistance>"),
-                $"<SelectedAttackPattern>{pattern}</SelectedAttackPattern>{settings}", relations, others);
+                $"<SelectedAttackPattern>{pattern}</SelectedAttackPattern>{settings}", relations, theirs, ourBlocks);
 
         private static MyEntity Target(MyEntity block) => block.Components.Get<MySearchEnemyComponent>().FoundEnemy;
 
@@ -94,7 +96,7 @@ namespace Game.Tests
         public void DefensiveBlockFleesFromItsTargetOnlyWhenSetTo()
         {
             MyDefensiveCombatBlock Defensive(string trigger) => Load<MyDefensiveCombatBlock>("DefensiveCombatBlock", "Defensive", "",
-                $"<FleeDistance>500</FleeDistance><FleeMode>AwayFromTarget</FleeMode><FleeTrigger>{trigger}</FleeTrigger><WaypointZoneSize>10</WaypointZoneSize>", 1, (Enemy, 2));
+                $"<FleeDistance>500</FleeDistance><FleeMode>AwayFromTarget</FleeMode><FleeTrigger>{trigger}</FleeTrigger><WaypointZoneSize>10</WaypointZoneSize>", 1, Enemies((Enemy, 2)));
 
             var fleeing = Defensive("Always");
             MyGameHost.RunFrames(30);
@@ -109,17 +111,34 @@ namespace Game.Tests
             Assert.Null(staying.CubeGrid.GridSystems.AiBlockSystem.MovementWaypoints);
         }
 
-        /// <summary>Set to the largest target, the search passes a closer small grid for a farther large one.</summary>
-        [Fact]
-        public void LargestPriorityPicksTheBiggerGrid()
+        /// <summary>J15: between an enemy grid of one block and one of six as far away, the search picks the larger under Largest and the smaller under Smallest.</summary>
+        [Theory]
+        [InlineData("Largest", 8010)]
+        [InlineData("Smallest", 8000)]
+        public void SizePriorityPicksByTheGridsBlocks(string priority, long expected)
         {
-            var block = LoadOffensive(4, 1, "<TargetPriority>Largest</TargetPriority>", "", (Enemy, 2), (new Vector3D(0, 0, 3000), 2));
-            foreach (var (id, size) in new[] { (8000L, 10), (8010L, 100) })
-                MyEntities.GetEntityById(id).PositionComp.WorldAABB = new BoundingBoxD(-Vector3D.One * size, Vector3D.One * size);
+            string six = string.Concat(Enumerable.Range(1, 6).Select(x => Block("FunctionalBlock", 8010 + x, 2, "", $"<Min><X>{x}</X><Y>0</Y><Z>0</Z></Min>")));
+            var block = LoadOffensive(4, 1, $"<TargetPriority>{priority}</TargetPriority>", "",
+                Grid(8000, Enemy, Block("FunctionalBlock", 8001, 2, "")) + Grid(8010, -Enemy, six));
 
             MyGameHost.RunFrames(30);
 
-            Assert.Equal(8011, Target(block).EntityId);
+            Assert.Equal(expected, ((MyCubeBlock)Target(block)).CubeGrid.EntityId);
+        }
+
+        /// <summary>J15: hit and run fires the selected gun (7003) while the gun faces the target, and not while it faces away.</summary>
+        [Theory]
+        [InlineData("Right", true)]
+        [InlineData("Left", false)]
+        public void HitAndRunFiresItsGunWhenItFacesTheTarget(string gunForward, bool fires)
+        {
+            string gun = Block("SmallGatlingGun", 7003, 1, "", $"<BlockOrientation Forward=\"{gunForward}\" Up=\"Up\" />");
+            var block = LoadOffensive(3, 1, "", "", Enemies((Enemy, 2)), "<SelectedWeapons><long>7003</long></SelectedWeapons>", gun);
+
+            MyGameHost.RunFrames(30);
+
+            Assert.Equal(8001, Target(block).EntityId);
+            Assert.Equal(fires, ((Sandbox.Game.Weapons.MySmallGatlingGun)MyEntities.GetEntityById(7003)).ShotsFired > 0);
         }
 
         /// <summary>Intercept with prediction aims ahead of a moving target (at the point the ship can meet it); basic guidance aims at the target itself.</summary>
@@ -128,7 +147,7 @@ namespace Game.Tests
         [InlineData("GuidancePrediction", true)]
         public void InterceptPredictionLeadsAMovingTarget(string guidance, bool leads)
         {
-            var block = LoadOffensive(4, 1, "", $"<Guidance>{guidance}</Guidance>", (Enemy, 2));
+            var block = LoadOffensive(4, 1, "", $"<Guidance>{guidance}</Guidance>", Enemies((Enemy, 2)));
             var ai = block.CubeGrid.GridSystems.AiBlockSystem;
             ai.MovementBlockMaxSpeed = 100;
             ai.MovementBlockMaxForwardAcceleration = 10000;

@@ -206,6 +206,14 @@ namespace VRage.Game
     public class MyObjectBuilder_MechanicalConnectionBlockBaseDefinition : MyObjectBuilder_FunctionalBlockDefinition
     {
     }
+
+    [MyObjectBuilderDefinition]
+    public class MyObjectBuilder_AmmoDefinition : MyObjectBuilder_DefinitionBase
+    {
+        public float DesiredSpeed;
+
+        public float MaxTrajectory;
+    }
 }
 
 namespace VRage.Game.ObjectBuilders.Definitions

@@ -114,7 +114,12 @@ namespace Sandbox.Game.EntityComponents
         public void ForceRotateToLookAtRequested(bool rotate) { }
         public void SetCustomMovementFunction(CustomMovementFunction function) => CustomMovementFunction = function;
         public void SetCustomAdjustWaypointAboveMinHeightFunction(CustomAdjustWaypointAboveMinHeightFunction function) => CustomAdjustWaypointAboveMinHeightFunction = function;
-        public Vector3D? GetCurrentLookVector() => LookAtPosition;
+        /// <summary>Where the autopilot looks: from its block to the look-at point (as its interceptor gives it); none without one.</summary>
+        public Vector3D? GetCurrentLookVector()
+        {
+            Vector3D? lookAt = CustomLookAtPositionInterceptor?.Invoke(LookAtPosition) ?? LookAtPosition;
+            return lookAt.HasValue ? lookAt.Value - ReferencePosition : null;
+        }
         public void OnEvasiveManeuversChanged(int interval, int duration) { }
         public void RaisePropertiesChangedRemote() { }
         public void AddedToScene() { }

@@ -1,11 +1,13 @@
-// Engine stand-in: a weapon block (a gun or a turret); offline it does not shoot.
+// Engine stand-in: a weapon block (a gun or a turret): whether it is told to shoot.
 using Sandbox.Game.Entities.Cube;
 
 namespace Sandbox.Game.Weapons
 {
     public partial class MyUserControllableGun : MyFunctionalBlock
     {
-        public void SetShooting(bool shooting) { }
+        public bool IsShooting { get; private set; }
+
+        public void SetShooting(bool shooting) => IsShooting = shooting;
     }
 
     public partial class MyLargeTurretBase : MyUserControllableGun
