@@ -32,7 +32,7 @@ namespace Game.Tests
         {
             LoadGame();
             string toolbar = "<Toolbar><Slots><Slot><Index>0</Index><Data xsi:type=\"MyObjectBuilder_ToolbarItemTerminalBlock\"><BlockEntityId>7004</BlockEntityId><_Action>OnOff_Off</_Action></Data></Slot></Slots></Toolbar>";
-            LoadGrid("RadioAntenna|7001|", Transponder(7002, 42, 5), Transponder(7003, receiverOwner, receiverChannel, $"<RelationFilter>{filter}</RelationFilter>{toolbar}"), "FunctionalBlock|7004|");
+            LoadGrid("RadioAntenna|7001|<BroadcastRadius>1000</BroadcastRadius>", Transponder(7002, 42, 5), Transponder(7003, receiverOwner, receiverChannel, $"<RelationFilter>{filter}</RelationFilter>{toolbar}"), "FunctionalBlock|7004|");
             MyGameHost.RunFrames(1);
             return (Get<MyTransponderBlock>(7002), Get<MyFunctionalBlock>(7004));
         }
@@ -96,32 +96,40 @@ namespace Game.Tests
             Assert.Equal(100, transponder.Channel);
         }
 
-        /// <summary>A player's character on an online player's account, and a broadcast controller (7005) of that player with two messages.</summary>
-        private static (MyChatBroadcastEntityComponent, long) LoadBroadcastController(string target, bool useAntenna)
+        /// <summary>
+        /// A player's character (at the given distance) on an online player's account, and a broadcast controller (7005) of that player with two
+        /// messages beside an antenna of radius 1000.
+        /// </summary>
+        private static (MyChatBroadcastEntityComponent, long) LoadBroadcastController(string target, bool useAntenna, double distance = 0)
         {
             LoadGame();
             MyIdentity identity = MySession.Static.Players.CreateNewIdentity("Engineer");
             var character = new MyCharacter();
             character.Init(new MyObjectBuilder_EntityBase { EntityId = 7100 });
+            character.PositionComp.SetPosition(new VRageMath.Vector3D(distance, 0, 0));
             MyEntities.Add(character);
             identity.ChangeCharacter(character);
             MySession.Static.Players.CreateNewPlayer(identity, new MyPlayer.PlayerId(Sync.MyId));
-            LoadGrid("RadioAntenna|7001|", $"BroadcastController|7005|<SubtypeName>BroadcastController</SubtypeName><Owner>{identity.IdentityId}</Owner><ComponentContainer><Components>" +
+            LoadGrid("RadioAntenna|7001|<BroadcastRadius>1000</BroadcastRadius>", $"BroadcastController|7005|<SubtypeName>BroadcastController</SubtypeName><Owner>{identity.IdentityId}</Owner><ComponentContainer><Components>" +
                 Component("ChatBroadcastEntityComponent", "BroadcastController", $"<BroadcastTarget>{target}</BroadcastTarget><UseAntenna>{(useAntenna ? "true" : "false")}</UseAntenna><CustomName>Station</CustomName><Messages><string>Hello</string><string>Bye</string></Messages>") +
                 "</Components></ComponentContainer>");
             return (Get<MyBroadcastController>(7005).Components.Get<MyChatBroadcastEntityComponent>(), identity.IdentityId);
         }
 
-        /// <summary>J16: the broadcast controller sends its message over the antennas to the player's character, in its owner's name.</summary>
+        /// <summary>J16: the broadcast controller sends its message over the antennas to the player's character within their radius, in its owner's name.</summary>
         [Fact]
-        public void BroadcastControllerSendsItsMessageToThePlayer()
+        public void BroadcastControllerSendsItsMessageToThePlayerInRange()
         {
-            var (chat, playerId) = LoadBroadcastController("2", true);
+            var (chat, playerId) = LoadBroadcastController("2", true, 900);
 
             chat.SendMessage(1);
 
             var message = Assert.Single(MyHud.Chat.Messages);
             Assert.Equal(("Bye", ChatChannel.Private, playerId, "[Engineer] Station"), message);
+
+            (chat, _) = LoadBroadcastController("2", true, 20000);
+            chat.SendMessage(1);
+            Assert.Empty(MyHud.Chat.Messages);
         }
 
         /// <summary>A message sent within the antispam time waits in the buffer; without antennas only those aboard the grid hear it.</summary>

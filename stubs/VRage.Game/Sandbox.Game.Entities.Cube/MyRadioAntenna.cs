@@ -1,4 +1,5 @@
-// Engine stand-in: a radio antenna: a block that receives and broadcasts by radio; its broadcaster follows the block's switch.
+// Engine stand-in: a radio antenna: a block that receives and broadcasts by radio; its broadcaster follows the block's switch and
+// reaches as far as the builder's radius.
 using Sandbox.Common.ObjectBuilders;
 using VRage.Game;
 
@@ -20,6 +21,14 @@ namespace Sandbox.Game.Entities.Cube
         {
             base.Init(builder, cubeGrid);
             RadioBroadcaster.Enabled = Enabled;
+            RadioBroadcaster.BroadcastRadius = ((MyObjectBuilder_RadioAntenna)builder).BroadcastRadius;
+        }
+
+        public override MyObjectBuilder_CubeBlock GetObjectBuilderCubeBlock(bool copy = false)
+        {
+            var builder = (MyObjectBuilder_RadioAntenna)base.GetObjectBuilderCubeBlock(copy);
+            builder.BroadcastRadius = RadioBroadcaster.BroadcastRadius;
+            return builder;
         }
     }
 }

@@ -1,10 +1,11 @@
-// Engine stand-in: which antennas reach which; offline every antenna reaches every other, at any range.
+// Engine stand-in: which receivers a sender reaches: those within the broadcast radius of its grid's working antennas (no relays).
 using System.Collections.Generic;
 using System.Linq;
 using Sandbox.Game.Entities;
 using Sandbox.Game.Entities.Cube;
 using Sandbox.ModAPI;
 using VRage.Game.Entity;
+using VRageMath;
 
 namespace Sandbox.Game.GameSystems
 {
@@ -14,9 +15,15 @@ namespace Sandbox.Game.GameSystems
 
         public void GetAllReachableReceivers(MyEntity transmitter, long identityId, HashSet<MyDataReceiver> result)
         {
+            var antennas = new HashSet<MyDataBroadcaster>();
+            MyCubeGrid grid = (transmitter as MyCubeBlock)?.CubeGrid ?? transmitter as MyCubeGrid;
+            if (grid != null)
+                GetCubeGridGroupBroadcasters(grid, antennas, identityId);
+            var working = antennas.OfType<MyRadioBroadcaster>().Where(antenna => antenna.Enabled && (antenna.Entity as MyCubeBlock)?.IsWorking != false).ToList();
             foreach (MyEntity entity in MyEntities.GetEntities().Where(e => !e.Closed))
             {
-                if (entity.Components.TryGet(out MyDataReceiver receiver))
+                if (entity.Components.TryGet(out MyDataReceiver receiver) && working.Any(antenna =>
+                        Vector3D.Distance(antenna.Entity.PositionComp.GetPosition(), entity.PositionComp.GetPosition()) <= antenna.BroadcastRadius))
                     result.Add(receiver);
             }
         }
