@@ -210,29 +210,34 @@ namespace Game.Tests
             Assert.Equal("Empty constraint", endpoint.GetPushInformation().Constraint.Description);
         }
 
-        /// <summary>A solar panel (facing -Z) with one pivot in a grid with physics; the sun's direction is set before the frames run.</summary>
-        private static MyNewSolarGameLogicComponent LoadSolarPanel(Vector3 directionToSun, bool occluded)
+        /// <summary>A solar panel (facing its block's forward) with one pivot in a grid with physics; the sun's direction is set before the frames run.</summary>
+        private static MyNewSolarGameLogicComponent LoadSolarPanel(Vector3 directionToSun, bool occluded, string forward)
         {
             LoadGame();
             MySession.Static.RegisterComponent(new MySectorWeatherComponent());
             MySector.DirectionToSunNormalized = directionToSun;
-            LoadGrid(Block("FunctionalBlock", 7001, Component("NewSolarGameLogicComponent"), Component("SolarOccludableComponent")));
+            LoadGrid(Block("FunctionalBlock", 7001, Component("NewSolarGameLogicComponent"), Component("SolarOccludableComponent")) + $"<BlockOrientation Forward=\"{forward}\" Up=\"Up\" />");
             Get<MyCubeGrid>(7000).IsSolarOccluded = occluded;
             return Get<MyFunctionalBlock>(7001).Components.Get<MyNewSolarGameLogicComponent>();
         }
 
-        /// <summary>J21: the panel gives the share of its full output that the sun's angle allows; a shaded grid or a sun behind it gives none.</summary>
+        /// <summary>
+        /// J21: the panel gives the share of its full output that the sun's angle allows; a shaded grid gives none, nor a panel turned away
+        /// from the sun, while one turned toward it gives all; the world saves the block's orientation back.
+        /// </summary>
         [Theory]
-        [InlineData(0f, 0.6f, -0.8f, false, 0.8f)]
-        [InlineData(0f, 0f, -1f, true, 0f)]
-        [InlineData(0f, 0f, 1f, false, 0f)]
-        public void SolarPanelOutputFollowsTheSun(float x, float y, float z, bool occluded, float expected)
+        [InlineData(0f, 0.6f, -0.8f, false, "Forward", 0.8f)]
+        [InlineData(0f, 0f, -1f, true, "Forward", 0f)]
+        [InlineData(0f, 0f, 1f, false, "Forward", 0f)]
+        [InlineData(0f, 0f, 1f, false, "Backward", 1f)]
+        public void SolarPanelOutputFollowsTheSun(float x, float y, float z, bool occluded, string forward, float expected)
         {
-            MyNewSolarGameLogicComponent solar = LoadSolarPanel(new Vector3(x, y, z), occluded);
+            MyNewSolarGameLogicComponent solar = LoadSolarPanel(new Vector3(x, y, z), occluded, forward);
 
             MyGameHost.RunFrames(100);
 
             Assert.Equal(expected, solar.MaxOutput, 3);
+            Assert.Contains($"<BlockOrientation Forward=\"{forward}\" Up=\"Up\" />", MyGameHost.SaveWorldXml());
         }
 
         /// <summary>J21: a block's particle effect plays while the block works and stops when it is switched off.</summary>
