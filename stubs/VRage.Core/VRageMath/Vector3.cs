@@ -15,6 +15,8 @@ namespace VRageMath
             Y = y;
             Z = z;
         }
+
+        public override string ToString() => $"X:{X} Y:{Y} Z:{Z}";
     }
 
     public partial struct Vector3D
@@ -31,6 +33,8 @@ namespace VRageMath
             Y = y;
             Z = z;
         }
+
+        public override string ToString() => $"X:{X} Y:{Y} Z:{Z}";
     }
 
     public partial struct Vector3I
@@ -38,6 +42,8 @@ namespace VRageMath
         public int X;
         public int Y;
         public int Z;
+
+        public override string ToString() => $"X:{X} Y:{Y} Z:{Z}";
     }
 
     public partial struct Vector4

@@ -124,7 +124,11 @@ namespace Sandbox
                 component.LoadDataInternal();
             foreach (var (component, builder) in components)
             {
-                if (builder?.Definition != null && MyDefinitionManager.Static.TryGetDefinition(new MyDefinitionId(builder.Definition.Value), out VRage.Game.Components.Session.MySessionComponentDefinition definition))
+                // A save that names no definition gets the one of the component's kind (its builder type), as the engine gives each its default.
+                var definition = builder?.Definition != null
+                    ? MyDefinitionManager.Static.GetDefinition<VRage.Game.Components.Session.MySessionComponentDefinition>(new MyDefinitionId(builder.Definition.Value))
+                    : MyDefinitionManager.Static.GetDefinitionsOfType<VRage.Game.Components.Session.MySessionComponentDefinition>().FirstOrDefault(d => component.ObjectBuilderType != null && (Type)d.Id.TypeId == component.ObjectBuilderType);
+                if (definition != null)
                     component.InitFromDefinition(definition);
                 component.Init(builder);
             }
@@ -176,6 +180,9 @@ namespace Sandbox
                 entity.NeedsUpdate &= ~MyEntityUpdateEnum.BEFORE_NEXT_FRAME;
                 entity.UpdateOnceBeforeFrame();
             }
+            // Components that ask for each frame's update wait on this event, run again each frame, until their work is done.
+            else if (before && (flags & MyEntityUpdateEnum.EACH_FRAME) != 0)
+                entity.RaiseUpdateOnceBeforeNextFrame();
             if (before)
                 Update(flags, frame, entity.UpdateBeforeSimulation, entity.UpdateBeforeSimulation10, entity.UpdateBeforeSimulation100);
             else

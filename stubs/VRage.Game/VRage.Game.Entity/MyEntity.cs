@@ -205,6 +205,8 @@ namespace VRage.Game.Entity
 
         public event Action<MyEntity> OnUpdateOnceBeforeNextFrame;
 
+        internal void RaiseUpdateOnceBeforeNextFrame() => OnUpdateOnceBeforeNextFrame?.Invoke(this);
+
         public MyHierarchyComponentBase Hierarchy
         {
             get
