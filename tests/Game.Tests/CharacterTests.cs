@@ -275,7 +275,7 @@ namespace Game.Tests
 
             Assert.Equal(70f, Slider(screen, "Health").Value);
             Assert.Equal(0f, Slider(screen, "Oxygen").Value);
-            Assert.DoesNotContain(screen.Controls, c => c is MyGuiControlLabel l && (l.Text == "Food" || l.Text == "Energy"));
+            Assert.DoesNotContain(screen.Controls, c => c is MyGuiControlLabel l && l.Text == "Energy");
         }
     }
 }

@@ -20,39 +20,23 @@ namespace Game.Tests
     /// <summary>J07: the hazard exposure component, a block radiation source and the radiation and food stat logic, as the start loads them.</summary>
     public class HazardTests
     {
-        private static string Id(string type, string subtype) => $"<Id><TypeId>{type}</TypeId><SubtypeId>{subtype}</SubtypeId></Id>";
-
-        private static string Definitions(float threshold, bool squaredFalloff) => $@"<MyObjectBuilder_Definitions xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance""><Definitions>
-  <Definition xsi:type=""MyObjectbuilder_HazardExposureComponentDefinition"">{Id("HazardExposureComponent", "Default")}<SolarRadiationPerSecond>1</SolarRadiationPerSecond><SourcesIgnoredExposureLowerThreshold>{threshold}</SourcesIgnoredExposureLowerThreshold></Definition>
-  <Definition xsi:type=""MyObjectBuilder_RadiationSourceEntityComponentDefinition"">{Id("RadiationSourceEntityComponent", "Reactor")}<Range>100</Range><RadiationGain>6</RadiationGain><SquaredFalloff>{(squaredFalloff ? "true" : "false")}</SquaredFalloff></Definition>
-  <Definition xsi:type=""MyObjectBuilder_RadiationStatDefinition"">{Id("EntityStatDefinition", "Radiation")}<DefaultValue>0</DefaultValue><DecayWhenNotAffected>1</DecayWhenNotAffected><CriticalLevel>0.5</CriticalLevel><CriticalLevelDamageChance>0</CriticalLevelDamageChance><DamageLevel>0.8</DamageLevel><DamageLevelDamageAmount>5</DamageLevelDamageAmount></Definition>
-  <Definition xsi:type=""MyObjectBuilder_RadiationImmunityStatDefinition"">{Id("EntityStatDefinition", "RadiationImmunity")}<DefaultValue>0</DefaultValue><Decay>1</Decay></Definition>
-  <Definition xsi:type=""MyObjectBuilder_FoodStatDefinition"">{Id("EntityStatDefinition", "Food")}<DecayRate>1</DecayRate><DamageLevel>0.2</DamageLevel><Damage>3</Damage><CriticalLevel>0.3</CriticalLevel><MovementSpeedDebuff>0.5</MovementSpeedDebuff></Definition>
-  <Definition xsi:type=""MyObjectBuilder_EntityStatDefinition"">{Id("EntityStatDefinition", "Health")}</Definition>
-  <Definition xsi:type=""MyObjectBuilder_EntityStatComponentDefinition"">{Id("CharacterStatComponent", "Default")}<Stats>
-    <Stat><TypeId>EntityStatDefinition</TypeId><SubtypeId>Radiation</SubtypeId></Stat><Stat><TypeId>EntityStatDefinition</TypeId><SubtypeId>RadiationImmunity</SubtypeId></Stat>
-    <Stat><TypeId>EntityStatDefinition</TypeId><SubtypeId>Food</SubtypeId></Stat><Stat><TypeId>EntityStatDefinition</TypeId><SubtypeId>Health</SubtypeId></Stat>
-  </Stats><Scripts><Script>RadiationStat</Script><Script>FoodStat</Script></Scripts></Definition>
-</Definitions></MyObjectBuilder_Definitions>";
-
-        /// <summary>A world with the hazard component and a grid at the origin whose block carries a radiation source.</summary>
+        /// <summary>A world with the hazard component and a grid at the origin holding a reactor, whose radiation source comes with the block.</summary>
         private static string World(bool enableRadiation) => $@"<MyObjectBuilder_World xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance"">
   <Settings><EnableRadiation>{(enableRadiation ? "true" : "false")}</EnableRadiation></Settings>
   <SessionComponents><Component xsi:type=""MyObjectBuilder_HazardExposureComponent""><Definition><TypeId>HazardExposureComponent</TypeId><SubtypeId>Default</SubtypeId></Definition></Component></SessionComponents>
   <SectorObjects><Entity xsi:type=""MyObjectBuilder_CubeGrid""><EntityId>2001</EntityId><GridSizeEnum>Large</GridSizeEnum><CubeBlocks>
-    <MyObjectBuilder_CubeBlock xsi:type=""MyObjectBuilder_TerminalBlock""><SubtypeName>Reactor</SubtypeName><EntityId>2002</EntityId><Min><X>0</X><Y>0</Y><Z>0</Z></Min>
-      <ComponentContainer><Components><ComponentData><TypeId>MyRadiationSourceEntityComponent</TypeId><Component xsi:type=""MyObjectBuilder_RadiationSourceEntityComponent""><SubtypeName>Reactor</SubtypeName></Component></ComponentData></Components></ComponentContainer>
-    </MyObjectBuilder_CubeBlock>
+    <MyObjectBuilder_CubeBlock xsi:type=""MyObjectBuilder_Reactor""><SubtypeName>LargeBlockReactor</SubtypeName><EntityId>2002</EntityId><Min><X>0</X><Y>0</Y><Z>0</Z></Min></MyObjectBuilder_CubeBlock>
   </CubeBlocks></Entity></SectorObjects>
 </MyObjectBuilder_World>";
 
-        /// <summary>Loads the definitions and world as the start does, then brings in a player whose character stands at the position.</summary>
-        private static MyCharacter Load(Vector3D position, float threshold = 0f, bool squaredFalloff = false, bool enableRadiation = true)
+        /// <summary>Loads the shipped definitions (with a threshold or falloff if given) and the world as the start does, then brings in a player whose character stands at the position.</summary>
+        private static MyCharacter Load(Vector3D position, float? threshold = null, bool squaredFalloff = false, bool enableRadiation = true, string world = null)
         {
-            MyGameHost.Reset();
-            MyGameHost.RegisterAssembly(typeof(MyHazardExposureComponent).Assembly);
-            MyGameHost.LoadDefinitionsXml(Definitions(threshold, squaredFalloff));
-            MyGameHost.LoadWorldXml(World(enableRadiation));
+            BlockComponentTests.LoadGame();
+            if (threshold.HasValue)
+                MyDefinitionManager.Static.GetDefinition<MyHazardExposureComponentDefinition>("Default").SourcesIgnoredExposureLowerThreshold = threshold.Value;
+            MyDefinitionManager.Static.GetDefinition<MyRadiationSourceEntityComponentDefinition>("Reactor").SquaredFalloff = squaredFalloff;
+            MyGameHost.LoadWorldXml(world ?? World(enableRadiation));
             var character = new MyCharacter();
             var stats = new MyObjectBuilder_ComponentContainer.ComponentData { TypeId = nameof(MyCharacterStatComponent), Component = new MyObjectBuilder_CharacterStatComponent { SubtypeName = "Default" } };
             character.Init(new MyObjectBuilder_EntityBase { EntityId = 3001, ComponentContainer = new MyObjectBuilder_ComponentContainer { Components = { stats } } });
@@ -77,6 +61,19 @@ namespace Game.Tests
             MyGameHost.RunFrames(141);
 
             // 6 per second at a quarter of the range away: 4.5 per second, for 1/60 s and then 100/60 s.
+            Assert.Equal(4.5f / 60 + 4.5f * 100 / 60, Stat(character, "Radiation").Value, 3);
+            Assert.Equal(Stat(character, "Food").MaxValue - 1, Stat(character, "Food").Value, 3);
+        }
+
+        [Fact]
+        public void ReactorStillRadiatesAfterASaveAndReload()
+        {
+            BlockComponentTests.LoadGame();
+            MyGameHost.LoadWorldXml(World(enableRadiation: true));
+            MyCharacter character = Load(new Vector3D(0, 0, 25), world: MyGameHost.SaveWorldXml());
+
+            MyGameHost.RunFrames(141);
+
             Assert.Equal(4.5f / 60 + 4.5f * 100 / 60, Stat(character, "Radiation").Value, 3);
         }
 
