@@ -25,13 +25,6 @@ namespace Game.Tests
     /// <summary>J08: the contract risk, grid triggered and item triggered contract components, as the start loads them, with the engine's contract system.</summary>
     public class ContractTests
     {
-        private const string Definitions = @"<MyObjectBuilder_Definitions xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance""><Definitions>
-  <Definition xsi:type=""MyObjectBuilder_ContractRiskDefinition""><Id><TypeId>ContractRisk</TypeId><SubtypeId>Default</SubtypeId></Id><CheckIntervalFrames>1</CheckIntervalFrames><SpawnDistanceFromPlayer>5000</SpawnDistanceFromPlayer><DespawnDistance>16500</DespawnDistance></Definition>
-  <Definition xsi:type=""MyObjectBuilder_SessionComponentItemTriggeredContractsDefinition""><Id><TypeId>ItemTriggeredContracts</TypeId><SubtypeId>Default</SubtypeId></Id><SpawnChance>1</SpawnChance>
-    <ContractEntries><Entry><ItemSubtypeId>Intel</ItemSubtypeId><ContractSubtypeId>Deliver</ContractSubtypeId><Weight>1</Weight></Entry></ContractEntries></Definition>
-  <Definition xsi:type=""MyObjectBuilder_SpawnGroupDefinition""><Id><TypeId>SpawnGroupDefinition</TypeId><SubtypeId>Drones</SubtypeId></Id><Prefabs><SpawnGroupPrefab><SubtypeId>Drone</SubtypeId></SpawnGroupPrefab></Prefabs></Definition>
-</Definitions></MyObjectBuilder_Definitions>";
-
         private const string World = @"<MyObjectBuilder_World xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance""><Settings />
   <SessionComponents>
     <Component xsi:type=""MyObjectBuilder_ContractRisk""><Definition><TypeId>ContractRisk</TypeId><SubtypeId>Default</SubtypeId></Definition></Component>
@@ -47,14 +40,10 @@ namespace Game.Tests
         private MyIdentity m_identity;
         private MyCharacter m_character;
 
-        /// <summary>Loads the world as the start does (the engine's contract system comes with it); a faction with a station 50 km away and a player at the origin join it.</summary>
+        /// <summary>Loads the shipped definitions and the world as the start does (the engine's contract system comes with it); a faction with a station 50 km away and a player at the origin join it.</summary>
         private void Load(MyStationTypeEnum stationType = MyStationTypeEnum.SpaceStation, double stationDistance = 50000, string world = World)
         {
-            MyGameHost.Reset();
-            MyGameHost.RegisterAssembly(typeof(MyContractRiskSessionComponent).Assembly);
-            MyGameHost.LoadDefinitionsXml(Definitions);
-            MyDefinitionManager.Static.AddDefinition(new MyContractTypeDeliverDefinition { Id = new MyDefinitionId(typeof(MyObjectBuilder_DefinitionBase), "Deliver"), MinimumMoney = 50000 });
-            MyDefinitionManager.Static.AddDefinition(new MyContractTypeGridHaulingDefinition { Id = new MyDefinitionId(typeof(MyObjectBuilder_DefinitionBase), "Haul"), MinimumMoney = 70000, UseExternalGrid = true });
+            BlockComponentTests.LoadGame();
             MyGameHost.LoadWorldXml(world);
             m_contracts = MySession.Static.GetComponent<MySessionComponentContractSystem>();
             var faction = new MyFaction { FactionId = 10 };
@@ -85,7 +74,7 @@ namespace Game.Tests
             Load();
             MyContractDeliver contract = AddRiskyContract();
 
-            MyGameHost.RunFrames(120);
+            MyGameHost.RunFrames(300);
 
             Assert.Equal(0, contract.SpawnEventsRemaining);
             Assert.Equal(new Dictionary<long, int> { [7] = 1 }, SpawnedDrones());
@@ -102,7 +91,7 @@ namespace Game.Tests
             m_character.PositionComp.SetPosition(new Vector3D(playerX, 0, 0));
             MyContractDeliver contract = AddRiskyContract(hostileSpawnChance);
 
-            MyGameHost.RunFrames(120);
+            MyGameHost.RunFrames(300);
 
             Assert.Equal(spawnEventsLeft, contract.SpawnEventsRemaining);
             Assert.Empty(SpawnedDrones());
@@ -113,11 +102,11 @@ namespace Game.Tests
         {
             Load();
             AddRiskyContract();
-            MyGameHost.RunFrames(120);
+            MyGameHost.RunFrames(300);
             MyCubeGrid drone = MyEntities.GetEntities().OfType<MyCubeGrid>().Single(g => g.EntityId != 4001);
 
             m_character.PositionComp.SetPosition(drone.PositionComp.GetPosition() + new Vector3D(20000, 0, 0));
-            MyGameHost.RunFrames(1);
+            MyGameHost.RunFrames(100);
 
             Assert.True(drone.Closed);
             Assert.Empty(SpawnedDrones());
@@ -185,6 +174,17 @@ namespace Game.Tests
             Assert.IsType<MyContractDeliver>(Assert.Single(m_contracts.ActiveContracts));
             Assert.Equal(new[] { ((MyContract)m_contracts.ActiveContracts[0]).Id }, m_identity.ActiveContracts);
             Assert.Empty(((MyObjectBuilder_ItemTriggeredContracts)Component<MySessionComponentItemTriggeredContracts>().GetObjectBuilder()).SpawnedItems);
+        }
+
+        [Fact]
+        public void ItemTriggeredContractsPlaceAPackageAfterAReload()
+        {
+            Load();
+            Load(world: MyGameHost.SaveWorldXml());
+
+            MySpawnGroupDefinition.OnSpawnGroupGridsCreated(new List<MyCubeGrid> { Encounter() }, new MySpawnGroupDefinition(), 0);
+
+            Assert.IsType<MyObjectBuilder_Package>(Assert.Single(MyEntities.GetEntityById(4002).GetInventory().GetItems()).Content);
         }
 
         [Fact]

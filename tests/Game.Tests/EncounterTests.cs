@@ -19,17 +19,6 @@ namespace Game.Tests
     /// <summary>J09: the global and planetary encounter generators, the encounter component, the NPC grid claim component and the encounters debug screen, as the start loads them.</summary>
     public class EncounterTests
     {
-        private const string Definitions = @"<MyObjectBuilder_Definitions xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance""><Definitions>
-  <Definition xsi:type=""MyObjectbuilder_GlobalEncountersGeneratorDefinition""><Id><TypeId>MyObjectbuilder_GlobalEncountersGeneratorDefinition</TypeId><SubtypeId>Default</SubtypeId></Id><GpsColor R=""255"" G=""0"" B=""0"" A=""255"" /></Definition>
-  <Definition xsi:type=""MyObjectBuilder_PrefabDefinition""><Id><TypeId>PrefabDefinition</TypeId><SubtypeId>Outpost</SubtypeId></Id><CubeGrids><MyObjectBuilder_CubeGrid><GridSizeEnum>Large</GridSizeEnum><IsStatic>true</IsStatic><CubeBlocks>
-    <MyObjectBuilder_CubeBlock xsi:type=""MyObjectBuilder_TerminalBlock""><SubtypeName>LargeBlockTerminal</SubtypeName><Min><X>0</X><Y>0</Y><Z>0</Z></Min></MyObjectBuilder_CubeBlock></CubeBlocks></MyObjectBuilder_CubeGrid></CubeGrids></Definition>
-  <Definition xsi:type=""MyObjectBuilder_SpawnGroupDefinition""><Id><TypeId>SpawnGroupDefinition</TypeId><SubtypeId>Wreck</SubtypeId></Id><IsGlobalEncounter>true</IsGlobalEncounter><SpawnRadius>100</SpawnRadius>
-    <Prefabs><SpawnGroupPrefab><SubtypeId>Outpost</SubtypeId><GpsGrid>true</GpsGrid></SpawnGroupPrefab></Prefabs>
-    <GlobalEncounterSettings><MinDistanceFromCenter>10000</MinDistanceFromCenter><MaxDistanceFromCenter>20000</MaxDistanceFromCenter></GlobalEncounterSettings></Definition>
-  <Definition xsi:type=""MyObjectBuilder_SpawnGroupDefinition""><Id><TypeId>SpawnGroupDefinition</TypeId><SubtypeId>Base</SubtypeId></Id><IsPlanetaryEncounter>true</IsPlanetaryEncounter>
-    <Prefabs><SpawnGroupPrefab><SubtypeId>Outpost</SubtypeId></SpawnGroupPrefab></Prefabs></Definition>
-</Definitions></MyObjectBuilder_Definitions>";
-
         private const string GlobalWorld = @"<MyObjectBuilder_World xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance""><Settings><GlobalEncounterTimer>0</GlobalEncounterTimer><NPCGridClaimTimeLimit>10</NPCGridClaimTimeLimit></Settings>
   <SessionComponents>
     <Component xsi:type=""MyObjectBuilder_GlobalEncounters""><Definition><TypeId>MyObjectbuilder_GlobalEncountersGeneratorDefinition</TypeId><SubtypeId>Default</SubtypeId></Definition>{0}</Component>
@@ -48,12 +37,10 @@ namespace Game.Tests
         private MyIdentity m_human;
         private MyCharacter m_character;
 
-        /// <summary>Loads the world as the start does; an NPC identity and a player with a character join it.</summary>
+        /// <summary>Loads the shipped definitions and the world as the start does; an NPC identity and a player with a character join it.</summary>
         private void Load(string world)
         {
-            MyGameHost.Reset();
-            MyGameHost.RegisterAssembly(typeof(MyGlobalEncountersGenerator).Assembly);
-            MyGameHost.LoadDefinitionsXml(Definitions);
+            BlockComponentTests.LoadGame();
             MyGameHost.LoadWorldXml(world);
             MySession.Static.Players.MarkIdentityAsNPC(MySession.Static.Players.CreateNewIdentity("Pirates").IdentityId);
             m_human = MySession.Static.Players.CreateNewIdentity("Engineer");
@@ -68,7 +55,7 @@ namespace Game.Tests
 
         private static int SavedTimer(long encounterId) => ((MyObjectBuilder_GlobalEncounters)Generator.GetObjectBuilder()).Timers[encounterId];
 
-        private static MyCubeGrid Outpost() => MyEntities.GetEntities().OfType<MyCubeGrid>().Single(g => g.DisplayName == "Outpost");
+        private static MyCubeGrid Grid(string prefab = "Outpost") => MyEntities.GetEntities().OfType<MyCubeGrid>().Single(g => g.DisplayName == prefab);
 
         [Fact]
         public void GlobalEncounterSpawnsItsPrefabInSpaceWithAMarkerAndARemovalTimer()
@@ -77,7 +64,7 @@ namespace Game.Tests
 
             MyGameHost.RunFrames(1);
 
-            MyCubeGrid grid = Outpost();
+            MyCubeGrid grid = Grid();
             Assert.InRange(grid.PositionComp.GetPosition().Length(), 10100, 20100);
             var encounter = grid.Components.Get<MyGlobalEncounterComponent>();
             Assert.Equal("Wreck", encounter.SpawnGroupName);
@@ -99,7 +86,7 @@ namespace Game.Tests
             screen.Controls.OfType<MyGuiControlButton>().Single(b => b.Text == "Force GE Spawn").PressButton();
             MyGameHost.RunFrames(1);
 
-            Assert.Equal("Wreck", Outpost().Components.Get<MyGlobalEncounterComponent>().SpawnGroupName);
+            Assert.Equal("Wreck", Grid().Components.Get<MyGlobalEncounterComponent>().SpawnGroupName);
         }
 
         [Fact]
@@ -107,7 +94,7 @@ namespace Game.Tests
         {
             Load(string.Format(GlobalWorld, "", ""));
             MyGameHost.RunFrames(1);
-            MyCubeGrid grid = Outpost();
+            MyCubeGrid grid = Grid();
             MyGps gps = MySession.Static.Gpss.GetGpsByEntityId(m_human.IdentityId, grid.EntityId);
 
             Generator.ForceGlobalEncounterDespawn();
@@ -139,7 +126,7 @@ namespace Game.Tests
         {
             Load(string.Format(GlobalWorld, "", ""));
             MyGameHost.RunFrames(1);
-            MyCubeGrid grid = Outpost();
+            MyCubeGrid grid = Grid();
 
             MySession.Static.NPCGridClaimSystem.RequestSetFramesElapsed(grid.EntityId, 0);
 
@@ -183,7 +170,7 @@ namespace Game.Tests
 
             MyGameHost.RunFrames(1);
 
-            MyCubeGrid grid = Outpost();
+            MyCubeGrid grid = Grid("Installation");
             Assert.True(grid.IsStatic);
             Assert.InRange(grid.PositionComp.GetPosition().Length(), 60000, 60010);
             Assert.InRange(Vector3D.Distance(grid.PositionComp.GetPosition(), m_character.PositionComp.GetPosition()), 1900, 2100);
@@ -197,7 +184,7 @@ namespace Game.Tests
         {
             LoadPlanet();
             MyGameHost.RunFrames(1);
-            MyCubeGrid grid = Outpost();
+            MyCubeGrid grid = Grid("Installation");
             Vector3D place = grid.PositionComp.GetPosition();
 
             m_character.PositionComp.SetPosition(new Vector3D(0, 61000, 30000));
@@ -206,7 +193,7 @@ namespace Game.Tests
 
             m_character.PositionComp.SetPosition(place * 1.01);
             MyGameHost.RunFrames(2);
-            Assert.Equal(place, Outpost().PositionComp.GetPosition());
+            Assert.Equal(place, Grid("Installation").PositionComp.GetPosition());
         }
     }
 }
