@@ -215,15 +215,11 @@ namespace Game.Tests
             Assert.True(plot.IsPlantPlanted);
         }
 
-        /// <summary>J18: a solar food generator block (its container gives it an inventory, an item producer and a solar panel) makes the shipped definition's item once a minute in full sun, and nothing in the dark.</summary>
+        /// <summary>J18: a solar food generator block (its shipped container gives it an inventory, an item producer and a solar panel) makes the shipped definition's item once a minute in full sun, and nothing in the dark.</summary>
         [Fact]
         public void SolarFoodGeneratorMakesItsItemInSunlight()
         {
             BlockComponentTests.LoadGame();
-            MyGameHost.LoadDefinitionsXml(@"<MyObjectBuilder_Definitions xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance""><Definitions><Definition xsi:type=""MyObjectBuilder_ContainerDefinition""><Id><TypeId>FunctionalBlock</TypeId><SubtypeId>SolarFarm</SubtypeId></Id><DefaultComponents>
-  <Component><BuilderType>MyObjectBuilder_Inventory</BuilderType></Component><Component><BuilderType>MyObjectBuilder_ItemProducerComponent</BuilderType><SubtypeId>Default</SubtypeId></Component>
-  <Component><BuilderType>MyObjectBuilder_NewSolarGameLogicComponent</BuilderType><SubtypeId>Default</SubtypeId></Component><Component><BuilderType>MyObjectBuilder_SolarFoodGenerator</BuilderType><SubtypeId>Default</SubtypeId></Component>
-</DefaultComponents></Definition></Definitions></MyObjectBuilder_Definitions>");
             MySector.DirectionToSunNormalized = new VRageMath.Vector3(0, 0, -1);
             MyGameHost.LoadWorldXml(@"<MyObjectBuilder_World xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance""><SectorObjects><Entity xsi:type=""MyObjectBuilder_CubeGrid""><EntityId>8901</EntityId><CubeBlocks>
   <MyObjectBuilder_CubeBlock xsi:type=""MyObjectBuilder_FunctionalBlock""><SubtypeName>SolarFarm</SubtypeName><EntityId>8902</EntityId><Min><X>0</X><Y>0</Y><Z>0</Z></Min></MyObjectBuilder_CubeBlock>

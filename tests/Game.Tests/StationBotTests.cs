@@ -18,11 +18,6 @@ namespace Game.Tests
     /// <summary>J12: the station bot component and the astronaut's behaviour actions, as the start loads them with the engine's bots.</summary>
     public class StationBotTests
     {
-        private const string Definitions = @"<MyObjectBuilder_Definitions xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance""><Definitions>
-  <Definition xsi:type=""MyObjectBuilder_HumanoidBotDefinition""><Id><TypeId>HumanoidBot</TypeId><SubtypeId>Astronaut</SubtypeId></Id><BehaviorType>Astronaut</BehaviorType><JoinSpawnerFaction>true</JoinSpawnerFaction></Definition>
-  <Definition xsi:type=""MyObjectBuilder_HumanoidBotDefinition""><Id><TypeId>HumanoidBot</TypeId><SubtypeId>Female_Astronaut</SubtypeId></Id><BehaviorType>Astronaut</BehaviorType></Definition>
-</Definitions></MyObjectBuilder_Definitions>";
-
         private const string World = @"<MyObjectBuilder_World xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance""><Settings />
   <SectorObjects><Entity xsi:type=""MyObjectBuilder_CubeGrid""><EntityId>6001</EntityId><GridSizeEnum>Large</GridSizeEnum><IsStatic>true</IsStatic><CubeBlocks>
     <MyObjectBuilder_CubeBlock xsi:type=""MyObjectBuilder_Cockpit""><SubtypeName>Bench</SubtypeName><EntityId>6002</EntityId><Min><X>0</X><Y>0</Y><Z>0</Z></Min></MyObjectBuilder_CubeBlock>
@@ -36,9 +31,7 @@ namespace Game.Tests
         /// <summary>Loads the world as the start does; a faction's station (the grid) with its safe zone, and a player 100 m from it, join it.</summary>
         private void Load()
         {
-            MyGameHost.Reset();
-            MyGameHost.RegisterAssembly(typeof(MyStationBotComponent).Assembly);
-            MyGameHost.LoadDefinitionsXml(Definitions);
+            BlockComponentTests.LoadGame();
             MyGameHost.LoadWorldXml(World);
             MyEntities.Add(new MySafeZone { EntityId = 7001 });
             m_faction = new MyFaction { FactionId = 10 };
