@@ -353,6 +353,18 @@ namespace Game.Tests
             Assert.Equal(Sandbox.ModAPI.Ingame.DoorStatus.Closing, panel.Status);
         }
 
+        /// <summary>J20: a panel saved open comes back opening.</summary>
+        [Fact]
+        public void SavedOpenMaintenancePanelReloadsOpening()
+        {
+            LoadGame();
+            LoadGrid(Block("FunctionalBlock", 7001, Component("MaintenancePanelComponent", body: "<Open>true</Open>")));
+
+            MyGameHost.RunFrames(1);
+
+            Assert.Equal(Sandbox.ModAPI.Ingame.DoorStatus.Opening, Get<MyFunctionalBlock>(7001).Components.Get<MyMaintenancePanelComponent>().Status);
+        }
+
         /// <summary>J21: a sub model sits at its dummy of the block's model, scaled, turned about Y by a whole step of its definition's divisions; it is saved with its file and scale.</summary>
         [Fact]
         public void SubModelSitsAtItsDummyScaledAndTurned()

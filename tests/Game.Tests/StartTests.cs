@@ -31,6 +31,24 @@ namespace Game.Tests
             Assert.Equal(120, Sandbox.Game.World.MySession.Static.GameplayFrameCounter);
         }
 
+        /// <summary>J06: the world the start saved runs again and keeps the AI ship's mission and the farm plot's growing crop.</summary>
+        [Fact]
+        public void StartRunsTheWorldItSavedAgain()
+        {
+            MyGameHost.Reset();
+            string dir = Directory.CreateTempSubdirectory().FullName;
+            string saved = Path.Combine(dir, "out.xml"), savedAgain = Path.Combine(dir, "out2.xml");
+            Assert.Equal(0, SpaceEngineers.Start.Program.Main(new[] { Path.Combine(AppContext.BaseDirectory, "Data", "World.xml"), "600", saved }));
+            MyGameHost.Reset();
+
+            Assert.Equal(0, SpaceEngineers.Start.Program.Main(new[] { saved, "300", savedAgain }));
+
+            XDocument output = XDocument.Load(savedAgain);
+            Assert.Equal("2700", output.Descendants("PlantGrowthTimeRemainingInFrames").Single().Value);
+            Assert.Equal(new[] { "First", "Second" }, output.Descendants("MyObjectBuilder_AutopilotWaypoint").Elements("Name").Select(e => e.Value));
+            Assert.Equal("1", output.Descendants("SelectedMission").Single().Value);
+        }
+
         /// <summary>A definition of the shipped file is made by the class its MyDefinitionType attribute names, with its values.</summary>
         [Fact]
         public void ShippedDefinitionsLoadByTheirDefinitionType()
