@@ -12,6 +12,17 @@ namespace Game.Tests
 {
     public class CombatBlockTests
     {
+        private const string Definitions = @"<MyObjectBuilder_Definitions xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance""><Definitions>
+            <Definition xsi:type=""MyObjectBuilder_OffensiveCombatBlockDefinition""><Id><TypeId>OffensiveCombatBlock</TypeId><SubtypeId>AI</SubtypeId></Id><UpdateTargetIntervalDefault>5</UpdateTargetIntervalDefault></Definition>
+            <Definition xsi:type=""MyObjectBuilder_DefensiveCombatBlockDefinition""><Id><TypeId>DefensiveCombatBlock</TypeId><SubtypeId>AI</SubtypeId></Id><WaypointReachedZoneSizeMax>100</WaypointReachedZoneSizeMax></Definition>
+            <Definition xsi:type=""MyObjectBuilder_SearchEnemyComponentDefinition""><Id><TypeId>SearchEnemyComponent</TypeId><SubtypeId>AI</SubtypeId></Id><SearchRadius>5000</SearchRadius></Definition>
+            <Definition xsi:type=""MyObjectBuilder_OffensiveCombatCircleOrbitDefinition""><Id><TypeId>OffensiveCombatCircleOrbit</TypeId><SubtypeId>AI</SubtypeId></Id></Definition>
+            <Definition xsi:type=""MyObjectBuilder_OffensiveCombatHitAndRunDefinition""><Id><TypeId>OffensiveCombatHitAndRun</TypeId><SubtypeId>AI</SubtypeId></Id></Definition>
+            <Definition xsi:type=""MyObjectBuilder_OffensiveCombatInterceptDefinition""><Id><TypeId>OffensiveCombatIntercept</TypeId><SubtypeId>AI</SubtypeId></Id></Definition>
+            <Definition xsi:type=""MyObjectBuilder_OffensiveCombatStayAtRangeDefinition""><Id><TypeId>OffensiveCombatStayAtRange</TypeId><SubtypeId>AI</SubtypeId></Id><UniqueSelectionId>2</UniqueSelectionId>
+              <MinMinimalDistance>10</MinMinimalDistance><MaxMinimalDistance>1000</MaxMinimalDistance><MinMaximalDistance>10</MinMaximalDistance><MaxMaximalDistance>2000</MaxMaximalDistance><UpdateIntervalInFrames>10</UpdateIntervalInFrames></Definition>
+            </Definitions></MyObjectBuilder_Definitions>";
+
         private static readonly Vector3D Enemy = new Vector3D(1000, 0, 0);
 
         private static string Component(string type, string body = "", string subtype = "AI") =>
@@ -31,7 +42,9 @@ namespace Game.Tests
         /// </summary>
         private static T Load<T>(string type, string aiKind, string components, string body, byte relations, params (Vector3D Position, long Owner)[] others) where T : MyEntity
         {
-            BlockComponentTests.LoadGame();
+            MyGameHost.Reset();
+            MyGameHost.RegisterAssembly(typeof(MyOffensiveCombatBlock).Assembly);
+            MyGameHost.LoadDefinitionsXml(Definitions);
             string common = Component("SearchEnemyComponent", $"<TargetingLockOptions>{relations}</TargetingLockOptions>") + Component("TargetLockingBlockComponent");
             string ours = Grid(7000, Vector3D.Zero,
                 Block("FlightMovementBlock", 7001, 1, Component("AiBlockComponent", "", "Movement") + Component("AutopilotComponent") + Component("AiBlockPowerComponent")),
