@@ -17,7 +17,7 @@ namespace Game.Tests
     {
         /// <summary>
         /// A grid (7000) with two stopped pistons (5001, 5002), two functional blocks (5004, 5005, the latter with a
-        /// full capacitor, which no world holds) and an event controller (5003) watching the selected blocks with
+        /// full capacitor), a full gas tank (5006) and an event controller (5003) watching the selected blocks with
         /// the selected event; its toolbar switches block 5004 off from slot 0 and on from slot 1. The selection is
         /// resolved by the first frames.
         /// </summary>
@@ -30,8 +30,8 @@ namespace Game.Tests
                 $"<Threshold>0.5</Threshold><ANDGate>{(andMode ? "true" : "false")}</ANDGate><ConditionInvert>{(lowerOrEqual ? "true" : "false")}</ConditionInvert>" +
                 "<SelectedBlocks>" + string.Concat(selected.Select(id => $"<long>{id}</long>")) + $"</SelectedBlocks><SelectedEvent>{selectedEvent}</SelectedEvent>";
             string piston = "<SubtypeName>LargePistonBase</SubtypeName><Enabled>false</Enabled>";
-            LoadGrid($"PistonBase|5001|{piston}", $"PistonBase|5002|{piston}", $"EventControllerBlock|5003|{controller}", "FunctionalBlock|5004|", "FunctionalBlock|5005|");
-            Get<MyFunctionalBlock>(5005).Components.Add(new MyEntityCapacitorComponent { StoredPowerRatio = 1f });
+            LoadGrid($"PistonBase|5001|{piston}", $"PistonBase|5002|{piston}", $"EventControllerBlock|5003|{controller}", "FunctionalBlock|5004|",
+                Block("FunctionalBlock", 5005, Component("EntityCapacitorComponent", body: "<StoredPowerRatio>1</StoredPowerRatio>")), "GasTank|5006|<FilledRatio>1</FilledRatio>");
             var block = Get<MyEventControllerBlock>(5003);
             var slots = new List<int>();
             block.ActionTriggered += slots.Add;
@@ -112,23 +112,54 @@ namespace Game.Tests
             Assert.Equal(new[] { 0, 1 }, slots);
         }
 
-        /// <summary>A controller watching block integrity (3) or stored power (20) runs slot 0 once the selected block's ratio falls to the threshold, and not before.</summary>
-        [Theory]
-        [InlineData(3)]
-        [InlineData(20)]
-        public void IntegrityAndStoredPowerEventsFireAtTheThreshold(int selectedEvent)
+        /// <summary>A controller watching block integrity runs slot 0 once the selected block's ratio falls to the threshold, and not before.</summary>
+        [Fact]
+        public void IntegrityEventFiresAtTheThreshold()
         {
-            var (_, slots) = LoadController(selectedEvent, true, false, 5005);
+            var (_, slots) = LoadController(3, true, false, 5005);
             var watched = Get<MyFunctionalBlock>(5005);
-            Action<float> setRatio = selectedEvent == 3
-                ? ratio => watched.SlimBlock.ComponentStack.IntegrityRatio = ratio
-                : ratio => watched.Components.Get<MyEntityCapacitorComponent>().StoredPowerRatio = ratio;
 
-            setRatio(0.7f);
+            watched.SlimBlock.ComponentStack.IntegrityRatio = 0.7f;
             Assert.Empty(slots);
-            setRatio(0.3f);
+            watched.SlimBlock.ComponentStack.IntegrityRatio = 0.3f;
             Assert.Equal(new[] { 0 }, slots);
             Assert.False(Get<MyFunctionalBlock>(5004).Enabled);
+        }
+
+        /// <summary>
+        /// A controller watching a capacitor's stored power (20) or a gas tank's fill (11), both full in the world, reads the
+        /// world's value: once the host's driver lowers it to 0.7, the start saves and runs the world again, and the
+        /// reloaded controller runs slot 1 only when the value falls under the threshold.
+        /// </summary>
+        [Theory]
+        [InlineData(20)]
+        [InlineData(11)]
+        public void StoredPowerAndGasTankEventsKeepTheirValueThroughTheStart(int selectedEvent)
+        {
+            long watchedId = selectedEvent == 20 ? 5005 : 5006;
+            Action<double> setRatio = ratio =>
+            {
+                if (selectedEvent == 20)
+                    Get<MyFunctionalBlock>(watchedId).Components.Get<MyEntityCapacitorComponent>().StoredPowerRatio = (float)ratio;
+                else
+                    Get<MyGasTank>(watchedId).FilledRatio = ratio;
+            };
+            var (_, slots) = LoadController(selectedEvent, false, false, watchedId);
+            setRatio(0.7);
+            Assert.Empty(slots);
+            string dir = Directory.CreateTempSubdirectory().FullName;
+            string world = Path.Combine(dir, "World.xml"), saved = Path.Combine(dir, "Saved.xml");
+            MyGameHost.SaveWorld(world);
+            MyGameHost.Reset();
+
+            Assert.Equal(0, SpaceEngineers.Start.Program.Main(new[] { world, "10", saved }));
+            Assert.Contains("0.7</", File.ReadAllText(saved));
+            slots.Clear();
+            Get<MyEventControllerBlock>(5003).ActionTriggered += slots.Add;
+            setRatio(0.6);
+            Assert.Empty(slots);
+            setRatio(0.3);
+            Assert.Equal(new[] { 1 }, slots);
         }
 
         /// <summary>A yes/no event (blocks switched on or off) fires slot 0 when a watched block turns on and slot 1 when it turns off.</summary>
