@@ -1,6 +1,9 @@
+using System.Collections.Generic;
 using System.Linq;
 using Sandbox;
 using Sandbox.Game.Entities;
+using Sandbox.Game.Gui;
+using Sandbox.Graphics.GUI;
 using Sandbox.ModAPI.Ingame;
 using SpaceEngineers.Game.Entities.Blocks;
 using SpaceEngineers.Game.EntityComponents.Blocks;
@@ -12,25 +15,13 @@ namespace Game.Tests
 {
     public class CombatBlockTests
     {
-        private const string Definitions = @"<MyObjectBuilder_Definitions xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance""><Definitions>
-            <Definition xsi:type=""MyObjectBuilder_OffensiveCombatBlockDefinition""><Id><TypeId>OffensiveCombatBlock</TypeId><SubtypeId>AI</SubtypeId></Id><UpdateTargetIntervalDefault>5</UpdateTargetIntervalDefault></Definition>
-            <Definition xsi:type=""MyObjectBuilder_DefensiveCombatBlockDefinition""><Id><TypeId>DefensiveCombatBlock</TypeId><SubtypeId>AI</SubtypeId></Id><WaypointReachedZoneSizeMax>100</WaypointReachedZoneSizeMax></Definition>
-            <Definition xsi:type=""MyObjectBuilder_SearchEnemyComponentDefinition""><Id><TypeId>SearchEnemyComponent</TypeId><SubtypeId>AI</SubtypeId></Id><SearchRadius>5000</SearchRadius></Definition>
-            <Definition xsi:type=""MyObjectBuilder_OffensiveCombatCircleOrbitDefinition""><Id><TypeId>OffensiveCombatCircleOrbit</TypeId><SubtypeId>AI</SubtypeId></Id></Definition>
-            <Definition xsi:type=""MyObjectBuilder_OffensiveCombatHitAndRunDefinition""><Id><TypeId>OffensiveCombatHitAndRun</TypeId><SubtypeId>AI</SubtypeId></Id></Definition>
-            <Definition xsi:type=""MyObjectBuilder_OffensiveCombatInterceptDefinition""><Id><TypeId>OffensiveCombatIntercept</TypeId><SubtypeId>AI</SubtypeId></Id></Definition>
-            <Definition xsi:type=""MyObjectBuilder_OffensiveCombatStayAtRangeDefinition""><Id><TypeId>OffensiveCombatStayAtRange</TypeId><SubtypeId>AI</SubtypeId></Id><UniqueSelectionId>2</UniqueSelectionId>
-              <MinMinimalDistance>10</MinMinimalDistance><MaxMinimalDistance>1000</MaxMinimalDistance><MinMaximalDistance>10</MinMaximalDistance><MaxMaximalDistance>2000</MaxMaximalDistance><UpdateIntervalInFrames>10</UpdateIntervalInFrames></Definition>
-            <Definition xsi:type=""MyObjectBuilder_AmmoDefinition""><Id><TypeId>AmmoDefinition</TypeId><SubtypeId>AI</SubtypeId></Id><DesiredSpeed>400</DesiredSpeed><MaxTrajectory>2000</MaxTrajectory></Definition>
-            </Definitions></MyObjectBuilder_Definitions>";
-
         private static readonly Vector3D Enemy = new Vector3D(1000, 0, 0);
 
         private static string Component(string type, string body = "", string subtype = "AI") =>
             $"<ComponentData><Component xsi:type=\"MyObjectBuilder_{type}\"><SubtypeName>{subtype}</SubtypeName>{body}</Component></ComponentData>";
 
-        private static string Block(string type, long id, long owner, string components, string body = "") =>
-            $"<MyObjectBuilder_CubeBlock xsi:type=\"MyObjectBuilder_{type}\"><SubtypeName>AI</SubtypeName><EntityId>{id}</EntityId><Owner>{owner}</Owner>" +
+        private static string Block(string type, long id, long owner, string components, string body = "", string subtype = "AI") =>
+            $"<MyObjectBuilder_CubeBlock xsi:type=\"MyObjectBuilder_{type}\"><SubtypeName>{subtype}</SubtypeName><EntityId>{id}</EntityId><Owner>{owner}</Owner>" +
             $"<ComponentContainer><Components>{components}</Components></ComponentContainer>{body}</MyObjectBuilder_CubeBlock>";
 
         private static string Grid(long id, Vector3D p, params string[] blocks) =>
@@ -47,9 +38,7 @@ namespace Game.Tests
         /// </summary>
         private static T Load<T>(string type, string aiKind, string components, string body, byte relations, string theirs, string ourBlocks = "") where T : MyEntity
         {
-            MyGameHost.Reset();
-            MyGameHost.RegisterAssembly(typeof(MyOffensiveCombatBlock).Assembly);
-            MyGameHost.LoadDefinitionsXml(Definitions);
+            BlockComponentTests.LoadGame();
             string common = Component("SearchEnemyComponent", $"<TargetingLockOptions>{relations}</TargetingLockOptions>") + Component("TargetLockingBlockComponent");
             string ours = Grid(7000, Vector3D.Zero,
                 Block("FlightMovementBlock", 7001, 1, Component("AiBlockComponent", "", "Movement") + Component("AutopilotComponent") + Component("AiBlockPowerComponent")),
@@ -60,10 +49,10 @@ namespace Game.Tests
 
         private static MyOffensiveCombatBlock LoadOffensive(long pattern, byte relations, params (Vector3D, long)[] others) => LoadOffensive(pattern, relations, "", "", Enemies(others));
 
-        private static MyOffensiveCombatBlock LoadOffensive(long pattern, byte relations, string settings, string guidance, string theirs, string hitAndRun = "", string ourBlocks = "") =>
+        private static MyOffensiveCombatBlock LoadOffensive(long pattern, byte relations, string settings, string guidance, string theirs, string weapons = "", string ourBlocks = "") =>
             Load<MyOffensiveCombatBlock>("OffensiveCombatBlock", "Offensive", Component("OffensiveCombatIntercept", guidance) +
-                Component("OffensiveCombatCircleOrbit", "<CircleDistance>200</CircleDistance>") + Component("OffensiveCombatHitAndRun", hitAndRun) +
-                Component("OffensiveCombatStayAtRange", "<MinimalDistance>300</MinimalDistance><MaximalDistance>600</MaximalDistance>"),
+                Component("OffensiveCombatCircleOrbit", "<CircleDistance>200</CircleDistance>" + weapons) + Component("OffensiveCombatHitAndRun", weapons) +
+                Component("OffensiveCombatStayAtRange", "<MinimalDistance>300</MinimalDistance><MaximalDistance>600</MaximalDistance>" + weapons),
                 $"<SelectedAttackPattern>{pattern}</SelectedAttackPattern>{settings}", relations, theirs, ourBlocks);
 
         private static MyEntity Target(MyEntity block) => block.Components.Get<MySearchEnemyComponent>().FoundEnemy;
@@ -126,19 +115,73 @@ namespace Game.Tests
             Assert.Equal(expected, ((MyCubeBlock)Target(block)).CubeGrid.EntityId);
         }
 
-        /// <summary>J15: hit and run fires the selected gun (7003) while the gun faces the target, and not while it faces away.</summary>
-        [Theory]
-        [InlineData("Right", true)]
-        [InlineData("Left", false)]
-        public void HitAndRunFiresItsGunWhenItFacesTheTarget(string gunForward, bool fires)
-        {
-            string gun = Block("SmallGatlingGun", 7003, 1, "", $"<BlockOrientation Forward=\"{gunForward}\" Up=\"Up\" />");
-            var block = LoadOffensive(3, 1, "", "", Enemies((Enemy, 2)), "<SelectedWeapons><long>7003</long></SelectedWeapons>", gun);
+        private static readonly Vector3D InRange = new Vector3D(500, 0, 0);
 
-            MyGameHost.RunFrames(30);
+        /// <summary>Our plain gun (7003) of the subtype the shipped ammo is defined for, facing the given way on our grid.</summary>
+        private static string Gun(string forward) => Block("SmallGatlingGun", 7003, 1, "", $"<BlockOrientation Forward=\"{forward}\" Up=\"Up\" />", "SmallGatlingGun");
+
+        /// <summary>Runs frames while the target grid (8000) moves 1 m a frame (the stand-in flies no ship; a moving target makes the patterns think again).</summary>
+        private static void RunWhileTheTargetMoves(int frames)
+        {
+            var target = MyEntities.GetEntityById(8000);
+            for (int i = 0; i < frames; i++)
+            {
+                target.PositionComp.SetPosition(target.PositionComp.GetPosition() + new Vector3D(0, 0, 1));
+                MyGameHost.RunFrames(1);
+            }
+        }
+
+        private static int Shots() => ((Sandbox.Game.Weapons.MySmallGatlingGun)MyEntities.GetEntityById(7003)).ShotsFired;
+
+        /// <summary>
+        /// J15: hit and run, circle orbit and stay at range fire the selected gun while it faces the target, and not while it faces away;
+        /// circle orbit and stay at range learn where to aim only through the autopilot's look-at hook.
+        /// </summary>
+        [Theory]
+        [InlineData(3, "Right", true)]
+        [InlineData(3, "Left", false)]
+        [InlineData(1, "Right", true)]
+        [InlineData(1, "Left", false)]
+        [InlineData(2, "Right", true)]
+        [InlineData(2, "Left", false)]
+        public void PatternsFireTheirGunWhenItFacesTheTarget(long pattern, string gunForward, bool fires)
+        {
+            var block = LoadOffensive(pattern, 1, "", "", Enemies((InRange, 2)), "<SelectedWeapons><long>7003</long></SelectedWeapons>", Gun(gunForward));
+
+            RunWhileTheTargetMoves(30);
 
             Assert.Equal(8001, Target(block).EntityId);
-            Assert.Equal(fires, ((Sandbox.Game.Weapons.MySmallGatlingGun)MyEntities.GetEntityById(7003)).ShotsFired > 0);
+            Assert.Equal(fires, Shots() > 0);
+        }
+
+        /// <summary>
+        /// J15: in the block's terminal a user picks the gun in hit and run's weapon list and presses Add, and the pattern fires it;
+        /// the break-off distance set by its slider beyond the target makes hit and run break off, retreat and stop firing.
+        /// </summary>
+        [Fact]
+        public void TerminalPicksThePatternsGunAndSetsItsBreakOffDistance()
+        {
+            var block = LoadOffensive(3, 1, "", "", Enemies((InRange, 2)), ourBlocks: Gun("Right"));
+            MyGameHost.RunFrames(120);
+            var controls = MyTerminalControlFactory.GetControls(typeof(MyOffensiveCombatBlock));
+            T Control<T>(string id) where T : ITerminalControl => controls.OfType<T>().Single(c => c.Id == "OffensiveCombatHitAndRun_" + id);
+            var weapons = Control<MyTerminalControlListbox<MyOffensiveCombatBlock>>("SelectedWeapons");
+            var items = new List<MyGuiControlListbox.Item>();
+
+            weapons.ListContent(block, items, new List<MyGuiControlListbox.Item>(), new List<MyGuiControlListbox.Item>());
+            weapons.ItemSelected(block, items.Where(i => (long)i.UserData == 7003).ToList());
+            Control<MyTerminalControlButton<MyOffensiveCombatBlock>>("AddSelectedTool").Action(block);
+            RunWhileTheTargetMoves(30);
+
+            Assert.True(Shots() > 0);
+
+            Control<MyTerminalControlSlider<MyOffensiveCombatBlock>>("BreakOffDistance").Setter(block, 1000);
+            RunWhileTheTargetMoves(30);
+            int shots = Shots();
+            RunWhileTheTargetMoves(30);
+
+            Assert.Equal(shots, Shots());
+            Assert.True((block.CubeGrid.GridSystems.AiBlockSystem.MovementWaypoints.Single().Coords - MyEntities.GetEntityById(8000).PositionComp.GetPosition()).Length() > 1000);
         }
 
         /// <summary>Intercept with prediction aims ahead of a moving target (at the point the ship can meet it); basic guidance aims at the target itself.</summary>

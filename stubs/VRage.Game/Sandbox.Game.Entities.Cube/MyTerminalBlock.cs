@@ -57,7 +57,16 @@ namespace Sandbox.Game.Entities.Cube
 
         protected void CreateTerminalsComponentControls<T>(List<IMyTerminalControlsProviderComponent> components) where T : MyTerminalBlock => CreateTerminalsComponentControls<T>();
 
-        protected void CreateTerminalsComponentControls(List<IMyTerminalControlsProviderComponent> components) { }
+        /// <summary>Adds, for the block's own type, the terminal controls of its components that are not in the given list (their controls are made already).</summary>
+        protected void CreateTerminalsComponentControls(List<IMyTerminalControlsProviderComponent> components)
+        {
+            var create = typeof(IMyTerminalControlsProviderComponent).GetMethod(nameof(IMyTerminalControlsProviderComponent.CreateTerminalControls)).MakeGenericMethod(GetType());
+            foreach (VRage.Game.Components.MyComponentBase component in Components)
+            {
+                if (component is IMyTerminalControlsProviderComponent provider && components?.Contains(provider) != true)
+                    create.Invoke(provider, null);
+            }
+        }
 
         // A terminal block's events of ownership, properties and being opened in the terminal; its name as scripts see it.
         public event Action<MyTerminalBlock> OwnershipChanged;

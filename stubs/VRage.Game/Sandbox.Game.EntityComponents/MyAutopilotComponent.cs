@@ -125,6 +125,11 @@ namespace Sandbox.Game.EntityComponents
         public void AddedToScene() { }
         public void UpdateOnceBeforeFrame() { }
         public void UpdateAfterSimulation10() { }
-        public void UpdateAutopilot() { }
+        /// <summary>A steering step: while on, the autopilot asks where it looks (its look-at hook), as it turns to it; it flies nothing.</summary>
+        public void UpdateAutopilot()
+        {
+            if (AutoPilotEnabled)
+                GetCurrentLookVector();
+        }
     }
 }

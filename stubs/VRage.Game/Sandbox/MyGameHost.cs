@@ -156,6 +156,9 @@ namespace Sandbox
                 List<MyEntity> entities = MyEntities.GetEntities().Where(e => !e.Closed).ToList();
                 foreach (MyEntity entity in entities)
                     UpdateEntity(entity, frame, before: true);
+                // The parallel updates an entity asks for run after the frame's updates before simulation, one after another here.
+                foreach (IMyParallelUpdateable entity in entities.OfType<IMyParallelUpdateable>().Where(e => !((MyEntity)e).Closed && (e.UpdateFlags & MyParallelUpdateFlags.EachFrameParallel) != 0))
+                    entity.UpdateBeforeSimulationParallel();
                 foreach (MySessionComponentBase component in session.Components.Where(c => (c.UpdateOrder & MyUpdateOrder.BeforeSimulation) != 0).ToList())
                     component.UpdateBeforeSimulation();
                 foreach (MySessionComponentBase component in session.Components.Where(c => (c.UpdateOrder & MyUpdateOrder.Simulation) != 0).ToList())
