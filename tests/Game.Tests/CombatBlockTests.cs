@@ -156,7 +156,8 @@ namespace Game.Tests
 
         /// <summary>
         /// J15: in the block's terminal a user picks the gun in hit and run's weapon list and presses Add, and the pattern fires it;
-        /// the break-off distance set by its slider beyond the target makes hit and run break off, retreat and stop firing.
+        /// the break-off distance set by its slider beyond the target makes hit and run break off, retreat and stop firing. A gun picked
+        /// twice over (bound on Add, bound again when the selection syncs) is let go once the pattern's block is gone.
         /// </summary>
         [Fact]
         public void TerminalPicksThePatternsGunAndSetsItsBreakOffDistance()
@@ -182,6 +183,9 @@ namespace Game.Tests
 
             Assert.Equal(shots, Shots());
             Assert.True((block.CubeGrid.GridSystems.AiBlockSystem.MovementWaypoints.Single().Coords - MyEntities.GetEntityById(8000).PositionComp.GetPosition()).Length() > 1000);
+
+            // The ship closes, the combat block before its gun: the pattern, gone with its block, no longer acts on the gun's closing.
+            block.CubeGrid.Close();
         }
 
         /// <summary>Intercept with prediction aims ahead of a moving target (at the point the ship can meet it); basic guidance aims at the target itself.</summary>

@@ -18,6 +18,9 @@ namespace VRage.Library.Collections
             get => m_dictionary[key];
             set
             {
+                // An entry that is replaced counts as removed before the new one is added.
+                if (m_dictionary.TryGetValue(key, out TValue old))
+                    OnRemoved?.Invoke(key, old);
                 m_dictionary[key] = value;
                 OnAdded?.Invoke(key, value);
             }
