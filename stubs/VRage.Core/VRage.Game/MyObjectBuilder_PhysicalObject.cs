@@ -64,12 +64,30 @@ namespace VRage.Game
         public Matrix Matrix;
     }
 
+    /// <summary>An inventory's items, saved with the block or character that owns it, and the id its next item gets.</summary>
     [MyObjectBuilderDefinition]
-    public class MyObjectBuilder_Inventory : MyObjectBuilder_Base
+    public class MyObjectBuilder_Inventory : VRage.Game.ObjectBuilders.ComponentSystem.MyObjectBuilder_ComponentBase
     {
+        public System.Collections.Generic.List<MyObjectBuilder_InventoryItem> Items = new System.Collections.Generic.List<MyObjectBuilder_InventoryItem>();
+
+        public uint nextItemId;
+
         public void Clear()
         {
+            Items.Clear();
+            nextItemId = 0;
         }
+    }
+
+    /// <summary>An item of a saved inventory: its amount, content and id.</summary>
+    [MyObjectBuilderDefinition]
+    public class MyObjectBuilder_InventoryItem : MyObjectBuilder_Base
+    {
+        public MyFixedPoint Amount;
+
+        public MyObjectBuilder_PhysicalObject PhysicalContent;
+
+        public uint ItemId;
     }
 
     [MyObjectBuilderDefinition]

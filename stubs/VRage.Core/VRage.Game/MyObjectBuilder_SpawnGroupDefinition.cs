@@ -1,4 +1,4 @@
-// Engine stand-in: the builder of a spawn group (the prefabs and asteroids of an encounter, how often and where it spawns).
+// Engine stand-in: the builder of a spawn group (the prefabs and asteroids of an encounter, how often and where it spawns, the contract it may offer).
 using System.Collections.Generic;
 using VRage.ObjectBuilders;
 using VRageMath;
@@ -45,6 +45,15 @@ namespace VRage.Game
         public int MaxFactionSubEncounters;
         public uint MinHostileSubEncounters;
         public int MaxHostileSubEncounters;
+        public ContractTriggerData ContractTriggerSettings;
+
+        /// <summary>The contract a player reaching the spawned encounter may get: its contract type, the chance of a trigger and the trigger's radius.</summary>
+        public class ContractTriggerData
+        {
+            public string ContractSubtypeId;
+            public float SpawnWeight;
+            public float TriggerRadius;
+        }
     }
 
     /// <summary>Where a global encounter spawns: its distance from the world's centre, or near a planet.</summary>

@@ -1,4 +1,4 @@
-// Engine stand-in: a spawn group's encounter settings, loaded from its builder; its owner is the session's first NPC identity.
+// Engine stand-in: a spawn group's encounter settings and contract trigger, loaded from its builder; its owner is the session's first NPC identity.
 using System.Collections.Generic;
 using System.Linq;
 using Sandbox.Game.World;
@@ -64,6 +64,8 @@ namespace Sandbox.Definitions
             MaxFactionSubEncounters = ob.MaxFactionSubEncounters;
             MinHostileSubEncounters = ob.MinHostileSubEncounters;
             MaxHostileSubEncounters = ob.MaxHostileSubEncounters;
+            if (ob.ContractTriggerSettings != null)
+                ContractTriggerSettings = new ContractTriggerData { ContractSubtypeId = ob.ContractTriggerSettings.ContractSubtypeId, SpawnWeight = ob.ContractTriggerSettings.SpawnWeight, TriggerRadius = ob.ContractTriggerSettings.TriggerRadius };
         }
 
         public bool TryGetOwnerId(out long ownerId, bool checkNpcOwner = false)

@@ -1,4 +1,4 @@
-// Engine stand-in: an inventory: a list of items; adding one raises InventoryContentChanged.
+// Engine stand-in: an inventory: a list of items; adding one raises InventoryContentChanged; its items save with its owner.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -16,6 +16,7 @@ using VRageMath;
 namespace Sandbox.Game
 {
     [MyComponentBuilder(typeof(MyObjectBuilder_Inventory))]
+    [MyComponentType(typeof(MyInventoryBase))]
     public partial class MyInventory : MyInventoryBase, IMyInventory
     {
         private readonly List<MyPhysicalInventoryItem> m_items = new List<MyPhysicalInventoryItem>();
@@ -131,5 +132,26 @@ namespace Sandbox.Game
         public void Add(MyPhysicalInventoryItem item, MyFixedPoint amount) => AddItems(amount, item.Content);
 
         public void Clear(bool sync = true) => m_items.Clear();
+
+        // An inventory saves its items (content, amount, item id) with its owner and loads them back.
+        public override bool IsSerialized() => true;
+
+        public override VRage.Game.ObjectBuilders.ComponentSystem.MyObjectBuilder_ComponentBase Serialize(bool copy = false)
+        {
+            var builder = (MyObjectBuilder_Inventory)base.Serialize(copy);
+            builder.nextItemId = m_nextItemId;
+            foreach (MyPhysicalInventoryItem item in m_items)
+                builder.Items.Add(new MyObjectBuilder_InventoryItem { Amount = item.Amount, PhysicalContent = item.Content, ItemId = item.ItemId });
+            return builder;
+        }
+
+        public override void Deserialize(VRage.Game.ObjectBuilders.ComponentSystem.MyObjectBuilder_ComponentBase builder)
+        {
+            var inventory = (MyObjectBuilder_Inventory)builder;
+            m_items.Clear();
+            foreach (MyObjectBuilder_InventoryItem item in inventory.Items)
+                m_items.Add(new MyPhysicalInventoryItem { Amount = item.Amount, Content = item.PhysicalContent, ItemId = item.ItemId });
+            m_nextItemId = inventory.nextItemId;
+        }
     }
 }

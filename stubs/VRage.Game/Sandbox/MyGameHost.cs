@@ -164,6 +164,7 @@ namespace Sandbox
                     UpdateEntity(entity, frame, before: false);
                 foreach (MySessionComponentBase component in session.Components.Where(c => (c.UpdateOrder & MyUpdateOrder.AfterSimulation) != 0).ToList())
                     component.UpdateAfterSimulation();
+                Sandbox.Game.EntityComponents.MyTriggerAggregate.UpdateTriggers(entities);
                 session.GameplayFrameCounter = frame;
                 session.ElapsedGameTime += TimeSpan.FromSeconds(1.0 / 60.0);
                 MyEntities.EndFrame();
