@@ -176,7 +176,7 @@ namespace Game.Tests
         public void BlockPowerCheckStopsABlockWithoutPower()
         {
             LoadGame();
-            LoadGrid(Block("FunctionalBlock", 7001, Component("BlockPowerCheckComponent")));
+            LoadGrid("FunctionalBlock|7001|<SubtypeName>PowerChecked</SubtypeName>");
             var block = Get<MyFunctionalBlock>(7001);
             block.ResourceSink.Init(MyStringHash.GetOrCompute("Utility"), 1f, () => 1f);
             MyGameHost.RunFrames(100);
@@ -198,7 +198,7 @@ namespace Game.Tests
         public void ConveyorEndpointReportsItsPullAndPushInformation()
         {
             LoadGame();
-            LoadGrid("CargoContainer|7001|<Owner>42</Owner><ComponentContainer><Components>" + Component("ConveyorEndpointComponent") + "</Components></ComponentContainer>");
+            LoadGrid("CargoContainer|7001|<SubtypeName>ConveyorContainer</SubtypeName><Owner>42</Owner>");
             var cargo = Get<MyCargoContainer>(7001);
             var endpoint = cargo.Components.Get<MyConveyorEndpointComponent>();
 
@@ -210,19 +210,22 @@ namespace Game.Tests
             Assert.Equal("Empty constraint", endpoint.GetPushInformation().Constraint.Description);
         }
 
-        /// <summary>A solar panel (facing its block's forward) with one pivot in a grid with physics; the sun's direction is set before the frames run.</summary>
+        /// <summary>A solar panel of the shipped block type (facing its block's forward), in the world saved and loaded again; the sun's direction is set before the frames run.</summary>
         private static MyNewSolarGameLogicComponent LoadSolarPanel(Vector3 directionToSun, bool occluded, string forward)
         {
             LoadGame();
+            LoadGrid($"FunctionalBlock|7001|<SubtypeName>SolarPanel</SubtypeName><BlockOrientation Forward=\"{forward}\" Up=\"Up\" />");
+            string saved = MyGameHost.SaveWorldXml();
+            LoadGame();
             MySession.Static.RegisterComponent(new MySectorWeatherComponent());
             MySector.DirectionToSunNormalized = directionToSun;
-            LoadGrid(Block("FunctionalBlock", 7001, Component("NewSolarGameLogicComponent"), Component("SolarOccludableComponent")) + $"<BlockOrientation Forward=\"{forward}\" Up=\"Up\" />");
+            MyGameHost.LoadWorldXml(saved);
             Get<MyCubeGrid>(7000).IsSolarOccluded = occluded;
             return Get<MyFunctionalBlock>(7001).Components.Get<MyNewSolarGameLogicComponent>();
         }
 
         /// <summary>
-        /// J21: the panel gives the share of its full output that the sun's angle allows; a shaded grid gives none, nor a panel turned away
+        /// J21: after a reload the panel gives the share of its full output that the sun's angle allows; a shaded grid gives none, nor a panel turned away
         /// from the sun, while one turned toward it gives all; the world saves the block's orientation back.
         /// </summary>
         [Theory]
@@ -245,7 +248,7 @@ namespace Game.Tests
         public void ParticleEffectPlaysWhileTheBlockWorks()
         {
             LoadGame();
-            LoadGrid(Block("FunctionalBlock", 7001, Component("ParticleEntityComponent")));
+            LoadGrid("FunctionalBlock|7001|<SubtypeName>SmokeStack</SubtypeName>");
             var block = Get<MyFunctionalBlock>(7001);
             Assert.Equal("Smoke", Assert.Single(MyParticlesManager.Effects).Name);
 
@@ -431,7 +434,7 @@ namespace Game.Tests
         public void AnimationSpeedFollowsThePowerTheBlockGets()
         {
             LoadGame();
-            LoadGrid(Block("FunctionalBlock", 7001, Component("RotatingSubpartComponent", "Fan"), Component("AnimationSpeedComponent")));
+            LoadGrid(Block("FunctionalBlock", 7001, Component("RotatingSubpartComponent", "Fan")) + "<SubtypeName>Fan</SubtypeName>");
             var block = Get<MyFunctionalBlock>(7001);
             float required = 1f;
             block.ResourceSink.Init(MyStringHash.GetOrCompute("Utility"), 2f, () => required);

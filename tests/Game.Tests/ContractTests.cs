@@ -15,6 +15,7 @@ using Sandbox.Game.SessionComponents;
 using Sandbox.Game.World;
 using SpaceEngineers.Game.SessionComponents;
 using VRage.Game;
+using VRage.Game.Entity;
 using VRage.Game.ObjectBuilders.Components;
 using VRage.Game.ObjectBuilders.Components.Contracts;
 using VRageMath;
@@ -185,6 +186,25 @@ namespace Game.Tests
             MySpawnGroupDefinition.OnSpawnGroupGridsCreated(new List<MyCubeGrid> { Encounter() }, new MySpawnGroupDefinition(), 0);
 
             Assert.IsType<MyObjectBuilder_Package>(Assert.Single(MyEntities.GetEntityById(4002).GetInventory().GetItems()).Content);
+        }
+
+        /// <summary>J08: the package placed in the encounter's cargo container is saved with its item; after the reload it is still there, and the player taking it gets the delivery.</summary>
+        [Fact]
+        public void PackageInCargoIsStillThereAfterAReloadAndCanBeTaken()
+        {
+            Load();
+            MySpawnGroupDefinition.OnSpawnGroupGridsCreated(new List<MyCubeGrid> { Encounter() }, new MySpawnGroupDefinition(), 0);
+            MyPhysicalInventoryItem placed = Assert.Single(MyEntities.GetEntityById(4002).GetInventory().GetItems());
+
+            Load(world: MyGameHost.SaveWorldXml());
+            MyInventory cargo = MyEntities.GetEntityById(4002).GetInventory();
+            MyPhysicalInventoryItem item = Assert.Single(cargo.GetItems());
+            Assert.Equal((placed.Amount, placed.ItemId, ((MyObjectBuilder_Package)placed.Content).UniqueId), (item.Amount, item.ItemId, ((MyObjectBuilder_Package)item.Content).UniqueId));
+            cargo.RemoveItems(item.ItemId, item.Amount);
+            m_character.GetInventory().AddItems(item.Amount, item.Content);
+
+            Assert.Empty(cargo.GetItems());
+            Assert.IsType<MyContractDeliver>(Assert.Single(m_contracts.ActiveContracts));
         }
 
         [Fact]

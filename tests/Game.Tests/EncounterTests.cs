@@ -2,15 +2,18 @@ using System;
 using System.Linq;
 using Sandbox;
 using Sandbox.Common.ObjectBuilders;
+using Sandbox.Game.Contracts;
 using Sandbox.Game.Entities;
 using Sandbox.Game.Entities.Character;
 using Sandbox.Game.Gui;
 using Sandbox.Game.Multiplayer;
 using Sandbox.Game.Screens.Helpers;
+using Sandbox.Game.SessionComponents;
 using Sandbox.Game.World;
 using Sandbox.Graphics.GUI;
 using SpaceEngineers.Game.EntityComponents.GameLogic;
 using SpaceEngineers.Game.SessionComponents;
+using VRage.Game;
 using VRageMath;
 using Xunit;
 
@@ -73,6 +76,25 @@ namespace Game.Tests
             Assert.Equal(255, gps.GPSColor.R);
             Assert.InRange(SavedTimer(encounter.EncounterId), 90, 179);
             Assert.Contains($"<EncounterId>{encounter.EncounterId}</EncounterId>", MyGameHost.SaveWorldXml());
+        }
+
+        /// <summary>J08: the shipped global encounter gets the contract trigger its spawn group names; the player flying to it gets the haul contract.</summary>
+        [Fact]
+        public void PlayerReachingTheShippedEncounterGetsItsHaulContract()
+        {
+            Load(string.Format(GlobalWorld, "", "").Replace("</SessionComponents>", @"<Component xsi:type=""MyObjectBuilder_GridTriggeredContracts"" /></SessionComponents>"));
+            var faction = new MyFaction { FactionId = 10 };
+            faction.Stations.Add(new MyStation { Id = 20, Position = new Vector3D(100000, 0, 0), Type = MyStationTypeEnum.SpaceStation });
+            MySession.Static.Factions.Factions[faction.FactionId] = faction;
+            var contracts = MySession.Static.GetComponent<MySessionComponentContractSystem>();
+            MyGameHost.RunFrames(2);
+            Assert.Empty(contracts.ActiveContracts);
+
+            MyCubeGrid grid = Grid();
+            m_character.PositionComp.SetPosition(grid.PositionComp.GetPosition() + new Vector3D(500, 0, 0));
+            MyGameHost.RunFrames(1);
+
+            Assert.Equal(grid.EntityId, Assert.IsType<MyContractGridHauling>(Assert.Single(contracts.ActiveContracts)).TargetGridId);
         }
 
         [Fact]

@@ -215,7 +215,8 @@ namespace Game.Tests
             Assert.True(plot.IsPlantPlanted);
         }
 
-        /// <summary>J18: a solar food generator block (its shipped container gives it an inventory, an item producer and a solar panel) makes the shipped definition's item once a minute in full sun, and nothing in the dark.</summary>
+        /// <summary>J18: a solar food generator block (its shipped container gives it an inventory, an item producer and a solar panel) makes the shipped definition's item once a minute in full sun,
+        /// keeps it in its inventory in the world saved and loaded again, and makes nothing in the dark.</summary>
         [Fact]
         public void SolarFoodGeneratorMakesItsItemInSunlight()
         {
@@ -228,6 +229,11 @@ namespace Game.Tests
             var wheat = new MyDefinitionId(typeof(MyObjectBuilder_Component), "Wheat");
 
             MyGameHost.RunFrames(3700);
+            Assert.Equal(1, (int)inventory.GetItemAmount(wheat));
+            string saved = MyGameHost.SaveWorldXml();
+            BlockComponentTests.LoadGame();
+            MyGameHost.LoadWorldXml(saved);
+            inventory = MyEntities.GetEntityById(8902).GetInventory();
             Assert.Equal(1, (int)inventory.GetItemAmount(wheat));
 
             MySector.DirectionToSunNormalized = new VRageMath.Vector3(0, 0, 1);

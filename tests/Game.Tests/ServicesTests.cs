@@ -30,15 +30,17 @@ namespace Game.Tests
   <Definition xsi:type=""MyObjectBuilder_SalvageServiceComponentDefinition""><Id><TypeId>SalvageServiceComponent</TypeId><SubtypeId>Station</SubtypeId></Id><MinFriendlyBonus>0.1</MinFriendlyBonus><MaxFriendlyBonus>0.3</MaxFriendlyBonus><MinPricePercentage>0.5</MinPricePercentage></Definition>
 </Definitions></MyObjectBuilder_Definitions>";
 
+        private const string DeskComponents = @"<ComponentContainer><Components>
+          <ComponentData><TypeId>MyRepairServiceComponent</TypeId><Component xsi:type=""MyObjectBuilder_RepairServiceComponent""><SubtypeName>Station</SubtypeName></Component></ComponentData>
+          <ComponentData><TypeId>MySalvageServiceComponent</TypeId><Component xsi:type=""MyObjectBuilder_SalvageServiceComponent""><SubtypeName>Station</SubtypeName></Component></ComponentData>
+          <ComponentData><TypeId>MyGridsStorageEntityComponent</TypeId><Component xsi:type=""MyObjectBuilder_GridsStorageEntityComponent"" /></ComponentData>
+        </Components></ComponentContainer>";
+
         private const string World = @"<MyObjectBuilder_World xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance""><Settings /><SessionComponents><Component xsi:type=""MyObjectBuilder_GridsStorageSessionComponent"" /></SessionComponents>
   <SectorObjects>
     <Entity xsi:type=""MyObjectBuilder_CubeGrid""><EntityId>5001</EntityId><DisplayName>Station</DisplayName><GridSizeEnum>Large</GridSizeEnum><IsStatic>true</IsStatic><CubeBlocks>
       <MyObjectBuilder_CubeBlock xsi:type=""MyObjectBuilder_FunctionalBlock""><SubtypeName>ServicesTerminal</SubtypeName><EntityId>5002</EntityId><Min><X>0</X><Y>0</Y><Z>0</Z></Min>
-        <ComponentContainer><Components>
-          <ComponentData><TypeId>MyRepairServiceComponent</TypeId><Component xsi:type=""MyObjectBuilder_RepairServiceComponent""><SubtypeName>Station</SubtypeName></Component></ComponentData>
-          <ComponentData><TypeId>MySalvageServiceComponent</TypeId><Component xsi:type=""MyObjectBuilder_SalvageServiceComponent""><SubtypeName>Station</SubtypeName></Component></ComponentData>
-          <ComponentData><TypeId>MyGridsStorageEntityComponent</TypeId><Component xsi:type=""MyObjectBuilder_GridsStorageEntityComponent"" /></ComponentData>
-        </Components></ComponentContainer></MyObjectBuilder_CubeBlock>
+        " + DeskComponents + @"</MyObjectBuilder_CubeBlock>
     </CubeBlocks></Entity>
     <Entity xsi:type=""MyObjectBuilder_CubeGrid""><EntityId>6001</EntityId><DisplayName>Ship</DisplayName><GridSizeEnum>Small</GridSizeEnum><CubeBlocks>
       <MyObjectBuilder_CubeBlock xsi:type=""MyObjectBuilder_FunctionalBlock""><SubtypeName>Thruster</SubtypeName><EntityId>6002</EntityId><Min><X>0</X><Y>0</Y><Z>0</Z></Min></MyObjectBuilder_CubeBlock>
@@ -61,6 +63,11 @@ namespace Game.Tests
             MyGameHost.RegisterAssembly(typeof(MyRepairServiceComponent).Assembly);
             MyGameHost.LoadDefinitionsXml(Definitions);
             MyGameHost.LoadWorldXml(World);
+            JoinStation(balance);
+        }
+
+        private void JoinStation(long balance)
+        {
             m_economy = new MySessionComponentEconomy();
             MySession.Static.RegisterComponent(m_economy);
             m_economy.EconomyDefinition.ReputationFriendlyMin = 500;
@@ -125,6 +132,25 @@ namespace Game.Tests
             Assert.Equal(RepairResult.Success, Repair(repair, quote));
             Assert.Equal(900, Balance);
             Assert.True(Block("Thruster").IsFullIntegrity);
+        }
+
+        /// <summary>J19: a services desk placed by its block type alone gets its services from the shipped container definition, also in the world saved and loaded again.</summary>
+        [Fact]
+        public void DeskOfTheShippedBlockTypeStillQuotesAfterAReload()
+        {
+            BlockComponentTests.LoadGame();
+            MyGameHost.LoadWorldXml(World.Replace(DeskComponents, ""));
+            string saved = MyGameHost.SaveWorldXml();
+            BlockComponentTests.LoadGame();
+            MyGameHost.LoadWorldXml(saved);
+            JoinStation(1000);
+            Block("Thruster").ComponentStack.IntegrityRatio = 0.5f;
+
+            MyObjectBuilder_ServiceQuoteData repair = Quote(Service<MyRepairServiceComponent>(), 6001);
+            Assert.Equal((1, 100f), (repair.DamagedBlocks, repair.TotalCost));
+            MyObjectBuilder_SalvageServiceQuote salvage = null;
+            Service<MySalvageServiceComponent>().RequestQuote(q => salvage = q, 6001);
+            Assert.Equal((false, 2), (salvage.Failed, salvage.NumberOfBlocks));
         }
 
         [Fact]
