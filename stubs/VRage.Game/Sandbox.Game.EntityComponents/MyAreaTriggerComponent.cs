@@ -27,7 +27,7 @@ namespace Sandbox.Game.EntityComponents
         private readonly HashSet<long> m_playersInside = new HashSet<long>();
 
         /// <summary>Calls PlayerEntered for each player whose character has come inside the sphere since the last check.</summary>
-        public void UpdatePlayersInside()
+        internal void UpdatePlayersInside()
         {
             foreach (MyPlayer player in MySession.Static.Players.GetOnlinePlayers().Where(p => p.Character != null && p.Identity != null).ToList())
             {
