@@ -130,6 +130,7 @@ namespace Game.Tests
 
             var contract = (MyContractGridHauling)Assert.Single(m_contracts.ActiveContracts);
             Assert.Equal(4001, contract.TargetGridId);
+            Assert.Equal(600 + 0.02 * 50000, contract.RemainingTimeInS, 3);
             Assert.Equal(MyContractStateEnum.Active, contract.State);
             Assert.Equal(MyCommonTexts.Contract_Triggered_Accepted, MyHud.Notifications.Shown.Last().Text);
         }
@@ -172,7 +173,7 @@ namespace Game.Tests
 
             m_character.GetInventory().AddItems(1, package);
 
-            Assert.IsType<MyContractDeliver>(Assert.Single(m_contracts.ActiveContracts));
+            Assert.Equal(600 + 0.02 * 50000, Assert.IsType<MyContractDeliver>(Assert.Single(m_contracts.ActiveContracts)).RemainingTimeInS, 3);
             Assert.Equal(new[] { ((MyContract)m_contracts.ActiveContracts[0]).Id }, m_identity.ActiveContracts);
             Assert.Empty(((MyObjectBuilder_ItemTriggeredContracts)Component<MySessionComponentItemTriggeredContracts>().GetObjectBuilder()).SpawnedItems);
         }

@@ -1,4 +1,4 @@
-// Engine stand-in: a contract (made from its builder): its id, state and owners; hauling and delivery contracts carry risk.
+// Engine stand-in: a contract (made from its builder): its id, state, owners and time left; hauling and delivery contracts carry risk.
 using System.Collections.Generic;
 using VRage.Game.ObjectBuilders.Components.Contracts;
 using VRageMath;
@@ -33,10 +33,13 @@ namespace Sandbox.Game.Contracts
 
         public List<long> Owners { get; } = new List<long>();
 
+        public double RemainingTimeInS { get; set; }
+
         public virtual void Init(MyObjectBuilder_Contract builder)
         {
             Id = builder.Id;
             State = builder.State;
+            RemainingTimeInS = builder.RemainingTimeInS;
             Owners.Clear();
             if (builder.Owners != null)
                 Owners.AddRange(builder.Owners);

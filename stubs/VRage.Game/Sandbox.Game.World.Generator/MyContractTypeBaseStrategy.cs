@@ -1,4 +1,4 @@
-// Engine stand-in: the contract generator's pricing: rewards and durations are left at zero, which the callers raise to the type's minimum.
+// Engine stand-in: the contract generator's pricing: rewards are left at zero, which the callers raise to the type's minimum; a haul's duration comes from its type and distance.
 using Sandbox.Definitions;
 using VRage.Library.Utils;
 
@@ -15,7 +15,13 @@ namespace Sandbox.Game.World.Generator
 
     public partial class MyContractTypeGridHaulingStrategy : MyContractTypeBaseStrategy
     {
-        public static MyTimeSpan GetDuration(MyContractTypeGridHaulingDefinition definition, double distance) => default;
+        /// <summary>The type's base time and its time per meter, or per started jump (2,000 km) plus one at a jump's distance and beyond, times its multiplier.</summary>
+        public static MyTimeSpan GetDuration(MyContractTypeGridHaulingDefinition definition, double distance)
+        {
+            int jumps = (int)(distance / 2000000.0);
+            double perDistance = jumps > 0 ? definition.Duration_TimePerJumpDist * (jumps + 1) : definition.Duration_TimePerMeter * distance;
+            return MyTimeSpan.FromSeconds(definition.DurationMultiplier * (definition.Duration_BaseTime + (long)perDistance));
+        }
     }
 
     public partial class MyMinimalPriceCalculator
