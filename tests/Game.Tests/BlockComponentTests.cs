@@ -393,7 +393,8 @@ namespace Game.Tests
             Assert.Contains("<ModelAssetPath>Models\\Plant.mwm</ModelAssetPath>", MyGameHost.SaveWorldXml());
         }
 
-        /// <summary>J21: a light loads its saved settings held within its definition's ranges, takes the defaults for those not saved (and the colour of a large grid's light), and saves them back.</summary>
+        /// <summary>J21: a light loads its saved settings held within its definition's ranges, takes the defaults for those not saved (and the colour of a large grid's light), and saves them back;
+        /// a value set through its sync (as its terminal actions set it) is read back, and after a reload too.</summary>
         [Fact]
         public void LightingKeepsItsSettingsWithinTheDefinitionsRanges()
         {
@@ -404,10 +405,18 @@ namespace Game.Tests
             Assert.Equal(10f, light.Radius);
             Assert.Equal(1f, light.Falloff);
             Assert.Equal(new Color(255, 255, 222), light.Color);
+            Assert.Equal((1.5f, 40f), (light.Intensity, light.BlinkLength));
+            light.BlinkIntervalSecondsSync.Value = 12;
+            Assert.Equal(12f, light.BlinkIntervalSeconds);
             string saved = MyGameHost.SaveWorldXml();
             Assert.Contains("<Radius>10</Radius>", saved);
             Assert.Contains("<BlinkLength>40</BlinkLength>", saved);
             Assert.Contains("<Intensity>1.5</Intensity>", saved);
+
+            LoadGame();
+            MyGameHost.LoadWorldXml(saved);
+            light = Get<MyFunctionalBlock>(7001).Components.Get<MyLightingComponent>();
+            Assert.Equal((1.5f, 40f, 12f), (light.Intensity, light.BlinkLength, light.BlinkIntervalSeconds));
         }
 
         /// <summary>J21: a block's power storage fills from its sink by 5% of its capacity a second; one that cannot store leaks its definition's share each 100th frame.</summary>

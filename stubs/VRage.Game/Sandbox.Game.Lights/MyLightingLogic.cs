@@ -1,4 +1,4 @@
-// Engine stand-in: the light of a lighting block: its settings, held within the ranges of its definition; offline there is no scene to light, so its lights are none.
+// Engine stand-in: the light of a lighting block: its settings, held within the ranges of its definition and following the values synced to it; offline there is no scene to light, so its lights are none.
 using System;
 using System.Collections.Generic;
 using Sandbox.Game.Entities.Cube;
@@ -19,6 +19,14 @@ namespace Sandbox.Game.Lights
             BlinkIntervalSecondsBounds = definition.BlinkIntervalSeconds;
             BlinkLengthBounds = definition.BlinkLength;
             BlinkOffsetBounds = definition.BlinkOffset;
+            sync.LightColorSync.ValueChanged += _ => Color = sync.LightColorSync;
+            sync.LightRadiusSync.ValueChanged += _ => Radius = sync.LightRadiusSync;
+            sync.LightFalloffSync.ValueChanged += _ => Falloff = sync.LightFalloffSync;
+            sync.IntensitySync.ValueChanged += _ => Intensity = sync.IntensitySync;
+            sync.LightOffsetSync.ValueChanged += _ => Offset = sync.LightOffsetSync;
+            sync.BlinkIntervalSecondsSync.ValueChanged += _ => BlinkIntervalSeconds = sync.BlinkIntervalSecondsSync;
+            sync.BlinkLengthSync.ValueChanged += _ => BlinkLength = sync.BlinkLengthSync;
+            sync.BlinkOffsetSync.ValueChanged += _ => BlinkOffset = sync.BlinkOffsetSync;
         }
 
         public MyBounds RadiusBounds { get; }
