@@ -216,7 +216,7 @@ namespace Game.Tests
         }
 
         /// <summary>J18: a solar food generator block (its shipped container gives it an inventory, an item producer and a solar panel) makes the shipped definition's item once a minute in full sun,
-        /// keeps it in its inventory in the world saved and loaded again, and makes nothing in the dark.</summary>
+        /// keeps it in its inventory in the world saved and loaded again, and makes nothing in the dark or on a shaded grid.</summary>
         [Fact]
         public void SolarFoodGeneratorMakesItsItemInSunlight()
         {
@@ -237,6 +237,9 @@ namespace Game.Tests
             Assert.Equal(1, (int)inventory.GetItemAmount(wheat));
 
             MySector.DirectionToSunNormalized = new VRageMath.Vector3(0, 0, 1);
+            MyGameHost.RunFrames(7200);
+            MySector.DirectionToSunNormalized = new VRageMath.Vector3(0, 0, -1);
+            ((MyCubeGrid)MyEntities.GetEntityById(8901)).IsSolarOccluded = true;
             MyGameHost.RunFrames(7200);
             MySector.DirectionToSunNormalized = new VRageMath.Vector3(0, 1, 0);
             Assert.Equal(1, (int)inventory.GetItemAmount(wheat));
