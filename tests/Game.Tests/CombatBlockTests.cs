@@ -163,7 +163,7 @@ namespace Game.Tests
         public void TerminalPicksThePatternsGunAndSetsItsBreakOffDistance()
         {
             var block = LoadOffensive(3, 1, "", "", Enemies((InRange, 2)), ourBlocks: Gun("Right"));
-            MyGameHost.RunFrames(120);
+            MyGameHost.RunFrames(1);
             var controls = MyTerminalControlFactory.GetControls(typeof(MyOffensiveCombatBlock));
             T Control<T>(string id) where T : ITerminalControl => controls.OfType<T>().Single(c => c.Id == "OffensiveCombatHitAndRun_" + id);
             var weapons = Control<MyTerminalControlListbox<MyOffensiveCombatBlock>>("SelectedWeapons");

@@ -57,7 +57,7 @@ namespace SpaceEngineers.Game.EntityComponents.Blocks
         /// <summary>
         /// The starting value of -1 makes the first read of the cached list always rebuild it.
         /// </summary>
-        long m_lastCacheTime = -1;
+        long m_lastCacheTime = int.MinValue;
         List<MyTerminalBlock> m_cachedAvailableBlocks = new List<MyTerminalBlock>();
         private List<MyTerminalBlock> m_availableBlocks
         {
