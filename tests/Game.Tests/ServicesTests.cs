@@ -43,8 +43,8 @@ namespace Game.Tests
         " + DeskComponents + @"</MyObjectBuilder_CubeBlock>
     </CubeBlocks></Entity>
     <Entity xsi:type=""MyObjectBuilder_CubeGrid""><EntityId>6001</EntityId><DisplayName>Ship</DisplayName><GridSizeEnum>Small</GridSizeEnum><CubeBlocks>
-      <MyObjectBuilder_CubeBlock xsi:type=""MyObjectBuilder_FunctionalBlock""><SubtypeName>Thruster</SubtypeName><EntityId>6002</EntityId><Min><X>0</X><Y>0</Y><Z>0</Z></Min></MyObjectBuilder_CubeBlock>
-      <MyObjectBuilder_CubeBlock xsi:type=""MyObjectBuilder_FunctionalBlock""><SubtypeName>Armor</SubtypeName><EntityId>6003</EntityId><Min><X>1</X><Y>0</Y><Z>0</Z></Min></MyObjectBuilder_CubeBlock>
+      <MyObjectBuilder_CubeBlock xsi:type=""MyObjectBuilder_FunctionalBlock""><SubtypeName>Thruster</SubtypeName><EntityId>6002</EntityId><Owner>7001</Owner><Min><X>0</X><Y>0</Y><Z>0</Z></Min></MyObjectBuilder_CubeBlock>
+      <MyObjectBuilder_CubeBlock xsi:type=""MyObjectBuilder_FunctionalBlock""><SubtypeName>Armor</SubtypeName><EntityId>6003</EntityId><Owner>7001</Owner><Min><X>1</X><Y>0</Y><Z>0</Z></Min></MyObjectBuilder_CubeBlock>
     </CubeBlocks></Entity>
   </SectorObjects>
 </MyObjectBuilder_World>";
@@ -85,7 +85,6 @@ namespace Game.Tests
             MyPlayer player = MySession.Static.Players.CreateNewPlayer(pilot, new MyPlayer.PlayerId(Sync.MyId));
             player.Controller.Player = player;
             m_pilot.ControllerInfo.Controller = player.Controller;
-            m_ship.BigOwners.Add(Player);
             MyBankingSystem.Static.Accounts.Clear();
             MyBankingSystem.Static.Accounts[Player] = new MyAccountInfo { OwnerIdentifier = Player, Balance = balance };
         }

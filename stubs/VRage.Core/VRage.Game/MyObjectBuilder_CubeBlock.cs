@@ -163,6 +163,8 @@ namespace VRage.Game
 
         public bool IsStatic;
 
+        public bool IsNpcSpawnedGrid;
+
         public List<MyObjectBuilder_CubeBlock> CubeBlocks = new List<MyObjectBuilder_CubeBlock>();
 
         /// <summary>The box around the grid's blocks in the grid's space: each block a cell of the grid size centred on its Min.</summary>

@@ -1,4 +1,4 @@
-// Engine stand-in: a block's integrity against its definition's maximum, its deformation and its builder.
+// Engine stand-in: a block's integrity against its definition's maximum, the damage it takes, its deformation and its builder.
 using System.Collections.Generic;
 
 namespace Sandbox.Game.Entities.Cube
@@ -18,6 +18,14 @@ namespace Sandbox.Game.Entities.Cube
 
         public void SetIntegrity_Server(float buildIntegrity, float integrity, MyIntegrityChangeEnum integrityChangeType, long grinderOwner) =>
             ComponentStack.IntegrityRatio = MaxIntegrity > 0f ? integrity / MaxIntegrity : 1f;
+
+        /// <summary>Damage done to the block (by a weapon, a collision or a grinder): its integrity falls by it, and its grid announces the damage and the attacker.</summary>
+        public void DoDamage(float damage, VRage.Utils.MyStringHash damageType, bool sync, VRage.Game.ModAPI.MyHitInfo? hitInfo = null, long attackerId = 0)
+        {
+            if (MaxIntegrity > 0f)
+                ComponentStack.IntegrityRatio = System.Math.Max(0f, ComponentStack.IntegrityRatio - damage / MaxIntegrity);
+            CubeGrid?.RaiseBlockDamaged(this, damage, hitInfo, attackerId);
+        }
     }
 
     public enum MyIntegrityChangeEnum

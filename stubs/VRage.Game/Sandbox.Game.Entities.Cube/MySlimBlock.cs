@@ -21,7 +21,9 @@ namespace Sandbox.Game.Entities.Cube
 
         public Vector3I Max;
 
-        // Whether a block is functional, and who hears when that changes.
+        // Whether a block is functional, and who hears when that changes (its component stack's change is passed on).
+        public MySlimBlock() => ComponentStack.IsFunctionalChanged += () => IsFunctionalChanged?.Invoke(this);
+
         public bool IsFunctional => ComponentStack.IsFunctional;
 
         public event Action<MySlimBlock> IsFunctionalChanged;

@@ -71,6 +71,12 @@ namespace Sandbox.Game.Entities.Cube
         // A terminal block's events of ownership, properties and being opened in the terminal; its name as scripts see it.
         public event Action<MyTerminalBlock> OwnershipChanged;
 
+        protected override void OnOwnershipChanged()
+        {
+            base.OnOwnershipChanged();
+            OwnershipChanged?.Invoke(this);
+        }
+
         public event Action<MyTerminalBlock> PropertiesChanged;
 
         public event Action<MyTerminalBlock, bool> OpenedInTerminal;

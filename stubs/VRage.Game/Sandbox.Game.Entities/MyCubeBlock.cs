@@ -27,7 +27,21 @@ namespace Sandbox.Game.Entities
 
         public Vector3I Position => SlimBlock?.Position ?? Vector3I.Zero;
 
-        public long OwnerId { get; set; }
+        private long m_ownerId;
+
+        /// <summary>The block's owner; a change (a player transfers or takes the block) reaches the block, its terminal and its grid's owners.</summary>
+        public long OwnerId
+        {
+            get => m_ownerId;
+            set
+            {
+                if (m_ownerId == value)
+                    return;
+                m_ownerId = value;
+                OnOwnershipChanged();
+                CubeGrid?.UpdateOwnership();
+            }
+        }
 
         public bool IsFunctional => SlimBlock?.ComponentStack.IsFunctional ?? true;
 
@@ -41,9 +55,9 @@ namespace Sandbox.Game.Entities
             UpdateWorldMatrix();
             BlockDefinition = MyDefinitionManager.Static.GetCubeBlockDefinition(new MyDefinitionId(builder.TypeId, builder.SubtypeId))
                 ?? new MyCubeBlockDefinition { Id = new MyDefinitionId(builder.TypeId, builder.SubtypeId) };
-            EntityId = builder.EntityId != 0 ? builder.EntityId : MyEntityIdentifier.AllocateId();
+            EntityId = builder.EntityId != 0 ? MyEntityIdentifier.MarkIdUsed(builder.EntityId) : MyEntityIdentifier.AllocateId();
             Name = builder.Name;
-            OwnerId = builder.Owner;
+            m_ownerId = builder.Owner;
             Components.InitComponents(BlockDefinition.Id);
             Components.Deserialize(builder.ComponentContainer);
             // As the engine's entity does, its game logic inits with it (a block's builder is not an entity's, so none is passed).

@@ -22,7 +22,19 @@ namespace Sandbox.Game.Entities
 
         public float GridSize => Sandbox.Definitions.MyDefinitionManager.Static.GetCubeSize(GridSizeEnum);
 
-        public bool IsStatic { get; set; }
+        private bool m_isStatic;
+
+        public bool IsStatic
+        {
+            get => m_isStatic;
+            set
+            {
+                if (m_isStatic == value)
+                    return;
+                m_isStatic = value;
+                OnIsStaticChanged?.Invoke(this, value);
+            }
+        }
 
         public HashSet<MySlimBlock> CubeBlocks => m_cubeBlocks;
 
@@ -45,11 +57,12 @@ namespace Sandbox.Game.Entities
             DisplayName = builder.DisplayName;
             GridSizeEnum = builder.GridSizeEnum;
             IsStatic = builder.IsStatic;
+            IsNpcSpawnedGrid = builder.IsNpcSpawnedGrid;
             foreach (MyObjectBuilder_CubeBlock blockBuilder in builder.CubeBlocks)
                 AddBlock(blockBuilder);
         }
 
-        /// <summary>Makes a block from its builder (by its MyCubeBlockType) and places it at its Min.</summary>
+        /// <summary>Makes a block from its builder (by its MyCubeBlockType) and places it at its Min; a running grid announces it.</summary>
         public MySlimBlock AddBlock(MyObjectBuilder_CubeBlock blockBuilder)
         {
             var slim = new MySlimBlock { CubeGrid = this, Position = blockBuilder.Min, Min = blockBuilder.Min, Max = blockBuilder.Min };
@@ -65,8 +78,38 @@ namespace Sandbox.Game.Entities
             PositionComp.LocalAABB = PositionComp.LocalAABB.Include(new BoundingBox((new Vector3(slim.Min.X, slim.Min.Y, slim.Min.Z) - half) * GridSize,
                 (new Vector3(slim.Max.X, slim.Max.Y, slim.Max.Z) + half) * GridSize));
             MyEntities.Add(block, InScene);
+            UpdateOwnership();
+            if (InScene)
+            {
+                OnBlockAdded?.Invoke(slim);
+                m_blockAdded?.Invoke(slim);
+            }
             return slim;
         }
+
+        /// <summary>A block leaves the grid and closes (as grinding it away does); the grid announces it.</summary>
+        public void RemoveBlock(MySlimBlock block)
+        {
+            if (!m_cubeBlocks.Remove(block))
+                return;
+            block.FatBlock?.Close();
+            UpdateOwnership();
+            OnBlockRemoved?.Invoke(block);
+            m_blockRemoved?.Invoke(block);
+        }
+
+        /// <summary>The identities owning blocks of the grid (small owners), and those owning the most of them (big owners).</summary>
+        internal void UpdateOwnership()
+        {
+            var owners = m_cubeBlocks.Where(block => block.FatBlock != null && block.FatBlock.OwnerId != 0).GroupBy(block => block.FatBlock.OwnerId).ToList();
+            SmallOwners.Clear();
+            SmallOwners.AddRange(owners.Select(owner => owner.Key));
+            BigOwners.Clear();
+            BigOwners.AddRange(owners.Where(owner => owner.Count() == owners.Max(o => o.Count())).Select(owner => owner.Key));
+            OnBlockOwnershipChanged?.Invoke(this);
+        }
+
+        internal void RaiseBlockDamaged(MySlimBlock block, float damage, MyHitInfo? hitInfo, long attackerId) => OnGridBlockDamaged?.Invoke(block, damage, hitInfo, attackerId);
 
         public override MyObjectBuilder_EntityBase GetObjectBuilder(bool copy = false)
         {
@@ -74,6 +117,7 @@ namespace Sandbox.Game.Entities
             builder.DisplayName = DisplayName;
             builder.GridSizeEnum = GridSizeEnum;
             builder.IsStatic = IsStatic;
+            builder.IsNpcSpawnedGrid = IsNpcSpawnedGrid;
             foreach (MySlimBlock block in m_cubeBlocks)
             {
                 if (block.FatBlock != null)
@@ -118,7 +162,7 @@ namespace Sandbox.Game.Entities
             return false;
         }
 
-        // What NPC grid claims and encounters follow on a grid: its NPC mark, owners and events (raised by nothing here).
+        // What NPC grid claims and encounters follow on a grid: its NPC mark (saved with it), owners and events.
         public bool IsNpcSpawnedGrid { get; set; }
 
         public List<long> SmallOwners { get; } = new List<long>();
@@ -185,9 +229,11 @@ namespace Sandbox.Game.Entities
 
         public event Action<MyCubeGrid, GridLinkTypeEnum> OnConnectionChanged;
 
-        event Action<IMySlimBlock> IMyCubeGrid.OnBlockAdded { add { } remove { } }
+        private Action<IMySlimBlock> m_blockAdded, m_blockRemoved;
 
-        event Action<IMySlimBlock> IMyCubeGrid.OnBlockRemoved { add { } remove { } }
+        event Action<IMySlimBlock> IMyCubeGrid.OnBlockAdded { add => m_blockAdded += value; remove => m_blockAdded -= value; }
+
+        event Action<IMySlimBlock> IMyCubeGrid.OnBlockRemoved { add => m_blockRemoved += value; remove => m_blockRemoved -= value; }
 
         public bool IsInSameLogicalGroupAs(IMyCubeGrid other) => other == this;
 
@@ -218,7 +264,7 @@ namespace Sandbox.Game.Entities
 
         public Vector3I? RayCastBlocks(Vector3D worldStart, Vector3D worldEnd) => null;
 
-        public float CalculateTotalIntegrity() => 0f;
+        public float CalculateTotalIntegrity() => m_cubeBlocks.Sum(block => block.ComponentStack.IntegrityRatio * block.MaxIntegrity);
 
         public void RayCastCells(Vector3D worldStart, Vector3D worldEnd, System.Collections.Generic.List<Vector3I> outHitPositions) { }
 

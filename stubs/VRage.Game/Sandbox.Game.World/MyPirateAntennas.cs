@@ -1,8 +1,10 @@
-// Engine stand-in: the pirates; they have no identity here.
+// Engine stand-in: the pirates; they are the world's NPC identity.
+using System.Linq;
+
 namespace Sandbox.Game.World
 {
     public partial class MyPirateAntennas
     {
-        public static long GetPiratesId() => 0;
+        public static long GetPiratesId() => MySession.Static.Players.GetNPCIdentities().FirstOrDefault();
     }
 }

@@ -1,8 +1,10 @@
-// Engine stand-in: spawns prefabs: the grids of the prefab's definition (an empty grid without one) at the place asked, then the callbacks run.
+// Engine stand-in: spawns prefabs: the grids of the prefab's definition (an empty grid without one) at the place asked, their blocks owned by the
+// owner handed in (a grid spawned for an NPC identity is NPC-spawned and its claim is tracked), then the callbacks run.
 using System;
 using System.Collections.Generic;
 using Sandbox.Definitions;
 using Sandbox.Game.Entities;
+using Sandbox.Game.Entities.Cube;
 using VRage.Game;
 using VRage.Game.ModAPI;
 using VRageMath;
@@ -22,7 +24,13 @@ namespace Sandbox.Game.World
                 grid.Init(builder);
                 grid.DisplayName = builder.DisplayName ?? prefabName;
                 grid.WorldMatrix = MatrixD.CreateWorld(position, forward, up);
+                foreach (MySlimBlock block in grid.CubeBlocks)
+                    if (ownerId != 0 && block.FatBlock != null)
+                        block.FatBlock.OwnerId = ownerId;
+                grid.IsNpcSpawnedGrid = MySession.Static.Players.IdentityIsNpc(ownerId);
                 MyEntities.Add(grid);
+                if (grid.IsNpcSpawnedGrid)
+                    MySession.Static.NPCGridClaimSystem?.RequestRegisterGrid(grid.EntityId);
                 resultList.Add(grid);
             }
             while (callbacks != null && callbacks.Count > 0)

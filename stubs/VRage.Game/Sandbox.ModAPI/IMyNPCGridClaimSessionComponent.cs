@@ -7,6 +7,8 @@ namespace Sandbox.ModAPI
     {
         void RequestSetFramesElapsed(long gridEntityId, int? elapsed);
 
+        void RequestRegisterGrid(long gridId);
+
         // The claim events of the NPC grid claim system.
         event Action<long> ClaimTimerStarted;
 

@@ -246,10 +246,11 @@ namespace Sandbox
         public static void Reset()
         {
             MySession.Static.IsUnloading = true;
-            foreach (MySessionComponentBase component in MySession.Static.Components)
-                component.UnloadDataInternal();
+            // The entities close first, while the components that follow them are still loaded.
             foreach (MyEntity entity in MyEntities.GetEntities())
                 entity.Close();
+            foreach (MySessionComponentBase component in MySession.Static.Components)
+                component.UnloadDataInternal();
             MyEntities.Clear();
             MySession.Static = new MySession();
             MyDefinitionManager.Static.Clear();

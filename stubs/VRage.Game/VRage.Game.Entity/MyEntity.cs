@@ -67,7 +67,7 @@ namespace VRage.Game.Entity
             if (objectBuilder == null)
                 return;
             SetBuilderType(objectBuilder);
-            EntityId = objectBuilder.EntityId != 0 ? objectBuilder.EntityId : MyEntityIdentifier.AllocateId();
+            EntityId = objectBuilder.EntityId != 0 ? MyEntityIdentifier.MarkIdUsed(objectBuilder.EntityId) : MyEntityIdentifier.AllocateId();
             Name = objectBuilder.Name;
             if (objectBuilder.PositionAndOrientation.HasValue)
                 PositionComp.WorldMatrix = objectBuilder.PositionAndOrientation.Value.GetMatrix();
@@ -124,6 +124,7 @@ namespace VRage.Game.Entity
             if (MarkedForClose)
                 return;
             MarkedForClose = true;
+            OnMarkForClose?.Invoke(this);
             BeforeDelete();
             Closing();
             OnClosing?.Invoke(this);
@@ -238,12 +239,20 @@ namespace VRage.Game.Entity
         }
     }
 
-    /// <summary>Gives new entities unique ids.</summary>
+    /// <summary>Gives new entities unique ids: never one that a loaded world uses.</summary>
     public static class MyEntityIdentifier
     {
         private static long m_lastId = 0x100000;
 
         public static long AllocateId() => System.Threading.Interlocked.Increment(ref m_lastId);
+
+        /// <summary>An id loaded from a world: the ids handed out from now on come after it.</summary>
+        public static long MarkIdUsed(long id)
+        {
+            if (id > m_lastId)
+                m_lastId = id;
+            return id;
+        }
 
         public enum ID_OBJECT_TYPE
         {
