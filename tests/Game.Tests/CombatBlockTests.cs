@@ -80,7 +80,8 @@ namespace Game.Tests
             Assert.Equal(ai.MovementWaypoints[0].Coords, ((MyFlightMovementBlock)MyEntities.GetEntityById(7001)).CurrentWaypoint.Coords);
         }
 
-        /// <summary>J15: the defensive block set to always flee runs from its target to the far side; set never to flee, it keeps still.</summary>
+        /// <summary>J15: the defensive block set to always flee runs from its target to the far side; set never to flee, it keeps still (and drops
+        /// its target once the target's grid closes); set to flee when taking damage, it runs once a block of its grid is damaged.</summary>
         [Fact]
         public void DefensiveBlockFleesFromItsTargetOnlyWhenSetTo()
         {
@@ -98,6 +99,14 @@ namespace Game.Tests
             Assert.Equal(8001, Target(staying).EntityId);
             Assert.False(staying.IsFleeing);
             Assert.Null(staying.CubeGrid.GridSystems.AiBlockSystem.MovementWaypoints);
+            MyEntities.GetEntityById(8000).Close();
+            Assert.Null(Target(staying));
+
+            var hurt = Defensive("WhenTakingDamage");
+            MyGameHost.RunFrames(30);
+            Assert.False(hurt.IsFleeing);
+            hurt.SlimBlock.DoDamage(10, VRage.Utils.MyStringHash.GetOrCompute("Bullet"), true, null, 8001);
+            Assert.True(hurt.IsFleeing);
         }
 
         /// <summary>J15: between an enemy grid of one block and one of six as far away, the search picks the larger under Largest and the smaller under Smallest.</summary>

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using Sandbox;
 using Sandbox.Common.ObjectBuilders;
@@ -14,6 +15,7 @@ using Sandbox.Graphics.GUI;
 using SpaceEngineers.Game.EntityComponents.GameLogic;
 using SpaceEngineers.Game.SessionComponents;
 using VRage.Game;
+using VRage.Game.Entity;
 using VRageMath;
 using Xunit;
 
@@ -40,13 +42,21 @@ namespace Game.Tests
         private MyIdentity m_human;
         private MyCharacter m_character;
 
+        private const long Pirates = 90;
+
         /// <summary>Loads the shipped definitions and the world as the start does; an NPC identity and a player with a character join it.</summary>
         private void Load(string world)
         {
             BlockComponentTests.LoadGame();
             MyGameHost.LoadWorldXml(world);
-            MySession.Static.Players.MarkIdentityAsNPC(MySession.Static.Players.CreateNewIdentity("Pirates").IdentityId);
-            m_human = MySession.Static.Players.CreateNewIdentity("Engineer");
+            Join();
+        }
+
+        /// <summary>The NPC identity (the pirates) and the player with a character join the session.</summary>
+        private void Join()
+        {
+            MySession.Static.Players.MarkIdentityAsNPC(MySession.Static.Players.CreateNewIdentity("Pirates", Pirates).IdentityId);
+            m_human = MySession.Static.Players.CreateNewIdentity("Engineer", 91);
             m_character = new MyCharacter { EntityId = 3001 };
             MyEntities.Add(m_character);
             m_human.ChangeCharacter(m_character);
@@ -173,6 +183,62 @@ namespace Game.Tests
             MyGameHost.RunFrames(10 * 3600);
             Assert.False(grid.IsNpcSpawnedGrid);
             Assert.Null(claims.GetFramesElapsed(5001));
+        }
+
+        /// <summary>Runs a world through the start with the NPC identity and the player joined; the world it saves.</summary>
+        private string Start(string world, int frames)
+        {
+            MyGameHost.Reset();
+            Join();
+            string dir = Directory.CreateTempSubdirectory().FullName;
+            string path = Path.Combine(dir, "World.xml"), saved = Path.Combine(dir, "Saved.xml");
+            File.WriteAllText(path, world);
+            Assert.Equal(0, SpaceEngineers.Start.Program.Main(new[] { path, frames.ToString(), saved }));
+            return File.ReadAllText(saved);
+        }
+
+        /// <summary>J09: a world saved with an encounter whose ids are the next to be handed out (as another run of the start leaves them) runs again: the new encounters get new ids and the loaded grid stays.</summary>
+        [Fact]
+        public void SavedEncounterRunsAgainWithNewEncountersAndKeepsItsGrid()
+        {
+            long next = MyEntityIdentifier.AllocateId() + 1;
+            string grid = $@"<Entity xsi:type=""MyObjectBuilder_CubeGrid""><EntityId>{next + 1}</EntityId><DisplayName>Loaded</DisplayName><GridSizeEnum>Large</GridSizeEnum><ComponentContainer><Components><ComponentData><TypeId>MyGlobalEncounterComponent</TypeId>
+              <Component xsi:type=""MyObjectBuilder_GlobalEncounterComponent""><EncounterId>{next}</EncounterId><SpawnGroupName>Wreck</SpawnGroupName></Component></ComponentData></Components></ComponentContainer></Entity>";
+            Start(string.Format(GlobalWorld, $"<Timers><item><Key>{next}</Key><Value>5</Value></item></Timers>", grid).Replace("<Settings>", "<Settings><GlobalEncounterCap>3</GlobalEncounterCap>"), 3);
+
+            var encounters = MyEntities.GetEntities().OfType<MyCubeGrid>().Select(g => g.Components.Get<MyGlobalEncounterComponent>().EncounterId).ToList();
+            Assert.Equal(3, encounters.Distinct().Count());
+            Assert.Equal("Loaded", MyEntities.GetEntityById(next + 1).DisplayName);
+        }
+
+        /// <summary>
+        /// J09: the shipped encounter spawns owned by the NPC identity and, saved and run again by the start, is still tracked: once the
+        /// host gives one of its blocks to the player (or damages it), its claim countdown starts and cuts the encounter's removal timer to
+        /// the claim limit; at its end the grid is the player's to keep: no longer NPC-spawned and out of the encounter.
+        /// </summary>
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void PlayerClaimsTheShippedEncounterAfterAReload(bool damage)
+        {
+            string world = string.Format(GlobalWorld, "", "").Replace("<NPCGridClaimTimeLimit>10<", "<NPCGridClaimTimeLimit>1<");
+            string saved = Start(world, 61);
+            Assert.Equal(new[] { Pirates }, Grid().BigOwners);
+            Start(saved, 1);
+            MyCubeGrid grid = Grid();
+            long encounterId = grid.Components.Get<MyGlobalEncounterComponent>().EncounterId;
+            Assert.True(grid.IsNpcSpawnedGrid);
+
+            if (damage)
+                grid.CubeBlocks.First().DoDamage(10, VRage.Utils.MyStringHash.GetOrCompute("Bullet"), true);
+            else
+                grid.CubeBlocks.First().FatBlock.OwnerId = m_human.IdentityId;
+            Assert.Equal(1, SavedTimer(encounterId));
+            MyGameHost.RunFrames(3700);
+
+            Assert.False(grid.IsNpcSpawnedGrid);
+            Assert.Null(grid.Components.Get<MyGlobalEncounterComponent>());
+            Assert.False(grid.Closed);
         }
 
         /// <summary>A planet of radius 60 km at the origin, the player's character 1 km above its surface.</summary>

@@ -162,6 +162,21 @@ namespace Game.Tests
             Assert.Equal(new[] { 1 }, slots);
         }
 
+        /// <summary>J13: a controller watching blocks added and removed runs slot 0 when the host builds a block on its grid and slot 1 when it grinds one away.</summary>
+        [Fact]
+        public void BlockAddedAndRemovedEventFiresWhenTheHostChangesTheGrid()
+        {
+            var (block, slots) = LoadController(2, false, false);
+            var ground = Get<MyFunctionalBlock>(5005);
+
+            block.CubeGrid.AddBlock(new VRage.Game.MyObjectBuilder_FunctionalBlock { Min = new VRageMath.Vector3I(0, 1, 0) });
+            block.CubeGrid.RemoveBlock(ground.SlimBlock);
+
+            Assert.Equal(new[] { 0, 1 }, slots);
+            Assert.True(ground.Closed);
+            Assert.DoesNotContain(ground.SlimBlock, block.CubeGrid.CubeBlocks);
+        }
+
         /// <summary>A yes/no event (blocks switched on or off) fires slot 0 when a watched block turns on and slot 1 when it turns off.</summary>
         [Fact]
         public void OnOffEventFiresWhenAWatchedBlockChangesState()

@@ -15,6 +15,7 @@ using Sandbox.Game.World;
 using Sandbox.Graphics.GUI;
 using SpaceEngineers.Game.GUI;
 using SpaceEngineers.Game.EntityComponents.Blocks;
+using Sandbox.Game.EntityComponents.Interfaces;
 using VRage.Game;
 using VRage.Game.Entity.UseObject;
 using Xunit;
@@ -220,8 +221,40 @@ namespace Game.Tests
             Assert.True(m_ship.Closed);
         }
 
+        /// <summary>
+        /// J19, J10: the ship's owner is whoever owns its blocks: its player gets a repair and a salvage quote and may store it; once a
+        /// stranger takes its blocks, the player gets neither, may not store it and no longer sees it listed.
+        /// </summary>
         [Fact]
-        public void SalvageIsRefusedForAnotherOwnersGridOrAChangedGrid()
+        public void ServicesAndStorageFollowTheOwnerOfTheShipsBlocks()
+        {
+            Load();
+            var repair = Service<MyRepairServiceComponent>();
+            var salvage = Service<MySalvageServiceComponent>();
+            Block("Thruster").ComponentStack.IntegrityRatio = 0.5f;
+            MyObjectBuilder_SalvageServiceQuote offer = null;
+            MyGridStorageRequestResult? storage = null;
+            void Ask()
+            {
+                salvage.RequestQuote(q => offer = q, 6001);
+                Service<MyGridsStorageEntityComponent>().ValidateGridToStore(6001, (id, result) => storage = result);
+            }
+
+            Ask();
+            MyObjectBuilder_ServiceQuoteData quote = Quote(repair, 6001);
+            Assert.Equal((1, false, MyGridStorageRequestResult.None), (quote.DamagedBlocks, offer.Failed, storage));
+
+            foreach (MySlimBlock block in m_ship.CubeBlocks)
+                block.FatBlock.OwnerId = 9999;
+            Ask();
+            Assert.Equal((true, MyGridStorageRequestResult.NotAuthorized), (offer.Failed, storage));
+            Assert.Equal(RepairResult.Error, Repair(repair, Quote(repair, 6001)));
+            repair.RequestGrids((list, station) => Assert.Empty(list));
+            Assert.Equal(1000, Balance);
+        }
+
+        [Fact]
+        public void SalvageIsRefusedForAChangedGrid()
         {
             Load();
             var salvage = Service<MySalvageServiceComponent>();
@@ -232,10 +265,6 @@ namespace Game.Tests
             salvage.RequestAcceptOffer(done => accepted = done, quote);
             Assert.False(accepted);
             Assert.False(m_ship.Closed);
-
-            m_ship.BigOwners[0] = 9999;
-            salvage.RequestQuote(q => quote = q, 6001);
-            Assert.True(quote.Failed);
             Assert.Equal(1000, Balance);
         }
 
