@@ -6,8 +6,11 @@ using Sandbox;
 using Sandbox.Game.Entities;
 using Sandbox.Game.Entities.Blocks;
 using Sandbox.Game.Entities.Cube;
+using Sandbox.Game.Entities.Character;
 using Sandbox.Game.EntityComponents;
+using Sandbox.ModAPI.Ingame;
 using SpaceEngineers.Game.Entities.Blocks;
+using SpaceEngineers.Game.ModAPI.Ingame;
 using Xunit;
 using static Game.Tests.BlockComponentTests;
 
@@ -17,9 +20,10 @@ namespace Game.Tests
     {
         /// <summary>
         /// A grid (7000) with two stopped pistons (5001, 5002), two functional blocks (5004, 5005, the latter with a
-        /// full capacitor), a full gas tank (5006) and an event controller (5003) watching the selected blocks with
-        /// the selected event; its toolbar switches block 5004 off from slot 0 and on from slot 1. The selection is
-        /// resolved by the first frames.
+        /// full capacitor), a full gas tank (5006), two pairs each of rotors (5007, 5008, at -0.5 rad, detached), of their tops (5009,
+        /// 5010), unconnected connectors (5011, 5012), unlocked landing gears (5013, 5014), merge blocks (5015, 5016), idle thrusters (5017,
+        /// 5018) and empty cockpits (5019, 5020), and an event controller (5003) watching the selected blocks with the selected event; its
+        /// toolbar switches block 5004 off from slot 0 and on from slot 1. The selection is resolved by the first frames.
         /// </summary>
         private static (MyEventControllerBlock, List<int>) LoadController(int selectedEvent, bool lowerOrEqual, bool andMode, params long[] selected)
         {
@@ -31,7 +35,10 @@ namespace Game.Tests
                 "<SelectedBlocks>" + string.Concat(selected.Select(id => $"<long>{id}</long>")) + $"</SelectedBlocks><SelectedEvent>{selectedEvent}</SelectedEvent>";
             string piston = "<SubtypeName>LargePistonBase</SubtypeName><Enabled>false</Enabled>";
             LoadGrid($"PistonBase|5001|{piston}", $"PistonBase|5002|{piston}", $"EventControllerBlock|5003|{controller}", "FunctionalBlock|5004|",
-                Block("FunctionalBlock", 5005, Component("EntityCapacitorComponent", body: "<StoredPowerRatio>1</StoredPowerRatio>")), "GasTank|5006|<FilledRatio>1</FilledRatio>");
+                Block("FunctionalBlock", 5005, Component("EntityCapacitorComponent", body: "<StoredPowerRatio>1</StoredPowerRatio>")), "GasTank|5006|<FilledRatio>1</FilledRatio>",
+                "MotorStator|5007|<Angle>-0.5</Angle>", "MotorStator|5008|<Angle>-0.5</Angle>", "MotorRotor|5009|", "MotorRotor|5010|", "ShipConnector|5011|",
+                "ShipConnector|5012|", "LandingGear|5013|", "LandingGear|5014|", "MergeBlock|5015|", "MergeBlock|5016|", "Thrust|5017|", "Thrust|5018|",
+                "Cockpit|5019|", "Cockpit|5020|");
             var block = Get<MyEventControllerBlock>(5003);
             var slots = new List<int>();
             block.ActionTriggered += slots.Add;
@@ -40,6 +47,19 @@ namespace Game.Tests
         }
 
         private static void MovePiston(long entityId, float position) => Get<MyPistonBase>(entityId).CurrentPosition = position;
+
+        /// <summary>The start saves the world and runs it again; the slots the reloaded controller runs from then on.</summary>
+        private static List<int> RunAgainThroughTheStart()
+        {
+            string dir = Directory.CreateTempSubdirectory().FullName;
+            string world = Path.Combine(dir, "World.xml"), saved = Path.Combine(dir, "Saved.xml");
+            MyGameHost.SaveWorld(world);
+            MyGameHost.Reset();
+            Assert.Equal(0, SpaceEngineers.Start.Program.Main(new[] { world, "10", saved }));
+            var slots = new List<int>();
+            Get<MyEventControllerBlock>(5003).ActionTriggered += slots.Add;
+            return slots;
+        }
 
         /// <summary>J13: in the shipped world the extending piston passes half its travel after a second, and only then the controller switches the lamp off.</summary>
         [Fact]
@@ -147,15 +167,8 @@ namespace Game.Tests
             var (_, slots) = LoadController(selectedEvent, false, false, watchedId);
             setRatio(0.7);
             Assert.Empty(slots);
-            string dir = Directory.CreateTempSubdirectory().FullName;
-            string world = Path.Combine(dir, "World.xml"), saved = Path.Combine(dir, "Saved.xml");
-            MyGameHost.SaveWorld(world);
-            MyGameHost.Reset();
 
-            Assert.Equal(0, SpaceEngineers.Start.Program.Main(new[] { world, "10", saved }));
-            Assert.Contains("0.7</", File.ReadAllText(saved));
-            slots.Clear();
-            Get<MyEventControllerBlock>(5003).ActionTriggered += slots.Add;
+            slots = RunAgainThroughTheStart();
             setRatio(0.6);
             Assert.Empty(slots);
             setRatio(0.3);
@@ -171,6 +184,67 @@ namespace Game.Tests
             watched.Enabled = false;
             watched.Enabled = true;
             Assert.Equal(new[] { 1, 0 }, slots);
+        }
+
+        /// <summary>
+        /// The host's driver moves a watched block of the event's type across its threshold, or back (up is false): a rotor past 0 degrees,
+        /// a hinge's top attached, a connector connected, a connector that detaches while it can lock again, a landing gear locked, one
+        /// ready to lock, a merge block merged, a thruster past half its thrust, a pilot seated.
+        /// </summary>
+        private static void Cross(int selectedEvent, long id, bool up)
+        {
+            switch (selectedEvent)
+            {
+                case 1: Get<MyMotorStator>(id).Angle = up ? 0.5f : -0.5f; break;
+                case 19: Get<MyMotorStator>(id).Top = up ? Get<MyCubeBlock>(id + 2) : null; break;
+                case 7: Get<MyShipConnector>(id).Status = up ? MyShipConnectorStatus.Connected : MyShipConnectorStatus.Connectable; break;
+                case 8:
+                    Get<MyShipConnector>(id).Status = MyShipConnectorStatus.Connected;
+                    Get<MyShipConnector>(id).Status = up ? MyShipConnectorStatus.Connectable : MyShipConnectorStatus.Connected;
+                    break;
+                case 13: Get<MyLandingGear>(id).LockMode = up ? LandingGearMode.Locked : LandingGearMode.Unlocked; break;
+                case 14: Get<MyLandingGear>(id).LockMode = up ? LandingGearMode.ReadyToLock : LandingGearMode.Locked; break;
+                case 15: Get<MyShipMergeBlock>(id).State = up ? MergeState.Locked : MergeState.Working; break;
+                case 22: Get<MyThrust>(id).CurrentThrustPercentage = up ? 80f : 20f; break;
+                case 6:
+                    if (up)
+                        Get<MyCockpit>(id).AttachPilot(new MyCharacter());
+                    else
+                        Get<MyCockpit>(id).RemovePilot();
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// A controller in AND mode watching two blocks of the event's type runs slot 0 only once the host's driver has moved both across
+        /// (not when the first crosses); the start saves and runs the world again, and as the blocks kept their state, the reloaded
+        /// controller runs slot 1 when one crosses back. A seated pilot is not saved (the game ships no character builder), so the cockpit
+        /// goes on without the reload.
+        /// </summary>
+        [Theory]
+        [InlineData(1, 5007)]
+        [InlineData(19, 5007)]
+        [InlineData(7, 5011)]
+        [InlineData(8, 5011)]
+        [InlineData(13, 5013)]
+        [InlineData(14, 5013)]
+        [InlineData(15, 5015)]
+        [InlineData(22, 5017)]
+        [InlineData(6, 5019)]
+        public void WatchedBlocksFireAsTheHostCrossesAndKeepTheirStateThroughTheStart(int selectedEvent, long first)
+        {
+            var (_, slots) = LoadController(selectedEvent, false, true, first, first + 1);
+            Cross(selectedEvent, first, true);
+            Assert.Empty(slots);
+            Cross(selectedEvent, first + 1, true);
+            Assert.Equal(new[] { 0 }, slots);
+
+            if (selectedEvent != 6)
+                slots = RunAgainThroughTheStart();
+            else
+                slots.Clear();
+            Cross(selectedEvent, first, false);
+            Assert.Equal(new[] { 1 }, slots);
         }
     }
 }

@@ -1,17 +1,20 @@
-// Engine stand-in: a cockpit, by its definition pressurized or not.
+// Engine stand-in: a cockpit, by its definition pressurized or not; a terminal block whose pilot sits (AttachPilot) and leaves (RemovePilot),
+// each raising the change of its occupancy.
 using Sandbox.Definitions;
 using Sandbox.Game.Entities.Character;
 using Sandbox.Game.Entities.Cube;
 using Sandbox.Game.World;
+using Sandbox.ModAPI;
 using VRage.Game;
 using VRage.Game.Entity;
+using VRage.Game.ModAPI;
 using VRage.Utils;
 using VRageMath;
 
 namespace Sandbox.Game.Entities
 {
     [MyCubeBlockType(typeof(MyObjectBuilder_Cockpit))]
-    public partial class MyCockpit : MyCubeBlock, IMyControllableEntity
+    public partial class MyCockpit : MyTerminalBlock, IMyControllableEntity, IMyCockpit
     {
         public new MyCockpitDefinition BlockDefinition => base.BlockDefinition as MyCockpitDefinition ?? new MyCockpitDefinition();
 
@@ -27,19 +30,34 @@ namespace Sandbox.Game.Entities
         // A cockpit's pilot: a character sits in it (its parent) until removed.
         public MyCharacter Pilot { get; private set; }
 
+        // The pilot who left last.
+        public MyCharacter LastPilot { get; private set; }
+
+        IMyCharacter IMyCockpit.Pilot => Pilot;
+
+        IMyCharacter IMyCockpit.LastPilot => LastPilot;
+
+        public event System.Action<IMyCockpit> IsOccupiedChanged;
+
         public void AttachPilot(MyCharacter pilot, bool storeOriginalPilotWorld = true, bool calledFromInit = false, bool merged = false) => AttachPilot(pilot, 0, storeOriginalPilotWorld, calledFromInit, merged);
 
         public void AttachPilot(MyCharacter pilot, int seed, bool storeOriginalPilotWorld, bool calledFromInit, bool merged)
         {
             Pilot = pilot;
             pilot.Parent = this;
+            pilot.UsingEntity = this;
+            IsOccupiedChanged?.Invoke(this);
         }
 
         public void RemovePilot()
         {
-            if (Pilot != null)
-                Pilot.Parent = null;
+            if (Pilot == null)
+                return;
+            Pilot.Parent = null;
+            Pilot.UsingEntity = null;
+            LastPilot = Pilot;
             Pilot = null;
+            IsOccupiedChanged?.Invoke(this);
         }
 
         public bool HasLineOfSightToDetector(Vector3D position) => true;

@@ -1,3 +1,4 @@
+// Engine stand-in: the mod interface of a merge block.
 using System;
 using Sandbox.ModAPI;
 using SpaceEngineers.Game.ModAPI.Ingame;
