@@ -189,7 +189,7 @@ namespace Game.Tests
         /// <summary>
         /// The host's driver moves a watched block of the event's type across its threshold, or back (up is false): a rotor past 0 degrees,
         /// a hinge's top attached, a connector connected, a connector that detaches while it can lock again, a landing gear locked, one
-        /// ready to lock, a merge block merged, a thruster past half its thrust, a pilot seated.
+        /// ready to lock, a merge block merged, a thruster past half its thrust, a pilot seated, a seated pilot's locked target past 1000 m.
         /// </summary>
         private static void Cross(int selectedEvent, long id, bool up)
         {
@@ -212,14 +212,24 @@ namespace Game.Tests
                     else
                         Get<MyCockpit>(id).RemovePilot();
                     break;
+                case 9:
+                    var cockpit = Get<MyCockpit>(id);
+                    if (cockpit.Pilot == null)
+                    {
+                        var pilot = new MyCharacter();
+                        pilot.Components.Add(new MyTargetLockingComponent());
+                        cockpit.AttachPilot(pilot);
+                    }
+                    cockpit.Pilot.Components.Get<MyTargetLockingComponent>().DistanceToLockedTarget = up ? 1500f : 500f;
+                    break;
             }
         }
 
         /// <summary>
         /// A controller in AND mode watching two blocks of the event's type runs slot 0 only once the host's driver has moved both across
         /// (not when the first crosses); the start saves and runs the world again, and as the blocks kept their state, the reloaded
-        /// controller runs slot 1 when one crosses back. A seated pilot is not saved (the game ships no character builder), so the cockpit
-        /// goes on without the reload.
+        /// controller runs slot 1 when one crosses back. A seated pilot is not saved (the game ships no character builder), so the cockpits
+        /// go on without the reload.
         /// </summary>
         [Theory]
         [InlineData(1, 5007)]
@@ -231,6 +241,7 @@ namespace Game.Tests
         [InlineData(15, 5015)]
         [InlineData(22, 5017)]
         [InlineData(6, 5019)]
+        [InlineData(9, 5019)]
         public void WatchedBlocksFireAsTheHostCrossesAndKeepTheirStateThroughTheStart(int selectedEvent, long first)
         {
             var (_, slots) = LoadController(selectedEvent, false, true, first, first + 1);
@@ -239,7 +250,7 @@ namespace Game.Tests
             Cross(selectedEvent, first + 1, true);
             Assert.Equal(new[] { 0 }, slots);
 
-            if (selectedEvent != 6)
+            if (selectedEvent != 6 && selectedEvent != 9)
                 slots = RunAgainThroughTheStart();
             else
                 slots.Clear();
