@@ -206,6 +206,45 @@ namespace Game.Tests
             Assert.Equal(leads, ai.MovementWaypoints.Single().Coords.Z > 100);
         }
 
+        /// <summary>
+        /// The host moving our grid onto its waypoint: the autopilot mission's course moves on to its next waypoint; hit and run, at its
+        /// attack point short of a static target (still outside the break-off distance), turns to run through and retreats.
+        /// </summary>
+        [Fact]
+        public void ReachingTheWaypointAdvancesTheCourseAndTurnsHitAndRunAway()
+        {
+            BlockComponentTests.LoadGame();
+            string waypoints = string.Concat(new[] { ("First", 100), ("Second", 200) }.Select(w =>
+                $"<MyObjectBuilder_AutopilotWaypoint><Coords><X>{w.Item2}</X><Y>0</Y><Z>0</Z></Coords><Name>{w.Item1}</Name></MyObjectBuilder_AutopilotWaypoint>"));
+            MyGameHost.LoadWorldXml("<MyObjectBuilder_World xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\"><SectorObjects>" + Grid(7000, Vector3D.Zero,
+                Block("FlightMovementBlock", 7001, 1, Component("AiBlockComponent", "", "Movement") + Component("AutopilotComponent") + Component("AiBlockPowerComponent")),
+                Block("BasicMissionBlock", 7002, 1, Component("AiBlockComponent", "", "Basic") + Component("BasicMissionAutopilot", $"<Mode>2</Mode><Waypoints>{waypoints}</Waypoints>") +
+                    Component("AiBlockPowerComponent"), "<SelectedMission>1</SelectedMission>")) + "</SectorObjects></MyObjectBuilder_World>");
+            var flight = (MyFlightMovementBlock)MyEntities.GetEntityById(7001);
+            var reached = new List<string>();
+            flight.OnWaypointReached += (_, waypoint) => reached.Add(waypoint.Name);
+            MyGameHost.RunFrames(10);
+            Assert.Equal("First", flight.CurrentWaypoint.Name);
+
+            flight.CubeGrid.PositionComp.SetPosition(new Vector3D(100, 0, 0));
+            MyGameHost.RunFrames(10);
+
+            Assert.Equal("Second", flight.CurrentWaypoint.Name);
+            Assert.Equal(new[] { "First" }, reached);
+
+            var block = LoadOffensive(3, 1, "", "", Grid(8000, Enemy, Block("FunctionalBlock", 8001, 2, "")).Replace("<CubeBlocks>", "<IsStatic>true</IsStatic><CubeBlocks>"));
+            var hitAndRun = block.Components.Get<MyOffensiveCombatHitAndRun>();
+            MyGameHost.RunFrames(30);
+            Vector3D attackPoint = block.CubeGrid.GridSystems.AiBlockSystem.MovementWaypoints.Single().Coords;
+            Assert.InRange(Enemy.X - attackPoint.X, 250, 260);
+            Assert.True(hitAndRun.IsMovingToTarget);
+
+            block.CubeGrid.PositionComp.SetPosition(attackPoint - new Vector3D(10, 0, 0));
+            MyGameHost.RunFrames(1);
+
+            Assert.True(hitAndRun.IsMovingAwayFromTarget);
+        }
+
         /// <summary>The search leaves our own grids alone, and neutral ones too unless neutrals are among its targets.</summary>
         [Fact]
         public void SearchTargetsNeutralGridsOnlyWhenAllowed()

@@ -1,5 +1,5 @@
 // Engine stand-in: the autopilot of a flight block. It keeps the waypoints it is given, which one it flies to, its
-// settings and the task blocks' hooks; flying itself (thrust, gyros, physics) is not simulated.
+// settings and the task blocks' hooks, and sees when its grid reaches a waypoint; flying itself (thrust, gyros, physics) is not simulated.
 using System;
 using System.Collections.Generic;
 using Sandbox.Common.ObjectBuilders;
@@ -16,7 +16,7 @@ namespace Sandbox.Game.EntityComponents
     [MyComponentBuilder(typeof(MyObjectBuilder_AutopilotComponent), true)]
     public partial class MyAutopilotComponent : MyEntityComponentBase
     {
-        private int m_currentWaypointIndex = -1;
+        private int m_currentWaypointIndex = -1, m_step = 1;
 
         public Sync<bool, SyncDirection.FromServer> AutoPilotEnabled { get; } = new Sync<bool, SyncDirection.FromServer>();
         public List<MyAutopilotWaypoint> Waypoints { get; } = new List<MyAutopilotWaypoint>();
@@ -66,7 +66,7 @@ namespace Sandbox.Game.EntityComponents
             set => CurrentWaypointIndex = value == null ? -1 : Waypoints.IndexOf(value);
         }
 
-        /// <summary>How much larger than the grid's cell the sphere around a waypoint is in which it counts as reached.</summary>
+        /// <summary>The radius (per unit of a waypoint's distance precision) of the sphere around a waypoint in which it counts as reached.</summary>
         public static double GetDestinationTriggerSphereScaleFactor(MyCubeSize gridSize) => gridSize == MyCubeSize.Large ? 2.5 : 0.5;
 
         public void SetAutoPilotEnabled(bool enabled) => AutoPilotEnabled.Value = enabled;
@@ -81,6 +81,7 @@ namespace Sandbox.Game.EntityComponents
             Waypoints.Clear();
             if (waypoints != null)
                 Waypoints.AddRange(waypoints);
+            m_step = 1;
             CurrentWaypointIndex = continueOnCurrentCourse && current != null && Waypoints.Contains(current) ? Waypoints.IndexOf(current) : (Waypoints.Count > 0 ? 0 : -1);
         }
 
@@ -125,11 +126,26 @@ namespace Sandbox.Game.EntityComponents
         public void AddedToScene() { }
         public void UpdateOnceBeforeFrame() { }
         public void UpdateAfterSimulation10() { }
-        /// <summary>A steering step: while on, the autopilot asks where it looks (its look-at hook), as it turns to it; it flies nothing.</summary>
+        /// <summary>
+        /// A steering step: while on, the autopilot asks where it looks (its look-at hook), as it turns to it; it flies nothing. With its
+        /// block inside the current waypoint's trigger sphere it takes the next waypoint (one way: none after the last; circle: the first
+        /// again; patrol: back along the course) and tells its flight block and its grid's AI blocks that the waypoint is reached.
+        /// </summary>
         public void UpdateAutopilot()
         {
-            if (AutoPilotEnabled)
-                GetCurrentLookVector();
+            if (!AutoPilotEnabled)
+                return;
+            GetCurrentLookVector();
+            MyAutopilotWaypoint reached = CurrentWaypoint;
+            MyCubeGrid grid = (Entity as MyCubeBlock)?.CubeGrid;
+            if (reached == null || grid == null || Vector3D.Distance(ReferencePosition, reached.Coords) > GetDestinationTriggerSphereScaleFactor(grid.GridSizeEnum) * reached.DistancePrecisionMultiplier)
+                return;
+            int next = CurrentWaypointIndex + m_step;
+            if ((next < 0 || next >= Waypoints.Count) && FlightMode == FlightMode.Patrol && Waypoints.Count > 1)
+                next = CurrentWaypointIndex + (m_step = -m_step);
+            CurrentWaypointIndex = next >= 0 && next < Waypoints.Count ? next : FlightMode == FlightMode.Circle ? 0 : -1;
+            OnWaypointReached?.Invoke(reached);
+            grid.GridSystems.AiBlockSystem.RaiseMovementWaypointReached(reached);
         }
     }
 }

@@ -90,6 +90,8 @@ namespace Sandbox.Game.GameSystems
         }
 
         public void SetMovementWaypoint(MyAutopilotWaypoint waypoint) => MovementWaypointReceived?.Invoke(waypoint);
+        /// <summary>The grid's autopilot reached the waypoint (and took the next one).</summary>
+        public void RaiseMovementWaypointReached(MyAutopilotWaypoint waypoint) => MovementWaypointReached?.Invoke(waypoint);
         public void UpdateMovementWaypointMatrix(MatrixD matrix) => MovementWaypointMatrixChanged?.Invoke(matrix);
         public void SetMovementFlightMode(FlightMode mode) { MovementFlightMode = mode; MovementFlightModeChanged?.Invoke(mode); }
         public void SetLookAtPosition(Vector3D? position) { LookAtPosition = position; LookAtPositionChanged?.Invoke(position); }

@@ -39,7 +39,10 @@ namespace VRage.Game.Components
 
         public void SetWorldMatrix(ref MatrixD worldMatrix, object source = null, bool forceUpdate = false) => WorldMatrix = worldMatrix;
 
-        public BoundingBoxD WorldAABB { get; set; }
+        private BoundingBoxD? m_worldAABB;
+
+        /// <summary>The entity's box in the world: its local box as its world matrix places it (unless a world or a test sets it).</summary>
+        public BoundingBoxD WorldAABB { get => m_worldAABB ?? new MyOrientedBoundingBoxD(LocalAABB, WorldMatrix).GetAABB(); set => m_worldAABB = value; }
 
         public MatrixD WorldMatrixInvScaled => MatrixD.Invert(WorldMatrix);
 
