@@ -78,6 +78,20 @@ namespace Game.Tests
             Assert.Contains($"<EncounterId>{encounter.EncounterId}</EncounterId>", MyGameHost.SaveWorldXml());
         }
 
+        /// <summary>A player who joins after the global encounter spawned gets its marker too.</summary>
+        [Fact]
+        public void PlayerJoiningAfterTheEncounterSpawnedGetsItsMarker()
+        {
+            Load(string.Format(GlobalWorld, "", ""));
+            MyGameHost.RunFrames(1);
+
+            MyIdentity late = MySession.Static.Players.CreateNewIdentity("Latecomer");
+            MySession.Static.Players.CreateNewPlayer(late, new MyPlayer.PlayerId(2));
+
+            MyGps gps = MySession.Static.Gpss.GetGpsByEntityId(late.IdentityId, Grid().EntityId);
+            Assert.Equal(Grid().PositionComp.GetPosition(), gps.Coords);
+        }
+
         /// <summary>J08: the shipped global encounter gets the contract trigger its spawn group names; the player flying to it gets the haul contract.</summary>
         [Fact]
         public void PlayerReachingTheShippedEncounterGetsItsHaulContract()

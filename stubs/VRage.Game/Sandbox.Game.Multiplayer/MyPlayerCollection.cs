@@ -23,11 +23,14 @@ namespace Sandbox.Game.Multiplayer
             return identity;
         }
 
+        /// <summary>A player joins with the identity; the first time a real player (serial 0, not a bot) has it, it is a real player's new identity.</summary>
         public MyPlayer CreateNewPlayer(MyIdentity identity, MyPlayer.PlayerId id)
         {
             var player = new MyPlayer { Id = id, Identity = identity };
             m_players[id] = player;
             PlayersChanged?.Invoke(true, id);
+            if (id.SerialId == 0 && m_realPlayerIdentities.Add(identity.IdentityId))
+                RealPlayerIdentityCreated?.Invoke(identity.IdentityId);
             return player;
         }
 
@@ -52,7 +55,7 @@ namespace Sandbox.Game.Multiplayer
         public bool IsPlayerOnline(long identityId) => TryGetPlayer(identityId) != null;
 
         // Looking players up, counting the humans, and the identities that NPCs own.
-        private readonly HashSet<long> m_npcIdentities = new HashSet<long>();
+        private readonly HashSet<long> m_npcIdentities = new HashSet<long>(), m_realPlayerIdentities = new HashSet<long>();
 
         public event Action<long> RealPlayerIdentityCreated;
 
