@@ -72,10 +72,9 @@ namespace Game.Tests
             MySession.Static.RegisterComponent(m_economy);
             m_economy.EconomyDefinition.ReputationFriendlyMin = 500;
             m_economy.EconomyDefinition.ReputationFriendlyMax = 1500;
-            m_zone = new MySafeZone { EntityId = 5100 };
+            m_zone = new MySafeZone { EntityId = 5100, Radius = MyFactionStation.SAFEZONE_SIZE };
             MyEntities.Add(m_zone);
             MyEntities.TryGetEntityById(6001, out m_ship);
-            m_zone.GridsInside.Add(m_ship);
             var faction = new MyFaction { FactionId = Faction };
             faction.Stations.Add(new MyStation { Id = 1, FactionId = Faction, StationEntityId = 5001, SafeZoneEntityId = m_zone.EntityId });
             MySession.Static.Factions.Factions[Faction] = faction;
@@ -172,7 +171,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void RepairIsRefusedWithoutMoneyForAChangedQuoteAndOutsideTheSafeZone()
+        public void RepairIsRefusedWithoutMoneyOrForAChangedQuote()
         {
             Load(balance: 50);
             var repair = Service<MyRepairServiceComponent>();
@@ -187,12 +186,33 @@ namespace Game.Tests
             Assert.Equal(RepairResult.Success, Repair(repair, Quote(repair, 6001)));
             Assert.Equal(RepairResult.Error, Repair(repair, quote));
             Assert.Equal(900, Balance);
+        }
+
+        /// <summary>
+        /// The station's safe zone holds the world's grids within its radius: a hauler the world parks inside is listed and its repair
+        /// goes through; once the host has moved it out of the zone it is neither listed nor repaired.
+        /// </summary>
+        [Fact]
+        public void SafeZoneHoldsTheGridsWithinItsRadius()
+        {
+            BlockComponentTests.LoadGame();
+            MyGameHost.LoadWorldXml(World.Replace(DeskComponents, "").Replace("<EntityId>6001</EntityId><DisplayName>Ship</DisplayName>",
+                "<EntityId>6001</EntityId><PositionAndOrientation><Position><X>300</X><Y>0</Y><Z>0</Z></Position><Forward><Z>-1</Z></Forward><Up><Y>1</Y></Up></PositionAndOrientation><DisplayName>Hauler</DisplayName>"));
+            JoinStation(1000);
+            var repair = Service<MyRepairServiceComponent>();
+            Block("Thruster").ComponentStack.IntegrityRatio = 0.5f;
+
+            List<MyObjectBuilder_ServiceGridData> grids = null;
+            repair.RequestGrids((list, station) => grids = list);
+            Assert.Equal("Hauler", grids.Single().GridName);
+            Assert.Equal(RepairResult.Success, Repair(repair, Quote(repair, 6001)));
 
             Block("Thruster").ComponentStack.IntegrityRatio = 0.5f;
-            quote = Quote(repair, 6001);
-            m_zone.GridsInside.Clear();
+            MyObjectBuilder_ServiceQuoteData quote = Quote(repair, 6001);
+            m_ship.PositionComp.SetPosition(new VRageMath.Vector3D(MyFactionStation.SAFEZONE_SIZE + 100, 0, 0));
+            repair.RequestGrids((list, station) => grids = list);
+            Assert.Empty(grids);
             Assert.Equal(RepairResult.Error, Repair(repair, quote));
-            repair.RequestGrids((list, station) => Assert.Empty(list));
             Assert.Equal(900, Balance);
         }
 
