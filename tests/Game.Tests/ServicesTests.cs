@@ -189,6 +189,27 @@ namespace Game.Tests
         }
 
         /// <summary>
+        /// A repair that completes a non-functional block needs its builder's PCU left: the world's total less what the blocks the
+        /// builder built cost (here the ship's two). It goes through within the world's PCU and is refused, charging nothing, past it.
+        /// </summary>
+        [Theory]
+        [InlineData(2, RepairResult.Success, 900)]
+        [InlineData(1, RepairResult.NotEnoughPCU, 1000)]
+        public void RepairOfANonFunctionalBlockNeedsItsBuildersPCU(int totalPCU, RepairResult result, long balance)
+        {
+            BlockComponentTests.LoadGame();
+            MyGameHost.LoadWorldXml(World.Replace(DeskComponents, "").Replace("<Settings />", $"<Settings><TotalPCU>{totalPCU}</TotalPCU></Settings>")
+                .Replace("</Min></MyObjectBuilder_CubeBlock>", $"</Min><BuiltBy>{Player}</BuiltBy></MyObjectBuilder_CubeBlock>"));
+            JoinStation(1000);
+            var repair = Service<MyRepairServiceComponent>();
+            Block("Thruster").ComponentStack.IsFunctional = false;
+            Block("Thruster").ComponentStack.IntegrityRatio = 0.5f;
+
+            Assert.Equal(result, Repair(repair, Quote(repair, 6001)));
+            Assert.Equal(balance, Balance);
+        }
+
+        /// <summary>
         /// The station's safe zone holds the world's grids within its radius: a hauler the world parks inside is listed and its repair
         /// goes through; once the host has moved it out of the zone it is neither listed nor repaired.
         /// </summary>

@@ -33,6 +33,8 @@ namespace VRage.Game
 
         public long Owner;
 
+        public long BuiltBy;
+
         public MyObjectBuilder_ComponentContainer ComponentContainer;
 
         public struct MySubBlockId

@@ -20,11 +20,11 @@ namespace Sandbox.Definitions
         // The block's emissive colour preset.
         public MyStringHash EmissiveColorPreset;
 
-        // The block's integrity and the PCU it costs (a block under construction costs one).
+        // The block's integrity and the PCU it costs (a block under construction costs one; a built one, unless its definition says more, as much).
         public const int PCU_CONSTRUCTION_STAGE_COST = 1;
 
         public float MaxIntegrity;
 
-        public int PCU;
+        public int PCU = PCU_CONSTRUCTION_STAGE_COST;
     }
 }

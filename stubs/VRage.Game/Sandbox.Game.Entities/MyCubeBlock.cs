@@ -59,6 +59,7 @@ namespace Sandbox.Game.Entities
             builder.EntityId = EntityId;
             builder.Name = Name;
             builder.Owner = OwnerId;
+            builder.BuiltBy = SlimBlock?.BuiltBy ?? 0;
             builder.Min = SlimBlock?.Min ?? default;
             builder.BlockOrientation = new SerializableBlockOrientation(Orientation.Forward, Orientation.Up);
             builder.ComponentContainer = Components.Serialize(copy);

@@ -52,7 +52,7 @@ namespace Sandbox.Game.Entities
         /// <summary>Makes a block from its builder (by its MyCubeBlockType) and places it at its Min.</summary>
         public MySlimBlock AddBlock(MyObjectBuilder_CubeBlock blockBuilder)
         {
-            var slim = new MySlimBlock { CubeGrid = this, Position = blockBuilder.Min, Min = blockBuilder.Min, Max = blockBuilder.Min };
+            var slim = new MySlimBlock { CubeGrid = this, Position = blockBuilder.Min, Min = blockBuilder.Min, Max = blockBuilder.Min, BuiltBy = blockBuilder.BuiltBy };
             MyCubeBlock block = MyCubeBlockFactory.CreateCubeBlock(blockBuilder);
             block.SlimBlock = slim;
             slim.FatBlock = block;

@@ -27,6 +27,8 @@ namespace Sandbox.Game.World
         // The identity's name as shown with its platform, and its block limits.
         public string DisplayPlatformName => DisplayName;
 
-        public MyBlockLimits BlockLimits { get; set; } = new MyBlockLimits();
+        public MyBlockLimits BlockLimits { get; set; }
+
+        public MyIdentity() => BlockLimits = new MyBlockLimits(this);
     }
 }

@@ -1,4 +1,4 @@
-// Engine stand-in: the world's block and PCU limits; offline the world sets none, so every grid is within them.
+// Engine stand-in: the world's block and PCU limits: its PCU from its settings; it sets no other, so every grid is within them.
 using System.Collections.Generic;
 
 namespace Sandbox.Game.World
@@ -16,8 +16,8 @@ namespace Sandbox.Game.World
             WorldPCU,
         }
 
-        /// <summary>The world's PCU limit; 0: none.</summary>
-        public int TotalPCU { get; set; }
+        /// <summary>The world's PCU limit (its settings'); 0: none.</summary>
+        public int TotalPCU => Settings.TotalPCU;
 
         public LimitResult IsWithinWorldLimits(Dictionary<string, short> blocks, Dictionary<string, int> exceededLimits, long ownerId, int pcu, int blockCount) => LimitResult.Passed;
     }
