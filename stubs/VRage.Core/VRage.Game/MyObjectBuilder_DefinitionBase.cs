@@ -189,8 +189,17 @@ namespace VRage.Game
         public class __nfb4eb6c07dd34848ac21d341 : IMemberAccessor<MyObjectBuilder_HandItemDefinition, MyItemPositioningEnum> { }
     }
 
+    /// <summary>A cube block's definition: its integrity and the PCU it costs when built.</summary>
     [MyObjectBuilderDefinition]
-    public class MyObjectBuilder_FunctionalBlockDefinition : MyObjectBuilder_DefinitionBase
+    public class MyObjectBuilder_CubeBlockDefinition : MyObjectBuilder_DefinitionBase
+    {
+        public float MaxIntegrity;
+
+        public int PCU = 1;
+    }
+
+    [MyObjectBuilderDefinition]
+    public class MyObjectBuilder_FunctionalBlockDefinition : MyObjectBuilder_CubeBlockDefinition
     {
     }
 

@@ -1,10 +1,12 @@
-// Engine stand-in: the definition of a cube block.
+// Engine stand-in: the definition of a cube block (its integrity and PCU from its builder).
 using System.Collections.Generic;
 using VRage.Game;
+using VRage.Game.Definitions;
 using VRage.Utils;
 
 namespace Sandbox.Definitions
 {
+    [MyDefinitionType(typeof(MyObjectBuilder_CubeBlockDefinition))]
     public partial class MyCubeBlockDefinition : MyDefinitionBase
     {
         public MyCubeSize CubeSize;
@@ -26,5 +28,13 @@ namespace Sandbox.Definitions
         public float MaxIntegrity;
 
         public int PCU = PCU_CONSTRUCTION_STAGE_COST;
+
+        protected override void Init(MyObjectBuilder_DefinitionBase builder)
+        {
+            base.Init(builder);
+            var cubeBlock = (MyObjectBuilder_CubeBlockDefinition)builder;
+            MaxIntegrity = cubeBlock.MaxIntegrity;
+            PCU = cubeBlock.PCU;
+        }
     }
 }
