@@ -58,6 +58,13 @@ namespace Sandbox.Game.Components
 
         public void SetDamageSoundOverride(string soundName) { }
 
+        public override void Init(VRage.Game.MyComponentDefinitionBase definition)
+        {
+            base.Init(definition);
+            if (Health != null)
+                Health.Changed = health => (Entity as MyCharacter)?.OnHealthChanged(health);
+        }
+
         public override bool IsSerialized() => true;
 
         public override void Deserialize(MyObjectBuilder_ComponentBase builder) => m_subtypeName = builder.SubtypeName;

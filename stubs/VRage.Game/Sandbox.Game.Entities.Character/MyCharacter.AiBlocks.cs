@@ -1,4 +1,4 @@
-// Engine stand-in: a character announces its death; the data of a target lock; the logic and blackboard of a bot character; its player's admin flags (none offline) (see MyCharacter).
+// Engine stand-in: a character dies at its minimum health and announces it; the data of a target lock; the logic and blackboard of a bot character; its player's admin flags (none offline) (see MyCharacter).
 using System;
 using Sandbox.Game.AI;
 using Sandbox.Game.AI.Logic;
@@ -13,6 +13,15 @@ namespace Sandbox.Game.Entities.Character
         public event Action<IMyBot, IMyBot> OnBotLogicChanged;
 
         public MyBotLogic BotLogic { get; set; }
+
+        /// <summary>A character whose health reaches its minimum is dead, and says so once.</summary>
+        internal void OnHealthChanged(MyEntityStat health)
+        {
+            if (IsDead || health.Value > health.MinValue)
+                return;
+            IsDead = true;
+            CharacterDied?.Invoke(this);
+        }
 
         public bool HasPlayerFlag(AdminSettingsEnum flag) => false;
 

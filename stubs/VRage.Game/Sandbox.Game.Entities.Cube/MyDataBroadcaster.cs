@@ -9,7 +9,8 @@ namespace Sandbox.Game.Entities.Cube
 
         public long AntennaEntityId => Entity?.EntityId ?? 0;
 
-        // Whether a player may use an antenna (offline anyone may).
-        public bool CanBeUsedByPlayer(long playerId) => true;
+        // Whether a player may use an antenna: its owner and the owner's faction may, and anyone when it has no owner.
+        public bool CanBeUsedByPlayer(long playerId) => !(Entity is Sandbox.Game.Entities.MyCubeBlock block)
+            || block.GetUserRelationToOwner(playerId) is VRage.Game.MyRelationsBetweenPlayerAndBlock.Owner or VRage.Game.MyRelationsBetweenPlayerAndBlock.FactionShare;
     }
 }

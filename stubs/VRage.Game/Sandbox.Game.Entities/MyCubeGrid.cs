@@ -197,6 +197,7 @@ namespace Sandbox.Game.Entities
         public MyCubeGrid()
         {
             Components.Add(new MyBlocksPruningStructureComponent());
+            GridSystems.ResourceDistributor.PoweredChanged = powered => GridSystems.OnPoweredChanged(this, powered);
             PositionComp.LocalAABB = BoundingBox.CreateInvalid();
             // The blocks follow when the grid moves.
             PositionComp.OnPositionChanged += _ =>

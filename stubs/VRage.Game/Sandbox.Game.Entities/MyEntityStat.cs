@@ -26,8 +26,15 @@ namespace Sandbox.Game.Entities
         public float Value
         {
             get => m_value;
-            set => m_value = System.Math.Clamp(value, MinValue, MaxValue);
+            set
+            {
+                m_value = System.Math.Clamp(value, MinValue, MaxValue);
+                Changed?.Invoke(this);
+            }
         }
+
+        /// <summary>Told of each change of the value, whoever makes it (a character's health tells its character).</summary>
+        internal System.Action<MyEntityStat> Changed;
 
         public float CurrentRatio => (Value - MinValue) / (MaxValue - MinValue);
 

@@ -11,8 +11,22 @@ namespace Sandbox.Game.EntityComponents
     {
         public static readonly MyDefinitionId ElectricityId = new MyDefinitionId(typeof(MyObjectBuilder_GasProperties), "Electricity");
 
-        // A grid's power state (a world or a test sets it) and the conveyor end of a block.
-        public MyResourceStateEnum ResourceState { get; set; } = MyResourceStateEnum.Ok;
+        // A grid's power state (a world or a test sets it; a change between power and none is told to the grid) and the conveyor end of a block.
+        private MyResourceStateEnum m_resourceState = MyResourceStateEnum.Ok;
+
+        internal System.Action<bool> PoweredChanged;
+
+        public MyResourceStateEnum ResourceState
+        {
+            get => m_resourceState;
+            set
+            {
+                bool wasPowered = m_resourceState != MyResourceStateEnum.NoPower;
+                m_resourceState = value;
+                if (wasPowered != (value != MyResourceStateEnum.NoPower))
+                    PoweredChanged?.Invoke(!wasPowered);
+            }
+        }
 
         public MyResourceStateEnum ResourceStateByType(MyDefinitionId typeId, bool withRecompute = true, MyCubeGrid grid = null) => ResourceState;
 

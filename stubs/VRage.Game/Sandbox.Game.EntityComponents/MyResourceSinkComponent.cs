@@ -1,4 +1,4 @@
-// Engine stand-in: what a block takes from its grid (power, water, gas); offline there is no power grid, and each sink is given the power it requires.
+// Engine stand-in: what a block takes from its grid (power, water, gas); offline there is no power grid, and each sink is given the power it requires while its grid has power.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -18,6 +18,8 @@ namespace Sandbox.Game.EntityComponents
         public List<MyDefinitionId> AcceptedResources => m_sinks.Select(sink => sink.ResourceTypeId).ToList();
 
         public event Action IsPoweredChanged;
+
+        internal void OnIsPoweredChanged() => IsPoweredChanged?.Invoke();
 
         public void Init(MyStringHash group, MyResourceSinkInfo sinkData, MyEntity entity = null)
         {
@@ -42,7 +44,7 @@ namespace Sandbox.Game.EntityComponents
         // The electricity a sink requires now.
         public float RequiredInput => m_sinks.Where(sink => sink.ResourceTypeId == MyResourceDistributorComponent.ElectricityId).Sum(sink => sink.RequiredInputFunc?.Invoke() ?? 0f);
 
-        // The input a sink gets (offline: the power it requires; no other resource reaches it), and the event raised when Update finds it changed.
+        // The input a sink gets (offline: the power it requires while powered; no other resource reaches it), and the event raised when Update finds it changed.
         private readonly Dictionary<MyDefinitionId, float> m_currentInputs = new Dictionary<MyDefinitionId, float>();
 
         public event Action<MyDefinitionId, float, MyResourceSinkComponent> CurrentInputChanged;
@@ -54,7 +56,7 @@ namespace Sandbox.Game.EntityComponents
             foreach (MyResourceSinkInfo sink in m_sinks)
             {
                 float old = CurrentInputByType(sink.ResourceTypeId);
-                float input = sink.ResourceTypeId == MyResourceDistributorComponent.ElectricityId ? sink.RequiredInputFunc?.Invoke() ?? 0f : 0f;
+                float input = sink.ResourceTypeId == MyResourceDistributorComponent.ElectricityId && IsPoweredByType(sink.ResourceTypeId) ? sink.RequiredInputFunc?.Invoke() ?? 0f : 0f;
                 m_currentInputs[sink.ResourceTypeId] = input;
                 if (input != old)
                     CurrentInputChanged?.Invoke(sink.ResourceTypeId, old, this);

@@ -1,5 +1,6 @@
 // Engine stand-in: the systems of a grid, its power distribution, and the event raised when its power state changes.
 using System;
+using System.Linq;
 using Sandbox.Game.EntityComponents;
 
 namespace Sandbox.Game.GameSystems
@@ -17,5 +18,16 @@ namespace Sandbox.Game.GameSystems
         public MyResourceDistributorComponent ResourceDistributor { get; } = new MyResourceDistributorComponent();
 
         public event Action<long, bool, string> GridPowerStateChanged;
+
+        /// <summary>The grid's power came or went: each sink of its blocks and the grid's listeners hear of it.</summary>
+        internal void OnPoweredChanged(Sandbox.Game.Entities.MyCubeGrid grid, bool powered)
+        {
+            foreach (Sandbox.Game.Entities.MyCubeBlock block in grid.GetFatBlocks())
+            {
+                foreach (MyResourceSinkComponent sink in block.Components.GetComponents().OfType<MyResourceSinkComponent>().Append(block.ResourceSink).Where(s => s != null).Distinct().ToList())
+                    sink.OnIsPoweredChanged();
+            }
+            GridPowerStateChanged?.Invoke(grid.EntityId, powered, grid.DisplayName);
+        }
     }
 }

@@ -1,10 +1,11 @@
-// Engine stand-in: the ship HUD; offline there are no planets, so no grid has a surface under it.
+// Engine stand-in: the ship HUD: a grid's height above the surface of the planet closest to it (float.MaxValue with no planet).
+using Sandbox.Game.Entities.Planet;
 using VRage.Game.ModAPI;
 
 namespace Sandbox.Game.Gui
 {
     public partial class MyGuiScreenHudSpace
     {
-        public static float GetHeightAboveSurface(IMyCubeGrid grid) => float.MaxValue;
+        public static float GetHeightAboveSurface(IMyCubeGrid grid) => MyPlanets.Static.GetHeightFromSurface(grid.PositionComp.GetPosition());
     }
 }

@@ -1,5 +1,8 @@
 // Engine stand-in: the weather of the sector (in every world): each weather is a sphere with its intensity.
+using System;
 using System.Collections.Generic;
+using System.Linq;
+using Sandbox.Game.World;
 using VRage.Game;
 using VRage.Game.Components;
 using VRageMath;
@@ -19,10 +22,14 @@ namespace Sandbox.Game.SessionComponents
 
         public float GetWeatherIntensity(Vector3D position) => GetWeather(position, out MyObjectBuilder_WeatherEffect weather) ? weather.Intensity : 0f;
 
-        // The sunlight at a point; offline no weather dims it and no planet shades it.
+        // The sunlight at a point (offline no weather dims it), and whether a planet (a sphere) stands between the point and the sun.
         public float GetSolarMultiplier(Vector3D position) => 1f;
 
-        public static bool IsOnDarkSide(Vector3D point) => false;
+        public static bool IsOnDarkSide(Vector3D point) => Sandbox.Game.Entities.Planet.MyPlanets.GetPlanets().Any(planet =>
+        {
+            Vector3D toCentre = planet.PositionComp.GetPosition() - point, toSun = MySector.DirectionToSunNormalized;
+            return (toCentre - Math.Max(0, Vector3D.Dot(toCentre, toSun)) * toSun).Length() < planet.MaximumRadius;
+        });
 
         // The temperature (0 freezing, 0.5 comfortable, 1 burning); offline the sector has one temperature, which a world or a test sets.
         public static float Temperature { get; set; } = 0.5f;
