@@ -1,12 +1,17 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Sandbox;
 using Sandbox.Game.Entities;
+using Sandbox.Game.Entities.Character;
+using Sandbox.Game.Multiplayer;
+using Sandbox.Game.World;
 using Sandbox.Game.Gui;
 using Sandbox.Graphics.GUI;
 using Sandbox.ModAPI.Ingame;
 using SpaceEngineers.Game.Entities.Blocks;
 using SpaceEngineers.Game.EntityComponents.Blocks;
+using VRage.Game;
 using VRage.Game.Entity;
 using VRageMath;
 using Xunit;
@@ -36,24 +41,24 @@ namespace Game.Tests
         /// Our grid (7000, owner 1) at the origin: a flight movement block (7001), the given combat block (7002, searching with the
         /// given relation filter) and our other blocks; the other grids.
         /// </summary>
-        private static T Load<T>(string type, string aiKind, string components, string body, byte relations, string theirs, string ourBlocks = "") where T : MyEntity
+        private static T Load<T>(string type, string aiKind, string components, string body, byte relations, string theirs, string ourBlocks = "", string session = "", Action<string> load = null) where T : MyEntity
         {
             BlockComponentTests.LoadGame();
             string common = Component("SearchEnemyComponent", $"<TargetingLockOptions>{relations}</TargetingLockOptions>") + Component("TargetLockingBlockComponent");
             string ours = Grid(7000, Vector3D.Zero,
                 Block("FlightMovementBlock", 7001, 1, Component("AiBlockComponent", "", "Movement") + Component("AutopilotComponent") + Component("AiBlockPowerComponent")),
                 Block(type, 7002, 1, Component("AiBlockComponent", "", aiKind) + common + components + Component("AiBlockPowerComponent"), body), ourBlocks);
-            MyGameHost.LoadWorldXml($"<MyObjectBuilder_World xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\"><SectorObjects>{ours}{theirs}</SectorObjects></MyObjectBuilder_World>");
+            (load ?? MyGameHost.LoadWorldXml)($"<MyObjectBuilder_World xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\">{session}<SectorObjects>{ours}{theirs}</SectorObjects></MyObjectBuilder_World>");
             return (T)MyEntities.GetEntityById(7002);
         }
 
         private static MyOffensiveCombatBlock LoadOffensive(long pattern, byte relations, params (Vector3D, long)[] others) => LoadOffensive(pattern, relations, "", "", Enemies(others));
 
-        private static MyOffensiveCombatBlock LoadOffensive(long pattern, byte relations, string settings, string guidance, string theirs, string weapons = "", string ourBlocks = "") =>
+        private static MyOffensiveCombatBlock LoadOffensive(long pattern, byte relations, string settings, string guidance, string theirs, string weapons = "", string ourBlocks = "", string session = "", Action<string> load = null) =>
             Load<MyOffensiveCombatBlock>("OffensiveCombatBlock", "Offensive", Component("OffensiveCombatIntercept", guidance) +
                 Component("OffensiveCombatCircleOrbit", "<CircleDistance>200</CircleDistance>" + weapons) + Component("OffensiveCombatHitAndRun", weapons) +
                 Component("OffensiveCombatStayAtRange", "<MinimalDistance>300</MinimalDistance><MaximalDistance>600</MaximalDistance>" + weapons),
-                $"<SelectedAttackPattern>{pattern}</SelectedAttackPattern>{settings}", relations, theirs, ourBlocks);
+                $"<SelectedAttackPattern>{pattern}</SelectedAttackPattern>{settings}", relations, theirs, ourBlocks, session, load);
 
         private static MyEntity Target(MyEntity block) => block.Components.Get<MySearchEnemyComponent>().FoundEnemy;
 
@@ -204,6 +209,59 @@ namespace Game.Tests
             MyGameHost.RunFrames(30);
 
             Assert.Equal(leads, ai.MovementWaypoints.Single().Coords.Z > 100);
+        }
+
+        /// <summary>
+        /// The search reads its owner's faction: with neutrals among its targets it still leaves a faction mate's grid (owner 3) and an
+        /// allied faction's (owner 4) alone, and attacks the farther grid of an enemy faction (owner 2).
+        /// </summary>
+        [Fact]
+        public void SearchSparesFactionMatesAndAlliesAndAttacksAnEnemyFaction()
+        {
+            var block = LoadOffensive(4, 3, (new Vector3D(300, 0, 0), 3), (new Vector3D(600, 0, 0), 4), (Enemy, 2));
+            MyFactionCollection factions = MySession.Static.Factions;
+            factions.Factions[1] = new MyFaction { FactionId = 1, Members = { 1, 3 } };
+            factions.Factions[2] = new MyFaction { FactionId = 2, Members = { 4 } };
+            factions.Factions[3] = new MyFaction { FactionId = 3, Members = { 2 } };
+            factions.SetRelation(1, 2, MyRelationsBetweenFactions.Friends);
+            factions.SetRelation(1, 3, MyRelationsBetweenFactions.Enemies);
+
+            MyGameHost.RunFrames(30);
+
+            Assert.Equal(8021, Target(block).EntityId);
+        }
+
+        /// <summary>
+        /// A player's character stands by a reactor (grid 2001) until its radiation kills it: it dies once, our offensive block (7002, which
+        /// may target characters) lets it go, and our other grid's follow-player mission (7102) stops following it.
+        /// </summary>
+        [Fact]
+        public void CharacterKilledByRadiationIsDroppedAsTargetAndAsFollowedPlayer()
+        {
+            string follower = Grid(7100, Enemy + new Vector3D(0, 0, 200), Block("FlightMovementBlock", 7101, 1, Component("AiBlockComponent", "", "Movement") + Component("AutopilotComponent")),
+                Block("BasicMissionBlock", 7102, 1, Component("AiBlockComponent", "", "Basic") + Component("BasicMissionFollowPlayer"), "<SelectedMission>3</SelectedMission>"));
+            string reactor = Grid(2001, Enemy, Block("Reactor", 2002, 0, "", "", "LargeBlockReactor"));
+            MyCharacter character = null;
+            var block = LoadOffensive(4, 1, "<CanTargetCharacters>true</CanTargetCharacters>", "", follower + reactor, session: "<Settings><EnableRadiation>true</EnableRadiation></Settings><SessionComponents>" +
+                "<Component xsi:type=\"MyObjectBuilder_HazardExposureComponent\"><Definition><TypeId>HazardExposureComponent</TypeId><SubtypeId>Default</SubtypeId></Definition></Component></SessionComponents>",
+                load: world => character = HazardTests.Load(Enemy + new Vector3D(0, 0, 5), world: world));
+            int deaths = 0;
+            character.CharacterDied += _ => deaths++;
+            MyGameHost.RunFrames(1);
+            ((Sandbox.ModAPI.IMyBasicMissionFollowPlayer)MyEntities.GetEntityById(7102).Components.Get<MyBasicMissionFollowPlayer>()).FollowPlayer(character.GetPlayerIdentityId());
+
+            MyGameHost.RunFrames(30);
+            Assert.Same(character, Target(block));
+            Assert.Contains("<IsFollowing>true</IsFollowing>", MyGameHost.SaveWorldXml());
+
+            for (int frame = 0; frame < 4000 && !character.IsDead; frame++)
+                MyGameHost.RunFrames(1);
+            MyGameHost.RunFrames(300);
+
+            Assert.True(character.IsDead);
+            Assert.Equal(1, deaths);
+            Assert.Null(Target(block));
+            Assert.Contains("<IsFollowing>false</IsFollowing>", MyGameHost.SaveWorldXml());
         }
 
         /// <summary>The search leaves our own grids alone, and neutral ones too unless neutrals are among its targets.</summary>

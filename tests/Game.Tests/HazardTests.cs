@@ -30,7 +30,7 @@ namespace Game.Tests
 </MyObjectBuilder_World>";
 
         /// <summary>Loads the shipped definitions (with a threshold or falloff if given) and the world as the start does, then brings in a player whose character stands at the position.</summary>
-        private static MyCharacter Load(Vector3D position, float? threshold = null, bool squaredFalloff = false, bool enableRadiation = true, string world = null)
+        internal static MyCharacter Load(Vector3D position, float? threshold = null, bool squaredFalloff = false, bool enableRadiation = true, string world = null)
         {
             BlockComponentTests.LoadGame();
             if (threshold.HasValue)
