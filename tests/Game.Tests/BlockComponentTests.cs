@@ -337,6 +337,34 @@ namespace Game.Tests
             Assert.Equal("EMPTY", controller.PanelComponent.RenderTexture);
         }
 
+        /// <summary>
+        /// The grid's power state goes out and comes back (as the host's power system would set it): the emotion controller stops and shows
+        /// its offline texture, the flight movement block (powered by its AI block power) stops, and both work again with the grid's power.
+        /// </summary>
+        [Fact]
+        public void GridPowerLossStopsTheEmotionControllerAndTheAiBlockUntilPowerReturns()
+        {
+            LoadGame();
+            LoadGrid("EmotionControllerBlock|7001|<SubtypeName>EmotionController</SubtypeName><ComponentContainer><Components>" +
+                Component("EmotionControllerComponent", "EmotionController", "<SelectedLCDsIds><long>7001</long></SelectedLCDsIds>") + "</Components></ComponentContainer>", "FlightMovementBlock|7002|<SubtypeName>AI</SubtypeName>" +
+                "<ComponentContainer><Components>" + Component("AiBlockComponent", "Movement") + "</Components></ComponentContainer>");
+            MyGameHost.RunFrames(1);
+            var controller = Get<MyEmotionControllerBlock>(7001);
+            var flight = Get<MyFlightMovementBlock>(7002);
+            var changes = new System.Collections.Generic.List<bool>();
+            controller.CubeGrid.GridSystems.GridPowerStateChanged += (gridId, powered, name) => changes.Add(powered);
+            Assert.True(controller.IsWorking && flight.IsWorking && flight.IsPowered);
+
+            controller.CubeGrid.GridSystems.ResourceDistributor.ResourceState = MyResourceStateEnum.NoPower;
+            Assert.False(controller.IsWorking);
+            Assert.Equal("Offline", controller.PanelComponent.RenderTexture);
+            Assert.False(flight.IsWorking || flight.IsPowered);
+
+            controller.CubeGrid.GridSystems.ResourceDistributor.ResourceState = MyResourceStateEnum.Ok;
+            Assert.True(controller.IsWorking && flight.IsWorking && flight.IsPowered);
+            Assert.Equal(new[] { false, true }, changes);
+        }
+
         /// <summary>J20: using the maintenance panel's detector opens its cover and using it again closes it; the block is drawn by the panel's render and its cover subpart turns.</summary>
         [Fact]
         public void MaintenancePanelOpensAndClosesWhenUsed()

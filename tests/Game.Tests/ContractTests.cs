@@ -98,6 +98,32 @@ namespace Game.Tests
             Assert.Empty(SpawnedDrones());
         }
 
+        /// <summary>
+        /// A planet (radius 60 km, gravity to 100 km from its centre) stands between the origin and the sun: the player on a risky delivery meets
+        /// no hostile while in its gravity, only once out of it, and a solar panel at the origin facing the sun lies on its night side and yields nothing.
+        /// </summary>
+        [Fact]
+        public void PlanetsGravityHoldsBackHostilesAndItsNightSideDarkensASolarPanel()
+        {
+            Load(world: World.Replace("</SectorObjects>", "<Entity xsi:type=\"MyObjectBuilder_CubeGrid\"><EntityId>4003</EntityId><GridSizeEnum>Large</GridSizeEnum><CubeBlocks>" +
+                "<MyObjectBuilder_CubeBlock xsi:type=\"MyObjectBuilder_FunctionalBlock\"><SubtypeName>SolarPanel</SubtypeName><EntityId>4004</EntityId><BlockOrientation Forward=\"Up\" Up=\"Backward\" />" +
+                "</MyObjectBuilder_CubeBlock></CubeBlocks></Entity></SectorObjects>"));
+            var planet = new MyPlanet { EntityId = 2001 };
+            planet.Provider.Shape.Radius = 60000;
+            planet.Components.Add(new Sandbox.Game.Entities.Planet.MyGravityProviderComponent { GravityLimit = 100000 });
+            planet.PositionComp.SetPosition(MySector.DirectionToSunNormalized * 70000.0);
+            MyEntities.Add(planet);
+            AddRiskyContract();
+
+            MyGameHost.RunFrames(300);
+            Assert.Empty(SpawnedDrones());
+            Assert.Equal(0f, MyEntities.GetEntityById(4004).Components.Get<SpaceEngineers.Game.EntityComponents.GameLogic.MyNewSolarGameLogicComponent>().MaxOutput);
+
+            m_character.PositionComp.SetPosition(MySector.DirectionToSunNormalized * -40000.0);
+            MyGameHost.RunFrames(300);
+            Assert.Equal(new Dictionary<long, int> { [7] = 1 }, SpawnedDrones());
+        }
+
         [Fact]
         public void HostilesFarFromThePlayerAreClosed()
         {

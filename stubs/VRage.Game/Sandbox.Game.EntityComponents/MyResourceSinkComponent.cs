@@ -21,9 +21,15 @@ namespace Sandbox.Game.EntityComponents
 
         internal void OnIsPoweredChanged() => IsPoweredChanged?.Invoke();
 
+        /// <summary>The entity the sink takes power for: its container's, else the one it was made for.</summary>
+        private MyEntity m_entity;
+
+        private MyEntity Owner => Entity ?? m_entity;
+
         public void Init(MyStringHash group, MyResourceSinkInfo sinkData, MyEntity entity = null)
         {
             Group = group;
+            m_entity = entity;
             m_sinks.Clear();
             m_sinks.Add(sinkData);
         }
@@ -37,7 +43,7 @@ namespace Sandbox.Game.EntityComponents
 
         /// <summary>A sink is powered by the types it takes while its grid has power (which a world or a test sets).</summary>
         public bool IsPoweredByType(MyDefinitionId resourceTypeId) => m_sinks.Any(sink => sink.ResourceTypeId == resourceTypeId)
-            && (Entity as Sandbox.Game.Entities.MyCubeBlock)?.CubeGrid?.GridSystems.ResourceDistributor.ResourceState != MyResourceStateEnum.NoPower;
+            && (Owner as Sandbox.Game.Entities.MyCubeBlock)?.CubeGrid?.GridSystems.ResourceDistributor.ResourceState != MyResourceStateEnum.NoPower;
 
         public float MaxRequiredInputByType(MyDefinitionId resourceTypeId) => m_sinks.FirstOrDefault(sink => sink.ResourceTypeId == resourceTypeId).MaxRequiredInput;
 
