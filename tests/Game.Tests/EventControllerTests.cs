@@ -21,14 +21,19 @@ namespace Game.Tests
         /// the selected event; its toolbar switches block 5004 off from slot 0 and on from slot 1. The selection is
         /// resolved by the first frames.
         /// </summary>
-        private static (MyEventControllerBlock, List<int>) LoadController(int selectedEvent, bool lowerOrEqual, bool andMode, params long[] selected)
+        private static (MyEventControllerBlock, List<int>) LoadController(int selectedEvent, bool lowerOrEqual, bool andMode, params long[] selected) =>
+            LoadController(selectedEvent, lowerOrEqual, andMode, "", selected);
+
+        /// <summary>The same, the controller saved with the given components (an event's own settings).</summary>
+        private static (MyEventControllerBlock, List<int>) LoadController(int selectedEvent, bool lowerOrEqual, bool andMode, string components, params long[] selected)
         {
             LoadGame();
             string controller = "<SubtypeName>EventControllerBlock</SubtypeName>" +
                 "<Toolbar><Slots><Slot><Index>0</Index><Data xsi:type=\"MyObjectBuilder_ToolbarItemTerminalBlock\"><BlockEntityId>5004</BlockEntityId><_Action>OnOff_Off</_Action></Data></Slot>" +
                 "<Slot><Index>1</Index><Data xsi:type=\"MyObjectBuilder_ToolbarItemTerminalBlock\"><BlockEntityId>5004</BlockEntityId><_Action>OnOff_On</_Action></Data></Slot></Slots></Toolbar>" +
                 $"<Threshold>0.5</Threshold><ANDGate>{(andMode ? "true" : "false")}</ANDGate><ConditionInvert>{(lowerOrEqual ? "true" : "false")}</ConditionInvert>" +
-                "<SelectedBlocks>" + string.Concat(selected.Select(id => $"<long>{id}</long>")) + $"</SelectedBlocks><SelectedEvent>{selectedEvent}</SelectedEvent>";
+                "<SelectedBlocks>" + string.Concat(selected.Select(id => $"<long>{id}</long>")) + $"</SelectedBlocks><SelectedEvent>{selectedEvent}</SelectedEvent>" +
+                $"<ComponentContainer><Components>{components}</Components></ComponentContainer>";
             string piston = "<SubtypeName>LargePistonBase</SubtypeName><Enabled>false</Enabled>";
             LoadGrid($"PistonBase|5001|{piston}", $"PistonBase|5002|{piston}", $"EventControllerBlock|5003|{controller}", "FunctionalBlock|5004|",
                 Block("FunctionalBlock", 5005, Component("EntityCapacitorComponent", body: "<StoredPowerRatio>1</StoredPowerRatio>")), "GasTank|5006|<FilledRatio>1</FilledRatio>");
@@ -109,6 +114,31 @@ namespace Game.Tests
             Assert.Empty(slots);
             block.CubeGrid.NaturalGravity = new VRageMath.Vector3(0f, -9.81f, 0f);
             block.CubeGrid.NaturalGravity = VRageMath.Vector3.Zero;
+            Assert.Equal(new[] { 0, 1 }, slots);
+        }
+
+        /// <summary>
+        /// A controller watching its grid's height above the surface (at most 500 m) near a planet of radius 1000 reads the height from the
+        /// planet: as the host moves the grid down from 1500 m to 300 m it runs slot 0, and back up to 1000 m slot 1 (the first move, from a height
+        /// the event has not yet sampled, is left aside).
+        /// </summary>
+        [Fact]
+        public void SurfaceHeightEventFiresAsTheGridCrossesItsHeightNearAPlanet()
+        {
+            var (block, slots) = LoadController(21, true, false, Component("EventSurfaceHeight", "EventControllerBlock", "<Height>500</Height>"));
+            var planet = new Sandbox.Game.Entities.MyPlanet { EntityId = 2001 };
+            planet.Provider.Shape.Radius = 1000;
+            planet.PositionComp.SetPosition(new VRageMath.Vector3D(0, -5000, 0));
+            MyEntities.Add(planet);
+            void MoveGrid(double height) => block.CubeGrid.PositionComp.SetPosition(new VRageMath.Vector3D(0, height - 4000, 0));
+
+            MoveGrid(2000);
+            slots.Clear();
+            MoveGrid(1500);
+            Assert.Empty(slots);
+            MoveGrid(300);
+            Assert.Equal(new[] { 0 }, slots);
+            MoveGrid(1000);
             Assert.Equal(new[] { 0, 1 }, slots);
         }
 

@@ -116,7 +116,7 @@ namespace Game.Tests
         /// A player's character (at the given distance) on an online player's account, and a broadcast controller (7005) of that player with two
         /// messages beside an antenna of radius 1000.
         /// </summary>
-        private static (MyChatBroadcastEntityComponent, long) LoadBroadcastController(string target, bool useAntenna, double distance = 0)
+        private static (MyChatBroadcastEntityComponent, long) LoadBroadcastController(string target, bool useAntenna, double distance = 0, long antennaOwner = 0)
         {
             LoadGame();
             MyIdentity identity = MySession.Static.Players.CreateNewIdentity("Engineer");
@@ -126,7 +126,7 @@ namespace Game.Tests
             MyEntities.Add(character);
             identity.ChangeCharacter(character);
             MySession.Static.Players.CreateNewPlayer(identity, new MyPlayer.PlayerId(Sync.MyId));
-            LoadGrid("RadioAntenna|7001|<BroadcastRadius>1000</BroadcastRadius>", $"BroadcastController|7005|<SubtypeName>BroadcastController</SubtypeName><Owner>{identity.IdentityId}</Owner><ComponentContainer><Components>" +
+            LoadGrid($"RadioAntenna|7001|<BroadcastRadius>1000</BroadcastRadius><Owner>{antennaOwner}</Owner>", $"BroadcastController|7005|<SubtypeName>BroadcastController</SubtypeName><Owner>{identity.IdentityId}</Owner><ComponentContainer><Components>" +
                 Component("ChatBroadcastEntityComponent", "BroadcastController", $"<BroadcastTarget>{target}</BroadcastTarget><UseAntenna>{(useAntenna ? "true" : "false")}</UseAntenna><CustomName>Station</CustomName><Messages><string>Hello</string><string>Bye</string></Messages>") +
                 "</Components></ComponentContainer>");
             return (Get<MyBroadcastController>(7005).Components.Get<MyChatBroadcastEntityComponent>(), identity.IdentityId);
@@ -165,6 +165,23 @@ namespace Game.Tests
             (chat, _) = LoadBroadcastController("2", false);
             chat.SendMessage(0);
             Assert.Empty(MyHud.Chat.Messages);
+        }
+
+        /// <summary>The controller's owner may use an antenna of a faction mate (here owner 99), and not one of an owner outside its faction.</summary>
+        [Theory]
+        [InlineData(true, false)]
+        [InlineData(false, true)]
+        public void BroadcastControllerUsesOnlyAnAntennaItsOwnersFactionMayUse(bool sameFaction, bool noUsableAntenna)
+        {
+            var (chat, playerId) = LoadBroadcastController("2", true, antennaOwner: 99);
+            MySession.Static.Factions.Factions[1] = new MyFaction { FactionId = 1, Members = { playerId } };
+            if (sameFaction)
+                MySession.Static.Factions.AddPlayerToFactionServer(99, 1);
+
+            var info = new System.Text.StringBuilder();
+            chat.UpdateDetailedInfo(info);
+
+            Assert.Equal(noUsableAntenna, info.ToString().Contains("BroadcastController_DetailInfo_NoFunctionalAntenna"));
         }
 
         /// <summary>The connectivity report of a transponder opened in the terminal: no antennas, an antenna that is off, or nothing to report once one works.</summary>
