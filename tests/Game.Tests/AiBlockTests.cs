@@ -34,6 +34,11 @@ namespace Game.Tests
             MyGameHost.Reset();
             MyGameHost.RegisterAssembly(typeof(MyBasicMissionBlock).Assembly);
             MyGameHost.LoadDefinitionsXml(Definitions);
+            return LoadWorld(blocks);
+        }
+
+        private static MyFlightMovementBlock LoadWorld(params string[] blocks)
+        {
             MyGameHost.LoadWorldXml("<MyObjectBuilder_World xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\"><SectorObjects><Entity xsi:type=\"MyObjectBuilder_CubeGrid\"><EntityId>7000</EntityId><CubeBlocks>" +
                 Block("FlightMovementBlock", 7001, 0, Component("AiBlockComponent", "Movement"), Component("AutopilotComponent", "AI")) + string.Concat(blocks) +
                 "</CubeBlocks></Entity></SectorObjects></MyObjectBuilder_World>");
@@ -90,6 +95,32 @@ namespace Game.Tests
 
             Assert.Equal("Home", flight.CurrentWaypoint.Name);
             Assert.InRange(flight.CurrentWaypoint.Coords.Z, 1999, 2001);
+        }
+
+        /// <summary>
+        /// Home on a planet's surface (radius 60 km, in its gravity): with the shipped definitions the follow-home mission settles between its
+        /// ranges from home, lifted to the AI's minimal height above the surface, rather than at home itself.
+        /// </summary>
+        [Fact]
+        public void FollowHomeInAPlanetsGravitySettlesAboveTheSurfaceNearHome()
+        {
+            LoadGame();
+            MyFlightMovementBlock flight = LoadWorld(MissionBlock(2));
+            var planet = new MyPlanet { EntityId = 2001 };
+            planet.Provider.Shape.Radius = 60000;
+            planet.Components.Add(new Sandbox.Game.Entities.Planet.MyGravityProviderComponent { GravityLimit = 100000 });
+            planet.PositionComp.SetPosition(new Vector3D(0, -61000, 0));
+            MyEntities.Add(planet);
+            flight.CubeGrid.GridSystems.AiBlockSystem.MovementBlockMinHeightAboveTerrain = 50;
+            MyGameHost.RunFrames(1);
+            var home = new Vector3D(0, -1000, 2000);
+
+            MyEntities.GetEntityById(7002).Components.Get<MyBasicMissionFollowHome>().GoHome(new Sandbox.Game.Screens.Helpers.MyGps { Name = "Base", Coords = home });
+            MyGameHost.RunFrames(30);
+
+            Assert.Equal("Home", flight.CurrentWaypoint.Name);
+            Assert.InRange(Vector3D.Distance(flight.CurrentWaypoint.Coords, home), 100, 500);
+            Assert.InRange(planet.GetHeightFromSurface(flight.CurrentWaypoint.Coords), 49.9, 500);
         }
 
         /// <summary>J14: the selected follow-player mission steers for a point the follow distance short of the player.</summary>
