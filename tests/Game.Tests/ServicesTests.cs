@@ -190,7 +190,7 @@ namespace Game.Tests
 
         /// <summary>
         /// A repair that completes a non-functional block needs its builder's PCU left: the world's total less what the blocks the
-        /// builder built cost (here the ship's two). It goes through within the world's PCU and is refused, charging nothing, past it.
+        /// builder built cost (here the ship's two). It goes through within the world's PCU, making the block functional, and is refused, charging nothing, past it.
         /// </summary>
         [Theory]
         [InlineData(2, RepairResult.Success, 900)]
@@ -207,6 +207,7 @@ namespace Game.Tests
 
             Assert.Equal(result, Repair(repair, Quote(repair, 6001)));
             Assert.Equal(balance, Balance);
+            Assert.Equal(result == RepairResult.Success, Block("Thruster").IsFunctional);
         }
 
         /// <summary>

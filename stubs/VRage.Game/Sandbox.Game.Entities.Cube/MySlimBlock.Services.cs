@@ -16,8 +16,12 @@ namespace Sandbox.Game.Entities.Cube
         /// <summary>Offline blocks are not built of separate components, so none is missing.</summary>
         public void GetMissingComponents(Dictionary<string, int> addToDictionary) { }
 
-        public void SetIntegrity_Server(float buildIntegrity, float integrity, MyIntegrityChangeEnum integrityChangeType, long grinderOwner) =>
+        /// <summary>The block's integrity set by a repair: brought to full, the block is functional again.</summary>
+        public void SetIntegrity_Server(float buildIntegrity, float integrity, MyIntegrityChangeEnum integrityChangeType, long grinderOwner)
+        {
             ComponentStack.IntegrityRatio = MaxIntegrity > 0f ? integrity / MaxIntegrity : 1f;
+            ComponentStack.IsFunctional |= IsFullIntegrity;
+        }
 
         /// <summary>Damage done to the block (by a weapon, a collision or a grinder): its integrity falls by it, and its grid announces the damage and the attacker.</summary>
         public void DoDamage(float damage, VRage.Utils.MyStringHash damageType, bool sync, VRage.Game.ModAPI.MyHitInfo? hitInfo = null, long attackerId = 0)
