@@ -199,6 +199,7 @@ namespace Game.Tests
             Assert.Empty(slots);
 
             slots = RunAgainThroughTheStart();
+            Assert.Contains("0.7</", MyGameHost.SaveWorldXml());
             setRatio(0.6);
             Assert.Empty(slots);
             setRatio(0.3);

@@ -27,7 +27,7 @@ namespace Sandbox.Game.World
         // The identity's name as shown with its platform, and its block limits.
         public string DisplayPlatformName => DisplayName;
 
-        public MyBlockLimits BlockLimits { get; set; }
+        public MyBlockLimits BlockLimits { get; }
 
         public MyIdentity() => BlockLimits = new MyBlockLimits(this);
     }

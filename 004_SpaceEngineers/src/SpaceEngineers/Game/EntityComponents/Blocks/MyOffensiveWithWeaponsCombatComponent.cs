@@ -55,7 +55,7 @@ namespace SpaceEngineers.Game.EntityComponents.Blocks
         private const float AVERAGING_REFERENCE_MIN_RANGE_SQ = 6400f;
         protected Vector3D? m_lastPredictedPosition;
         /// <summary>
-        /// The starting value of -1 makes the first read of the cached list always rebuild it.
+        /// The starting value (long before any frame) makes the first read of the cached list always rebuild it.
         /// </summary>
         long m_lastCacheTime = int.MinValue;
         List<MyTerminalBlock> m_cachedAvailableBlocks = new List<MyTerminalBlock>();
