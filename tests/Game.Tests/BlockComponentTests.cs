@@ -339,7 +339,8 @@ namespace Game.Tests
 
         /// <summary>
         /// The grid's power state goes out and comes back (as the host's power system would set it): the emotion controller stops and shows
-        /// its offline texture, the flight movement block (powered by its AI block power) stops, and both work again with the grid's power.
+        /// its offline texture (blank with an emotion chosen), the flight movement block (powered by its AI block power) stops, and both work
+        /// again with the grid's power, the controller showing its emotion again.
         /// </summary>
         [Fact]
         public void GridPowerLossStopsTheEmotionControllerAndTheAiBlockUntilPowerReturns()
@@ -363,6 +364,12 @@ namespace Game.Tests
             controller.CubeGrid.GridSystems.ResourceDistributor.ResourceState = MyResourceStateEnum.Ok;
             Assert.True(controller.IsWorking && flight.IsWorking && flight.IsPowered);
             Assert.Equal(new[] { false, true }, changes);
+
+            controller.Components.Get<MyEmotionControllerComponent>().ChangeToTexture(new MyDefinitionId(typeof(MyObjectBuilder_LCDTextureDefinition), "Happy"));
+            controller.CubeGrid.GridSystems.ResourceDistributor.ResourceState = MyResourceStateEnum.NoPower;
+            Assert.Equal("EMPTY", controller.PanelComponent.RenderTexture);
+            controller.CubeGrid.GridSystems.ResourceDistributor.ResourceState = MyResourceStateEnum.Ok;
+            Assert.Equal("Textures\\emotes\\happy.dds", controller.PanelComponent.RenderTexture);
         }
 
         /// <summary>J20: using the maintenance panel's detector opens its cover and using it again closes it; the block is drawn by the panel's render and its cover subpart turns.</summary>

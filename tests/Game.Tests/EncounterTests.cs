@@ -88,18 +88,34 @@ namespace Game.Tests
             Assert.Contains($"<EncounterId>{encounter.EncounterId}</EncounterId>", MyGameHost.SaveWorldXml());
         }
 
-        /// <summary>A player who joins after the global encounter spawned gets its marker too.</summary>
+        /// <summary>J09: saved and run again by the start, the world keeps the player's marker of the encounter; a player who joins later gets it too.</summary>
         [Fact]
-        public void PlayerJoiningAfterTheEncounterSpawnedGetsItsMarker()
+        public void PlayerJoiningAfterAReloadGetsTheEncountersMarker()
         {
-            Load(string.Format(GlobalWorld, "", ""));
-            MyGameHost.RunFrames(1);
+            Start(Start(string.Format(GlobalWorld, "", ""), 61), 1);
+            long gridId = Grid().EntityId;
+            Assert.Equal(255, MySession.Static.Gpss.GetGpsByEntityId(m_human.IdentityId, gridId).GPSColor.R);
 
             MyIdentity late = MySession.Static.Players.CreateNewIdentity("Latecomer");
             MySession.Static.Players.CreateNewPlayer(late, new MyPlayer.PlayerId(2));
 
-            MyGps gps = MySession.Static.Gpss.GetGpsByEntityId(late.IdentityId, Grid().EntityId);
+            MyGps gps = MySession.Static.Gpss.GetGpsByEntityId(late.IdentityId, gridId);
             Assert.Equal(Grid().PositionComp.GetPosition(), gps.Coords);
+        }
+
+        /// <summary>A place inside a planet is not free: with a planet of 60 km around the whole band of 10 to 20 km, no encounter is placed.</summary>
+        [Fact]
+        public void GlobalEncounterIsNotPlacedInsideAPlanet()
+        {
+            Load(string.Format(GlobalWorld, "", ""));
+            var planet = new MyPlanet { EntityId = 2001 };
+            planet.Provider.Shape.Radius = 60000;
+            MyEntities.Add(planet);
+
+            MyGameHost.RunFrames(1);
+
+            Assert.Empty(MyEntities.GetEntities().OfType<MyCubeGrid>());
+            Assert.Contains(MyGameHost.Log, line => line.StartsWith("Place to spawn global encounter not found"));
         }
 
         /// <summary>J08: the shipped global encounter gets the contract trigger its spawn group names; the player flying to it gets the haul contract.</summary>

@@ -167,21 +167,26 @@ namespace Game.Tests
             Assert.Empty(MyHud.Chat.Messages);
         }
 
-        /// <summary>The controller's owner may use an antenna of a faction mate (here owner 99), and not one of an owner outside its faction.</summary>
+        /// <summary>
+        /// The controller's owner may use an antenna of a faction mate (here owner 99), and not one of an owner outside its faction: that
+        /// antenna carries no message to the character 50 m away.
+        /// </summary>
         [Theory]
         [InlineData(true, false)]
         [InlineData(false, true)]
         public void BroadcastControllerUsesOnlyAnAntennaItsOwnersFactionMayUse(bool sameFaction, bool noUsableAntenna)
         {
-            var (chat, playerId) = LoadBroadcastController("2", true, antennaOwner: 99);
+            var (chat, playerId) = LoadBroadcastController("2", true, 50, antennaOwner: 99);
             MySession.Static.Factions.Factions[1] = new MyFaction { FactionId = 1, Members = { playerId } };
             if (sameFaction)
                 MySession.Static.Factions.AddPlayerToFactionServer(99, 1);
 
             var info = new System.Text.StringBuilder();
             chat.UpdateDetailedInfo(info);
+            chat.SendMessage(0);
 
             Assert.Equal(noUsableAntenna, info.ToString().Contains("BroadcastController_DetailInfo_NoFunctionalAntenna"));
+            Assert.Equal(noUsableAntenna ? 0 : 1, MyHud.Chat.Messages.Count);
         }
 
         /// <summary>The connectivity report of a transponder opened in the terminal: no antennas, an antenna that is off, or nothing to report once one works.</summary>

@@ -67,6 +67,16 @@ namespace Sandbox.Game.Entities.Blocks
     {
         public List<MyTextPanelComponent> Panels { get; } = new List<MyTextPanelComponent>();
 
-        public void UpdateScreen(bool isWorking) { }
+        /// <summary>Each panel shows its selected textures again when working, its default otherwise, and its offline look when not working.</summary>
+        public void UpdateScreen(bool isWorking)
+        {
+            foreach (MyTextPanelComponent panel in Panels)
+            {
+                if (isWorking && panel.SelectedTexturesToDraw.Count > 0)
+                    panel.ChangeRenderTexture(panel.Area, panel.SelectedTexturesToDraw[0].TexturePath, true);
+                else
+                    panel.SetDefaultTexture(isWorking);
+            }
+        }
     }
 }

@@ -92,8 +92,8 @@ namespace Sandbox.Game.Entities.Cube
 
         private bool ComponentsAllowWorking() => GetIsWorking?.GetInvocationList().All(handler => ((Func<bool>)handler)()) ?? true;
 
-        // A block with the generic screen: its panel (made when it inits), a texture selected on it, and the calls when the block starts or stops
-        // working.
+        // A block with the generic screen: its panel (made when it inits, also the only panel of its screens), a texture selected on it, and the
+        // calls when the block starts or stops working.
         public virtual bool UseGenericLcd => false;
 
         public MyTextPanelComponent PanelComponent { get; private set; }
@@ -112,6 +112,7 @@ namespace Sandbox.Game.Entities.Cube
             if (!UseGenericLcd || PanelComponent != null)
                 return;
             PanelComponent = new MyTextPanelComponent();
+            MultiTextPanel = new MyMultiTextPanelComponent { Panels = { PanelComponent } };
             NeedsUpdate |= VRage.ModAPI.MyEntityUpdateEnum.BEFORE_NEXT_FRAME;
             IsWorkingChanged += block =>
             {

@@ -99,9 +99,11 @@ namespace Sandbox.Game.Entities
                 : Inside(e.PositionComp.GetPosition()))).ToList();
         }
 
-        // Whether a sphere of space is free, skipping the entities a test ignores, and the entities in a box.
+        // Whether a sphere of space is free, skipping the entities a test ignores (a planet fills its sphere unless voxels are ignored), and the entities in a box.
         public static Vector3D? TestPlaceInSpace(Vector3D basePos, float radius, Func<VRage.ModAPI.IMyEntity, bool> ignore = null, bool ignoreVoxels = false) =>
-            m_entities.Values.Any(e => !e.Closed && ignore?.Invoke(e) != true && Vector3D.DistanceSquared(e.PositionComp.GetPosition(), basePos) < radius * radius) ? null : basePos;
+            m_entities.Values.Any(e => !e.Closed && ignore?.Invoke(e) != true && (e is MyPlanet planet
+                ? !ignoreVoxels && Vector3D.Distance(planet.PositionComp.GetPosition(), basePos) < planet.MaximumRadius + radius
+                : Vector3D.DistanceSquared(e.PositionComp.GetPosition(), basePos) < radius * radius)) ? null : basePos;
 
         public static void GetTopMostEntitiesInBox(ref BoundingBoxD box, List<MyEntity> result, MyEntityQueryType type = MyEntityQueryType.Both) =>
             MyGamePruningStructure.GetTopMostEntitiesInBox(ref box, result, type);

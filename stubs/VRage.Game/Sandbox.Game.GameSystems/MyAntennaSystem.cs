@@ -1,4 +1,4 @@
-// Engine stand-in: which receivers a sender reaches: those within the broadcast radius of its grid's working antennas (no relays).
+// Engine stand-in: which receivers a sender reaches: those within the broadcast radius of its grid's working antennas that its identity may use (no relays).
 using System.Collections.Generic;
 using System.Linq;
 using Sandbox.Game.Entities;
@@ -19,7 +19,9 @@ namespace Sandbox.Game.GameSystems
             MyCubeGrid grid = (transmitter as MyCubeBlock)?.CubeGrid ?? transmitter as MyCubeGrid;
             if (grid != null)
                 GetCubeGridGroupBroadcasters(grid, antennas, identityId);
-            var working = antennas.OfType<MyRadioBroadcaster>().Where(antenna => antenna.Enabled && (antenna.Entity as MyCubeBlock)?.IsWorking != false).ToList();
+            // An identity's message goes only over the antennas it may use; identity 0 (a signal) over any.
+            var working = antennas.OfType<MyRadioBroadcaster>().Where(antenna => antenna.Enabled && (antenna.Entity as MyCubeBlock)?.IsWorking != false
+                && (identityId == 0 || antenna.CanBeUsedByPlayer(identityId))).ToList();
             foreach (MyEntity entity in MyEntities.GetEntities().Where(e => !e.Closed))
             {
                 if (entity.Components.TryGet(out MyDataReceiver receiver) && working.Any(antenna =>

@@ -1,10 +1,11 @@
-// Engine stand-in: the GPS points of each identity.
+// Engine stand-in: the GPS points of each identity, saved and loaded with the world.
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Sandbox.Game.Screens.Helpers;
 using Sandbox.Game.World;
 using VRage.Game.ModAPI;
+using VRage.Serialization;
 
 namespace Sandbox.Game.Multiplayer
 {
@@ -17,6 +18,15 @@ namespace Sandbox.Game.Multiplayer
             if (!m_gpsByIdentity.TryGetValue(identityId, out List<IMyGps> list))
                 m_gpsByIdentity[identityId] = list = new List<IMyGps>();
             list.Add(gps);
+        }
+
+        public SerializableDictionary<long, List<MyGps>> GetObjectBuilder() =>
+            new SerializableDictionary<long, List<MyGps>>(m_gpsByIdentity.ToDictionary(pair => pair.Key, pair => pair.Value.OfType<MyGps>().ToList()));
+
+        public void LoadGpss(SerializableDictionary<long, List<MyGps>> gpss)
+        {
+            foreach (var pair in gpss.Dictionary)
+                pair.Value.ForEach(gps => Add(pair.Key, gps));
         }
 
         public void GetGpsList(long identityId, List<IMyGps> list)

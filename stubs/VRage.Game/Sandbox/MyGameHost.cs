@@ -102,6 +102,7 @@ namespace Sandbox
             var world = Deserialize<MyObjectBuilder_World>(xml);
             MySession session = MySession.Static;
             session.Settings = world.Settings ?? new MyObjectBuilder_SessionSettings();
+            session.Gpss.LoadGpss(world.Gps);
             var components = new List<(MySessionComponentBase, MyObjectBuilder_SessionComponent)>();
             foreach (MyObjectBuilder_SessionComponent builder in world.SessionComponents)
             {
@@ -218,10 +219,10 @@ namespace Sandbox
                 each100();
         }
 
-        /// <summary>The world as it is now: the settings, each session component's builder and each top-level entity with its blocks and components.</summary>
+        /// <summary>The world as it is now: the settings, each session component's builder, each top-level entity with its blocks and components, and the GPS points.</summary>
         public static MyObjectBuilder_World GetWorld()
         {
-            var world = new MyObjectBuilder_World { Settings = MySession.Static.Settings };
+            var world = new MyObjectBuilder_World { Settings = MySession.Static.Settings, Gps = MySession.Static.Gpss.GetObjectBuilder() };
             foreach (MySessionComponentBase component in MySession.Static.Components)
             {
                 MyObjectBuilder_SessionComponent builder = component.GetObjectBuilder();

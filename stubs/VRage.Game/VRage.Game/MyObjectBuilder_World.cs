@@ -1,7 +1,8 @@
-// Engine stand-in: a saved world: the session settings, the session components and the entities (grids with their blocks).
+// Engine stand-in: a saved world: the session settings, the session components, the entities (grids with their blocks) and each identity's GPS points.
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using VRage.ObjectBuilders;
+using VRage.Serialization;
 
 namespace VRage.Game
 {
@@ -15,5 +16,7 @@ namespace VRage.Game
 
         [XmlArrayItem("Entity")]
         public List<MyObjectBuilder_EntityBase> SectorObjects = new List<MyObjectBuilder_EntityBase>();
+
+        public SerializableDictionary<long, List<Sandbox.Game.Screens.Helpers.MyGps>> Gps = new SerializableDictionary<long, List<Sandbox.Game.Screens.Helpers.MyGps>>();
     }
 }
