@@ -82,6 +82,23 @@ namespace Game.Tests
             Assert.InRange(Vector3D.Distance(recorder.PathRecorderComponent.RecordedPositions.Last(), new Vector3D(2000, 500, 0)), 0, 10);
         }
 
+        /// <summary>The shipped AI ship's path recorder records nothing while its grid has no power, and records again once the power returns.</summary>
+        [Fact]
+        public void PathRecorderRecordsOnlyWhilePowered()
+        {
+            LoadGame();
+            MyGameHost.LoadWorld(System.IO.Path.Combine(System.AppContext.BaseDirectory, "Data", "World.xml"));
+            var recorder = (MyPathRecorderBlock)MyEntities.GetEntityById(9003);
+
+            recorder.CubeGrid.GridSystems.ResourceDistributor.ResourceState = Sandbox.Game.EntityComponents.MyResourceStateEnum.NoPower;
+            MyGameHost.RunFrames(300);
+            Assert.Empty(recorder.PathRecorderComponent.RecordedPositions);
+
+            recorder.CubeGrid.GridSystems.ResourceDistributor.ResourceState = Sandbox.Game.EntityComponents.MyResourceStateEnum.Ok;
+            MyGameHost.RunFrames(100);
+            Assert.Single(recorder.PathRecorderComponent.RecordedPositions);
+        }
+
         /// <summary>J14: the selected follow-home mission sends the flight block home to the GPS point it is given.</summary>
         [Fact]
         public void FollowHomeMissionSteersForItsHome()

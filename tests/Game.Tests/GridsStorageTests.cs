@@ -82,6 +82,44 @@ namespace Game.Tests
             Assert.Empty(List(block));
         }
 
+        /// <summary>A ship that identity 7 built of the shipped definitions' blocks: two terminals of 5 PCU and a cargo container of 10.</summary>
+        private static string Ship(long id, int x) =>
+            $"<Entity xsi:type='MyObjectBuilder_CubeGrid'><EntityId>{id}</EntityId><DisplayName>Ship {id}</DisplayName><PositionAndOrientation><Position><X>{x}</X><Y>0</Y><Z>0</Z></Position>"
+            + "<Forward><X>0</X><Y>0</Y><Z>-1</Z></Forward><Up><X>0</X><Y>1</Y><Z>0</Z></Up></PositionAndOrientation><CubeBlocks>"
+            + string.Concat(new[] { "TerminalBlock'><SubtypeName>LargeBlockTerminal", "CargoContainer'><SubtypeName>LargeBlockSmallContainer", "TerminalBlock'><SubtypeName>LargeBlockTerminal" }.Select((block, i) =>
+                $"<MyObjectBuilder_CubeBlock xsi:type='MyObjectBuilder_{block}</SubtypeName><EntityId>{id + 1 + i}</EntityId><Min><X>{i}</X><Y>0</Y><Z>0</Z></Min><BuiltBy>7</BuiltBy></MyObjectBuilder_CubeBlock>"))
+            + "</CubeBlocks></Entity>";
+
+        /// <summary>J10: a stored ship of 20 PCU shows them in its details; with the shipped definitions and a world of 25 PCU, its retrieval fails while its
+        /// owner has built another such ship (5 PCU left), and the ship stays stored, and it spawns once that other ship is gone.</summary>
+        [Fact]
+        public void RetrievalNeedsTheShipsPcuLeft()
+        {
+            BlockComponentTests.LoadGame();
+            MyGameHost.LoadWorldXml(World.Replace("<SessionComponents>", "<Settings><TotalPCU>25</TotalPCU></Settings><SessionComponents>")
+                .Replace("</SectorObjects>", Ship(3001, 200) + Ship(5001, 300) + "</SectorObjects>"));
+            MySession.Static.Players.CreateNewPlayer(MySession.Static.Players.CreateNewIdentity("Engineer", 7), new MyPlayer.PlayerId(Sandbox.Game.Multiplayer.Sync.MyId));
+            var block = MyEntities.GetEntityById(1002).Components.Get<MyGridsStorageEntityComponent>();
+            MyGridStorageRequestResult? result = null;
+            block.RetrievalRequestCallback = r => result = r;
+            block.TryStoreGridClient(3001);
+            MyGameHost.RunFrames(2);
+            MyGridStorageItemInfo stored = List(block).Single();
+            Assert.Equal(20, stored.PcuCount);
+
+            block.TryRetrieveGrid(stored.Id, false);
+            MyGameHost.RunFrames(1);
+            Assert.Equal(MyGridStorageRequestResult.GRID_STORAGE_OPERATION_FAILED, result);
+            Assert.False(MyEntities.EntityExists(3001));
+            Assert.Equal(stored.Id, List(block).Single().Id);
+
+            MyEntities.GetEntityById(5001).Close();
+            block.TryRetrieveGrid(stored.Id, false);
+            MyGameHost.RunFrames(1);
+            Assert.True(MyEntities.EntityExists(3001));
+            Assert.Empty(List(block));
+        }
+
         [Fact]
         public void RetrievingAnUnknownIdIsRefusedAtOnce()
         {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using Sandbox.Definitions;
 using Sandbox.Game.Entities;
 using VRage;
 using VRage.Game;
@@ -23,6 +24,7 @@ namespace Sandbox.Game.World
             WorldsConflict,
             GridsConflict,
             PositionObstructed,
+            LimitsExceeded,
         }
 
         public class MyGridLoadResult
@@ -85,7 +87,8 @@ namespace Sandbox.Game.World
             {
                 DisplayName = builder.DisplayName,
                 BlockCount = builder.CubeBlocks.Count,
-                PcuCount = builder.CubeBlocks.Count,
+                PcuCount = builder.CubeBlocks.Sum(block => MyDefinitionManager.Static.GetCubeBlockDefinition(new MyDefinitionId(block.TypeId, block.SubtypeId))?.PCU
+                    ?? MyCubeBlockDefinition.PCU_CONSTRUCTION_STAGE_COST),
                 GridType = builder.GridSizeEnum,
             };
             if (builder.CubeBlocks.Count > 0)
@@ -103,16 +106,23 @@ namespace Sandbox.Game.World
 
         /// <summary>
         /// Spawns a stored grid at the position with the rotation, owned by the identity, and reports how it went to the callback.
-        /// A missing file fails at once (the returned result is finished); a grid whose id is in the world already conflicts.
+        /// A missing file fails at once (the returned result is finished); a grid whose id is in the world already conflicts, and one
+        /// past the identity's PCU left or the world's block limits is refused (it stays stored).
         /// </summary>
         public MyGridLoadResult LoadGrid(Guid id, Quaternion rotation, Vector3D casterPosition, Vector3D position, float maxRange, long identityId, Action<MyGridLoadResult> callback)
         {
             var result = new MyGridLoadResult { IsFinished = true, Status = MyGridLoadStatus.InternalFailure };
             if (!File.Exists(FileOf(id)) || !MyObjectBuilderSerializer.DeserializeXML(FileOf(id), out MyObjectBuilder_CubeGrid builder))
                 return result;
+            MyObjectBuilder_SavedGridDetails details = GetDetails(builder);
             if (MyEntities.EntityExists(builder.EntityId))
             {
                 result.Status = MyGridLoadStatus.GridsConflict;
+            }
+            else if ((MySession.Static.TotalPCU > 0 && MyBlockLimits.GetMaxPCU(MySession.Static.Players.TryGetIdentity(identityId)) < details.PcuCount)
+                || MySession.Static.IsWithinWorldLimits(details.BlockLimits.Dictionary, new Dictionary<string, int>(), identityId, details.PcuCount, details.BlockCount) != MySession.LimitResult.Passed)
+            {
+                result.Status = MyGridLoadStatus.LimitsExceeded;
             }
             else
             {

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Text;
 using Sandbox.Common.ObjectBuilders;
+using Sandbox.Game.Entities.Cube;
 using Sandbox.Game.EntityComponents;
 using Sandbox.ModAPI;
 using VRage.Game;
@@ -10,7 +11,7 @@ using VRageMath;
 namespace SpaceEngineers.Game.EntityComponents.Blocks
 {
 	/// <summary>
-	/// Records the path of the block's grid while its AI block component is activated: on each
+	/// Records the path of the block's grid while its AI block component is activated and the block works with power: on each
 	/// 100th-frame update a position is taken once enough updates or distance lie behind the last
 	/// one, until MaxRecordTime seconds of updates have been recorded.
 	/// </summary>
@@ -41,7 +42,7 @@ namespace SpaceEngineers.Game.EntityComponents.Blocks
 
 		public void UpdateAfterSimulation100()
 		{
-			if (m_definition == null || !Entity.Components.TryGet<IMyAiBlockComponent>(out var ai) || !ai.IsActivated || IsRecordTimeFull)
+			if (m_definition == null || !Entity.Components.TryGet<IMyAiBlockComponent>(out var ai) || !ai.IsActivated || IsRecordTimeFull || !IsBlockWorking())
 				return;
 			m_recordedUpdates++;
 			m_updatesSinceRecord++;
@@ -54,6 +55,10 @@ namespace SpaceEngineers.Game.EntityComponents.Blocks
 				m_updatesSinceRecord = 0;
 			}
 		}
+
+		/// <summary>Whether the block works and has the power it requires, as the mission block counts it enabled.</summary>
+		private bool IsBlockWorking() => Entity is MyFunctionalBlock block && block.IsWorking
+			&& block.ResourceSink.CurrentInputByType(MyResourceDistributorComponent.ElectricityId) >= block.ResourceSink.RequiredInput;
 
 		public void RefreshErrors()
 		{
