@@ -6,6 +6,7 @@ using Sandbox.Common.ObjectBuilders;
 using Sandbox.Game;
 using Sandbox.Game.Components;
 using Sandbox.Game.Entities;
+using Sandbox.Game.Gui;
 using Sandbox.Game.Entities.Character;
 using Sandbox.Game.Entities.Cube;
 using Sandbox.Game.EntityComponents;
@@ -445,6 +446,39 @@ namespace Game.Tests
             MyGameHost.LoadWorldXml(saved);
             light = Get<MyFunctionalBlock>(7001).Components.Get<MyLightingComponent>();
             Assert.Equal((1.5f, 40f, 12f), (light.Intensity, light.BlinkLength, light.BlinkIntervalSeconds));
+        }
+
+        /// <summary>J21: a lamp's terminal lists its light's controls; its radius, intensity and blink interval set by control, by step action and by the
+        /// actions with parameters are what it reads (a value past its definition's range is refused), and after a save and reload too.</summary>
+        [Fact]
+        public void LampTerminalControlsAndActionsSetItsLight()
+        {
+            LoadGame();
+            LoadGrid(Block("FunctionalBlock", 7001, Component("LightingComponent")));
+            var lamp = Get<MyFunctionalBlock>(7001);
+            var light = lamp.Components.Get<MyLightingComponent>();
+            var controls = MyTerminalControlFactory.GetControls(typeof(MyFunctionalBlock)).OfType<MyTerminalControl<MyFunctionalBlock>>().Where(c => c.Visible?.Invoke(lamp) != false);
+            Assert.Subset(controls.Select(c => c.Id).ToHashSet(), new[] { "Color", "Radius", "Intensity", "Falloff", "Offset", "BlinkInterval", "BlinkLength", "BlinkOffset" }.ToHashSet());
+
+            var radius = (MyTerminalControlSlider<MyFunctionalBlock>)controls.Single(c => c.Id == "Radius");
+            radius.Setter(lamp, 5);
+            radius.Setter(lamp, 50);
+            Assert.Equal(5f, light.Radius);
+            MyTerminalControlFactory.GetAction(typeof(MyFunctionalBlock), "IncreaseIntensity").Apply(lamp);
+            Assert.Equal(1.725f, light.Intensity, 3);
+            foreach ((string id, float value) in new[] { ("SetRadius", 7f), ("SetBlinkInterval", 2.5f) })
+            {
+                var action = (MyTerminalAction<MyFunctionalBlock>)MyTerminalControlFactory.GetAction(typeof(MyFunctionalBlock), id);
+                action.Parameters[0] = Sandbox.ModAPI.Ingame.TerminalActionParameter.Get(value);
+                action.Apply(lamp);
+            }
+            Assert.Equal((7f, 2.5f), (light.Radius, light.BlinkIntervalSeconds));
+
+            string saved = MyGameHost.SaveWorldXml();
+            LoadGame();
+            MyGameHost.LoadWorldXml(saved);
+            light = Get<MyFunctionalBlock>(7001).Components.Get<MyLightingComponent>();
+            Assert.Equal((7f, 1.725f, 2.5f), (light.Radius, light.Intensity, light.BlinkIntervalSeconds));
         }
 
         /// <summary>J21: a block's power storage fills from its sink by 5% of its capacity a second; one that cannot store leaks its definition's share each 100th frame.</summary>

@@ -1,6 +1,7 @@
 // Engine stand-in: a block shown in the terminal, with its name and detailed info.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using Sandbox.Game.EntityComponents;
 using Sandbox.Game.Screens.Terminal.Controls;
@@ -95,7 +96,16 @@ namespace Sandbox.Game.Entities.Cube
         /// <summary>Whether CreateTerminalControls adds the controls of the block's components too.</summary>
         protected bool m_createControlsForComponents = true;
 
-        protected virtual void CreateTerminalControls() { }
+        // The components whose controls each block type has (a type's controls are made once).
+        private static readonly HashSet<(Type, Type)> m_componentControlsCreated = new HashSet<(Type, Type)>();
+
+        /// <summary>Adds, for the block's type, the controls of those of its components that have not added them for it yet (unless the block makes its components' controls itself).</summary>
+        protected virtual void CreateTerminalControls()
+        {
+            if (m_createControlsForComponents)
+                CreateTerminalsComponentControls(Components.GetComponents().OfType<IMyTerminalControlsProviderComponent>()
+                    .Where(provider => !m_componentControlsCreated.Add((GetType(), provider.GetType()))).ToList());
+        }
 
         protected void CreateTerminalsComponentControls<T>() where T : MyTerminalBlock
         {

@@ -7,9 +7,20 @@ namespace Sandbox.Game.Localization
     {
         public static readonly MyStringId Add = MyStringId.GetOrCompute("Add");
         public static readonly MyStringId Blank = MyStringId.GetOrCompute("Blank");
+        public static readonly MyStringId BlockActionTitle_SetLightBlinkInterval = MyStringId.GetOrCompute("BlockActionTitle_SetLightBlinkInterval");
+        public static readonly MyStringId BlockActionTitle_SetLightColor = MyStringId.GetOrCompute("BlockActionTitle_SetLightColor");
+        public static readonly MyStringId BlockActionTitle_SetLightRadius = MyStringId.GetOrCompute("BlockActionTitle_SetLightRadius");
         public static readonly MyStringId BlockPropertyDescription_AnyoneCanUse = MyStringId.GetOrCompute("BlockPropertyDescription_AnyoneCanUse");
         public static readonly MyStringId BlockPropertyDescription_Stockpile = MyStringId.GetOrCompute("BlockPropertyDescription_Stockpile");
         public static readonly MyStringId BlockPropertyText_AnyoneCanUse = MyStringId.GetOrCompute("BlockPropertyText_AnyoneCanUse");
+        public static readonly MyStringId BlockPropertyTitle_LightBlinkInterval = MyStringId.GetOrCompute("BlockPropertyTitle_LightBlinkInterval");
+        public static readonly MyStringId BlockPropertyTitle_LightBlinkLength = MyStringId.GetOrCompute("BlockPropertyTitle_LightBlinkLength");
+        public static readonly MyStringId BlockPropertyTitle_LightBlinkOffset = MyStringId.GetOrCompute("BlockPropertyTitle_LightBlinkOffset");
+        public static readonly MyStringId BlockPropertyTitle_LightColor = MyStringId.GetOrCompute("BlockPropertyTitle_LightColor");
+        public static readonly MyStringId BlockPropertyTitle_LightFalloff = MyStringId.GetOrCompute("BlockPropertyTitle_LightFalloff");
+        public static readonly MyStringId BlockPropertyTitle_LightIntensity = MyStringId.GetOrCompute("BlockPropertyTitle_LightIntensity");
+        public static readonly MyStringId BlockPropertyTitle_LightOffset = MyStringId.GetOrCompute("BlockPropertyTitle_LightOffset");
+        public static readonly MyStringId BlockPropertyTitle_LightRadius = MyStringId.GetOrCompute("BlockPropertyTitle_LightRadius");
         public static readonly MyStringId BlockPropertyTitle_SignalReceiverToolbarOpen = MyStringId.GetOrCompute("BlockPropertyTitle_SignalReceiverToolbarOpen");
         public static readonly MyStringId BlockPropertyTitle_Stockpile = MyStringId.GetOrCompute("BlockPropertyTitle_Stockpile");
         public static readonly MyStringId BroadcastController_BroadcastTarget_Everyone = MyStringId.GetOrCompute("BroadcastController_BroadcastTarget_Everyone");

@@ -6,6 +6,7 @@ using Sandbox.Game;
 using Sandbox.Game.Entities;
 using Sandbox.Game.Entities.Cube;
 using Sandbox.Game.EntityComponents;
+using Sandbox.Game.Gui;
 using Sandbox.Game.Lights;
 using Sandbox.Game.Localization;
 using Sandbox.Game.World;
@@ -211,10 +212,56 @@ namespace SpaceEngineers.Game.EntityComponents.Blocks
         {
             get { return 0; }
         }
-        // The light's terminal controls are not part of this source; the block type gets none from here.
+        /// <summary>
+        /// The controls of the settings the light syncs, within its definition's ranges, with their actions, and the actions that set the
+        /// colour, radius and blink interval to their parameters; they show and act on the block type's blocks that have a light.
+        /// </summary>
         public void CreateTerminalControls<T>() where T : Sandbox.Game.Entities.Cube.MyTerminalBlock
         {
+            var color = new MyTerminalControlColor<T>("Color", MySpaceTexts.BlockPropertyTitle_LightColor);
+            color.Getter = b => GetLightingComponent(b).Color;
+            color.Setter = (b, v) => GetLightingComponent(b).LightColorSync.Value = v;
+            color.Visible = HasLight;
+            MyTerminalControlFactory.AddControl(color);
+            // A reflector's radius has the reflector's range, as its sync does.
+            AddSlider<T>("Radius", MySpaceTexts.BlockPropertyTitle_LightRadius, c => c.m_lightingLogic.IsReflector ? c.m_componentDefinition.LightReflectorRadius : c.m_componentDefinition.LightRadius, c => c.Radius, c => c.LightRadiusSync);
+            AddSlider<T>("Intensity", MySpaceTexts.BlockPropertyTitle_LightIntensity, c => c.m_componentDefinition.LightIntensity, c => c.Intensity, c => c.IntensitySync);
+            AddSlider<T>("Falloff", MySpaceTexts.BlockPropertyTitle_LightFalloff, c => c.m_componentDefinition.LightFalloff, c => c.Falloff, c => c.LightFalloffSync, c => c.SupportsFalloff);
+            AddSlider<T>("Offset", MySpaceTexts.BlockPropertyTitle_LightOffset, c => c.m_componentDefinition.LightOffset, c => c.Offset, c => c.LightOffsetSync);
+            AddSlider<T>("BlinkInterval", MySpaceTexts.BlockPropertyTitle_LightBlinkInterval, c => c.m_componentDefinition.BlinkIntervalSeconds, c => c.BlinkIntervalSeconds, c => c.BlinkIntervalSecondsSync);
+            AddSlider<T>("BlinkLength", MySpaceTexts.BlockPropertyTitle_LightBlinkLength, c => c.m_componentDefinition.BlinkLength, c => c.BlinkLength, c => c.BlinkLengthSync);
+            AddSlider<T>("BlinkOffset", MySpaceTexts.BlockPropertyTitle_LightBlinkOffset, c => c.m_componentDefinition.BlinkOffset, c => c.BlinkOffset, c => c.BlinkOffsetSync);
+            // Red, green and blue, then a single value: the slots a toolbar fills with the chosen values.
+            MyTerminalControlFactory.AddAction(new MyTerminalAction<T>("SetColor", MyTexts.Get(MySpaceTexts.BlockActionTitle_SetLightColor), OnSetColorApplied, HasLight, MyTerminalActionIcons.SET_VALUE)
+            {
+                ParameterDefinitions = { TerminalActionParameter.Get(string.Empty), TerminalActionParameter.Get(string.Empty), TerminalActionParameter.Get(string.Empty) }
+            });
+            MyTerminalControlFactory.AddAction(new MyTerminalAction<T>("SetRadius", MyTexts.Get(MySpaceTexts.BlockActionTitle_SetLightRadius), OnSetRadiusApplied, HasLight, MyTerminalActionIcons.SET_VALUE)
+            {
+                ParameterDefinitions = { TerminalActionParameter.Get(string.Empty) }
+            });
+            MyTerminalControlFactory.AddAction(new MyTerminalAction<T>("SetBlinkInterval", MyTexts.Get(MySpaceTexts.BlockActionTitle_SetLightBlinkInterval), OnSetBlinkIntervalApplied, HasLight, MyTerminalActionIcons.SET_VALUE)
+            {
+                ParameterDefinitions = { TerminalActionParameter.Get(string.Empty) }
+            });
         }
+
+        /// <summary>A slider of a synced setting: it reads the light's value and writes through the sync (which holds it within its range), with its step actions.</summary>
+        private static void AddSlider<T>(string id, VRage.Utils.MyStringId title, Func<MyLightingComponent, MyBounds> bounds, Func<MyLightingComponent, float> getter,
+            Func<MyLightingComponent, Sync<float, SyncDirection.BothWays>> sync, Func<MyLightingComponent, bool> visible = null) where T : Sandbox.Game.Entities.Cube.MyTerminalBlock
+        {
+            var slider = new MyTerminalControlSlider<T>(id, title, MySpaceTexts.Blank);
+            slider.SetLimits(b => bounds(GetLightingComponent(b)).Min, b => bounds(GetLightingComponent(b)).Max);
+            slider.DefaultValueGetter = b => bounds(GetLightingComponent(b)).Default;
+            slider.Getter = b => getter(GetLightingComponent(b));
+            slider.Setter = (b, v) => sync(GetLightingComponent(b)).Value = v;
+            slider.Writer = (b, result) => result.Append(MyValueFormatter.GetFormatedFloat(getter(GetLightingComponent(b)), NUM_DECIMALS));
+            slider.Visible = b => HasLight(b) && (visible?.Invoke(GetLightingComponent(b)) ?? true);
+            slider.EnableActions<T>(0.05f, slider.Visible);
+            MyTerminalControlFactory.AddControl(slider);
+        }
+
+        private static bool HasLight<T>(T block) where T : Sandbox.Game.Entities.Cube.MyTerminalBlock => GetLightingComponent(block) != null;
         public MyLightingComponent()
         {
             this.UpdateParallel = true;
