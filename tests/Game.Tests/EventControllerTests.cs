@@ -8,6 +8,7 @@ using Sandbox.Game.Entities.Blocks;
 using Sandbox.Game.Entities.Cube;
 using Sandbox.Game.Entities.Character;
 using Sandbox.Game.EntityComponents;
+using Sandbox.Game.World;
 using Sandbox.ModAPI.Ingame;
 using SpaceEngineers.Game.Entities.Blocks;
 using SpaceEngineers.Game.ModAPI.Ingame;
@@ -160,6 +161,42 @@ namespace Game.Tests
             Assert.Equal(new[] { 0 }, slots);
             MoveGrid(1000);
             Assert.Equal(new[] { 0, 1 }, slots);
+        }
+
+        /// <summary>
+        /// A grid that a stranger (2) owns most of: the controller of identity 1 (shared with its faction), watching its piston, switches off from
+        /// slots 0, 2, 4 and 6 its owner's lamp (6001), the stranger's (6002), the stranger's shared with all (6003) and a faction mate's (3, 6004).
+        /// It runs all but the stranger's own, also after the start saves and runs the world again (the host keeps the faction).
+        /// </summary>
+        [Fact]
+        public void ControllerRunsActionsOnlyOnBlocksItsOwnerOwnsOrIsSharedOnAGridOfMixedOwners()
+        {
+            LoadGame();
+            string Slot(int index, long block) => $"<Slot><Index>{index}</Index><Data xsi:type=\"MyObjectBuilder_ToolbarItemTerminalBlock\"><BlockEntityId>{block}</BlockEntityId><_Action>OnOff_Off</_Action></Data></Slot>";
+            string Owned(long owner, string share = "None") => $"<Owner>{owner}</Owner><ShareMode>{share}</ShareMode>";
+            LoadGrid($"PistonBase|5001|<SubtypeName>LargePistonBase</SubtypeName><Enabled>false</Enabled>{Owned(1)}",
+                $"EventControllerBlock|5003|<SubtypeName>EventControllerBlock</SubtypeName>{Owned(1, "Faction")}<Toolbar><Slots>{Slot(0, 6001)}{Slot(2, 6002)}{Slot(4, 6003)}{Slot(6, 6004)}</Slots></Toolbar>" +
+                "<Threshold>0.5</Threshold><SelectedBlocks><long>5001</long></SelectedBlocks><SelectedEvent>17</SelectedEvent>",
+                $"FunctionalBlock|6001|{Owned(1)}", $"FunctionalBlock|6002|{Owned(2)}", $"FunctionalBlock|6003|{Owned(2, "All")}", $"FunctionalBlock|6004|{Owned(3, "Faction")}",
+                $"FunctionalBlock|6005|{Owned(2)}", $"FunctionalBlock|6006|{Owned(2)}");
+            void JoinFaction() => MySession.Static.Factions.Factions[1] = new MyFaction { FactionId = 1, Members = { 1, 3 } };
+            JoinFaction();
+            MyGameHost.RunFrames(10);
+            Assert.Equal(new long[] { 2 }, Get<MyCubeBlock>(5003).CubeGrid.BigOwners);
+            bool[] LampsAfterThePistonPassesHalfway()
+            {
+                MovePiston(5001, 2f);
+                MovePiston(5001, 6f);
+                return new long[] { 6001, 6002, 6003, 6004 }.Select(id => Get<MyFunctionalBlock>(id).Enabled).ToArray();
+            }
+
+            Assert.Equal(new[] { false, true, false, false }, LampsAfterThePistonPassesHalfway());
+
+            foreach (long id in new long[] { 6001, 6003, 6004 })
+                Get<MyFunctionalBlock>(id).Enabled = true;
+            RunAgainThroughTheStart();
+            JoinFaction();
+            Assert.Equal(new[] { false, true, false, false }, LampsAfterThePistonPassesHalfway());
         }
 
         /// <summary>A controller watching block integrity runs slot 0 once the selected block's ratio falls to the threshold, and not before.</summary>

@@ -35,6 +35,13 @@ namespace VRage.Game
 
         public long BuiltBy;
 
+        public MyOwnershipShareModeEnum ShareMode;
+
+        /// <summary>The block's integrity and build level, each a ratio of its maximum integrity.</summary>
+        public float IntegrityPercent = 1f;
+
+        public float BuildPercent = 1f;
+
         public MyObjectBuilder_ComponentContainer ComponentContainer;
 
         public struct MySubBlockId

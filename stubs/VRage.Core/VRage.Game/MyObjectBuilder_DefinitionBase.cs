@@ -189,11 +189,13 @@ namespace VRage.Game
         public class __nfb4eb6c07dd34848ac21d341 : IMemberAccessor<MyObjectBuilder_HandItemDefinition, MyItemPositioningEnum> { }
     }
 
-    /// <summary>A cube block's definition: its integrity and the PCU it costs when built.</summary>
+    /// <summary>A cube block's definition: its integrity (below the critical ratio of it the block is not functional) and the PCU it costs when built.</summary>
     [MyObjectBuilderDefinition]
     public class MyObjectBuilder_CubeBlockDefinition : MyObjectBuilder_DefinitionBase
     {
         public float MaxIntegrity;
+
+        public float CriticalIntegrityRatio;
 
         public int PCU = 1;
     }

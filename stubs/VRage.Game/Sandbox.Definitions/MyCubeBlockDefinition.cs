@@ -27,6 +27,9 @@ namespace Sandbox.Definitions
 
         public float MaxIntegrity;
 
+        /// <summary>The ratio of its maximum integrity below which the block is not functional.</summary>
+        public float CriticalIntegrityRatio;
+
         public int PCU = PCU_CONSTRUCTION_STAGE_COST;
 
         protected override void Init(MyObjectBuilder_DefinitionBase builder)
@@ -34,6 +37,7 @@ namespace Sandbox.Definitions
             base.Init(builder);
             var cubeBlock = (MyObjectBuilder_CubeBlockDefinition)builder;
             MaxIntegrity = cubeBlock.MaxIntegrity;
+            CriticalIntegrityRatio = cubeBlock.CriticalIntegrityRatio;
             PCU = cubeBlock.PCU;
         }
     }

@@ -21,8 +21,25 @@ namespace Sandbox.Game.Entities.Cube
 
         public Vector3I Max;
 
-        // Whether a block is functional, and who hears when that changes (its component stack's change is passed on).
-        public MySlimBlock() => ComponentStack.IsFunctionalChanged += () => IsFunctionalChanged?.Invoke(this);
+        // Whether a block is functional, and who hears when that changes (its component stack's change is passed on, its block works or stops first).
+        // Its integrity falling below its definition's critical ratio stops it, rising to it makes it functional again; at none left the block
+        // leaves its grid.
+        public MySlimBlock()
+        {
+            ComponentStack.IsFunctionalChanged += () =>
+            {
+                FatBlock?.UpdateIsWorking();
+                IsFunctionalChanged?.Invoke(this);
+            };
+            ComponentStack.IntegrityChanged += (stack, oldRatio, newRatio) =>
+            {
+                float critical = BlockDefinition?.CriticalIntegrityRatio ?? 0f;
+                if ((oldRatio < critical) != (newRatio < critical))
+                    ComponentStack.IsFunctional = newRatio >= critical;
+                if (newRatio <= 0f && oldRatio > 0f)
+                    CubeGrid?.RemoveBlock(this);
+            };
+        }
 
         public bool IsFunctional => ComponentStack.IsFunctional;
 

@@ -1,4 +1,4 @@
-// Engine stand-in: the components a block is built of; only its integrity, which a world or a test sets.
+// Engine stand-in: the components a block is built of; only its integrity and build level, which a world or a test sets.
 using System;
 using VRage.Game.ModAPI;
 
@@ -20,6 +20,9 @@ namespace Sandbox.Game.Entities
         }
 
         public event Action<IMyComponentStack, float, float> IntegrityChanged;
+
+        /// <summary>How far the block is built (a ratio of its maximum integrity), which a world sets.</summary>
+        public float BuildRatio { get; set; } = 1f;
 
         // Whether the block's components make it functional (set by a world or a test; each change raised).
         private bool m_isFunctional = true;

@@ -29,7 +29,7 @@ namespace Sandbox.Game.Entities
 
         private long m_ownerId;
 
-        /// <summary>The block's owner; a change (a player transfers or takes the block) reaches the block, its terminal and its grid's owners.</summary>
+        /// <summary>The block's owner (kept by its ID module where it can be owned); a change (a player transfers or takes the block) reaches the block, its terminal and its grid's owners.</summary>
         public long OwnerId
         {
             get => m_ownerId;
@@ -38,6 +38,8 @@ namespace Sandbox.Game.Entities
                 if (m_ownerId == value)
                     return;
                 m_ownerId = value;
+                if (IDModule != null)
+                    IDModule.Owner = value;
                 OnOwnershipChanged();
                 CubeGrid?.UpdateOwnership();
             }
@@ -58,6 +60,8 @@ namespace Sandbox.Game.Entities
             EntityId = builder.EntityId != 0 ? MyEntityIdentifier.MarkIdUsed(builder.EntityId) : MyEntityIdentifier.AllocateId();
             Name = builder.Name;
             m_ownerId = builder.Owner;
+            // A block that can be owned (a terminal block) keeps its owner and share mode in its ID module.
+            IDModule = this is Sandbox.Game.Entities.Cube.MyTerminalBlock ? new MyIDModule { Owner = builder.Owner, ShareMode = builder.ShareMode } : null;
             Components.InitComponents(BlockDefinition.Id);
             Components.Deserialize(builder.ComponentContainer);
             // As the engine's entity does, its game logic inits with it (a block's builder is not an entity's, so none is passed).
@@ -74,6 +78,9 @@ namespace Sandbox.Game.Entities
             builder.Name = Name;
             builder.Owner = OwnerId;
             builder.BuiltBy = SlimBlock?.BuiltBy ?? 0;
+            builder.ShareMode = IDModule?.ShareMode ?? MyOwnershipShareModeEnum.None;
+            builder.IntegrityPercent = SlimBlock?.ComponentStack.IntegrityRatio ?? 1f;
+            builder.BuildPercent = SlimBlock?.ComponentStack.BuildRatio ?? 1f;
             builder.Min = SlimBlock?.Min ?? default;
             builder.BlockOrientation = new SerializableBlockOrientation(Orientation.Forward, Orientation.Up);
             builder.ComponentContainer = Components.Serialize(copy);
@@ -114,16 +121,15 @@ namespace Sandbox.Game.Entities
 
         public virtual void OnUnregisteredFromGridSystems() { }
 
-        // How a user stands to a block's owner (owner, faction member, no owner, enemy), and a block as scripts see it.
+        // How a user stands to a block's owner (owner, shared with the user by the block's share mode, no owner, else as the two identities stand), and a block as scripts see it.
         public MyRelationsBetweenPlayerAndBlock GetUserRelationToOwner(long identityId, MyRelationsBetweenPlayerAndBlock defaultNoUser)
         {
             if (identityId == 0)
                 return defaultNoUser;
             if (OwnerId == 0)
                 return MyRelationsBetweenPlayerAndBlock.NoOwnership;
-            if (OwnerId == identityId)
-                return MyRelationsBetweenPlayerAndBlock.Owner;
-            return MySession.Static.Factions.GetPlayerFaction(OwnerId)?.IsMember(identityId) == true ? MyRelationsBetweenPlayerAndBlock.FactionShare : MyRelationsBetweenPlayerAndBlock.Enemies;
+            return MyIDModule.GetRelationPlayerBlock(OwnerId, identityId, IDModule?.ShareMode ?? MyOwnershipShareModeEnum.None,
+                MyRelationsBetweenPlayerAndBlock.Enemies, MyRelationsBetweenFactions.Enemies);
         }
 
         // The mod interface of a block (its grid and its grid changes), its ownership, power sink and emissive states (nothing is drawn offline).

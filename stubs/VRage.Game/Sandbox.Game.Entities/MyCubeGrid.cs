@@ -72,6 +72,9 @@ namespace Sandbox.Game.Entities
             // As in the engine, a block's definition is known before it inits.
             block.BlockDefinition = Sandbox.Definitions.MyDefinitionManager.Static.GetCubeBlockDefinition(new MyDefinitionId(blockBuilder.TypeId, blockBuilder.SubtypeId));
             block.Init(blockBuilder, this);
+            slim.ComponentStack.BuildRatio = blockBuilder.BuildPercent;
+            if (blockBuilder.IntegrityPercent != slim.ComponentStack.IntegrityRatio)
+                slim.ComponentStack.IntegrityRatio = blockBuilder.IntegrityPercent;
             block.Parent = this;
             m_cubeBlocks.Add(slim);
             var half = new Vector3(0.5f, 0.5f, 0.5f);
