@@ -97,6 +97,25 @@ namespace Game.Tests
             Assert.InRange(flight.CurrentWaypoint.Coords.Z, 1999, 2001);
         }
 
+        /// <summary>J14: given a beacon of the world (on a station 3 km away), the follow-home mission steers for the beacon.</summary>
+        [Fact]
+        public void FollowHomeMissionSteersForABeaconOfTheWorld()
+        {
+            MyFlightMovementBlock flight = Load(MissionBlock(2));
+            var station = new VRage.Game.MyObjectBuilder_CubeGrid { EntityId = 7100, PositionAndOrientation = new VRage.MyPositionAndOrientation(MatrixD.CreateTranslation(new Vector3D(0, 0, -3000))) };
+            var beacon = (VRage.Game.MyObjectBuilder_Beacon)VRage.ObjectBuilders.MyObjectBuilderSerializer.CreateNewObject(typeof(VRage.Game.MyObjectBuilder_Beacon));
+            beacon.EntityId = 7101;
+            station.CubeBlocks.Add(beacon);
+            MyEntities.CreateFromObjectBuilderAndAdd(station, false);
+            MyGameHost.RunFrames(1);
+
+            MyEntities.GetEntityById(7002).Components.Get<MyBasicMissionFollowHome>().GoHome(7101);
+            MyGameHost.RunFrames(30);
+
+            Assert.Equal("Home", flight.CurrentWaypoint.Name);
+            Assert.InRange(flight.CurrentWaypoint.Coords.Z, -3001, -2999);
+        }
+
         /// <summary>
         /// Home on a planet's surface (radius 60 km, in its gravity): with the shipped definitions the follow-home mission settles between its
         /// ranges from home, lifted to the AI's minimal height above the surface, rather than at home itself.

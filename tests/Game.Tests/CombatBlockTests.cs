@@ -114,6 +114,47 @@ namespace Game.Tests
             Assert.True(hurt.IsFleeing);
         }
 
+        /// <summary>
+        /// With the shipped definitions: the flight block (800 integrity, critical at half) damaged below half stops working and its autopilot,
+        /// and stays damaged and not working after the start saves and runs the world again; when the target (a terminal block, 1000 integrity) is destroyed it leaves its
+        /// grid and the combat block picks the other enemy; repaired, the flight block steers again.
+        /// </summary>
+        [Fact]
+        public void DamagedBlocksStopAndDestroyedOnesLeaveTheirGrid()
+        {
+            var bullet = VRage.Utils.MyStringHash.GetOrCompute("Bullet");
+            var block = LoadOffensive(4, 1, "", "", Grid(8000, Enemy, Block("TerminalBlock", 8001, 2, "", subtype: "LargeBlockTerminal")) +
+                Grid(8010, new Vector3D(0, 0, 3000), Block("FunctionalBlock", 8011, 2, "")));
+            MyFlightMovementBlock Flight() => (MyFlightMovementBlock)MyEntities.GetEntityById(7001);
+            MyGameHost.RunFrames(30);
+            Assert.Equal(8001, Target(block).EntityId);
+            Assert.True(Flight().IsAutopilotEnabled);
+
+            Flight().SlimBlock.DoDamage(300, bullet, true);
+            Assert.True(Flight().IsWorking);
+            Flight().SlimBlock.DoDamage(200, bullet, true);
+            Assert.False(Flight().IsWorking || Flight().IsAutopilotEnabled);
+
+            string dir = System.IO.Directory.CreateTempSubdirectory().FullName, world = System.IO.Path.Combine(dir, "World.xml");
+            MyGameHost.SaveWorld(world);
+            MyGameHost.Reset();
+            Assert.Equal(0, SpaceEngineers.Start.Program.Main(new[] { world, "30", world }));
+            block = (MyOffensiveCombatBlock)MyEntities.GetEntityById(7002);
+            Assert.Equal(0.375f, Flight().SlimBlock.ComponentStack.IntegrityRatio, 3);
+            Assert.False(Flight().IsFunctional || Flight().IsWorking);
+
+            var target = (MyCubeBlock)Target(block);
+            target.SlimBlock.DoDamage(1000, bullet, true);
+            Assert.True(target.Closed);
+            Assert.Empty(target.CubeGrid.CubeBlocks);
+            MyGameHost.RunFrames(30);
+            Assert.Equal(8011, Target(block).EntityId);
+
+            Flight().SlimBlock.SetIntegrity_Server(800, 800, Sandbox.Game.Entities.Cube.MyIntegrityChangeEnum.Repair, 0);
+            MyGameHost.RunFrames(30);
+            Assert.True(Flight().IsWorking && Flight().IsAutopilotEnabled);
+        }
+
         /// <summary>J15: between an enemy grid of one block and one of six as far away, the search picks the larger under Largest and the smaller under Smallest.</summary>
         [Theory]
         [InlineData("Largest", 8010)]

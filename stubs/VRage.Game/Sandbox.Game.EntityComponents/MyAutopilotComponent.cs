@@ -127,13 +127,13 @@ namespace Sandbox.Game.EntityComponents
         public void UpdateOnceBeforeFrame() { }
         public void UpdateAfterSimulation10() { }
         /// <summary>
-        /// A steering step: while on, the autopilot asks where it looks (its look-at hook), as it turns to it; it flies nothing. With its
+        /// A steering step: while on (and its block works), the autopilot asks where it looks (its look-at hook), as it turns to it; it flies nothing. With its
         /// block inside the current waypoint's trigger sphere it takes the next waypoint (one way: none after the last; circle: the first
         /// again; patrol: back along the course) and tells its flight block and its grid's AI blocks that the waypoint is reached.
         /// </summary>
         public void UpdateAutopilot()
         {
-            if (!AutoPilotEnabled)
+            if (!AutoPilotEnabled || (Entity as MyCubeBlock)?.IsWorking == false)
                 return;
             GetCurrentLookVector();
             MyAutopilotWaypoint reached = CurrentWaypoint;
