@@ -466,6 +466,25 @@ namespace Game.Tests
             Assert.Equal(0.04, storage.FilledRatio, 3);
         }
 
+        /// <summary>J21: a battery stops charging while its grid's power is cut, and charges again once the power returns.</summary>
+        [Fact]
+        public void ResourceStorageChargesAgainAfterAPowerCut()
+        {
+            LoadGame();
+            LoadGrid("FunctionalBlock|7001|<SubtypeName>Battery</SubtypeName>");
+            var battery = Get<MyFunctionalBlock>(7001);
+            var storage = battery.Components.Get<MyResourceStorageComponent>();
+            MyGameHost.RunFrames(60);
+
+            battery.CubeGrid.GridSystems.ResourceDistributor.ResourceState = MyResourceStateEnum.NoPower;
+            MyGameHost.RunFrames(60);
+            Assert.Equal(0.05, storage.FilledRatio, 3);
+
+            battery.CubeGrid.GridSystems.ResourceDistributor.ResourceState = MyResourceStateEnum.Ok;
+            MyGameHost.RunFrames(60);
+            Assert.Equal(0.1, storage.FilledRatio, 3);
+        }
+
         /// <summary>J21: the animation speed component boosts its rotating subpart by the share of the power its block gets; changes under 1% of the need leave it.</summary>
         [Fact]
         public void AnimationSpeedFollowsThePowerTheBlockGets()

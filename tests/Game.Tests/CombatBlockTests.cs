@@ -114,6 +114,24 @@ namespace Game.Tests
             Assert.True(hurt.IsFleeing);
         }
 
+        /// <summary>J15: when the offensive block's target grid closes, the search it forces at once picks the next enemy (or none), never the closing grid.</summary>
+        [Fact]
+        public void OffensiveBlockWhoseTargetClosesPicksAnotherOrNone()
+        {
+            var block = LoadOffensive(4, 1, (Enemy, 2), (new Vector3D(0, 0, 3000), 2));
+            MyGameHost.RunFrames(30);
+            Assert.Equal(8001, Target(block).EntityId);
+
+            MyEntities.GetEntityById(8000).Close();
+            MyGameHost.RunFrames(30);
+            Assert.Equal(8011, Target(block).EntityId);
+            Assert.All(block.CubeGrid.GridSystems.AiBlockSystem.MovementWaypoints, w => Assert.Equal(3000, w.Coords.Z, 1));
+
+            MyEntities.GetEntityById(8010).Close();
+            MyGameHost.RunFrames(30);
+            Assert.Null(Target(block));
+        }
+
         /// <summary>J15: between an enemy grid of one block and one of six as far away, the search picks the larger under Largest and the smaller under Smallest.</summary>
         [Theory]
         [InlineData("Largest", 8010)]

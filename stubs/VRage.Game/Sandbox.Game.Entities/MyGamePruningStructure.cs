@@ -10,12 +10,12 @@ namespace Sandbox.Game.Entities
     {
         public static MyPlanet GetClosestPlanet(Vector3D position) => MyEntities.GetEntities().OfType<MyPlanet>().OrderBy(p => Vector3D.DistanceSquared(p.PositionComp.GetPosition(), position)).FirstOrDefault();
 
-        // The top-level entities whose position lies in a sphere, searched among all entities.
+        // The top-level entities whose position lies in a sphere, searched among all entities; one marked for close is no longer found.
         public static void GetAllTopMostEntitiesInSphere(ref BoundingSphereD sphere, List<MyEntity> result, MyEntityQueryType qtype = MyEntityQueryType.Both)
         {
             foreach (MyEntity entity in MyEntities.GetEntities())
             {
-                if (entity.Parent == null && !entity.Closed && Vector3D.DistanceSquared(entity.PositionComp.GetPosition(), sphere.Center) <= sphere.Radius * sphere.Radius)
+                if (entity.Parent == null && !entity.MarkedForClose && Vector3D.DistanceSquared(entity.PositionComp.GetPosition(), sphere.Center) <= sphere.Radius * sphere.Radius)
                     result.Add(entity);
             }
         }

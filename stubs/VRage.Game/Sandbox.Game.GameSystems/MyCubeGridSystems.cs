@@ -19,13 +19,16 @@ namespace Sandbox.Game.GameSystems
 
         public event Action<long, bool, string> GridPowerStateChanged;
 
-        /// <summary>The grid's power came or went: each sink of its blocks and the grid's listeners hear of it.</summary>
+        /// <summary>The grid's power came or went: each sink of its blocks works out its inputs again and hears of it, then the grid's listeners.</summary>
         internal void OnPoweredChanged(Sandbox.Game.Entities.MyCubeGrid grid, bool powered)
         {
             foreach (Sandbox.Game.Entities.MyCubeBlock block in grid.GetFatBlocks())
             {
                 foreach (MyResourceSinkComponent sink in block.Components.GetComponents().OfType<MyResourceSinkComponent>().Append(block.ResourceSink).Where(s => s != null).Distinct().ToList())
+                {
+                    sink.Update();
                     sink.OnIsPoweredChanged();
+                }
             }
             GridPowerStateChanged?.Invoke(grid.EntityId, powered, grid.DisplayName);
         }
