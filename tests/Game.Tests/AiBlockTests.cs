@@ -99,7 +99,8 @@ namespace Game.Tests
 
         /// <summary>
         /// Home on a planet's surface (radius 60 km, in its gravity): with the shipped definitions the follow-home mission settles between its
-        /// ranges from home, lifted to the AI's minimal height above the surface, rather than at home itself.
+        /// ranges from home, lifted to the minimal height above the surface that the player set on the flight block (which gives it, and its
+        /// speed limit, to the grid's AI), rather than at home itself.
         /// </summary>
         [Fact]
         public void FollowHomeInAPlanetsGravitySettlesAboveTheSurfaceNearHome()
@@ -111,8 +112,11 @@ namespace Game.Tests
             planet.Components.Add(new Sandbox.Game.Entities.Planet.MyGravityProviderComponent { GravityLimit = 100000 });
             planet.PositionComp.SetPosition(new Vector3D(0, -61000, 0));
             MyEntities.Add(planet);
-            flight.CubeGrid.GridSystems.AiBlockSystem.MovementBlockMinHeightAboveTerrain = 50;
+            flight.MinimalAltitude = 50;
+            flight.SpeedLimit = 80;
             MyGameHost.RunFrames(1);
+            var ai = flight.CubeGrid.GridSystems.AiBlockSystem;
+            Assert.Equal((50f, 80f), (ai.MovementBlockMinHeightAboveTerrain, ai.MovementBlockMaxSpeed));
             var home = new Vector3D(0, -1000, 2000);
 
             MyEntities.GetEntityById(7002).Components.Get<MyBasicMissionFollowHome>().GoHome(new Sandbox.Game.Screens.Helpers.MyGps { Name = "Base", Coords = home });

@@ -228,8 +228,9 @@ namespace Game.Tests
         {
             var block = LoadOffensive(4, 1, "", $"<Guidance>{guidance}</Guidance>", Enemies((Enemy, 2)));
             var ai = block.CubeGrid.GridSystems.AiBlockSystem;
-            ai.MovementBlockMaxSpeed = 100;
-            ai.MovementBlockMaxForwardAcceleration = 10000;
+            var flight = (MyFlightMovementBlock)MyEntities.GetEntityById(7001);
+            flight.SpeedLimit = 100;
+            flight.Components.Get<Sandbox.Game.EntityComponents.MyAutopilotComponent>().MaxForwardAcceleration = 10000;
             block.CubeGrid.Physics.Mass = 1000;
             ((MyCubeGrid)MyEntities.GetEntityById(8000)).Physics.LinearVelocity = new Vector3(0, 0, 50);
 

@@ -21,8 +21,15 @@ namespace Sandbox.Game.EntityComponents
         public Sync<bool, SyncDirection.FromServer> AutoPilotEnabled { get; } = new Sync<bool, SyncDirection.FromServer>();
         public List<MyAutopilotWaypoint> Waypoints { get; } = new List<MyAutopilotWaypoint>();
         public FlightMode FlightMode { get; private set; }
-        public float SpeedLimit { get; set; }
-        public float MinHeightAboveTerrain { get; set; }
+        private float m_speedLimit, m_minHeightAboveTerrain, m_maxForwardAcceleration;
+
+        /// <summary>The speed limit, raised on change and given to the grid's AI block system while this is its active flight block.</summary>
+        public float SpeedLimit { get => m_speedLimit; set { m_speedLimit = value; OnSpeedLimitChanged?.Invoke(); GiveLimitsToAiBlockSystem(); } }
+
+        public float MinHeightAboveTerrain { get => m_minHeightAboveTerrain; set { m_minHeightAboveTerrain = value; OnMinHeightAboveTerrainChanged?.Invoke(); GiveLimitsToAiBlockSystem(); } }
+
+        /// <summary>The forward thrust the ship has for the autopilot; flying is not simulated, so a world or a test sets it.</summary>
+        public float MaxForwardAcceleration { get => m_maxForwardAcceleration; set { m_maxForwardAcceleration = value; GiveLimitsToAiBlockSystem(); } }
         public float MinHeightAboveTerrainUnadjusted => MinHeightAboveTerrain;
         public float MinHeightAboveTerraingRaw => MinHeightAboveTerrain;
         public bool IsWaypointBelowMinHeight { get; set; }
@@ -68,6 +75,19 @@ namespace Sandbox.Game.EntityComponents
 
         /// <summary>The radius (per unit of a waypoint's distance precision) of the sphere around a waypoint in which it counts as reached.</summary>
         public static double GetDestinationTriggerSphereScaleFactor(MyCubeSize gridSize) => gridSize == MyCubeSize.Large ? 2.5 : 0.5;
+
+        /// <summary>While its block's AI is its grid's active flight AI, the AI block system takes this autopilot's limits.</summary>
+        internal void GiveLimitsToAiBlockSystem()
+        {
+            var ai = (Entity as MyCubeBlock)?.CubeGrid?.GridSystems.AiBlockSystem;
+            if (ai == null || ai.GetActiveAiComponent(VRage.Game.ModAPI.MyAiBlockType.Movement)?.Entity != Entity)
+                return;
+            ai.MovementBlockMaxSpeed = SpeedLimit;
+            ai.MovementBlockMaxForwardAcceleration = MaxForwardAcceleration;
+            ai.MovementBlockMinHeightAboveTerrain = MinHeightAboveTerrain;
+        }
+
+        public override void OnAddedToContainer() => GiveLimitsToAiBlockSystem();
 
         public void SetAutoPilotEnabled(bool enabled) => AutoPilotEnabled.Value = enabled;
         public void SetAutopilot(bool enabled) { }

@@ -60,11 +60,14 @@ namespace Sandbox.Game.GameSystems
 
         public static bool CanAiBlockBeShown(MyCubeBlock block) => true;
 
-        /// <summary>An activated component becomes the active one of its kind; a deactivated active one is dropped.</summary>
+        /// <summary>An activated component becomes the active one of its kind (a flight block's autopilot gives its limits); a deactivated active one is dropped.</summary>
         public void ActivateComponent(IMyAiBlockComponent component)
         {
             if (component.IsActivated)
+            {
                 m_activeComponents[component.AiBlockType] = component;
+                component.Entity?.Components.Get<MyAutopilotComponent>()?.GiveLimitsToAiBlockSystem();
+            }
             else if (GetActiveAiComponent(component.AiBlockType) == component)
             {
                 BeforeComponentDisabled?.Invoke(component);
