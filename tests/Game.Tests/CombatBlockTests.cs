@@ -132,6 +132,32 @@ namespace Game.Tests
             Assert.Null(Target(block));
         }
 
+        /// <summary>
+        /// J13: an event controller (7004) watching the offensive block's distance to its locked target (1000 m by default) runs slot 0 once
+        /// the host moves the target beyond it and slot 1 once it moves the target back within it; its actions switch our block 7005.
+        /// </summary>
+        [Fact]
+        public void DistanceEventFollowsTheLockedTargetAsTheHostMovesIt()
+        {
+            string Slot(int index, string action) => $"<Slot><Index>{index}</Index><Data xsi:type=\"MyObjectBuilder_ToolbarItemTerminalBlock\"><BlockEntityId>7005</BlockEntityId><_Action>{action}</_Action></Data></Slot>";
+            string controller = Block("EventControllerBlock", 7004, 1, "", $"<Toolbar><Slots>{Slot(0, "OnOff_Off")}{Slot(1, "OnOff_On")}</Slots></Toolbar>" +
+                "<SelectedBlocks><long>7002</long></SelectedBlocks><SelectedEvent>9</SelectedEvent>", "EventControllerBlock");
+            var block = LoadOffensive(4, 1, "", "", Enemies((new Vector3D(800, 0, 0), 2)), ourBlocks: controller + Block("FunctionalBlock", 7005, 1, ""));
+            var slots = new List<int>();
+            ((MyEventControllerBlock)MyEntities.GetEntityById(7004)).ActionTriggered += slots.Add;
+            MyGameHost.RunFrames(30);
+            Assert.Equal(8001, Target(block).EntityId);
+            var target = MyEntities.GetEntityById(8000);
+
+            target.PositionComp.SetPosition(new Vector3D(1500, 0, 0));
+            MyGameHost.RunFrames(10);
+            Assert.Equal(new[] { 0 }, slots);
+            Assert.False(((Sandbox.Game.Entities.Cube.MyFunctionalBlock)MyEntities.GetEntityById(7005)).Enabled);
+            target.PositionComp.SetPosition(new Vector3D(900, 0, 0));
+            MyGameHost.RunFrames(10);
+            Assert.Equal(new[] { 0, 1 }, slots);
+        }
+
         /// <summary>J15: between an enemy grid of one block and one of six as far away, the search picks the larger under Largest and the smaller under Smallest.</summary>
         [Theory]
         [InlineData("Largest", 8010)]

@@ -125,16 +125,26 @@ namespace Game.Tests
             Assert.Equal(new[] { 0 }, slots);
         }
 
-        /// <summary>An event on the controller's own grid (natural gravity against its 0.5 g threshold) fires as the grid's value crosses, with no block selected.</summary>
+        /// <summary>
+        /// J13: an event on the controller's own grid (natural gravity against its 0.5 g threshold) fires as the host moves the grid toward a
+        /// planet (radius 1000 m, pulling within 5 km) past the threshold, and back out of its gravity, with no block selected.
+        /// </summary>
         [Fact]
-        public void GridEventFiresWhenTheGridsValueCrosses()
+        public void GridEventFiresAsTheHostMovesTheGridThroughAPlanetsGravity()
         {
             var (block, slots) = LoadController(16, false, false);
-            block.CubeGrid.NaturalGravity = new VRageMath.Vector3(0f, -3f, 0f);
+            var planet = new MyPlanet { EntityId = 2001 };
+            planet.Provider.Shape.Radius = 1000;
+            planet.Components.Add(new Sandbox.Game.Entities.Planet.MyGravityProviderComponent { GravityLimit = 5000 });
+            MyEntities.Add(planet);
+            void MoveGrid(double distance) => block.CubeGrid.PositionComp.SetPosition(new VRageMath.Vector3D(0, distance, 0));
+
+            MoveGrid(2000);
             Assert.Empty(slots);
-            block.CubeGrid.NaturalGravity = new VRageMath.Vector3(0f, -9.81f, 0f);
-            block.CubeGrid.NaturalGravity = VRageMath.Vector3.Zero;
+            MoveGrid(1200);
+            MoveGrid(6000);
             Assert.Equal(new[] { 0, 1 }, slots);
+            Assert.Equal(VRageMath.Vector3.Zero, block.CubeGrid.NaturalGravity);
         }
 
         /// <summary>

@@ -188,7 +188,7 @@ namespace Sandbox.Game.Entities
         {
         }
 
-        // A grid's speed and natural gravity (set by a world or a test, each change raised), its owners, links and block events; a grid is its own
+        // A grid's speed and natural gravity (set by a world or a test, the gravity also as the grid moves; each change raised), its owners, links and block events; a grid is its own
         // logical group.
         private float m_speed;
         private Vector3 m_naturalGravity;
@@ -245,11 +245,14 @@ namespace Sandbox.Game.Entities
             Components.Add(new MyBlocksPruningStructureComponent());
             GridSystems.ResourceDistributor.PoweredChanged = powered => GridSystems.OnPoweredChanged(this, powered);
             PositionComp.LocalAABB = BoundingBox.CreateInvalid();
-            // The blocks follow when the grid moves.
+            // The blocks follow when the grid moves, and its natural gravity is the planets' pull where it now is.
             PositionComp.OnPositionChanged += _ =>
             {
                 foreach (MyCubeBlock block in GetFatBlocks())
                     block.UpdateWorldMatrix();
+                Vector3 gravity = MyGravityProviderSystem.CalculateNaturalGravityInPoint(PositionComp.GetPosition());
+                if (gravity != m_naturalGravity)
+                    NaturalGravity = gravity;
             };
         }
 

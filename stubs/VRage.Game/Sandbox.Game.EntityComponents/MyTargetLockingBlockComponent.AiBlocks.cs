@@ -1,7 +1,8 @@
-// Engine stand-in: a block's target locking: offline a requested target is locked at once (see MyTargetLockingBlockComponent).
+// Engine stand-in: a block's target locking: offline a requested target is locked at once, and each update measures the distance to it.
 using VRage.Game.Components;
 using VRage.Game.Entity;
 using VRage.Game.ObjectBuilders.ComponentSystem;
+using VRageMath;
 
 namespace Sandbox.Game.EntityComponents
 {
@@ -15,6 +16,12 @@ namespace Sandbox.Game.EntityComponents
 
         public void OnTargetRequest(MyEntity target) => TargetEntity = target;
 
-        public void Update() { }
+        /// <summary>The distance to the locked target follows where the block and the target are (none without a target).</summary>
+        public void Update()
+        {
+            float distance = TargetEntity == null || Entity == null ? float.NaN : (float)Vector3D.Distance(Entity.PositionComp.GetPosition(), TargetEntity.PositionComp.GetPosition());
+            if (!distance.Equals(DistanceToLockedTarget))
+                DistanceToLockedTarget = distance;
+        }
     }
 }
