@@ -146,6 +146,14 @@ namespace Game.Tests
         private static MyCharacter LoadPlayerCharacter(params MyObjectBuilder_ComponentBase[] components)
         {
             LoadGame();
+            MyCharacter character = AddCharacter(7100, components);
+            character.ControllerInfo.Controller = new MyEntityController { Player = JoinLocalPlayer(character) };
+            return character;
+        }
+
+        /// <summary>A character (at the origin) with its stats and the given components.</summary>
+        private static MyCharacter AddCharacter(long entityId, params MyObjectBuilder_ComponentBase[] components)
+        {
             var container = new MyObjectBuilder_ComponentContainer();
             foreach (MyObjectBuilder_ComponentBase component in components.Prepend(new MyObjectBuilder_CharacterStatComponent()))
             {
@@ -153,9 +161,8 @@ namespace Game.Tests
                 container.Components.Add(new MyObjectBuilder_ComponentContainer.ComponentData { Component = component });
             }
             var character = new MyCharacter();
-            character.Init(new MyObjectBuilder_EntityBase { EntityId = 7100, ComponentContainer = container });
+            character.Init(new MyObjectBuilder_EntityBase { EntityId = entityId, ComponentContainer = container });
             MyEntities.Add(character);
-            character.ControllerInfo.Controller = new MyEntityController { Player = JoinLocalPlayer(character) };
             return character;
         }
 
@@ -195,6 +202,35 @@ namespace Game.Tests
 
                 Assert.False(aim.IsAimAssistSnapAllowed);
                 Assert.Equal(1f, aim.GetSensitivityMultiplier());
+            }
+            finally
+            {
+                MyInput.Static.IsJoystickLastUsed = false;
+            }
+        }
+
+        /// <summary>
+        /// J22: aiming down the sights at another player's character 10 m ahead (its own aim capsule, which aim rays hit) lowers the
+        /// gamepad sensitivity; at a faction mate it does not.
+        /// </summary>
+        [Theory]
+        [InlineData(false, 0.33f)]
+        [InlineData(true, 1f)]
+        public void AimAssistLowersTheSensitivityOnlyAtAnEnemyInSight(bool factionMate, float expected)
+        {
+            MyCharacterAimAssistComponent aim = LoadAimAssist();
+            MyCharacter other = AddCharacter(7101, new MyObjectBuilder_CharacterAimAssistComponent());
+            other.PositionComp.SetPosition(new Vector3D(0, 0, -10));
+            var players = MySession.Static.Players;
+            players.CreateNewPlayer(players.CreateNewIdentity("Other"), new MyPlayer.PlayerId(2)).Identity.ChangeCharacter(other);
+            if (factionMate)
+                MySession.Static.Factions.Factions[1] = new MyFaction { FactionId = 1, Members = { aim.Character.GetPlayerIdentityId(), other.GetPlayerIdentityId() } };
+            aim.Character.IsIronSighted = true;
+            MyInput.Static.IsJoystickLastUsed = true;
+            try
+            {
+                MyGameHost.RunFrames(2);
+                Assert.Equal(expected, aim.GetSensitivityMultiplier());
             }
             finally
             {

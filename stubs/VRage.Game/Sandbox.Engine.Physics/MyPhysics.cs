@@ -1,7 +1,13 @@
-// Engine stand-in: the physics world; nothing has a body, so rays hit nothing.
+// Engine stand-in: the physics world. A ray hits the bodies created in it (on the box around their shape) and the world's top-most
+// entities that have a box (grids, on their box), where it enters them (not those it starts in), nearest first; each hit names its entity
+// and its body.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Havok;
+using Sandbox.Game.Entities;
+using VRage.Game.Entity;
+using VRage.ModAPI;
 using VRageMath;
 
 namespace Sandbox.Engine.Physics
@@ -15,19 +21,49 @@ namespace Sandbox.Engine.Physics
             public HkWorld.HitInfo HkHitInfo;
         }
 
-        public static HitInfo? CastRay(Vector3D from, Vector3D to, int raycastFilterLayer = 0) => null;
+        /// <summary>The bodies created in the physics world and not closed since.</summary>
+        internal static readonly List<MyPhysicsBody> Bodies = new List<MyPhysicsBody>();
 
-        // A ray cast whose hits are handed to a callback; nothing has a body, so there are none.
+        public static HitInfo? CastRay(Vector3D from, Vector3D to, int raycastFilterLayer = 0)
+        {
+            List<HitInfo> hits = CastRay_AllHits(from, to, raycastFilterLayer);
+            return hits.Count > 0 ? hits[0] : (HitInfo?)null;
+        }
+
+        // A ray cast whose hits are handed to a callback (at once here).
         public static void CastRayParallel(ref Vector3D from, ref Vector3D to, List<HitInfo> toList, int raycastCollisionFilter, Action<List<HitInfo>> callback)
         {
-            toList.Clear();
+            CastRay(from, to, toList, raycastCollisionFilter);
             callback(toList);
         }
 
-        // A ray cast that returns every hit along the ray; there is no physics world, so nothing is hit.
-        public static List<HitInfo> CastRay_AllHits(Vector3D from, Vector3D to, int raycastFilterLayer = 0) => new List<HitInfo>();
+        // A ray cast that returns every hit along the ray, nearest first.
+        public static List<HitInfo> CastRay_AllHits(Vector3D from, Vector3D to, int raycastFilterLayer = 0)
+        {
+            var line = new LineD(from, to);
+            var hits = new List<(double Distance, HitInfo Hit)>();
+            void Hit(BoundingBoxD box, IMyEntity entity, HkRigidBody body)
+            {
+                if (box.Min.X < box.Max.X && box.Intersects(ref line, out double distance) && distance > 0)
+                    hits.Add((distance, new HitInfo { Position = from + Vector3D.Normalize(to - from) * distance, HkHitInfo = new HkWorld.HitInfo { HitEntity = entity, Body = body } }));
+            }
+            foreach (MyEntity entity in MyEntities.GetEntities().Where(e => e.Parent == null && !e.MarkedForClose))
+                Hit(entity.PositionComp.WorldAABB, entity, null);
+            foreach (MyPhysicsBody body in Bodies.Where(b => b.Enabled && b.Shape.Capsule.HasValue && (b.Entity as MyEntity)?.MarkedForClose != true))
+            {
+                HkCapsuleShape capsule = body.Shape.Capsule.Value;
+                var radius = new Vector3(capsule.Radius, capsule.Radius, capsule.Radius);
+                BoundingBox box = new BoundingBox(capsule.VertexA - radius, capsule.VertexA + radius).Include(new BoundingBox(capsule.VertexB - radius, capsule.VertexB + radius));
+                Hit(new MyOrientedBoundingBoxD(box, body.RigidBody.WorldMatrix).GetAABB(), body.Entity, body.RigidBody);
+            }
+            return hits.OrderBy(h => h.Distance).Select(h => h.Hit).ToList();
+        }
 
-        // A ray cast that lists every hit; there is no physics world, so nothing is hit.
-        public static void CastRay(Vector3D from, Vector3D to, List<HitInfo> toList, int raycastFilterLayer = 0) => toList.Clear();
+        // A ray cast that lists every hit, nearest first.
+        public static void CastRay(Vector3D from, Vector3D to, List<HitInfo> toList, int raycastFilterLayer = 0)
+        {
+            toList.Clear();
+            toList.AddRange(CastRay_AllHits(from, to, raycastFilterLayer));
+        }
     }
 }

@@ -1,4 +1,4 @@
-// Engine stand-in: an entity's physics body: its shape, collision layer, rigid body and velocity; one cluster at the origin, so cluster and world space agree.
+// Engine stand-in: an entity's physics body: its shape, collision layer, rigid body and velocity, in the physics world from its creation to its closing; one cluster at the origin, so cluster and world space agree.
 using Havok;
 using VRage.ModAPI;
 using VRageMath;
@@ -35,6 +35,7 @@ namespace Sandbox.Engine.Physics
             RigidBody = new HkRigidBody();
             RigidBody.SetWorldMatrix(worldTransform);
             Enabled = true;
+            MyPhysics.Bodies.Add(this);
         }
 
         public Vector3D WorldToCluster(Vector3D worldPos) => worldPos;
@@ -45,6 +46,7 @@ namespace Sandbox.Engine.Physics
         {
             Enabled = false;
             RigidBody = null;
+            MyPhysics.Bodies.Remove(this);
         }
     }
 }

@@ -242,7 +242,7 @@ namespace Sandbox
 
         public static void SaveWorld(string path) => File.WriteAllText(path, SaveWorldXml());
 
-        /// <summary>Unloads the session and forgets its components, entities, definitions and log.</summary>
+        /// <summary>Unloads the session and forgets its components, entities, physics bodies, definitions and log.</summary>
         public static void Reset()
         {
             MySession.Static.IsUnloading = true;
@@ -255,6 +255,7 @@ namespace Sandbox
             MySession.Static = new MySession();
             MyDefinitionManager.Static.Clear();
             Sandbox.Game.AI.Pathfinding.MyAutopilotPathfinding.Graph.Clear();
+            Sandbox.Engine.Physics.MyPhysics.Bodies.Clear();
             Sandbox.Graphics.GUI.MyScreenManager.Screens.Clear();
             EmptyKeys.UserInterface.Mvvm.ServiceManager.Instance.AddService<Sandbox.Game.Gui.IMyGuiScreenFactoryService>(new Sandbox.Game.Gui.MyGuiScreenFactoryService());
             MyLog.Default.Lines.Clear();
