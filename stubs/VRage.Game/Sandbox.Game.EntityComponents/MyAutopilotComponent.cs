@@ -1,5 +1,6 @@
 // Engine stand-in: the autopilot of a flight block. It keeps the waypoints it is given, which one it flies to, its
-// settings and the task blocks' hooks, and sees when its grid reaches a waypoint; flying itself (thrust, gyros, physics) is not simulated.
+// settings (its speed limit, minimum height and forward acceleration go to its grid's AI block system while it is the active flight block)
+// and the task blocks' hooks, and sees when its grid reaches a waypoint; flying itself (thrust, gyros, physics) is not simulated.
 using System;
 using System.Collections.Generic;
 using Sandbox.Common.ObjectBuilders;
