@@ -155,6 +155,50 @@ namespace Game.Tests
             Assert.True(Flight().IsWorking && Flight().IsAutopilotEnabled);
         }
 
+        /// <summary>J15: when the offensive block's target grid closes, the search it forces at once picks the next enemy (or none), never the closing grid.</summary>
+        [Fact]
+        public void OffensiveBlockWhoseTargetClosesPicksAnotherOrNone()
+        {
+            var block = LoadOffensive(4, 1, (Enemy, 2), (new Vector3D(0, 0, 3000), 2));
+            MyGameHost.RunFrames(30);
+            Assert.Equal(8001, Target(block).EntityId);
+
+            MyEntities.GetEntityById(8000).Close();
+            MyGameHost.RunFrames(30);
+            Assert.Equal(8011, Target(block).EntityId);
+            Assert.All(block.CubeGrid.GridSystems.AiBlockSystem.MovementWaypoints, w => Assert.Equal(3000, w.Coords.Z, 1));
+
+            MyEntities.GetEntityById(8010).Close();
+            MyGameHost.RunFrames(30);
+            Assert.Null(Target(block));
+        }
+
+        /// <summary>
+        /// J13: an event controller (7004) watching the offensive block's distance to its locked target (1000 m by default) runs slot 0 once
+        /// the host moves the target beyond it and slot 1 once it moves the target back within it; its actions switch our block 7005.
+        /// </summary>
+        [Fact]
+        public void DistanceEventFollowsTheLockedTargetAsTheHostMovesIt()
+        {
+            string Slot(int index, string action) => $"<Slot><Index>{index}</Index><Data xsi:type=\"MyObjectBuilder_ToolbarItemTerminalBlock\"><BlockEntityId>7005</BlockEntityId><_Action>{action}</_Action></Data></Slot>";
+            string controller = Block("EventControllerBlock", 7004, 1, "", $"<Toolbar><Slots>{Slot(0, "OnOff_Off")}{Slot(1, "OnOff_On")}</Slots></Toolbar>" +
+                "<SelectedBlocks><long>7002</long></SelectedBlocks><SelectedEvent>9</SelectedEvent>", "EventControllerBlock");
+            var block = LoadOffensive(4, 1, "", "", Enemies((new Vector3D(800, 0, 0), 2)), ourBlocks: controller + Block("FunctionalBlock", 7005, 1, ""));
+            var slots = new List<int>();
+            ((MyEventControllerBlock)MyEntities.GetEntityById(7004)).ActionTriggered += slots.Add;
+            MyGameHost.RunFrames(30);
+            Assert.Equal(8001, Target(block).EntityId);
+            var target = MyEntities.GetEntityById(8000);
+
+            target.PositionComp.SetPosition(new Vector3D(1500, 0, 0));
+            MyGameHost.RunFrames(10);
+            Assert.Equal(new[] { 0 }, slots);
+            Assert.False(((Sandbox.Game.Entities.Cube.MyFunctionalBlock)MyEntities.GetEntityById(7005)).Enabled);
+            target.PositionComp.SetPosition(new Vector3D(900, 0, 0));
+            MyGameHost.RunFrames(10);
+            Assert.Equal(new[] { 0, 1 }, slots);
+        }
+
         /// <summary>J15: between an enemy grid of one block and one of six as far away, the search picks the larger under Largest and the smaller under Smallest.</summary>
         [Theory]
         [InlineData("Largest", 8010)]
@@ -251,8 +295,9 @@ namespace Game.Tests
         {
             var block = LoadOffensive(4, 1, "", $"<Guidance>{guidance}</Guidance>", Enemies((Enemy, 2)));
             var ai = block.CubeGrid.GridSystems.AiBlockSystem;
-            ai.MovementBlockMaxSpeed = 100;
-            ai.MovementBlockMaxForwardAcceleration = 10000;
+            var flight = (MyFlightMovementBlock)MyEntities.GetEntityById(7001);
+            flight.SpeedLimit = 100;
+            flight.Components.Get<Sandbox.Game.EntityComponents.MyAutopilotComponent>().MaxForwardAcceleration = 10000;
             block.CubeGrid.Physics.Mass = 1000;
             ((MyCubeGrid)MyEntities.GetEntityById(8000)).Physics.LinearVelocity = new Vector3(0, 0, 50);
 
