@@ -133,17 +133,21 @@ namespace Game.Tests
             Assert.True(Block("Thruster").IsFullIntegrity);
         }
 
-        /// <summary>J19: a services desk placed by its block type alone gets its services from the shipped container definition, also in the world saved and loaded again.</summary>
+        /// <summary>
+        /// J19: a services desk placed by its block type alone gets its services from the shipped container definition, also in the world saved
+        /// and loaded again, where the damaged ship keeps its damage and its quote.
+        /// </summary>
         [Fact]
         public void DeskOfTheShippedBlockTypeStillQuotesAfterAReload()
         {
             BlockComponentTests.LoadGame();
             MyGameHost.LoadWorldXml(World.Replace(DeskComponents, ""));
+            MyEntities.TryGetEntityById(6001, out m_ship);
+            Block("Thruster").ComponentStack.IntegrityRatio = 0.5f;
             string saved = MyGameHost.SaveWorldXml();
             BlockComponentTests.LoadGame();
             MyGameHost.LoadWorldXml(saved);
             JoinStation(1000);
-            Block("Thruster").ComponentStack.IntegrityRatio = 0.5f;
 
             MyObjectBuilder_ServiceQuoteData repair = Quote(Service<MyRepairServiceComponent>(), 6001);
             Assert.Equal((1, 100f), (repair.DamagedBlocks, repair.TotalCost));
