@@ -42,6 +42,9 @@ namespace VRage.Game
 
         public float BuildPercent = 1f;
 
+        /// <summary>How far the block is deformed (none at 0).</summary>
+        public float DeformationRatio;
+
         public MyObjectBuilder_ComponentContainer ComponentContainer;
 
         public struct MySubBlockId

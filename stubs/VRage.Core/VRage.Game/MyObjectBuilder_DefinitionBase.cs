@@ -189,7 +189,7 @@ namespace VRage.Game
         public class __nfb4eb6c07dd34848ac21d341 : IMemberAccessor<MyObjectBuilder_HandItemDefinition, MyItemPositioningEnum> { }
     }
 
-    /// <summary>A cube block's definition: its integrity (below the critical ratio of it the block is not functional) and the PCU it costs when built.</summary>
+    /// <summary>A cube block's definition: its integrity (below the critical ratio of it the block is not functional), the PCU it costs when built and whether it is airtight.</summary>
     [MyObjectBuilderDefinition]
     public class MyObjectBuilder_CubeBlockDefinition : MyObjectBuilder_DefinitionBase
     {
@@ -198,6 +198,8 @@ namespace VRage.Game
         public float CriticalIntegrityRatio;
 
         public int PCU = 1;
+
+        public bool IsAirTight;
     }
 
     [MyObjectBuilderDefinition]

@@ -1,4 +1,4 @@
-// Engine stand-in: the definition of a cube block (its integrity and PCU from its builder).
+// Engine stand-in: the definition of a cube block (its integrity, PCU and airtightness from its builder).
 using System.Collections.Generic;
 using VRage.Game;
 using VRage.Game.Definitions;
@@ -32,6 +32,9 @@ namespace Sandbox.Definitions
 
         public int PCU = PCU_CONSTRUCTION_STAGE_COST;
 
+        /// <summary>Whether the block is airtight on all its faces.</summary>
+        public bool IsAirTight;
+
         protected override void Init(MyObjectBuilder_DefinitionBase builder)
         {
             base.Init(builder);
@@ -39,6 +42,7 @@ namespace Sandbox.Definitions
             MaxIntegrity = cubeBlock.MaxIntegrity;
             CriticalIntegrityRatio = cubeBlock.CriticalIntegrityRatio;
             PCU = cubeBlock.PCU;
+            IsAirTight = cubeBlock.IsAirTight;
         }
     }
 }

@@ -1,4 +1,4 @@
-// Engine stand-in: a block's integrity against its definition's maximum, the damage it takes, its deformation and its builder.
+// Engine stand-in: a block's integrity against its definition's maximum, the damage it takes, its deformation (saved with it) and its builder.
 using System.Collections.Generic;
 
 namespace Sandbox.Game.Entities.Cube

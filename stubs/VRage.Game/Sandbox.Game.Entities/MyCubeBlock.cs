@@ -81,6 +81,7 @@ namespace Sandbox.Game.Entities
             builder.ShareMode = IDModule?.ShareMode ?? MyOwnershipShareModeEnum.None;
             builder.IntegrityPercent = SlimBlock?.ComponentStack.IntegrityRatio ?? 1f;
             builder.BuildPercent = SlimBlock?.ComponentStack.BuildRatio ?? 1f;
+            builder.DeformationRatio = SlimBlock?.HasDeformation == true ? 1f : 0f;
             builder.Min = SlimBlock?.Min ?? default;
             builder.BlockOrientation = new SerializableBlockOrientation(Orientation.Forward, Orientation.Up);
             builder.ComponentContainer = Components.Serialize(copy);

@@ -65,7 +65,8 @@ namespace Sandbox.Game.Entities
         /// <summary>Makes a block from its builder (by its MyCubeBlockType) and places it at its Min; a running grid announces it.</summary>
         public MySlimBlock AddBlock(MyObjectBuilder_CubeBlock blockBuilder)
         {
-            var slim = new MySlimBlock { CubeGrid = this, Position = blockBuilder.Min, Min = blockBuilder.Min, Max = blockBuilder.Min, BuiltBy = blockBuilder.BuiltBy };
+            var slim = new MySlimBlock { CubeGrid = this, Position = blockBuilder.Min, Min = blockBuilder.Min, Max = blockBuilder.Min, BuiltBy = blockBuilder.BuiltBy,
+                HasDeformation = blockBuilder.DeformationRatio > 0f };
             MyCubeBlock block = MyCubeBlockFactory.CreateCubeBlock(blockBuilder);
             block.SlimBlock = slim;
             slim.FatBlock = block;
@@ -269,11 +270,61 @@ namespace Sandbox.Game.Entities
 
         public bool CubeExists(Vector3I position) => GetCubeBlock(position) != null;
 
-        public Vector3I? RayCastBlocks(Vector3D worldStart, Vector3D worldEnd) => null;
+        /// <summary>The first cell along the line, from its start, that holds a block (null if none).</summary>
+        public Vector3I? RayCastBlocks(Vector3D worldStart, Vector3D worldEnd)
+        {
+            var cells = new List<Vector3I>();
+            RayCastCells(worldStart, worldEnd, cells);
+            return cells.Where(CubeExists).Select(cell => (Vector3I?)cell).FirstOrDefault();
+        }
 
         public float CalculateTotalIntegrity() => m_cubeBlocks.Sum(block => block.ComponentStack.IntegrityRatio * block.MaxIntegrity);
 
-        public void RayCastCells(Vector3D worldStart, Vector3D worldEnd, System.Collections.Generic.List<Vector3I> outHitPositions) { }
+        /// <summary>
+        /// The cells of the grid's extent (the box of its blocks' cells) that the line passes through, in order from its start: the line is
+        /// clipped to the extent and walked from cell to cell across the faces it crosses.
+        /// </summary>
+        public void RayCastCells(Vector3D worldStart, Vector3D worldEnd, System.Collections.Generic.List<Vector3I> outHitPositions)
+        {
+            // In cell units a cell spans its index ± 0.5.
+            MatrixD toGrid = PositionComp.WorldMatrixNormalizedInv;
+            Vector3D from = Vector3D.Transform(worldStart, toGrid) / GridSize, to = Vector3D.Transform(worldEnd, toGrid) / GridSize;
+            var extent = new BoundingBoxD((Vector3D)PositionComp.LocalAABB.Min / GridSize, (Vector3D)PositionComp.LocalAABB.Max / GridSize);
+            var line = new LineD(from, to);
+            var back = new LineD(to, from);
+            if (BlocksCount == 0 || !extent.Intersects(ref line, out double enter) || !extent.Intersects(ref back, out double exit))
+                return;
+            double length = (to - from).Length();
+            Vector3D direction = length > 0 ? (to - from) / length : Vector3D.Zero, start = from + direction * enter, end = to - direction * exit;
+            double[] position = { start.X, start.Y, start.Z }, ends = { end.X, end.Y, end.Z }, dir = { direction.X, direction.Y, direction.Z };
+            double[] min = { extent.Min.X, extent.Min.Y, extent.Min.Z }, max = { extent.Max.X, extent.Max.Y, extent.Max.Z };
+            double[] next = new double[3], delta = new double[3];
+            Vector3I cell = default, last = default, step = default;
+            for (int i = 0; i < 3; i++)
+            {
+                int low = (int)System.Math.Round(min[i] + 0.5), high = (int)System.Math.Round(max[i] - 0.5);
+                cell[i] = System.Math.Clamp((int)System.Math.Round(position[i]), low, high);
+                last[i] = System.Math.Clamp((int)System.Math.Round(ends[i]), low, high);
+                step[i] = System.Math.Sign(dir[i]);
+                // How far along the line it leaves the cell on this axis, and how far it goes through a whole cell.
+                next[i] = step[i] != 0 ? (cell[i] + step[i] * 0.5 - position[i]) / dir[i] : double.PositiveInfinity;
+                delta[i] = step[i] != 0 ? 1 / System.Math.Abs(dir[i]) : double.PositiveInfinity;
+            }
+            outHitPositions.Add(cell);
+            for (int steps = System.Math.Abs(last.X - cell.X) + System.Math.Abs(last.Y - cell.Y) + System.Math.Abs(last.Z - cell.Z); steps > 0; steps--)
+            {
+                // The face crossed next is that of the nearest boundary, on an axis where the last cell is not yet reached.
+                int axis = -1;
+                for (int i = 0; i < 3; i++)
+                {
+                    if (cell[i] != last[i] && (axis < 0 || next[i] < next[axis]))
+                        axis = i;
+                }
+                cell[axis] += step[axis];
+                next[axis] += delta[axis];
+                outHitPositions.Add(cell);
+            }
+        }
 
         // Removing a block's deformation, and leaving the grid's seats (no one sits in them offline).
         public void ResetBlockSkeleton(MySlimBlock block, bool updateSync = false) => block.HasDeformation = false;

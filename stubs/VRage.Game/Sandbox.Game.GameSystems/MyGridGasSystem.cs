@@ -1,4 +1,4 @@
-// Engine stand-in: a grid's oxygen system; no block is airtight.
+// Engine stand-in: a grid's oxygen system; a block is airtight (on all its faces) as its definition says.
 using Sandbox.Game.Entities.Cube;
 using VRageMath;
 
@@ -6,9 +6,9 @@ namespace Sandbox.Game.GameSystems
 {
     public partial class MyGridGasSystem
     {
-        public static bool IsAirtightBlock(MySlimBlock block, Vector3I pos, Vector3 normal) => false;
+        public static bool IsAirtightBlock(MySlimBlock block, Vector3I pos, Vector3 normal) => block.BlockDefinition?.IsAirTight == true;
 
-        // The room of a grid position; no block is airtight, so there is none.
+        // The room of a grid position; no rooms are kept offline, so there is none.
         public MyOxygenRoom GetOxygenRoomForCubeGridPosition(ref Vector3I gridPosition) => null;
     }
 }
