@@ -244,6 +244,24 @@ namespace Game.Tests
             Assert.Contains($"<BlockOrientation Forward=\"{forward}\" Up=\"Up\" />", MyGameHost.SaveWorldXml());
         }
 
+        /// <summary>J21: facing the sun overhead, a panel is shaded by an armour block of its own grid 7.5 m above it, not by one 7.5 m below it.</summary>
+        [Theory]
+        [InlineData(3, 0f)]
+        [InlineData(-3, 1f)]
+        public void SolarPanelIsShadedByABlockOfItsOwnGridAbove(int armourY, float expected)
+        {
+            LoadGame();
+            MySession.Static.RegisterComponent(new MySectorWeatherComponent());
+            MySector.DirectionToSunNormalized = Vector3.Up;
+            MyGameHost.LoadWorldXml("<MyObjectBuilder_World xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\"><SectorObjects><Entity xsi:type=\"MyObjectBuilder_CubeGrid\"><EntityId>7000</EntityId><GridSizeEnum>Large</GridSizeEnum><CubeBlocks>" +
+                "<MyObjectBuilder_CubeBlock xsi:type=\"MyObjectBuilder_FunctionalBlock\"><SubtypeName>SolarPanel</SubtypeName><EntityId>7001</EntityId><BlockOrientation Forward=\"Up\" Up=\"Backward\" /></MyObjectBuilder_CubeBlock>" +
+                $"<MyObjectBuilder_CubeBlock><SubtypeName>LargeBlockArmorBlock</SubtypeName><Min><X>0</X><Y>{armourY}</Y><Z>0</Z></Min></MyObjectBuilder_CubeBlock></CubeBlocks></Entity></SectorObjects></MyObjectBuilder_World>");
+
+            MyGameHost.RunFrames(100);
+
+            Assert.Equal(expected, Get<MyFunctionalBlock>(7001).Components.Get<MyNewSolarGameLogicComponent>().MaxOutput, 3);
+        }
+
         /// <summary>J21: a block's particle effect plays while the block works and stops when it is switched off.</summary>
         [Fact]
         public void ParticleEffectPlaysWhileTheBlockWorks()

@@ -277,7 +277,7 @@ namespace Game.Tests
             return (MyGuiControlSlider)screen.Controls[index + 1];
         }
 
-        private static MyGuiScreenBase OpenCharacterStats() =>
+        internal static MyGuiScreenBase OpenCharacterStats() =>
             (MyGuiScreenBase)System.Activator.CreateInstance(MyGuiScreenFactoryService.ScreenTypes["MyGuiScreenDebugCharacterStats"]);
 
         /// <summary>J22: the character stats screen sends slider edits to the local character: health as it is, oxygen from percent to a fill level.</summary>

@@ -6,6 +6,8 @@ using Sandbox.Game.Entities.Character;
 using Sandbox.Game.Multiplayer;
 using Sandbox.Game.SessionComponents;
 using Sandbox.Game.World;
+using Sandbox.Graphics.GUI;
+using System.Linq;
 using SpaceEngineers.Game.EntityComponents.Blocks;
 using SpaceEngineers.Game.SessionComponents;
 using VRage.Game;
@@ -188,6 +190,32 @@ namespace Game.Tests
             float exposure = block.Components.Get<MyRadiationSourceEntityComponent>().GetCurrentExposure(character.StatComp);
 
             Assert.Equal(expected, exposure, 3);
+        }
+
+        /// <summary>
+        /// J07, J22: with each block occlusion strategy chosen on the character stats debug screen, a wall of two armour blocks on the reactor's grid
+        /// keeps the dose from a character behind it; one in the open beside the wall, whose ray crosses the grid's box at an empty cell, takes it.
+        /// </summary>
+        [Theory]
+        [InlineData(1, "GridCubeRayQueryAirtight", 0, 25, 0f)]
+        [InlineData(1, "GridCubeRayQueryAirtight", 25, 0, 4.5f / 60 + 4.5f * 100 / 60)]
+        [InlineData(2, "PhysicsRayCast", 0, 25, 0f)]
+        [InlineData(2, "PhysicsRayCast", 25, 0, 4.5f / 60 + 4.5f * 100 / 60)]
+        [InlineData(3, "GridCubeRayQuery", 0, 25, 0f)]
+        [InlineData(3, "GridCubeRayQuery", 25, 0, 4.5f / 60 + 4.5f * 100 / 60)]
+        public void ArmourBlocksShieldFromTheReactorWithEachOcclusionStrategy(int index, string strategy, double x, double z, float expected)
+        {
+            string wall = @"<MyObjectBuilder_CubeBlock><SubtypeName>LargeBlockArmorBlock</SubtypeName><Min><X>0</X><Y>0</Y><Z>2</Z></Min></MyObjectBuilder_CubeBlock>
+    <MyObjectBuilder_CubeBlock><SubtypeName>LargeBlockArmorBlock</SubtypeName><Min><X>1</X><Y>0</Y><Z>2</Z></Min></MyObjectBuilder_CubeBlock>
+  </CubeBlocks>";
+            MyCharacter character = Load(new Vector3D(x, 0, z), world: World(enableRadiation: true).Replace("</CubeBlocks>", wall));
+            var combo = CharacterTests.OpenCharacterStats().Controls.OfType<MyGuiControlCombobox>().Last();
+            combo.SelectItemByIndex(index);
+            Assert.Equal(strategy, combo.GetSelectedValue().ToString());
+
+            MyGameHost.RunFrames(141);
+
+            Assert.Equal(expected, Stat(character, "Radiation").Value, 3);
         }
 
         /// <summary>Far from the source, each Update100 damages by the radiation level first and then lets radiation and immunity decay.</summary>

@@ -135,7 +135,7 @@ namespace Game.Tests
 
         /// <summary>
         /// J19: a services desk placed by its block type alone gets its services from the shipped container definition, also in the world saved
-        /// and loaded again, where the damaged ship keeps its damage and its quote.
+        /// and loaded again, where the ship keeps its damaged and its deformed block, their quote and their repair.
         /// </summary>
         [Fact]
         public void DeskOfTheShippedBlockTypeStillQuotesAfterAReload()
@@ -144,16 +144,19 @@ namespace Game.Tests
             MyGameHost.LoadWorldXml(World.Replace(DeskComponents, ""));
             MyEntities.TryGetEntityById(6001, out m_ship);
             Block("Thruster").ComponentStack.IntegrityRatio = 0.5f;
+            Block("Armor").HasDeformation = true;
             string saved = MyGameHost.SaveWorldXml();
             BlockComponentTests.LoadGame();
             MyGameHost.LoadWorldXml(saved);
             JoinStation(1000);
 
             MyObjectBuilder_ServiceQuoteData repair = Quote(Service<MyRepairServiceComponent>(), 6001);
-            Assert.Equal((1, 100f), (repair.DamagedBlocks, repair.TotalCost));
+            Assert.Equal((2, 200f), (repair.DamagedBlocks, repair.TotalCost));
             MyObjectBuilder_SalvageServiceQuote salvage = null;
             Service<MySalvageServiceComponent>().RequestQuote(q => salvage = q, 6001);
             Assert.Equal((false, 2), (salvage.Failed, salvage.NumberOfBlocks));
+            Assert.Equal(RepairResult.Success, Repair(Service<MyRepairServiceComponent>(), repair));
+            Assert.Equal((800L, false), (Balance, Block("Armor").HasDeformation));
         }
 
         [Fact]
