@@ -224,6 +224,41 @@ namespace Game.Tests
         }
 
         /// <summary>
+        /// J13: with the shipped definitions, damage to a lamp (5001), a beacon (5002) and a reactor (5005) lowers their integrity, stops each
+        /// below its critical integrity and removes it from the grid at none; the controller watching the lamp's integrity (at or under half)
+        /// runs slot 0, switching block 5004 off, once the damage brings the lamp there.
+        /// </summary>
+        [Fact]
+        public void DamageStopsAndRemovesBlocksAndFiresTheIntegrityEventOnTheLamp()
+        {
+            LoadGame();
+            LoadGrid("EventControllerBlock|5003|<SubtypeName>EventControllerBlock</SubtypeName><Toolbar><Slots><Slot><Index>0</Index><Data xsi:type=\"MyObjectBuilder_ToolbarItemTerminalBlock\">" +
+                "<BlockEntityId>5004</BlockEntityId><_Action>OnOff_Off</_Action></Data></Slot></Slots></Toolbar><Threshold>0.5</Threshold><ConditionInvert>true</ConditionInvert>" +
+                "<SelectedBlocks><long>5001</long></SelectedBlocks><SelectedEvent>3</SelectedEvent>", Block("FunctionalBlock", 5001, Component("LightingComponent")), "Beacon|5002|",
+                "FunctionalBlock|5004|", "Reactor|5005|<SubtypeName>LargeBlockReactor</SubtypeName>");
+            var slots = new List<int>();
+            Get<MyEventControllerBlock>(5003).ActionTriggered += slots.Add;
+            MyGameHost.RunFrames(10);
+            var bullet = VRage.Utils.MyStringHash.GetOrCompute("Bullet");
+
+            foreach (long id in new long[] { 5001, 5002, 5005 })
+            {
+                MySlimBlock block = Get<MyFunctionalBlock>(id).SlimBlock;
+                MyCubeGrid grid = block.CubeGrid;
+                block.DoDamage(block.MaxIntegrity * 0.4f, bullet, true);
+                Assert.Equal(0.6f, block.ComponentStack.IntegrityRatio, 3);
+                Assert.True(block.FatBlock.IsWorking);
+                Assert.Equal(id == 5001 ? 0 : 1, slots.Count);
+                block.DoDamage(block.MaxIntegrity * 0.2f, bullet, true);
+                Assert.False(block.FatBlock.IsWorking);
+                Assert.Equal(new[] { 0 }, slots);
+                block.DoDamage(block.MaxIntegrity, bullet, true);
+                Assert.DoesNotContain(block, grid.CubeBlocks);
+            }
+            Assert.False(Get<MyFunctionalBlock>(5004).Enabled);
+        }
+
+        /// <summary>
         /// A controller watching a capacitor's stored power (20) or a gas tank's fill (11), both full in the world, reads the
         /// world's value: once the host's driver lowers it to 0.7, the start saves and runs the world again, and the
         /// reloaded controller runs slot 1 only when the value falls under the threshold.
