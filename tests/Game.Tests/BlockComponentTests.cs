@@ -324,13 +324,29 @@ namespace Game.Tests
             Assert.Contains("<SelectedEmotionSubtype>Happy</SelectedEmotionSubtype>", MyGameHost.SaveWorldXml());
         }
 
-        /// <summary>A controller that stops working blanks its screen; without an emotion it shows the default texture of its state.</summary>
+        /// <summary>J17: an emotion without a texture shows the screen's default texture (Online), also after the grid's power is cut and comes back, not the emotion chosen before.</summary>
+        [Fact]
+        public void EmotionWithoutATextureShowsTheDefaultTextureThroughAPowerCut()
+        {
+            MyEmotionControllerBlock controller = LoadEmotionController();
+            var emotions = controller.Components.Get<MyEmotionControllerComponent>();
+            emotions.ChangeToTexture(new MyDefinitionId(typeof(MyObjectBuilder_LCDTextureDefinition), "Happy"));
+            emotions.ChangeToTexture(new MyDefinitionId(typeof(MyObjectBuilder_LCDTextureDefinition), "Angry"));
+            Assert.Equal("Online", Assert.Single(controller.PanelComponent.SelectedTexturesToDraw).Id.SubtypeName);
+
+            controller.CubeGrid.GridSystems.ResourceDistributor.ResourceState = MyResourceStateEnum.NoPower;
+            controller.CubeGrid.GridSystems.ResourceDistributor.ResourceState = MyResourceStateEnum.Ok;
+            Assert.Equal("Textures\\Lcd\\online.dds", controller.PanelComponent.RenderTexture);
+        }
+
+        /// <summary>A working controller without an emotion shows the default texture of its state (Online, which its screen's selection then holds); one that stops working blanks its screen.</summary>
         [Fact]
         public void EmotionControllerBlanksItsScreenWhenSwitchedOff()
         {
             MyEmotionControllerBlock controller = LoadEmotionController();
+            Assert.Equal("Textures\\Lcd\\online.dds", controller.PanelComponent.RenderTexture);
             controller.Enabled = false;
-            Assert.Equal("Offline", controller.PanelComponent.RenderTexture);
+            Assert.Equal("EMPTY", controller.PanelComponent.RenderTexture);
 
             controller.Enabled = true;
             controller.Components.Get<MyEmotionControllerComponent>().ChangeToTexture(new MyDefinitionId(typeof(MyObjectBuilder_LCDTextureDefinition), "Sad"));
@@ -339,8 +355,8 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// The grid's power state goes out and comes back (as the host's power system would set it): the emotion controller stops and shows
-        /// its offline texture (blank with an emotion chosen), the flight movement block (powered by its AI block power) stops, and both work
+        /// The grid's power state goes out and comes back (as the host's power system would set it): the emotion controller stops and blanks
+        /// its screen (showing its default texture before), the flight movement block (powered by its AI block power) stops, and both work
         /// again with the grid's power, the controller showing its emotion again.
         /// </summary>
         [Fact]
@@ -359,7 +375,7 @@ namespace Game.Tests
 
             controller.CubeGrid.GridSystems.ResourceDistributor.ResourceState = MyResourceStateEnum.NoPower;
             Assert.False(controller.IsWorking);
-            Assert.Equal("Offline", controller.PanelComponent.RenderTexture);
+            Assert.Equal("EMPTY", controller.PanelComponent.RenderTexture);
             Assert.False(flight.IsWorking || flight.IsPowered);
 
             controller.CubeGrid.GridSystems.ResourceDistributor.ResourceState = MyResourceStateEnum.Ok;

@@ -92,8 +92,8 @@ namespace Sandbox.Game.Entities.Cube
 
         private bool ComponentsAllowWorking() => GetIsWorking?.GetInvocationList().All(handler => ((Func<bool>)handler)()) ?? true;
 
-        // A block with the generic screen: its panel (made when it inits, also the only panel of its screens), a texture selected on it, and the
-        // calls when the block starts or stops working.
+        // A block with the generic screen: its panel (made when it inits, also the only panel of its screens), the textures selected on it (an
+        // image picker's selection takes the place of the one before), and the calls when the block starts or stops working.
         public virtual bool UseGenericLcd => false;
 
         public MyTextPanelComponent PanelComponent { get; private set; }
@@ -104,7 +104,11 @@ namespace Sandbox.Game.Entities.Cube
 
         protected virtual void OnStopWorking() { }
 
-        public void OnSelectImageSuccess(int panelIndex, int[] selection) => PanelComponent?.SelectItems(selection);
+        public void OnSelectImageSuccess(int panelIndex, int[] selection)
+        {
+            PanelComponent?.ClearSelectedItems();
+            PanelComponent?.SelectItems(selection);
+        }
 
         /// <summary>The screen is made as the block inits (its owners set it up before the next frame), and follows its working state.</summary>
         private void InitLcd()
