@@ -472,7 +472,7 @@ namespace Game.Tests
         }
 
         /// <summary>J21: a lamp's terminal lists its light's controls; its radius, intensity and blink interval set by control, by step action and by the
-        /// actions with parameters are what it reads (a value past its definition's range is refused), and after a save and reload too.</summary>
+        /// actions with parameters (a single or a double) are what it reads (a value past its definition's range is refused), and after a save and reload too.</summary>
         [Fact]
         public void LampTerminalControlsAndActionsSetItsLight()
         {
@@ -489,7 +489,7 @@ namespace Game.Tests
             Assert.Equal(5f, light.Radius);
             MyTerminalControlFactory.GetAction(typeof(MyFunctionalBlock), "IncreaseIntensity").Apply(lamp);
             Assert.Equal(1.725f, light.Intensity, 3);
-            foreach ((string id, float value) in new[] { ("SetRadius", 7f), ("SetBlinkInterval", 2.5f) })
+            foreach ((string id, object value) in new[] { ("SetRadius", (object)7.0), ("SetBlinkInterval", 2.5f) })
             {
                 var action = (MyTerminalAction<MyFunctionalBlock>)MyTerminalControlFactory.GetAction(typeof(MyFunctionalBlock), id);
                 action.Parameters[0] = Sandbox.ModAPI.Ingame.TerminalActionParameter.Get(value);

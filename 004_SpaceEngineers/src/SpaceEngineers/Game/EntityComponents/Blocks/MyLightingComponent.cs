@@ -676,7 +676,7 @@ namespace SpaceEngineers.Game.EntityComponents.Blocks
             {
                 if (p0.TypeCode == TypeCode.Single || p0.TypeCode == TypeCode.Double)
                 {
-                    val = (float)p0.Value;
+                    val = Convert.ToSingle(p0.Value);
                     return true;
                 }
             }
