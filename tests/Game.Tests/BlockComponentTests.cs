@@ -355,16 +355,18 @@ namespace Game.Tests
             controller.CubeGrid.GridSystems.ResourceDistributor.ResourceState = MyResourceStateEnum.NoPower;
             controller.CubeGrid.GridSystems.ResourceDistributor.ResourceState = MyResourceStateEnum.Ok;
             Assert.Equal("Textures\\Lcd\\online.dds", controller.PanelComponent.RenderTexture);
+            Assert.Contains("<SelectedEmotionSubtype>Angry</SelectedEmotionSubtype>", MyGameHost.SaveWorldXml());
         }
 
-        /// <summary>A working controller without an emotion shows the default texture of its state (Online, which its screen's selection then holds); one that stops working blanks its screen.</summary>
+        /// <summary>A controller without an emotion shows the default texture of its state (Online, Offline when switched off) and keeps no emotion; one with an emotion blanks its screen when switched off.</summary>
         [Fact]
-        public void EmotionControllerBlanksItsScreenWhenSwitchedOff()
+        public void EmotionControllerShowsOfflineOrBlanksItsScreenWhenSwitchedOff()
         {
             MyEmotionControllerBlock controller = LoadEmotionController();
             Assert.Equal("Textures\\Lcd\\online.dds", controller.PanelComponent.RenderTexture);
             controller.Enabled = false;
-            Assert.Equal("EMPTY", controller.PanelComponent.RenderTexture);
+            Assert.Equal("Textures\\Lcd\\offline.dds", controller.PanelComponent.RenderTexture);
+            Assert.DoesNotContain("<SelectedEmotionSubtype>O", MyGameHost.SaveWorldXml());
 
             controller.Enabled = true;
             controller.Components.Get<MyEmotionControllerComponent>().ChangeToTexture(new MyDefinitionId(typeof(MyObjectBuilder_LCDTextureDefinition), "Sad"));
@@ -373,8 +375,8 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// The grid's power state goes out and comes back (as the host's power system would set it): the emotion controller stops and blanks
-        /// its screen (showing its default texture before), the flight movement block (powered by its AI block power) stops, and both work
+        /// The grid's power state goes out and comes back (as the host's power system would set it): the emotion controller stops and shows
+        /// Offline (Online again after), blanking its screen once it has an emotion, the flight movement block (powered by its AI block power) stops, and both work
         /// again with the grid's power, the controller showing its emotion again.
         /// </summary>
         [Fact]
@@ -393,12 +395,13 @@ namespace Game.Tests
 
             controller.CubeGrid.GridSystems.ResourceDistributor.ResourceState = MyResourceStateEnum.NoPower;
             Assert.False(controller.IsWorking);
-            Assert.Equal("EMPTY", controller.PanelComponent.RenderTexture);
+            Assert.Equal("Textures\\Lcd\\offline.dds", controller.PanelComponent.RenderTexture);
             Assert.False(flight.IsWorking || flight.IsPowered);
 
             controller.CubeGrid.GridSystems.ResourceDistributor.ResourceState = MyResourceStateEnum.Ok;
             Assert.True(controller.IsWorking && flight.IsWorking && flight.IsPowered);
             Assert.Equal(new[] { false, true }, changes);
+            Assert.Equal("Textures\\Lcd\\online.dds", controller.PanelComponent.RenderTexture);
 
             controller.Components.Get<MyEmotionControllerComponent>().ChangeToTexture(new MyDefinitionId(typeof(MyObjectBuilder_LCDTextureDefinition), "Happy"));
             controller.CubeGrid.GridSystems.ResourceDistributor.ResourceState = MyResourceStateEnum.NoPower;

@@ -42,12 +42,14 @@ namespace Sandbox.Game.Entities.Blocks
 
         public void ReleaseTexture(bool useEmptyTexture = false) { }
 
-        public void SelectItems(int[] selection)
+        /// <summary>Selects textures from the list; a pick on the image list raises the change, a block's own selection (raiseChanged false) does not.</summary>
+        public void SelectItems(int[] selection, bool raiseChanged = true)
         {
             foreach (int index in selection.Where(i => i >= 0 && i < Definitions.Count))
                 SelectedTexturesToDraw.Add(Definitions[index]);
             RenderTexture = SelectedTexturesToDraw.FirstOrDefault()?.TexturePath ?? RenderTexture;
-            OnSelectedTextureChanged?.Invoke(this);
+            if (raiseChanged)
+                OnSelectedTextureChanged?.Invoke(this);
         }
 
         public void ChangeRenderTexture(int area, string textureName, bool useOnlineTexture) => RenderTexture = textureName;

@@ -107,7 +107,7 @@ namespace Sandbox.Game.Entities.Cube
         public void OnSelectImageSuccess(int panelIndex, int[] selection)
         {
             PanelComponent?.ClearSelectedItems();
-            PanelComponent?.SelectItems(selection);
+            PanelComponent?.SelectItems(selection, false);
         }
 
         /// <summary>The screen is made as the block inits (its owners set it up before the next frame), and follows its working state.</summary>
