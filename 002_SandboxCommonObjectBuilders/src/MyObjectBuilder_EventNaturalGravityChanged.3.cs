@@ -15,7 +15,7 @@ namespace Sandbox.Common.ObjectBuilders
         /// Defaults to 1 when absent from the save; changing it changes how any save that omitted
         /// the field is read.
         /// </summary>
-        [ProtoMember(1)]
+        [ProtoMember(1, IsRequired = true)]
         public float Gravity = 1f;
 
         protected class GravityAccessor : IMemberAccessor<MyObjectBuilder_EventNaturalGravityChanged, float>
