@@ -33,6 +33,7 @@ namespace Sandbox.Common.ObjectBuilders
         public bool TargetFriends = false;
 
 		[ProtoMember(5)]
+		[DefaultValue(true)]
 		public bool TargetCharacters = true;
 
 		[ProtoMember(7)]
