@@ -78,6 +78,6 @@ public class FileSizeFormatProvider : IFormatProvider, ICustomFormatter
         {
             return formattableArg.ToString(format, formatProvider);
         }
-        return arg.ToString();
+        return arg != null ? arg.ToString() : String.Empty;
     }
 }
