@@ -193,6 +193,8 @@ namespace SECE.Installer
             // Check is enabled only when both paths pass the quick checks; the config is saved on
             // every call, valid or not.
             cmdCheck.IsEnabled = PrevalidateSE() && PrevalidateSECE();
+            // Any change to the paths requires the hash check to run again before installing.
+            cmdOK.IsEnabled = false;
             var config = new SECEInstallerConfig
             {
                 SECEPath = txtSECEInstallDir.Text,
