@@ -120,5 +120,6 @@ public class InstallerTests : IDisposable
         string sep = Path.DirectorySeparatorChar.ToString();
         Assert.Equal("sub\\f.txt", installer.getRelPath(seDir + sep + "sub" + sep + "f.txt", seDir));
         Assert.Equal("..\\SECE\\f.txt", installer.getRelPath(seceDir + sep + "f.txt", seDir));
+        Assert.Equal("sub\\f.txt", installer.getRelPath(seDir + sep + "sub" + sep + "f.txt", seDir + sep));
     }
 }

@@ -39,7 +39,7 @@ namespace SECE.Installer
         /// </summary>
         public string getRelPath(string path, string start = ".")
         {
-            var pathParts = Path.GetFullPath(start).Split(Path.DirectorySeparatorChar);
+            var pathParts = Path.GetFullPath(start).TrimEnd(Path.DirectorySeparatorChar).Split(Path.DirectorySeparatorChar);
             var fileParts = Path.GetFullPath(path).Split(Path.DirectorySeparatorChar);
             var result = new List<string>();
 
