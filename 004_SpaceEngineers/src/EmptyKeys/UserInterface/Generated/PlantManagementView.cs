@@ -624,7 +624,7 @@ namespace EmptyKeys.UserInterface.Generated
             e_6_ControlTemplate_62.Triggers.Add(trigger_139);
             EmptyKeys.UserInterface.Setter setter_145 = new EmptyKeys.UserInterface.Setter(EmptyKeys.UserInterface.Controls.ContentControl.TemplateProperty, e_6_ControlTemplate_62);
             style_138.Setters.Add(setter_145);
-            elem.Resources.Add("SharedListBoxItemStyle", style_138);
+            elem.Resources.Add(typeof(EmptyKeys.UserInterface.Controls.ListBoxItem), style_138);
         }
         
         private static EmptyKeys.UserInterface.UIElement e_6r_0_s_S_1_ctMethod(EmptyKeys.UserInterface.UIElement parent)
