@@ -1321,6 +1321,10 @@ namespace Sandbox.Game.Screens
 
         private void ButtonCustomize_ButtonClicked(MyGuiControlButton obj)
         {
+            if (m_activeItem == null)
+            {
+                return;
+            }
             m_activeItem.WItem?.UpdateRating();
             DataItem data = m_guiItems[m_activeItemIndex]?.GetData();
             if (data != null && data.CampaignOb != null && data.CampaignOb.IsLocalMod)
