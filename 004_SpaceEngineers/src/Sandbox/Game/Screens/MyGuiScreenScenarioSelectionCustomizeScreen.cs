@@ -884,9 +884,9 @@ namespace Sandbox.Game.Screens
             // straight to Start.
             if (m_campaignObjectBuilder == null)
             {
-                // The lookup uses the name with invalid characters stripped, which is the folder
-                // the save would collide with.
-                var savePath = MyLocalCache.GetSessionSavesPath(MyUtils.StripInvalidChars(sessionName));
+                // The lookup maps colons to dashes as Start does, then strips invalid characters,
+                // which is the folder the save would collide with.
+                var savePath = MyLocalCache.GetSessionSavesPath(MyUtils.StripInvalidChars(sessionName.Replace(':', '-')));
                 if (MySandboxGame.Config.UseCloudToSaveGame)
                 {
                     // With cloud saving, a null file list from the service counts as not saved.
