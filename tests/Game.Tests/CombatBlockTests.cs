@@ -86,7 +86,7 @@ namespace Game.Tests
         }
 
         /// <summary>J15: the defensive block set to always flee runs from its target to the far side; set never to flee, it keeps still (and drops
-        /// its target once the target's grid closes); set to flee when taking damage, it runs once a block of its grid is damaged.</summary>
+        /// its target once the target's grid closes); set to flee when taking damage, it runs once a block of its grid is damaged, and says so.</summary>
         [Fact]
         public void DefensiveBlockFleesFromItsTargetOnlyWhenSetTo()
         {
@@ -108,10 +108,13 @@ namespace Game.Tests
             Assert.Null(Target(staying));
 
             var hurt = Defensive("WhenTakingDamage");
+            var fleeingChanges = new List<bool>();
+            hurt.IsFleeingChanged += (_, isFleeing) => fleeingChanges.Add(isFleeing);
             MyGameHost.RunFrames(30);
             Assert.False(hurt.IsFleeing);
             hurt.SlimBlock.DoDamage(10, VRage.Utils.MyStringHash.GetOrCompute("Bullet"), true, null, 8001);
             Assert.True(hurt.IsFleeing);
+            Assert.Equal(new[] { true }, fleeingChanges);
         }
 
         /// <summary>

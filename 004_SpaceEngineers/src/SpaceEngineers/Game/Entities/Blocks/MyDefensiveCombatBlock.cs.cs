@@ -81,12 +81,13 @@ namespace SpaceEngineers.Game.Entities.Blocks
             {
                 if (m_fleeWaypoint2 != value)
                 {
+                    var previousWaypoint = m_fleeWaypoint2;
                     m_fleeWaypoint2 = value;
                     m_currentFleeCoordinates.Value = value?.Coords;
                     // IsFleeingChanged fires on transitions to or from null. It is skipped while
                     // m_ignoreWpChangedEvent is set during a re-plan. Clearing the waypoint also
                     // resets the planet height margin.
-                    if ((value == null || m_fleeWaypoint == null) && !m_ignoreWpChangedEvent)
+                    if ((value == null || previousWaypoint == null) && !m_ignoreWpChangedEvent)
                     {
                         if (m_fleeWaypoint == null)
                         {
