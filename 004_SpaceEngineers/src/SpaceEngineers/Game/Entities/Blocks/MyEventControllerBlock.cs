@@ -367,10 +367,10 @@ namespace SpaceEngineers.Game.Entities.Blocks
 			foreach (long selectedBlockId in m_selectedBlockIds)
 			{
 				IMyTerminalBlock myTerminalBlock = MyEntities.GetEntityById(selectedBlockId) as IMyTerminalBlock;
-				if (myTerminalBlock != null)
+				if (myTerminalBlock != null && !m_selectedBlocks.ContainsKey(selectedBlockId))
 				{
-					// Dictionary.Add throws if the key is already present. This path assumes a
-					// resolved id is removed from m_selectedBlockIds before the next pass.
+					// Dictionary.Add throws if the key is already present, so ids already
+					// selected, for example through the terminal, are skipped here.
 					m_selectedBlocks.Add(selectedBlockId, myTerminalBlock);
 					myTerminalBlock.OnClosing += OnBlockClosing;
 					list.Add(myTerminalBlock);
