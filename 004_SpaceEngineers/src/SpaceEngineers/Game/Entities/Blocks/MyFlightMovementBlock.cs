@@ -1256,14 +1256,14 @@ namespace SpaceEngineers.Game.Entities.Blocks
 			}
 			block.m_autopilotComponent.SpeedLimit = MathHelper.Clamp(num, 0f, MyGridPhysics.ShipMaxLinearVelocity());
 		}
-		// Uses x for the component but this for the activation check. The grid-wide pitch is
-		// updated only while this block's AI component is activated.
+		// Uses x for the component, the activation check and the grid. The grid-wide pitch is
+		// updated only while x's AI component is activated.
 		private void MaxPitchSetter(MyFlightMovementBlock x, float v)
 		{
 			x.m_autopilotComponent.MaxPitchAngle = MathHelper.ToRadians(v);
-			if (m_isActivated)
+			if (x.m_isActivated)
 			{
-				base.CubeGrid.GridSystems.AiBlockSystem.MovementBlockMaxPitch = x.m_autopilotComponent.MaxPitchAngle;
+				x.CubeGrid.GridSystems.AiBlockSystem.MovementBlockMaxPitch = x.m_autopilotComponent.MaxPitchAngle;
 			}
 		}
 		public override void UpdateOnceBeforeFrame()
