@@ -38,7 +38,7 @@ namespace SpaceEngineers.Game.Entities.Blocks
         {
             // The recorder is updated every 100th frame; the per-frame update below is used only
             // for drawing.
-            base.NeedsUpdate |= MyEntityUpdateEnum.EACH_100TH_FRAME;
+            base.NeedsUpdate |= MyEntityUpdateEnum.EACH_100TH_FRAME | MyEntityUpdateEnum.EACH_FRAME;
         }
 
         public override void Init(MyObjectBuilder_CubeBlock objectBuilder, MyCubeGrid cubeGrid)
