@@ -317,7 +317,7 @@ namespace Game.Tests
             Assert.Equal(1000, Balance);
         }
 
-        /// <summary>Using the station's services point opens the services terminal: its view is bound to the terminal's view model, whose tabs each have theirs.</summary>
+        /// <summary>Using the station's services point opens the services terminal: its view is bound to the terminal's view model, whose tabs each have theirs; its secondary use opens the terminal on its inventory.</summary>
         [Fact]
         public void UsingTheServicesPointOpensTheTerminalWithItsTabsBound()
         {
@@ -333,6 +333,9 @@ namespace Game.Tests
             Assert.NotNull(viewModel.RepairServiceViewModel);
             Assert.NotNull(viewModel.SalvageServiceViewModel);
             Assert.NotNull(viewModel.GridStorageViewModel);
+
+            use.Use(use.SecondaryAction, m_pilot);
+            Assert.Equal((VRage.Game.ModAPI.MyTerminalPageEnum.Inventory, terminal), (Sandbox.Game.Gui.MyGuiScreenTerminal.GetCurrentScreen(), Sandbox.Game.Gui.MyGuiScreenTerminal.InteractedEntity));
 
             terminal.Enabled = false;
             use.Use(use.PrimaryAction, m_pilot);

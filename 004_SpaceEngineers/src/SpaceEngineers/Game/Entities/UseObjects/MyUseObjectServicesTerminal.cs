@@ -111,7 +111,7 @@ namespace SpaceEngineers.Game.Entities.UseObjects
                 var viewModel = new MyServicesTerminalViewModel(block, storage);
                 factory.CreateScreen(viewModel);
             }
-            else if (actionEnum == UseActionEnum.OpenTerminal)
+            else if (actionEnum == UseActionEnum.OpenInventory)
             {
                 if (!playerRelation.IsFriendly() && !MySession.Static.AdminSettings.HasFlag(AdminSettingsEnum.UseTerminals))
                 {
