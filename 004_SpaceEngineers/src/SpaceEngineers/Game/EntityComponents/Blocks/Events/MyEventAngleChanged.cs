@@ -149,16 +149,18 @@ namespace SpaceEngineers.Game.EntityComponents.Blocks.Events
             {
                 // Set locally without a network send, then held inside the slider range.
                 m_angle.SetLocalValue(m_deserializeBuilder.Angle);
-                m_angle.ValidateRange(MIN_ANGLE, MAX_ANGLE);
-
-                if (Sync.IsServer)
-                {
-                    // Only the server re-evaluates the listed blocks when the limit changes.
-                    m_angle.ValueChanged += OnAngleChanged;
-                }
 
                 // Cleared so a later re-add does not reapply old saved data.
                 m_deserializeBuilder = null;
+            }
+
+            m_angle.ValidateRange(MIN_ANGLE, MAX_ANGLE);
+
+            if (Sync.IsServer)
+            {
+                // Only the server re-evaluates the listed blocks when the limit changes.
+                m_angle.ValueChanged -= OnAngleChanged;
+                m_angle.ValueChanged += OnAngleChanged;
             }
         }
         
