@@ -438,6 +438,7 @@ namespace SpaceEngineers.Game.EntityComponents.Blocks.Events
                     // flip to it.
                     if ((actionSlot == ABOVE_ACTION_SLOT && actionAboveIsExecuted) || (actionSlot == BELLOW_ACTION_SLOT && actionBellowIsExecuted))
                     {
+                        m_inventoriesTriggerStates[state.Key] = state.Value;
                         continue;
                     }
 
