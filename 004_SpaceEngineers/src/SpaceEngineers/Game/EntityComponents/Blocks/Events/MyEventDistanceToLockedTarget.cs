@@ -87,12 +87,6 @@ public class MyEventDistanceToLockedTarget : MyEventProxyEntityComponent, IMyEve
 		if (m_deserializeBuilder != null)
 		{
 			m_distanceToLockedTargetTrigger.SetLocalValue(m_deserializeBuilder.DistanceToLockedTarget);
-			if (Sync.IsServer)
-			{
-				// Only a component restored from a saved builder hooks value changes here; a
-				// freshly added one does not register this handler.
-				m_distanceToLockedTargetTrigger.ValueChanged += OnDistanceToLockedTargetTriggerChanged;
-			}
 			// The builder is cleared so that a later re-add to a container falls back to the
 			// definition default.
 			m_deserializeBuilder = null;
@@ -102,6 +96,12 @@ public class MyEventDistanceToLockedTarget : MyEventProxyEntityComponent, IMyEve
 			// This branch reads m_definition without a null check, so a component with no builder
 			// needs a MyEventDistanceToLockedTargetDefinition.
 			m_distanceToLockedTargetTrigger.SetLocalValue(m_definition.DefaultDistance);
+		}
+		if (Sync.IsServer)
+		{
+			// Both restored and freshly added components hook value changes here.
+			m_distanceToLockedTargetTrigger.ValueChanged -= OnDistanceToLockedTargetTriggerChanged;
+			m_distanceToLockedTargetTrigger.ValueChanged += OnDistanceToLockedTargetTriggerChanged;
 		}
 	}
 	private void OnDistanceToLockedTargetTriggerChanged(SyncBase obj)
