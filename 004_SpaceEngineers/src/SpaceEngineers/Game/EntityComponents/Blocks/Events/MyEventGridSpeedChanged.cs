@@ -177,7 +177,7 @@ namespace SpaceEngineers.Game.EntityComponents.Blocks.Events
 				// 60 to 40 under lower-or-equal fires slot 0.
 				if (eventController.IsLowerOrEqualCondition)
 				{
-					if (m_previousSpeed >= speedThreadhold && newSpeed <= speedThreadhold)
+					if (m_previousSpeed > speedThreadhold && newSpeed <= speedThreadhold)
 					{
 						m_state = MyTriggerState.Above;
 						eventController.TriggerAction(ABOVE_ACTION_SLOT);
@@ -196,7 +196,7 @@ namespace SpaceEngineers.Game.EntityComponents.Blocks.Events
 					eventController.TriggerAction(BELLOW_ACTION_SLOT);
 					shouldRaiseEvent = true;
 				}
-				else if (m_previousSpeed <= speedThreadhold && newSpeed >= speedThreadhold)
+				else if (m_previousSpeed < speedThreadhold && newSpeed >= speedThreadhold)
 				{
 					m_state = MyTriggerState.Above;
 					eventController.TriggerAction(ABOVE_ACTION_SLOT);
