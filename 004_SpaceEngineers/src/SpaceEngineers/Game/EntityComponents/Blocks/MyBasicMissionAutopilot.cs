@@ -519,6 +519,7 @@ namespace SpaceEngineers.Game.EntityComponents.Blocks
 			{
 				Clipboard = new MyObjectBuilder_AutopilotClipboard();
 				Clipboard.FlightMode = (int)component.m_mode.Value;
+				Clipboard.RemoteEntityId = block.EntityId;
 				Clipboard.Waypoints = new List<MyObjectBuilder_AutopilotWaypoint>(component.m_waypoints.Count);
 				foreach (MyAutopilotWaypoint waypoint in component.m_waypoints)
 				{
