@@ -114,7 +114,7 @@ namespace Game.Tests
             Assert.InRange(flight.CurrentWaypoint.Coords.Z, 1999, 2001);
         }
 
-        /// <summary>J14: given a beacon of the world (on a station 3 km away), the follow-home mission steers for the beacon.</summary>
+        /// <summary>J14: given a beacon of the world (on a station 3 km away), the follow-home mission steers for the beacon, and for a GPS point given after it.</summary>
         [Fact]
         public void FollowHomeMissionSteersForABeaconOfTheWorld()
         {
@@ -131,6 +131,10 @@ namespace Game.Tests
 
             Assert.Equal("Home", flight.CurrentWaypoint.Name);
             Assert.InRange(flight.CurrentWaypoint.Coords.Z, -3001, -2999);
+
+            MyEntities.GetEntityById(7002).Components.Get<MyBasicMissionFollowHome>().GoHome(new Sandbox.Game.Screens.Helpers.MyGps { Name = "Base", Coords = new Vector3D(0, 0, 2000) });
+            MyGameHost.RunFrames(30);
+            Assert.InRange(flight.CurrentWaypoint.Coords.Z, 1999, 2001);
         }
 
         /// <summary>

@@ -450,8 +450,13 @@ namespace SpaceEngineers.Game.EntityComponents.Blocks
         {
             var anyEntity = m_selectedBeaconEntityId.Value;
             var entity = MyEntities.GetEntityById(anyEntity);
-            // An unknown id leaves the previous home entity and its handlers in place.
-            if (entity == null) return;
+            // An unknown id drops the previous home entity and its handlers.
+            if (entity == null)
+            {
+                UnsubscribeBeaconEvents();
+                m_selectedHomeEntity = null;
+                return;
+            }
 
             if (m_selectedHomeEntity != null && m_selectedHomeEntity != entity)
             {
