@@ -128,7 +128,11 @@ namespace SpaceEngineers.Game.EntityComponents.Blocks
                                         aiBlockSystem.SetMovementWaypoints(null, false);
                                         aiBlockSystem.SetForceRotate(null);
                                     }
+                                    // StopFollowing only acts while selected, so the flag is held
+                                    // until it has run.
+                                    m_isSelected = true;
                                     StopFollowing();
+                                    m_isSelected = false;
                                 }
 
                                 // Refresh subscriptions for the followed player
