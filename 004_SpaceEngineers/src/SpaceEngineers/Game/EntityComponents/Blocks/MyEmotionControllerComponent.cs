@@ -45,6 +45,7 @@ namespace SpaceEngineers.Game.EntityComponents.Blocks
         private List<long> m_previouslySelectedLCDs = new List<long>();
         private List<long> m_availableLCDsSelectedIds = new List<long>();
         private List<long> m_selectedLCDsSelectedIds = new List<long>();
+        private bool m_syncsInitialized;
 
         public StringBuilder DetailedInfo = new StringBuilder();
 
@@ -95,7 +96,7 @@ namespace SpaceEngineers.Game.EntityComponents.Blocks
         /// <summary>
         /// Runs before the next frame, after Deserialize. It stops repeating only once a text panel
         /// component is found, so an owner whose panel is not ready yet tries again next frame. The
-        /// sync handlers are hooked up on every run.
+        /// sync handlers are hooked up and the starting values set only on the first run.
         /// </summary>
         private void Ent_OnUpdateOnceBeforeNextFrame(MyEntity obj)
         {
@@ -112,6 +113,10 @@ namespace SpaceEngineers.Game.EntityComponents.Blocks
                     ent.OnUpdateOnceBeforeNextFrame -= Ent_OnUpdateOnceBeforeNextFrame;
                 }
             }
+
+            if (m_syncsInitialized)
+                return;
+            m_syncsInitialized = true;
 
             m_selectedEmotionSubtype.ValueChanged += SelectedEmotionSubtype_ValueChanged;
             m_selectedLCDsIds.ValueChanged += SelectedLCDsIds_ValueChanged;
@@ -576,10 +581,11 @@ namespace SpaceEngineers.Game.EntityComponents.Blocks
                 {
                     if (!currentEnt.CubeGrid.IsInSameLogicalGroupAs(block.CubeGrid))
                     {
-                        // Removes from the synced list in place, so the change is not sent as a
-                        // new value; the index steps back because the next id has shifted into
-                        // this slot.
-                        m_selectedLCDsIds.Value.Remove(val);
+                        // Assigns a copy without this id, so the change is sent as a new value;
+                        // the index steps back because the next id has shifted into this slot.
+                        var withoutEnt = new List<long>(m_selectedLCDsIds.Value);
+                        withoutEnt.Remove(val);
+                        m_selectedLCDsIds.Value = withoutEnt;
                         i--;
                         continue;
                     }
