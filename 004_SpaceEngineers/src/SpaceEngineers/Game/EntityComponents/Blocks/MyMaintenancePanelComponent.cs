@@ -230,6 +230,12 @@ namespace SpaceEngineers.Game.EntityComponents.Blocks
                 m_updateDoorStatusInstant = false;
                 UpdateDoorStatus(true);
             }
+            // The stage is advanced before the matrix capture below, so Opening has become Open
+            // while m_positionReached is still set for the capture.
+            if (m_positionReached == true)
+            {
+                GoToNextPositionStage();
+            }
             // first useobject saved it`s matrixes - need to store opened values
             if (m_positionReached == true && m_useobjectMoved == true && !m_useobjectOpenState.HasValue && m_status.Value == DoorStatus.Open)
             {
@@ -291,12 +297,10 @@ namespace SpaceEngineers.Game.EntityComponents.Blocks
                 }
             }
 
-            // The stage is advanced only after the matrix capture above. Advancing first would
-            // turn Opening into Open earlier, but the capture still needs m_positionReached, which
-            // is cleared right after.
+            // The stage was advanced before the matrix capture above. The capture still needs
+            // m_positionReached, which is cleared only here.
             if (m_positionReached == true)
             {
-                GoToNextPositionStage();
                 m_positionReached = false;
             }
 
