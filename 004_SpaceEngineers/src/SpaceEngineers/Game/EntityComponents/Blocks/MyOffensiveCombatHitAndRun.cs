@@ -500,9 +500,9 @@ namespace SpaceEngineers.Game.EntityComponents.Blocks
                     {
                         var directionPerpendicular = (Vector3)Vector3D.CalculatePerpendicularVector(direction);
                         directionPerpendicular.Normalize();
-                        // m_retreatAngle is passed here as is, while the gravity branch converts
-                        // RetreatAngle from degrees to radians.
-                        var runDirection = Vector3D.Transform(direction, Quaternion.CreateFromAxisAngle(directionPerpendicular, (float)m_retreatAngle));
+                        // m_retreatAngle is converted from degrees to radians, as in the gravity
+                        // branch.
+                        var runDirection = Vector3D.Transform(direction, Quaternion.CreateFromAxisAngle(directionPerpendicular, MathHelper.ToRadians((float)m_retreatAngle)));
                         runDirection.Normalize();
                         m_state.RunAwayDirection = runDirection;
                     }
