@@ -260,12 +260,11 @@ namespace SpaceEngineers.Game.EntityComponents.Blocks
         {
             base.SearchEnemyComponentOnTargetChanged(old, neww, fromSearch);
 
-            // Losing the target through search clears the waypoints. The prediction movement
-            // function is left in place, and UpdateThrust stays registered until a guard inside it
-            // removes it.
+            // Losing the target through search clears the waypoints and the movement function.
+            // DoLogic registers the prediction function again once a new target is found.
             if (fromSearch && neww == null)
             {
-                if (m_guidanceType.Value != GuidanceType.GuidancePrediction)
+                if (m_guidanceType.Value != GuidanceType.GuidancePrediction || m_customMovementFunctionIsSetted)
                 {
                     ClearCustomMovementFunction();
                 }
