@@ -28,7 +28,7 @@ namespace SpaceEngineers.Game.EntityComponents.Blocks
 
         /// <summary>
         /// Returns the forward vector of the first selected fixed gun, skipping turrets because
-        /// they aim on their own; the result is never null, and Vector3.Zero means no such weapon
+        /// they aim on their own; the result is null when no such weapon
         /// was found.
         /// </summary>
         protected virtual Vector3? GetFirstWeaponForwardVectorImplementation(IMyAttackPatternComponent attackPatternComponent)
@@ -43,7 +43,7 @@ namespace SpaceEngineers.Game.EntityComponents.Blocks
                     return (Vector3)facingDirection.Forward;
                 }
             }
-            return Vector3.Zero;
+            return null;
         }
 
         protected void SetAiBlockFacingForStaticWeapons()
