@@ -486,6 +486,13 @@ namespace SpaceEngineers.Game.EntityComponents.Blocks
             if (double.IsNaN(newFilledRatio) || double.IsInfinity(newFilledRatio))
                 return;
 
+            // Only the server may set the fill level; requests sent by clients are refused.
+            if (Sync.IsServer && !MyEventContext.Current.IsLocallyInvoked)
+            {
+                (MyMultiplayer.Static as MyMultiplayerServerBase)?.ValidationFailed(MyEventContext.Current.Sender.Value);
+                return;
+            }
+
             ChangeFilledRatio(Math.Max(0, Math.Min(1, newFilledRatio)), false);
         }
 
