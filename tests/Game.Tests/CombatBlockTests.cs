@@ -119,7 +119,7 @@ namespace Game.Tests
 
         /// <summary>
         /// With the shipped definitions: the flight block (800 integrity, critical at half) damaged below half stops working and its autopilot,
-        /// and stays damaged and not working after the start saves and runs the world again; when the target (a terminal block, 1000 integrity) is destroyed it leaves its
+        /// and stays damaged and not working after the start saves (with its target) and runs the world again; when the target (a terminal block, 1000 integrity) is destroyed it leaves its
         /// grid and the combat block picks the other enemy; repaired, the flight block steers again.
         /// </summary>
         [Fact]
@@ -140,6 +140,7 @@ namespace Game.Tests
 
             string dir = System.IO.Directory.CreateTempSubdirectory().FullName, world = System.IO.Path.Combine(dir, "World.xml");
             MyGameHost.SaveWorld(world);
+            Assert.Contains("<TargetEntityId>8001</TargetEntityId>", System.IO.File.ReadAllText(world));
             MyGameHost.Reset();
             Assert.Equal(0, SpaceEngineers.Start.Program.Main(new[] { world, "30", world }));
             block = (MyOffensiveCombatBlock)MyEntities.GetEntityById(7002);

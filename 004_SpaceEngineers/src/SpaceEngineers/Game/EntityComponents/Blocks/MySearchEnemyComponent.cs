@@ -212,14 +212,14 @@ namespace SpaceEngineers.Game.EntityComponents.Blocks
         }
 
         /// <summary>
-        /// The current target id is not written here, so TargetEntityId in the builder is whatever
-        /// the base serialization leaves.
+        /// The current target id is written as TargetEntityId, or 0 when there is no target.
         /// </summary>
         public override MyObjectBuilder_ComponentBase Serialize(bool copy = false)
         {
             var cpyBuilder = base.Serialize(copy) as MyObjectBuilder_SearchEnemyComponent;
             cpyBuilder.TargetingLockOptions = m_targetingLockOptions.Value;
             cpyBuilder.SubsystemsToDestroy = m_subsystemsToDestroy.Value;
+            cpyBuilder.TargetEntityId = FoundEnemyId ?? 0;
             return cpyBuilder;
         }
 
