@@ -98,7 +98,7 @@ namespace SpaceEngineers.Game.EntityComponents.Blocks
             if (Entity is IMyTurretControlBlock turretControlBlock
                 && turretControlBlock.GetDirectionSource() is IMyCubeBlock directionSource)
                 return directionSource.WorldMatrix.Translation + MySector.DirectionToSunNormalized * 1000f;
-            return Entity.WorldMatrix.Translation;
+            return Entity.WorldMatrix.Translation + MySector.DirectionToSunNormalized * 1000f;
         }
 
         public bool IsSunTrackerEnabled
