@@ -274,10 +274,9 @@ namespace SpaceEngineers.Game.EntityComponents.Blocks
 			{
 				return;
 			}
-			// The dummy offset is rotated by the block's local orientation and then added to the
-			// block's local matrix. The result is a matrix relative to the render parent passed
-			// below.
-			MatrixD matrix = Entity.PositionComp.LocalMatrix + m_particleLocalOffset * Entity.PositionComp.LocalMatrix.GetOrientation();
+			// The dummy offset is transformed by the block's local matrix. The result is a matrix
+			// relative to the render parent passed below.
+			MatrixD matrix = m_particleLocalOffset * Entity.PositionComp.LocalMatrix;
 			if (MyParticlesManager.TryCreateParticleEffect(m_particleEffectName, ref matrix, ref Vector3D.Zero, Entity.Render.ParentIDs[0], out m_particleEffect))
 			{
 				// Recorded only on success, so a failed creation leaves the previous id for the
