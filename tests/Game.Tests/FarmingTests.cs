@@ -81,7 +81,7 @@ namespace Game.Tests
 
         private static MyObjectBuilder_FarmPlotLogic Saved(MyFarmPlotLogic plot) => (MyObjectBuilder_FarmPlotLogic)plot.Serialize();
 
-        /// <summary>J18: a crop planted from the character's seeds grows through its stages while it drinks, ripens, and is harvested into the character's inventory.</summary>
+        /// <summary>J18: a crop planted from the character's seeds grows through its stages while it drinks (not while its plot is off), ripens, and is harvested into the character's inventory.</summary>
         [Fact]
         public void CropGrowsFromSeedsAndIsHarvested()
         {
@@ -94,6 +94,12 @@ namespace Game.Tests
             Assert.False(plot.IsHarvestable);
             Assert.Equal((1800f, 1), (Saved(plot).PlantGrowthTimeRemainingInFrames, Saved(plot).CurrentGrowthStageIndex));
             Assert.Equal(1 - 18 * (60 / 3600.0 * 2 * 100) / 1000, Water.FilledRatio, 4);
+
+            var block = (MyFunctionalBlock)MyEntities.GetEntityById(8002);
+            block.Enabled = false;
+            MyGameHost.RunFrames(1800);
+            Assert.Equal(1800f, Saved(plot).PlantGrowthTimeRemainingInFrames);
+            block.Enabled = true;
 
             MyGameHost.RunFrames(1800);
             Assert.True(plot.IsHarvestable);

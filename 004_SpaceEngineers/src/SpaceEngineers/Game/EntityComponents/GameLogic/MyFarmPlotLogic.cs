@@ -363,6 +363,9 @@ namespace SpaceEngineers.Game.EntityComponents.GameLogic
 				return;
 			}
 
+			if (!FunctionalBlock.IsWorking)
+				return;
+
 			MyTemperatureLevel temperature = MySectorWeatherComponent.TemperatureToLevel(GetTemperatureAtPlot());
 			float consumption = WaterConsumptionPerFrame * m_plantedSeed.WaterConsumptionMultiplier;
 			if (IsPlantFullyGrown)
