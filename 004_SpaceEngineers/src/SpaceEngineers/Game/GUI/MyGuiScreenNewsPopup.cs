@@ -250,10 +250,9 @@ namespace SpaceEngineers.Game.GUI
 							}
 
 							m_imagePath = entryPath;
-							// Only the first archive entry is used as the banner image. The
-							// two-argument ExtractToFile does not overwrite, so an existing file
-							// raises IOException and ends in the log line below.
-							archive.Entries[0].ExtractToFile(m_imagePath);
+							// Only the first archive entry is used as the banner image. An
+							// existing file from an earlier run is overwritten.
+							archive.Entries[0].ExtractToFile(m_imagePath, true);
 
 							var style = new MyGuiControlImageButton.StyleDefinition()
 							{
