@@ -315,13 +315,13 @@ namespace SpaceEngineers.Game.SessionComponents
 
 					// An order left InProgress by the last session is started again, since the
 					// retrieval it began did not carry over.
+					m_clientOrders[pair.Key].Orders.Enqueue(order);
+
 					if (order.InProgress)
 					{
 						// Restore garbage from the previous session state
 						ProcessOrder(order, pair.Key);
 					}
-
-					m_clientOrders[pair.Key].Orders.Enqueue(order);
 				}
 			}
 
@@ -336,7 +336,11 @@ namespace SpaceEngineers.Game.SessionComponents
 			Parallel.Start(
 				workDataInner => // we're on a different thread now and thus do not share processes with main sim thread
 				{
-					foreach (var pair in MyGridStorageHelper.Instance.GetDetails(null))
+					((GridDetailsWorkData) workDataInner).Details = MyGridStorageHelper.Instance.GetDetails(null);
+				},
+				_ => // back to main sim thread
+				{
+					foreach (var pair in workData.Details)
 					{
 						// Storage files with no matching metadata are deleted from disk.
 						if (!m_storedGridsData.TryGetValue(pair.Key, out MyStoredGridData meta))
@@ -355,9 +359,6 @@ namespace SpaceEngineers.Game.SessionComponents
 					CleanUpMetaData(x => x.SavedGridDetails == null,
 						(key, meta) => MyLog.Default.Log(MyLogSeverity.Error,
 							$"Saved grid data {key} is missing storage files and would be deleted"));
-				},
-				_ => // back to main sim thread
-				{
 					m_dataReady = true;
 				},
 				workData);
@@ -598,7 +599,8 @@ namespace SpaceEngineers.Game.SessionComponents
 			// during that loop.
 			foreach (var queueKey in m_queuesToRemove)
 			{
-				m_clientOrders.Remove(queueKey);
+				if (m_clientOrders.TryGetValue(queueKey, out var queueData) && queueData.AutoDeploy && queueData.Orders.Count == 0)
+					m_clientOrders.Remove(queueKey);
 			}
 
 			m_queuesToRemove.Clear();
@@ -662,6 +664,7 @@ namespace SpaceEngineers.Game.SessionComponents
 			else
 			{
 				// An unknown id is reported straight away without queueing a request.
+				callback?.Invoke(MyGridStorageRequestResult.ID_NOT_FOUND);
 				callerEntity.OnGridStorageRetrievalRequestFinished(MyGridStorageRequestResult.ID_NOT_FOUND, callerEndpointId);
 			}
 		}
