@@ -237,7 +237,7 @@ namespace SpaceEngineers.Game.SessionComponents
                     character.StatComp is MyCharacterStatComponent receivingComponent)
                 {
                     receiver = receivingComponent;
-                    source = sources[MySession.Static.GameplayFrameCounter % sources.Count];
+                    source = sources[(MySession.Static.GameplayFrameCounter / players.Count) % sources.Count];
                     return true;
                 }
                 receiver = null; source = null;
