@@ -101,6 +101,7 @@ namespace SpaceEngineers.Game.SessionComponents
                 {
                     SubscribeGridEvents(grid);
                     m_NPCGrids.Add(grid.EntityId, null);
+                    m_NPCGrids.ApplyChanges();
                     // Checks ownership right away, so a grid that is already player-owned when
                     // registered starts its countdown.
                     Grid_OnBlockOwnershipChanged(grid);
