@@ -86,7 +86,7 @@ namespace Game.Tests
         }
 
         /// <summary>J15: the defensive block set to always flee runs from its target to the far side; set never to flee, it keeps still (and drops
-        /// its target once the target's grid closes); set to flee when taking damage, it runs once a block of its grid is damaged.</summary>
+        /// its target once the target's grid closes); set to flee when taking damage, it runs once a block of its grid is damaged, and says so.</summary>
         [Fact]
         public void DefensiveBlockFleesFromItsTargetOnlyWhenSetTo()
         {
@@ -108,15 +108,18 @@ namespace Game.Tests
             Assert.Null(Target(staying));
 
             var hurt = Defensive("WhenTakingDamage");
+            var fleeingChanges = new List<bool>();
+            hurt.IsFleeingChanged += (_, isFleeing) => fleeingChanges.Add(isFleeing);
             MyGameHost.RunFrames(30);
             Assert.False(hurt.IsFleeing);
             hurt.SlimBlock.DoDamage(10, VRage.Utils.MyStringHash.GetOrCompute("Bullet"), true, null, 8001);
             Assert.True(hurt.IsFleeing);
+            Assert.Equal(new[] { true }, fleeingChanges);
         }
 
         /// <summary>
         /// With the shipped definitions: the flight block (800 integrity, critical at half) damaged below half stops working and its autopilot,
-        /// and stays damaged and not working after the start saves and runs the world again; when the target (a terminal block, 1000 integrity) is destroyed it leaves its
+        /// and stays damaged and not working after the start saves (with its target) and runs the world again; when the target (a terminal block, 1000 integrity) is destroyed it leaves its
         /// grid and the combat block picks the other enemy; repaired, the flight block steers again.
         /// </summary>
         [Fact]
@@ -137,6 +140,7 @@ namespace Game.Tests
 
             string dir = System.IO.Directory.CreateTempSubdirectory().FullName, world = System.IO.Path.Combine(dir, "World.xml");
             MyGameHost.SaveWorld(world);
+            Assert.Contains("<TargetEntityId>8001</TargetEntityId>", System.IO.File.ReadAllText(world));
             MyGameHost.Reset();
             Assert.Equal(0, SpaceEngineers.Start.Program.Main(new[] { world, "30", world }));
             block = (MyOffensiveCombatBlock)MyEntities.GetEntityById(7002);
