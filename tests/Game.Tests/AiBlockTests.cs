@@ -50,7 +50,7 @@ namespace Game.Tests
                 Component("BasicMissionAutopilot", "AI", "<Mode>2</Mode><Waypoints>" + Waypoint(100, "First") + Waypoint(200, "Second") + "</Waypoints>"),
                 Component("BasicMissionFollowHome", "AI", "<MinRange>100</MinRange><MaxRange>500</MaxRange>")).Replace("</ComponentContainer>", $"</ComponentContainer><SelectedMission>{selectedMission}</SelectedMission>");
 
-        /// <summary>J14: the selected autopilot mission hands its waypoints to the flight movement block, which steers for the first one.</summary>
+        /// <summary>The selected autopilot mission hands its waypoints to the flight movement block, which steers for the first one.</summary>
         [Fact]
         public void SelectedAutopilotMissionSetsTheFlightBlocksCourse()
         {
@@ -66,7 +66,7 @@ namespace Game.Tests
             Assert.True(flight.IsAutopilotEnabled);
         }
 
-        /// <summary>J14: the shipped AI ship's path recorder records where its grid is, and follows when the grid is moved.</summary>
+        /// <summary>The shipped AI ship's path recorder records where its grid is, and follows when the grid is moved.</summary>
         [Fact]
         public void PathRecorderRecordsWhereItsGridIs()
         {
@@ -99,7 +99,7 @@ namespace Game.Tests
             Assert.Single(recorder.PathRecorderComponent.RecordedPositions);
         }
 
-        /// <summary>J14: the selected follow-home mission sends the flight block home to the GPS point it is given.</summary>
+        /// <summary>The selected follow-home mission sends the flight block home to the GPS point it is given.</summary>
         [Fact]
         public void FollowHomeMissionSteersForItsHome()
         {
@@ -114,7 +114,7 @@ namespace Game.Tests
             Assert.InRange(flight.CurrentWaypoint.Coords.Z, 1999, 2001);
         }
 
-        /// <summary>J14: given a beacon of the world (on a station 3 km away), the follow-home mission steers for the beacon, and for a GPS point given after it.</summary>
+        /// <summary>Given a beacon of the world (on a station 3 km away), the follow-home mission steers for the beacon, and for a GPS point given after it.</summary>
         [Fact]
         public void FollowHomeMissionSteersForABeaconOfTheWorld()
         {
@@ -167,7 +167,7 @@ namespace Game.Tests
             Assert.InRange(planet.GetHeightFromSurface(flight.CurrentWaypoint.Coords), 49.9, 500);
         }
 
-        /// <summary>J14: the selected follow-player mission steers for a point the follow distance short of the player.</summary>
+        /// <summary>The selected follow-player mission steers for a point the follow distance short of the player.</summary>
         [Fact]
         public void FollowPlayerMissionStaysTheFollowDistanceFromThePlayer()
         {

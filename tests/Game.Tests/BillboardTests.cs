@@ -53,7 +53,7 @@ namespace Game.Tests
             return list;
         }
 
-        /// <summary>J21: pressing the billboard of a station advert gives the user a marker of the nearest station of a friendly faction, once.</summary>
+        /// <summary>Pressing the billboard of a station advert gives the user a marker of the nearest station of a friendly faction, once.</summary>
         [Fact]
         public void AdvertBillboardGivesTheNearestFriendlyStationOnce()
         {

@@ -81,7 +81,7 @@ namespace Game.Tests
             return character;
         }
 
-        /// <summary>J22: the max health buff raises a full character's maximum to its level's value and keeps it full.</summary>
+        /// <summary>The max health buff raises a full character's maximum to its level's value and keeps it full.</summary>
         [Fact]
         public void MaxHealthBuffRaisesTheMaximumAndKeepsFullHealthFull()
         {
@@ -105,7 +105,7 @@ namespace Game.Tests
             Assert.Equal(expected, character.StatComp.Health.Value);
         }
 
-        /// <summary>J22: the grinding and movement buffs set their multiplier of the character to their level's value.</summary>
+        /// <summary>The grinding and movement buffs set their multiplier of the character to their level's value.</summary>
         [Fact]
         public void SpeedBuffsSetTheMultipliersOfTheirLevel()
         {
@@ -127,7 +127,7 @@ namespace Game.Tests
             Assert.False(room.Equals(new MyAirVentBlockRoomInfo(false, 0.5f, 0.2f)));
         }
 
-        /// <summary>J21: random cargo fills the container's inventory from the container type of its definition.</summary>
+        /// <summary>Random cargo fills the container's inventory from the container type of its definition.</summary>
         [Fact]
         public void RandomCargoFillsTheInventoryFromItsContainerType()
         {
@@ -142,7 +142,7 @@ namespace Game.Tests
             Assert.Equal((MyFixedPoint)10, item.Amount);
         }
 
-        /// <summary>J21: with no conveyor network the produced items go to the block's own inventory; the conveyor flag is saved only when it differs from the definition.</summary>
+        /// <summary>With no conveyor network the produced items go to the block's own inventory; the conveyor flag is saved only when it differs from the definition.</summary>
         [Fact]
         public void ItemProducerPutsItemsIntoTheInventoryAndSavesAChangedConveyorFlag()
         {
@@ -159,7 +159,7 @@ namespace Game.Tests
             Assert.False(((MyObjectBuilder_ItemProducerComponent)producer.Serialize()).UseConveyorSystem);
         }
 
-        /// <summary>J21: the "anyone can use" flag loads from the save and is saved back.</summary>
+        /// <summary>The "anyone can use" flag loads from the save and is saved back.</summary>
         [Fact]
         public void AccessAnyoneCanUseLoadsAndSavesItsFlag()
         {
@@ -172,7 +172,7 @@ namespace Game.Tests
             Assert.Contains("<AnyoneCanUse>true</AnyoneCanUse>", MyGameHost.SaveWorldXml());
         }
 
-        /// <summary>J21: a block whose grid loses power stops working at the next power check (each 100th frame), and works again once power is back.</summary>
+        /// <summary>A block whose grid loses power stops working at the next power check (each 100th frame), and works again once power is back.</summary>
         [Fact]
         public void BlockPowerCheckStopsABlockWithoutPower()
         {
@@ -194,7 +194,7 @@ namespace Game.Tests
             Assert.True(block.IsWorking);
         }
 
-        /// <summary>J21: the conveyor end pulls only by its definition's filter, for the block's owner and inventory; without a push filter it pushes through an empty one.</summary>
+        /// <summary>The conveyor end pulls only by its definition's filter, for the block's owner and inventory; without a push filter it pushes through an empty one.</summary>
         [Fact]
         public void ConveyorEndpointReportsItsPullAndPushInformation()
         {
@@ -226,7 +226,7 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// J21: after a reload the panel gives the share of its full output that the sun's angle allows; a shaded grid gives none, nor a panel turned away
+        /// After a reload the panel gives the share of its full output that the sun's angle allows; a shaded grid gives none, nor a panel turned away
         /// from the sun, while one turned toward it gives all; the world saves the block's orientation back.
         /// </summary>
         [Theory]
@@ -244,7 +244,7 @@ namespace Game.Tests
             Assert.Contains($"<BlockOrientation Forward=\"{forward}\" Up=\"Up\" />", MyGameHost.SaveWorldXml());
         }
 
-        /// <summary>J21: facing the sun overhead, a panel is shaded by an armour block of its own grid 7.5 m above it, not by one 7.5 m below it.</summary>
+        /// <summary>Facing the sun overhead, a panel is shaded by an armour block of its own grid 7.5 m above it, not by one 7.5 m below it.</summary>
         [Theory]
         [InlineData(3, 0f)]
         [InlineData(-3, 1f)]
@@ -262,7 +262,7 @@ namespace Game.Tests
             Assert.Equal(expected, Get<MyFunctionalBlock>(7001).Components.Get<MyNewSolarGameLogicComponent>().MaxOutput, 3);
         }
 
-        /// <summary>J21: a block's particle effect plays while the block works and stops when it is switched off.</summary>
+        /// <summary>A block's particle effect plays while the block works and stops when it is switched off.</summary>
         [Fact]
         public void ParticleEffectPlaysWhileTheBlockWorks()
         {
@@ -278,7 +278,7 @@ namespace Game.Tests
             Assert.Single(MyParticlesManager.Effects);
         }
 
-        /// <summary>J21: switching sun tracking on aims the turret controller 1000 m along the sun's direction from its direction block and starts its timer; off stops the timer.</summary>
+        /// <summary>Switching sun tracking on aims the turret controller 1000 m along the sun's direction from its direction block and starts its timer; off stops the timer.</summary>
         [Fact]
         public void SunTrackingAimsTheTurretControllerAtTheSun()
         {
@@ -299,7 +299,7 @@ namespace Game.Tests
             Assert.Equal(0u, controller.TimerTick);
         }
 
-        /// <summary>J21: the random movement component makes the model's subpart of its name a randomly moving one, drawn by the moving subparts render, and takes it over when the model loads.</summary>
+        /// <summary>The random movement component makes the model's subpart of its name a randomly moving one, drawn by the moving subparts render, and takes it over when the model loads.</summary>
         [Fact]
         public void RandomMovementTakesOverItsNamedSubpart()
         {
@@ -329,7 +329,7 @@ namespace Game.Tests
             return Get<MyEmotionControllerBlock>(7001);
         }
 
-        /// <summary>J17: choosing an emotion shows its texture on the controller's screens and saves it.</summary>
+        /// <summary>Choosing an emotion shows its texture on the controller's screens and saves it.</summary>
         [Fact]
         public void EmotionControllerShowsTheChosenEmotion()
         {
@@ -342,7 +342,7 @@ namespace Game.Tests
             Assert.Contains("<SelectedEmotionSubtype>Happy</SelectedEmotionSubtype>", MyGameHost.SaveWorldXml());
         }
 
-        /// <summary>J17: an emotion without a texture shows the screen's default texture (Online), also after the grid's power is cut and comes back, not the emotion chosen before.</summary>
+        /// <summary>An emotion without a texture shows the screen's default texture (Online), also after the grid's power is cut and comes back, not the emotion chosen before.</summary>
         [Fact]
         public void EmotionWithoutATextureShowsTheDefaultTextureThroughAPowerCut()
         {
@@ -410,7 +410,7 @@ namespace Game.Tests
             Assert.Equal("Textures\\emotes\\happy.dds", controller.PanelComponent.RenderTexture);
         }
 
-        /// <summary>J20: using the maintenance panel's detector opens its cover and using it again closes it; the block is drawn by the panel's render and its cover subpart turns.</summary>
+        /// <summary>Using the maintenance panel's detector opens its cover and using it again closes it; the block is drawn by the panel's render and its cover subpart turns.</summary>
         [Fact]
         public void MaintenancePanelOpensAndClosesWhenUsed()
         {
@@ -434,7 +434,7 @@ namespace Game.Tests
             Assert.Equal(Sandbox.ModAPI.Ingame.DoorStatus.Closing, panel.Status);
         }
 
-        /// <summary>J20: a panel saved open comes back opening.</summary>
+        /// <summary>A panel saved open comes back opening.</summary>
         [Fact]
         public void SavedOpenMaintenancePanelReloadsOpening()
         {
@@ -446,7 +446,7 @@ namespace Game.Tests
             Assert.Equal(Sandbox.ModAPI.Ingame.DoorStatus.Opening, Get<MyFunctionalBlock>(7001).Components.Get<MyMaintenancePanelComponent>().Status);
         }
 
-        /// <summary>J21: a sub model sits at its dummy of the block's model, scaled, turned about Y by a whole step of its definition's divisions; it is saved with its file and scale.</summary>
+        /// <summary>A sub model sits at its dummy of the block's model, scaled, turned about Y by a whole step of its definition's divisions; it is saved with its file and scale.</summary>
         [Fact]
         public void SubModelSitsAtItsDummyScaledAndTurned()
         {
@@ -466,7 +466,7 @@ namespace Game.Tests
             Assert.Contains("<ModelAssetPath>Models\\Plant.mwm</ModelAssetPath>", MyGameHost.SaveWorldXml());
         }
 
-        /// <summary>J21: a light loads its saved settings held within its definition's ranges, takes the defaults for those not saved (and the colour of a large grid's light), and saves them back;
+        /// <summary>A light loads its saved settings held within its definition's ranges, takes the defaults for those not saved (and the colour of a large grid's light), and saves them back;
         /// a value set through its sync (as its terminal actions set it) is read back, and after a reload too.</summary>
         [Fact]
         public void LightingKeepsItsSettingsWithinTheDefinitionsRanges()
@@ -492,7 +492,7 @@ namespace Game.Tests
             Assert.Equal((1.5f, 40f, 12f), (light.Intensity, light.BlinkLength, light.BlinkIntervalSeconds));
         }
 
-        /// <summary>J21: a lamp's terminal lists its light's controls; its radius, intensity and blink interval set by control, by step action and by the
+        /// <summary>A lamp's terminal lists its light's controls; its radius, intensity and blink interval set by control, by step action and by the
         /// actions with parameters (a single or a double) are what it reads (a value past its definition's range is refused), and after a save and reload too.</summary>
         [Fact]
         public void LampTerminalControlsAndActionsSetItsLight()
@@ -525,7 +525,7 @@ namespace Game.Tests
             Assert.Equal((7f, 1.725f, 2.5f), (light.Radius, light.Intensity, light.BlinkIntervalSeconds));
         }
 
-        /// <summary>J21: a block's power storage fills from its sink by 5% of its capacity a second; one that cannot store leaks its definition's share each 100th frame.</summary>
+        /// <summary>A block's power storage fills from its sink by 5% of its capacity a second; one that cannot store leaks its definition's share each 100th frame.</summary>
         [Fact]
         public void ResourceStorageFillsAndLeaks()
         {
@@ -544,7 +544,7 @@ namespace Game.Tests
             Assert.Equal(0.04, storage.FilledRatio, 3);
         }
 
-        /// <summary>J21: a battery stops charging while its grid's power is cut, and charges again once the power returns.</summary>
+        /// <summary>A battery stops charging while its grid's power is cut, and charges again once the power returns.</summary>
         [Fact]
         public void ResourceStorageChargesAgainAfterAPowerCut()
         {
@@ -563,7 +563,7 @@ namespace Game.Tests
             Assert.Equal(0.1, storage.FilledRatio, 3);
         }
 
-        /// <summary>J21: the animation speed component boosts its rotating subpart by the share of the power its block gets; changes under 1% of the need leave it.</summary>
+        /// <summary>The animation speed component boosts its rotating subpart by the share of the power its block gets; changes under 1% of the need leave it.</summary>
         [Fact]
         public void AnimationSpeedFollowsThePowerTheBlockGets()
         {

@@ -41,7 +41,7 @@ namespace Game.Tests
             return server;
         }
 
-        /// <summary>J22: the client's terminal page and the block it shows reach the server; the fields that follow are read in step.</summary>
+        /// <summary>The client's terminal page and the block it shows reach the server; the fields that follow are read in step.</summary>
         [Theory]
         [InlineData(MyTerminalPageEnum.ControlPanel, MyContextKind.Terminal)]
         [InlineData(MyTerminalPageEnum.Inventory, MyContextKind.Inventory)]
@@ -90,7 +90,7 @@ namespace Game.Tests
             return (placer, character);
         }
 
-        /// <summary>J23: holding the placer's primary action on a block for half a second offers the welder, to switch back to the placer.</summary>
+        /// <summary>Holding the placer's primary action on a block for half a second offers the welder, to switch back to the placer.</summary>
         [Fact]
         public void CubePlacerOffersTheWelderAfterHalfASecond()
         {
@@ -127,7 +127,7 @@ namespace Game.Tests
             Assert.Null(character.AutoswitchTo);
         }
 
-        /// <summary>J22: aim assist lowers the sensitivity only while it is on and a gamepad was used last.</summary>
+        /// <summary>Aim assist lowers the sensitivity only while it is on and a gamepad was used last.</summary>
         [Theory]
         [InlineData(true, true, 0.33f)]
         [InlineData(true, false, 1f)]
@@ -169,7 +169,7 @@ namespace Game.Tests
         private static MyCharacterAimAssistComponent LoadAimAssist() =>
             LoadPlayerCharacter(new MyObjectBuilder_CharacterAimAssistComponent()).Components.Get<MyCharacterAimAssistComponent>();
 
-        /// <summary>J22: the server gives the character a kinematic capsule of the defined size, on the layer aim rays see, that follows it each frame.</summary>
+        /// <summary>The server gives the character a kinematic capsule of the defined size, on the layer aim rays see, that follows it each frame.</summary>
         [Fact]
         public void AimAssistCapsuleFollowsTheCharacter()
         {
@@ -210,7 +210,7 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// J22: aiming down the sights at another player's character 10 m ahead (its own aim capsule, which aim rays hit) lowers the
+        /// Aiming down the sights at another player's character 10 m ahead (its own aim capsule, which aim rays hit) lowers the
         /// gamepad sensitivity; at a faction mate it does not.
         /// </summary>
         [Theory]
@@ -238,7 +238,7 @@ namespace Game.Tests
             }
         }
 
-        /// <summary>J22: a snap waits for the gamepad, then turns the body toward the target (flat along its up, or straight at it with a jetpack) and pitches the head by the rest; on a ladder it does nothing.</summary>
+        /// <summary>A snap waits for the gamepad, then turns the body toward the target (flat along its up, or straight at it with a jetpack) and pitches the head by the rest; on a ladder it does nothing.</summary>
         [Theory]
         [InlineData(false, false, 1.0, 0.0, 53.13f)]
         [InlineData(true, false, 0.6, 0.8, 0f)]
@@ -280,7 +280,7 @@ namespace Game.Tests
         internal static MyGuiScreenBase OpenCharacterStats() =>
             (MyGuiScreenBase)System.Activator.CreateInstance(MyGuiScreenFactoryService.ScreenTypes["MyGuiScreenDebugCharacterStats"]);
 
-        /// <summary>J22: the character stats screen sends slider edits to the local character: health as it is, oxygen from percent to a fill level.</summary>
+        /// <summary>The character stats screen sends slider edits to the local character: health as it is, oxygen from percent to a fill level.</summary>
         [Fact]
         public void CharacterStatsScreenSetsTheLocalCharactersStats()
         {

@@ -63,7 +63,7 @@ namespace Game.Tests
         private static MyEntity Target(MyEntity block) => block.Components.Get<MySearchEnemyComponent>().FoundEnemy;
 
         /// <summary>
-        /// J15: the offensive block picks the closest enemy, and its selected pattern sets the course: circle orbit around it at the
+        /// The offensive block picks the closest enemy, and its selected pattern sets the course: circle orbit around it at the
         /// orbit distance, stay at range halfway between the minimal and maximal distance on our side, hit and run and intercept straight at it.
         /// </summary>
         [Theory]
@@ -85,7 +85,7 @@ namespace Game.Tests
             Assert.Equal(ai.MovementWaypoints[0].Coords, ((MyFlightMovementBlock)MyEntities.GetEntityById(7001)).CurrentWaypoint.Coords);
         }
 
-        /// <summary>J15: the defensive block set to always flee runs from its target to the far side; set never to flee, it keeps still (and drops
+        /// <summary>The defensive block set to always flee runs from its target to the far side; set never to flee, it keeps still (and drops
         /// its target once the target's grid closes); set to flee when taking damage, it runs once a block of its grid is damaged, and says so.</summary>
         [Fact]
         public void DefensiveBlockFleesFromItsTargetOnlyWhenSetTo()
@@ -159,7 +159,7 @@ namespace Game.Tests
             Assert.True(Flight().IsWorking && Flight().IsAutopilotEnabled);
         }
 
-        /// <summary>J15: when the offensive block's target grid closes, the search it forces at once picks the next enemy (or none), never the closing grid.</summary>
+        /// <summary>When the offensive block's target grid closes, the search it forces at once picks the next enemy (or none), never the closing grid.</summary>
         [Fact]
         public void OffensiveBlockWhoseTargetClosesPicksAnotherOrNone()
         {
@@ -178,7 +178,7 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// J13: an event controller (7004) watching the offensive block's distance to its locked target (1000 m by default) runs slot 0 once
+        /// An event controller (7004) watching the offensive block's distance to its locked target (1000 m by default) runs slot 0 once
         /// the host moves the target beyond it and slot 1 once it moves the target back within it; its actions switch our block 7005.
         /// </summary>
         [Fact]
@@ -203,7 +203,7 @@ namespace Game.Tests
             Assert.Equal(new[] { 0, 1 }, slots);
         }
 
-        /// <summary>J15: between an enemy grid of one block and one of six as far away, the search picks the larger under Largest and the smaller under Smallest.</summary>
+        /// <summary>Between an enemy grid of one block and one of six as far away, the search picks the larger under Largest and the smaller under Smallest.</summary>
         [Theory]
         [InlineData("Largest", 8010)]
         [InlineData("Smallest", 8000)]
@@ -237,7 +237,7 @@ namespace Game.Tests
         private static int Shots() => ((Sandbox.Game.Weapons.MySmallGatlingGun)MyEntities.GetEntityById(7003)).ShotsFired;
 
         /// <summary>
-        /// J15: hit and run, circle orbit and stay at range fire the selected gun while it faces the target, and not while it faces away;
+        /// Hit and run, circle orbit and stay at range fire the selected gun while it faces the target, and not while it faces away;
         /// circle orbit and stay at range learn where to aim only through the autopilot's look-at hook.
         /// </summary>
         [Theory]
@@ -258,7 +258,7 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// J15: in the block's terminal a user picks the gun in hit and run's weapon list and presses Add, and the pattern fires it;
+        /// In the block's terminal a user picks the gun in hit and run's weapon list and presses Add, and the pattern fires it;
         /// the break-off distance set by its slider beyond the target makes hit and run break off, retreat and stop firing. A gun picked
         /// twice over (bound on Add, bound again when the selection syncs) is let go once the pattern's block is gone.
         /// </summary>

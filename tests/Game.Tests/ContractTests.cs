@@ -23,7 +23,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>J08: the contract risk, grid triggered and item triggered contract components, as the start loads them, with the engine's contract system.</summary>
+    /// <summary>The contract risk, grid triggered and item triggered contract components, as the start loads them, with the engine's contract system.</summary>
     public class ContractTests
     {
         private const string World = @"<MyObjectBuilder_World xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance""><Settings />
@@ -215,7 +215,7 @@ namespace Game.Tests
             Assert.IsType<MyObjectBuilder_Package>(Assert.Single(MyEntities.GetEntityById(4002).GetInventory().GetItems()).Content);
         }
 
-        /// <summary>J08: the package placed in the encounter's cargo container is saved with its item; after the reload it is still there, and the player taking it gets the delivery.</summary>
+        /// <summary>The package placed in the encounter's cargo container is saved with its item; after the reload it is still there, and the player taking it gets the delivery.</summary>
         [Fact]
         public void PackageInCargoIsStillThereAfterAReloadAndCanBeTaken()
         {

@@ -21,7 +21,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>J09: the global and planetary encounter generators, the encounter component, the NPC grid claim component and the encounters debug screen, as the start loads them.</summary>
+    /// <summary>The global and planetary encounter generators, the encounter component, the NPC grid claim component and the encounters debug screen, as the start loads them.</summary>
     public class EncounterTests
     {
         private const string GlobalWorld = @"<MyObjectBuilder_World xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance""><Settings><GlobalEncounterTimer>0</GlobalEncounterTimer><NPCGridClaimTimeLimit>10</NPCGridClaimTimeLimit></Settings>
@@ -88,7 +88,7 @@ namespace Game.Tests
             Assert.Contains($"<EncounterId>{encounter.EncounterId}</EncounterId>", MyGameHost.SaveWorldXml());
         }
 
-        /// <summary>J09: saved and run again by the start, the world keeps the player's marker of the encounter; a player who joins later gets it too.</summary>
+        /// <summary>Saved and run again by the start, the world keeps the player's marker of the encounter; a player who joins later gets it too.</summary>
         [Fact]
         public void PlayerJoiningAfterAReloadGetsTheEncountersMarker()
         {
@@ -118,7 +118,7 @@ namespace Game.Tests
             Assert.Contains(MyGameHost.Log, line => line.StartsWith("Place to spawn global encounter not found"));
         }
 
-        /// <summary>J08: the shipped global encounter gets the contract trigger its spawn group names; the player flying to it gets the haul contract.</summary>
+        /// <summary>The shipped global encounter gets the contract trigger its spawn group names; the player flying to it gets the haul contract.</summary>
         [Fact]
         public void PlayerReachingTheShippedEncounterGetsItsHaulContract()
         {
@@ -227,7 +227,7 @@ namespace Game.Tests
             return File.ReadAllText(saved);
         }
 
-        /// <summary>J09: a world saved with an encounter whose ids are the next to be handed out (as another run of the start leaves them) runs again: the new encounters get new ids and the loaded grid stays.</summary>
+        /// <summary>A world saved with an encounter whose ids are the next to be handed out (as another run of the start leaves them) runs again: the new encounters get new ids and the loaded grid stays.</summary>
         [Fact]
         public void SavedEncounterRunsAgainWithNewEncountersAndKeepsItsGrid()
         {
@@ -242,7 +242,7 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// J09: the shipped encounter spawns owned by the NPC identity and, saved and run again by the start, is still tracked: once the
+        /// The shipped encounter spawns owned by the NPC identity and, saved and run again by the start, is still tracked: once the
         /// host gives one of its blocks to the player (or damages it), its claim countdown starts and cuts the encounter's removal timer to
         /// the claim limit; at its end the grid is the player's to keep: no longer NPC-spawned and out of the encounter.
         /// </summary>

@@ -67,7 +67,7 @@ namespace Game.Tests
             return slots;
         }
 
-        /// <summary>J13: in the shipped world the extending piston passes half its travel after a second, and only then the controller switches the lamp off.</summary>
+        /// <summary>In the shipped world the extending piston passes half its travel after a second, and only then the controller switches the lamp off.</summary>
         [Fact]
         public void ShippedControllerSwitchesTheLampOffOnceThePistonPassesTheThreshold()
         {
@@ -127,7 +127,7 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// J13: an event on the controller's own grid (natural gravity against its 0.5 g threshold) fires as the host moves the grid toward a
+        /// An event on the controller's own grid (natural gravity against its 0.5 g threshold) fires as the host moves the grid toward a
         /// planet (radius 1000 m, pulling within 5 km) past the threshold, and back out of its gravity, with no block selected.
         /// </summary>
         [Fact]
@@ -224,7 +224,7 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// J13: with the shipped definitions, damage to a lamp (5001), a beacon (5002) and a reactor (5005) lowers their integrity, stops each
+        /// With the shipped definitions, damage to a lamp (5001), a beacon (5002) and a reactor (5005) lowers their integrity, stops each
         /// below its critical integrity and removes it from the grid at none; the controller watching the lamp's integrity (at or under half)
         /// runs slot 0, switching block 5004 off, once the damage brings the lamp there.
         /// </summary>
@@ -288,7 +288,7 @@ namespace Game.Tests
             Assert.Equal(new[] { 1 }, slots);
         }
 
-        /// <summary>J13: a controller watching blocks added and removed runs slot 0 when the host builds a block on its grid and slot 1 when it grinds one away.</summary>
+        /// <summary>A controller watching blocks added and removed runs slot 0 when the host builds a block on its grid and slot 1 when it grinds one away.</summary>
         [Fact]
         public void BlockAddedAndRemovedEventFiresWhenTheHostChangesTheGrid()
         {

@@ -24,7 +24,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>J18: a farm plot block with its water storage, as the start loads it, planted and harvested by the local player's character.</summary>
+    /// <summary>A farm plot block with its water storage, as the start loads it, planted and harvested by the local player's character.</summary>
     public class FarmingTests
     {
         private const string Definitions = @"<MyObjectBuilder_Definitions xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance""><Definitions>
@@ -81,7 +81,7 @@ namespace Game.Tests
 
         private static MyObjectBuilder_FarmPlotLogic Saved(MyFarmPlotLogic plot) => (MyObjectBuilder_FarmPlotLogic)plot.Serialize();
 
-        /// <summary>J18: a crop planted from the character's seeds grows through its stages while it drinks (not while its plot is off), ripens, and is harvested into the character's inventory.</summary>
+        /// <summary>A crop planted from the character's seeds grows through its stages while it drinks (not while its plot is off), ripens, and is harvested into the character's inventory.</summary>
         [Fact]
         public void CropGrowsFromSeedsAndIsHarvested()
         {
@@ -221,7 +221,7 @@ namespace Game.Tests
             Assert.True(plot.IsPlantPlanted);
         }
 
-        /// <summary>J18: a solar food generator block (its shipped container gives it an inventory, an item producer and a solar panel) makes the shipped definition's item once a minute in full sun,
+        /// <summary>A solar food generator block (its shipped container gives it an inventory, an item producer and a solar panel) makes the shipped definition's item once a minute in full sun,
         /// keeps it in its inventory in the world saved and loaded again, and makes nothing in the dark or on a shaded grid.</summary>
         [Fact]
         public void SolarFoodGeneratorMakesItsItemInSunlight()

@@ -55,7 +55,7 @@ namespace Game.Tests
             return listed;
         }
 
-        /// <summary>J10: a ship stored through the storage block leaves the world, is listed by the block with its owner and details, and is saved with the world.</summary>
+        /// <summary>A ship stored through the storage block leaves the world, is listed by the block with its owner and details, and is saved with the world.</summary>
         [Fact]
         public void StoredGridIsListedAndSaved()
         {
@@ -90,7 +90,7 @@ namespace Game.Tests
                 $"<MyObjectBuilder_CubeBlock xsi:type='MyObjectBuilder_{block}</SubtypeName><EntityId>{id + 1 + i}</EntityId><Min><X>{i}</X><Y>0</Y><Z>0</Z></Min><BuiltBy>7</BuiltBy></MyObjectBuilder_CubeBlock>"))
             + "</CubeBlocks></Entity>";
 
-        /// <summary>J10: a stored ship of 20 PCU shows them in its details; with the shipped definitions and a world of 25 PCU, its retrieval fails while its
+        /// <summary>A stored ship of 20 PCU shows them in its details; with the shipped definitions and a world of 25 PCU, its retrieval fails while its
         /// owner has built another such ship (5 PCU left), and the ship stays stored, and it spawns once that other ship is gone.</summary>
         [Fact]
         public void RetrievalNeedsTheShipsPcuLeft()

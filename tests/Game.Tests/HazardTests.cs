@@ -19,7 +19,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>J07: the hazard exposure component, a block radiation source and the radiation and food stat logic, as the start loads them.</summary>
+    /// <summary>The hazard exposure component, a block radiation source and the radiation and food stat logic, as the start loads them.</summary>
     public class HazardTests
     {
         /// <summary>A world with the hazard component and a grid at the origin holding a reactor, whose radiation source comes with the block.</summary>
@@ -193,7 +193,7 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// J07, J22: with each block occlusion strategy chosen on the character stats debug screen, a wall of two armour blocks on the reactor's grid
+        /// With each block occlusion strategy chosen on the character stats debug screen, a wall of two armour blocks on the reactor's grid
         /// keeps the dose from a character behind it; one in the open beside the wall, whose ray crosses the grid's box at an empty cell, takes it.
         /// </summary>
         [Theory]

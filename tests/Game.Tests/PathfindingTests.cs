@@ -18,7 +18,7 @@ namespace Game.Tests
             b.Neighbours.Add(a);
         }
 
-        /// <summary>J11: a path asked through the registered service passes only vertices wide enough for the ship.</summary>
+        /// <summary>A path asked through the registered service passes only vertices wide enough for the ship.</summary>
         [Fact]
         public void PathAvoidsVerticesTooNarrowForTheShip()
         {

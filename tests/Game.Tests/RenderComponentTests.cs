@@ -36,7 +36,7 @@ namespace Game.Tests
             return subpart;
         }
 
-        /// <summary>J21: the moving subparts render parents every subpart, nested ones too, once the block has its render object: to the block, or to the subpart above when the block passes rotation on.</summary>
+        /// <summary>The moving subparts render parents every subpart, nested ones too, once the block has its render object: to the block, or to the subpart above when the block passes rotation on.</summary>
         [Theory]
         [InlineData(true)]
         [InlineData(false)]
@@ -96,7 +96,7 @@ namespace Game.Tests
             Assert.Equal(2f, FloatData.Values[(render.GetRenderObjectID(), typeof(MyRandomMovementAnimator))]);
         }
 
-        /// <summary>J21: an air vent's wall fan keeps a speed set before it is parented, then sends its spin-up and spin-down and that speed; on a preview grid it sends nothing.</summary>
+        /// <summary>An air vent's wall fan keeps a speed set before it is parented, then sends its spin-up and spin-down and that speed; on a preview grid it sends nothing.</summary>
         [Theory]
         [InlineData(false)]
         [InlineData(true)]

@@ -22,7 +22,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>J19: the repair and salvage services of a station's terminal block, as the start loads them, for the player's ship parked in the station's safe zone.</summary>
+    /// <summary>The repair and salvage services of a station's terminal block, as the start loads them, for the player's ship parked in the station's safe zone.</summary>
     public class ServicesTests
     {
         private const string Definitions = @"<MyObjectBuilder_Definitions xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance""><Definitions>
@@ -134,7 +134,7 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// J19: a services desk placed by its block type alone gets its services from the shipped container definition, also in the world saved
+        /// A services desk placed by its block type alone gets its services from the shipped container definition, also in the world saved
         /// and loaded again, where the ship keeps its damaged and its deformed block, their quote and their repair.
         /// </summary>
         [Fact]
@@ -271,7 +271,7 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// J19, J10: the ship's owner is whoever owns its blocks: its player gets a repair and a salvage quote and may store it; once a
+        /// The ship's owner is whoever owns its blocks: its player gets a repair and a salvage quote and may store it; once a
         /// stranger takes its blocks, the player gets neither, may not store it and no longer sees it listed.
         /// </summary>
         [Fact]

@@ -37,7 +37,7 @@ namespace Game.Tests
             return (Get<MyTransponderBlock>(7002), Get<MyFunctionalBlock>(7004));
         }
 
-        /// <summary>J16: a transponder's signal reaches the other transponder on its channel, which runs its toolbar.</summary>
+        /// <summary>A transponder's signal reaches the other transponder on its channel, which runs its toolbar.</summary>
         [Fact]
         public void TransponderSignalRunsTheReceiversToolbar()
         {
@@ -132,7 +132,7 @@ namespace Game.Tests
             return (Get<MyBroadcastController>(7005).Components.Get<MyChatBroadcastEntityComponent>(), identity.IdentityId);
         }
 
-        /// <summary>J16: the broadcast controller sends its message over the antennas to the player's character within their radius, in its owner's name.</summary>
+        /// <summary>The broadcast controller sends its message over the antennas to the player's character within their radius, in its owner's name.</summary>
         [Fact]
         public void BroadcastControllerSendsItsMessageToThePlayerInRange()
         {

@@ -11,7 +11,7 @@ namespace Game.Tests
     {
         private static readonly XNamespace Xsi = "http://www.w3.org/2001/XMLSchema-instance";
 
-        /// <summary>J06: the start runs a copy of the shipped world for some frames and writes it back with each session component and grid.</summary>
+        /// <summary>The start runs a copy of the shipped world for some frames and writes it back with each session component and grid.</summary>
         [Fact]
         public void StartRunsTheShippedWorldAndSavesIt()
         {
@@ -31,7 +31,7 @@ namespace Game.Tests
             Assert.Equal(120, Sandbox.Game.World.MySession.Static.GameplayFrameCounter);
         }
 
-        /// <summary>J06: the world the start saved runs again and keeps the AI ship's mission and the farm plot's growing crop.</summary>
+        /// <summary>The world the start saved runs again and keeps the AI ship's mission and the farm plot's growing crop.</summary>
         [Fact]
         public void StartRunsTheWorldItSavedAgain()
         {

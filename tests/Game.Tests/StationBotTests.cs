@@ -15,7 +15,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>J12: the station bot component and the astronaut's behaviour actions, as the start loads them with the engine's bots.</summary>
+    /// <summary>The station bot component and the astronaut's behaviour actions, as the start loads them with the engine's bots.</summary>
     public class StationBotTests
     {
         private const string World = @"<MyObjectBuilder_World xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance""><Settings />
