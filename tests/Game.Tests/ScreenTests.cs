@@ -23,7 +23,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>J24-J27: the game's screens, opened as the engine opens them, with their generated views and bindings.</summary>
+    /// <summary>The game's screens, opened as the engine opens them, with their generated views and bindings.</summary>
     public class ScreenTests
     {
         public ScreenTests()
