@@ -8,7 +8,7 @@ using VRage.Utils;
 namespace Sandbox.Common.ObjectBuilders;
 
 /// <summary>
-/// Event record; its height threshold stands in the .3.cs part. New members need
+/// Event record; its height threshold stands in the .Height.cs part. New members need
 /// ProtoMember and XML attributes to survive a save and load round trip.
 /// </summary>
 [ProtoContract]

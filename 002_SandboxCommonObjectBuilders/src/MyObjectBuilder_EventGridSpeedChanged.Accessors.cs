@@ -8,7 +8,7 @@ using VRage.Utils;
 namespace Sandbox.Common.ObjectBuilders;
 
 /// <summary>
-/// Serializable event record; its one member, the speed threshold, stands in the .3.cs part. It is registered
+/// Serializable event record; its one member, the speed threshold, stands in the .Speed.cs part. It is registered
 /// through MyObjectBuilderDefinition with null arguments.
 /// </summary>
 [ProtoContract]

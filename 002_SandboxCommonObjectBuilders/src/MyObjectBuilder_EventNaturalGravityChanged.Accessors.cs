@@ -8,7 +8,7 @@ using VRage.Utils;
 namespace Sandbox.Common.ObjectBuilders;
 
 /// <summary>
-/// Serializable event record; its one member, the gravity threshold, stands in the .3.cs part. It
+/// Serializable event record; its one member, the gravity threshold, stands in the .Gravity.cs part. It
 /// registers through MyObjectBuilderDefinition with null arguments and names a pregenerated XML
 /// serializer assembly.
 /// </summary>
