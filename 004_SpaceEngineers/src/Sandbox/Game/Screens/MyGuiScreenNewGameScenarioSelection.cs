@@ -1333,7 +1333,7 @@ namespace Sandbox.Game.Screens
                 MyGuiSandbox.AddScreen(new MyGuiScreenWorkshopTags("campaign", MyWorkshop.ScenarioCategories, null, OnPublishWorkshopTagsResult));
                 return;
             }
-            if (m_activeItem == null || m_activeItem.Info == null)
+            if (m_activeItem.Info == null)
             {
                 return;
             }
