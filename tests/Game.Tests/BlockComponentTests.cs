@@ -517,6 +517,11 @@ namespace Game.Tests
                 action.Apply(lamp);
             }
             Assert.Equal((7f, 2.5f), (light.Radius, light.BlinkIntervalSeconds));
+            var setColor = (MyTerminalAction<MyFunctionalBlock>)MyTerminalControlFactory.GetAction(typeof(MyFunctionalBlock), "SetColor");
+            for (int i = 0; i < 3; i++)
+                setColor.Parameters[i] = Sandbox.ModAPI.Ingame.TerminalActionParameter.Get((long)(i * 100));
+            setColor.Apply(lamp);
+            Assert.Equal(new VRageMath.Color(0, 100, 200), light.Color);
 
             string saved = MyGameHost.SaveWorldXml();
             LoadGame();

@@ -312,7 +312,8 @@ namespace Game.Tests
 
         /// <summary>
         /// The host moving our grid onto its waypoint: the autopilot mission's course moves on to its next waypoint; hit and run, at its
-        /// attack point short of a static target (still outside the break-off distance), turns to run through and retreats.
+        /// attack point short of a static target (still outside the break-off distance), turns to run through and retreats; in a planet's
+        /// gravity, with no retreat point above the ground (the target deep below the surface), it still retreats away from the target.
         /// </summary>
         [Fact]
         public void ReachingTheWaypointAdvancesTheCourseAndTurnsHitAndRunAway()
@@ -347,6 +348,18 @@ namespace Game.Tests
             MyGameHost.RunFrames(1);
 
             Assert.True(hitAndRun.IsMovingAwayFromTarget);
+
+            block = LoadOffensive(3, 1, "", "", Grid(8000, Enemy, Block("FunctionalBlock", 8001, 2, "")).Replace("<CubeBlocks>", "<IsStatic>true</IsStatic><CubeBlocks>"));
+            var planet = new MyPlanet { EntityId = 9001 };
+            planet.Provider.Shape.Radius = 60000;
+            planet.Components.Add(new Sandbox.Game.Entities.Planet.MyGravityProviderComponent { GravityLimit = 100000 });
+            planet.PositionComp.SetPosition(Enemy - new Vector3D(0, 10, 0));
+            MyEntities.Add(planet);
+            block.CubeGrid.PositionComp.SetPosition(Enemy - new Vector3D(50, 0, 0));
+            MyGameHost.RunFrames(30);
+
+            Assert.True(block.Components.Get<MyOffensiveCombatHitAndRun>().IsMovingAwayFromTarget);
+            Assert.True(block.CubeGrid.GridSystems.AiBlockSystem.MovementWaypoints.Single().Coords.X < Enemy.X - 50);
         }
 
         /// <summary>

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Sandbox;
 using Sandbox.Game.Entities;
+using Sandbox.Game.Entities.Cube;
 using Sandbox.Game.EntityComponents.Interfaces;
 using Sandbox.Game.World;
 using SpaceEngineers.Game.EntityComponents.Blocks;
@@ -55,11 +56,16 @@ namespace Game.Tests
             return listed;
         }
 
-        /// <summary>A ship stored through the storage block leaves the world, is listed by the block with its owner and details, and is saved with the world.</summary>
+        /// <summary>A ship stored through the storage block (once it works again, after a request while switched off) leaves the world, is listed
+        /// by the block with its owner and details, and is saved with the world.</summary>
         [Fact]
         public void StoredGridIsListedAndSaved()
         {
             MyGridsStorageEntityComponent block = Load();
+            var terminal = (MyFunctionalBlock)MyEntities.GetEntityById(1002);
+            terminal.Enabled = false;
+            block.TryStoreGridClient(2001);
+            terminal.Enabled = true;
             block.TryStoreGridClient(2001);
             MyGameHost.RunFrames(2);
 
@@ -69,12 +75,17 @@ namespace Game.Tests
             Assert.Contains(stored.Id.ToString(), MyGameHost.SaveWorldXml());
         }
 
+        /// <summary>A stored ship asked back (once the block works again, after a request while switched off) comes back where it was.</summary>
         [Fact]
         public void RetrievedGridComesBackWhereItWasAndLeavesTheList()
         {
             MyGridsStorageEntityComponent block = Load();
             block.TryStoreGridClient(2001);
             MyGameHost.RunFrames(2);
+            var terminal = (MyFunctionalBlock)MyEntities.GetEntityById(1002);
+            terminal.Enabled = false;
+            block.TryRetrieveGrid(List(block).Single().Id, false);
+            terminal.Enabled = true;
             block.TryRetrieveGrid(List(block).Single().Id, false);
             MyGameHost.RunFrames(1);
 

@@ -99,7 +99,8 @@ namespace Game.Tests
             Assert.Equal(2, received);
         }
 
-        /// <summary>The transponder's channel goes through its channel component, which keeps it within the definition's range.</summary>
+        /// <summary>The transponder's channel goes through its channel component, which keeps it within the definition's range; the set-channel
+        /// action takes a 64-bit integer too.</summary>
         [Fact]
         public void TransponderChannelStaysInTheDefinitionsRange()
         {
@@ -110,6 +111,11 @@ namespace Game.Tests
             Assert.Equal(100, transponder.Channel);
             transponder.Channel = 101;
             Assert.Equal(100, transponder.Channel);
+
+            var setChannel = (MyTerminalAction<MyTransponderBlock>)MyTerminalControlFactory.GetAction(typeof(MyTransponderBlock), "SetChannelValue");
+            setChannel.Parameters[0] = Sandbox.ModAPI.Ingame.TerminalActionParameter.Get(7L);
+            setChannel.Apply(Get<MyTransponderBlock>(7002));
+            Assert.Equal(7, transponder.Channel);
         }
 
         /// <summary>
@@ -148,18 +154,21 @@ namespace Game.Tests
             Assert.Empty(MyHud.Chat.Messages);
         }
 
-        /// <summary>A message sent within the antispam time waits in the buffer; without antennas only those aboard the grid hear it.</summary>
+        /// <summary>A message sent within the antispam time waits in the buffer (an empty slot's does not); without antennas only those aboard the grid hear it.</summary>
         [Fact]
         public void BroadcastControllerHoldsBackAQuickSecondMessage()
         {
             var (chat, _) = LoadBroadcastController("2", true);
 
             chat.SendMessage(0);
+            chat.SendMessage(2);
+            var info = new System.Text.StringBuilder();
+            chat.UpdateDetailedInfo(info);
+            Assert.DoesNotContain("BroadcastController_DetailInfo_MessagesInBuffer", info.ToString());
             chat.SendMessage(1);
 
             Assert.Equal(new[] { "Hello" }, MyHud.Chat.Messages.Select(m => m.Text));
-            var info = new System.Text.StringBuilder();
-            chat.UpdateDetailedInfo(info);
+            chat.UpdateDetailedInfo(info.Clear());
             Assert.Contains("BroadcastController_DetailInfo_MessagesInBuffer", info.ToString());
 
             (chat, _) = LoadBroadcastController("2", false);

@@ -89,6 +89,14 @@ public class InstallerTests : IDisposable
         Assert.Contains(messages, m => m.StartsWith("Copying file ") && m.EndsWith(" - 5.00 B"));
         Assert.Equal("Installing file 1/1 (100%) - 5.00 B", messages.Last());
         Assert.Equal(6, messages.Count);
+
+        // A data file missing from data/ stops the install, and the progress dialog says so.
+        WriteManifest(new Dictionary<string, string>(), new Dictionary<string, string> { ["lost.txt"] = Hash("lost") });
+        var failing = new SECEInstall { SEInstallDir = seDir, SECEInstallDir = seceDir };
+        var failed = new ManualResetEventSlim();
+        failing.ProgressUpdate += (text, min, max, numDone) => { if (text.StartsWith("Install failed: ")) failed.Set(); };
+        failing.Install();
+        Assert.True(failed.Wait(TimeSpan.FromSeconds(30)));
     }
 
     [Fact]

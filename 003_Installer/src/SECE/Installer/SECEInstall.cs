@@ -228,8 +228,8 @@ namespace SECE.Installer
                     File.Copy(patch, patchedPath, true);
                 }
                 Console.WriteLine("Thread done.");
-                // Only reached when both phases finish; failures are logged and never raise
-                // InstallComplete, so the progress dialog stays open.
+                // Only reached when both phases finish; failures are logged and shown in the
+                // progress dialog, never raising InstallComplete, so the dialog stays open.
                 InstallComplete();
             }
             catch (System.Threading.Tasks.TaskCanceledException e)
@@ -243,6 +243,7 @@ namespace SECE.Installer
             catch (System.Exception e)
             {
                 Console.WriteLine(e);
+                SetProgress("Install failed: " + e.Message, 0, 1, 0);
                 if (System.Diagnostics.Debugger.IsAttached)
                 {
                     System.Diagnostics.Debugger.Break();

@@ -485,16 +485,16 @@ public class MyChatBroadcastEntityComponent : MyUpdatingEntityComponent, IMyChat
             }
         }
 
+        if (string.IsNullOrWhiteSpace(message))
+        {
+            return;
+        }
+
         DateTime utcNow = DateTime.UtcNow;
         if (!isThrottledMessage && m_throttledMessagesHashes.Count > 0 ||
             m_nextMessageAvailableAtTick >= utcNow.Ticks)
         {
             AddThrottledMessage(message);
-            return;
-        }
-
-        if (string.IsNullOrWhiteSpace(message))
-        {
             return;
         }
 

@@ -1207,11 +1207,11 @@ namespace SpaceEngineers.Game.EntityComponents.Blocks
         {
             if (!m_clientRequestInProgress)
             {
-                m_clientRequestInProgress = true;
                 if(Entity is MyFunctionalBlock fb)
                 {
                     if (fb.IsWorking)
                     {
+                        m_clientRequestInProgress = true;
                         this.RaiseEvent(x => x.StoreGridTrusted, entityId);
                     }
                 }
@@ -1222,11 +1222,11 @@ namespace SpaceEngineers.Game.EntityComponents.Blocks
         {
             if (!m_clientRequestInProgress)
             {
-                m_clientRequestInProgress = true;
                 if (Entity is MyFunctionalBlock fb)
                 {
                     if (fb.IsWorking)
                     {
+                        m_clientRequestInProgress = true;
                         this.RaiseEvent(x => x.RetrieveGridTrusted, id, delayed);
                     }
                 }

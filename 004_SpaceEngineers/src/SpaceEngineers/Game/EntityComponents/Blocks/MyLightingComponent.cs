@@ -648,7 +648,7 @@ namespace SpaceEngineers.Game.EntityComponents.Blocks
                 return;
             if (b.IsEmpty || (b.TypeCode != TypeCode.Int32 && b.TypeCode != TypeCode.Int64))
                 return;
-            GetLightingComponent(block).LightColorSync.Value = new Color((int)r.Value, (int)g.Value, (int)b.Value);
+            GetLightingComponent(block).LightColorSync.Value = new Color(Convert.ToInt32(r.Value), Convert.ToInt32(g.Value), Convert.ToInt32(b.Value));
         }
 
         private static void OnSetBlinkIntervalApplied<T>(T block, ListReader<Sandbox.ModAPI.Ingame.TerminalActionParameter> parameters) where T : Sandbox.ModAPI.Ingame.IMyTerminalBlock

@@ -775,7 +775,7 @@ namespace SpaceEngineers.Game.EntityComponents.Blocks
                 desiredAngle += MathHelperD.ToRadians(failedDegreeStep); // keep going while all our points fail
             }
             // This is the fallback when no angle yields a valid point.
-            return -up.Normalized(); // we want to go from a target, not towards him
+            return up.Normalized(); // we want to go from a target, not towards him
         }
 
         private bool DesiredVectorValidation(

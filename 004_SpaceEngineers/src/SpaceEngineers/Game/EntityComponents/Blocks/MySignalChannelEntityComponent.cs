@@ -195,7 +195,7 @@ public class MySignalChannelEntityComponent : MyEventProxyEntityComponent, IMyTe
 		// Only integer parameters are applied; an empty or other-typed parameter does nothing.
 		if (!terminalActionParameter.IsEmpty && (terminalActionParameter.TypeCode == TypeCode.Int32 || terminalActionParameter.TypeCode == TypeCode.Int64))
 		{
-			ChannelSetter(containerBlock, (int)terminalActionParameter.Value);
+			ChannelSetter(containerBlock, Convert.ToInt32(terminalActionParameter.Value));
 		}
 	}
 
@@ -210,7 +210,7 @@ public class MySignalChannelEntityComponent : MyEventProxyEntityComponent, IMyTe
 		// send happen together there.
 		if (Sync.IsServer)
 		{
-			ChannelSetter(containerBlock, (int)terminalActionParameter.Value);
+			ChannelSetter(containerBlock, Convert.ToInt32(terminalActionParameter.Value));
 			if (((MyEntity)containerBlock).Components.TryGet<IMySignalSenderEntityComponent>(out var component))
 			{
 				component.SendSignal();
@@ -218,7 +218,7 @@ public class MySignalChannelEntityComponent : MyEventProxyEntityComponent, IMyTe
 		}
 		else if (((MyEntity)containerBlock).Components.TryGet<MySignalChannelEntityComponent>(out var component2))
 		{
-			MyMultiplayer.RaiseEvent(component2, (MySignalChannelEntityComponent x) => x.OnSetAndSendServer, (int)terminalActionParameter.Value);
+			MyMultiplayer.RaiseEvent(component2, (MySignalChannelEntityComponent x) => x.OnSetAndSendServer, Convert.ToInt32(terminalActionParameter.Value));
 		}
 	}
 
